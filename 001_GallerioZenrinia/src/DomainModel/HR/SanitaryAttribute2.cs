@@ -1,0 +1,30 @@
+using Gallerio.Zenrinia.Data;
+using Gallerio.Zenrinia.Model;
+using System.ComponentModel.DataAnnotations;
+
+namespace Gallerio.Zenrinia.DomainModel.HR;
+
+/// <summary>
+/// Health attribute catalogue entry, scoped to a domain and a companies group, and classified by
+/// AttributeType.
+/// </summary>
+public class SanitaryAttribute2 : BaseEntity
+{
+    public string Name { get; set; } = null!;
+
+    public long IdCompaniesGroup { get; set; }
+    public virtual Companies.CompaniesGroup2 CompaniesGroup { get; set; } = null!;
+
+    public long IdDomain { get; set; }
+    public virtual Application.Domain2 Domain { get; set; } = null!;  
+    
+    public SanitaryAttributeType AttributeType { get; set; }
+
+    /// <summary>
+    /// The description shown for this entity is its Name.
+    /// </summary>
+    public override string GetEntityDescription()
+    {
+        return Name;
+    }
+}

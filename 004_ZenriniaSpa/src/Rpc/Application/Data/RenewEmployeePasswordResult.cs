@@ -1,0 +1,12 @@
+namespace Zenrinia.Spa.Rpc.Application.Data
+{
+    /// <summary>
+    /// Both flags start false, so a new instance reports neither outcome.
+    /// </summary>
+    public class RenewEmployeePasswordResult
+    {
+        public bool Success { get; set; } = false;
+
+        public bool AuthenticationFailed { get; set; } = false;
+    }
+}

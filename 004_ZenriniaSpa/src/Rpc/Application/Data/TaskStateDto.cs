@@ -1,0 +1,9 @@
+using Gallerio.Zenrinia.DomainModel.Application;
+
+namespace Zenrinia.Spa.Rpc.Application.Data
+{
+    /// <summary>
+    /// Positional record, so two instances with the same state and description compare equal.
+    /// </summary>
+    public record TaskStateDto(TaskState State, string Description);
+}

@@ -1,0 +1,9 @@
+namespace Zenrinia.Spa.Services;
+
+/// <summary>
+/// Declares no members of its own.
+/// </summary>
+public class BrowserHelperService : IBrowserHelperService
+{
+
+}

@@ -1,0 +1,9 @@
+namespace Zenrinia.Spa.Services;
+
+/// <summary>
+/// Agrupa a funciones de ayuda para peticiones al navegador.
+/// </summary>
+public class IBrowserHelperService
+{
+
+}

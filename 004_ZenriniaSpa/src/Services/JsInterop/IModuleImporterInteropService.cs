@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+using JetBrains.Annotations;
+using Microsoft.JSInterop;
+using Zenrinia.Commons.Standard.Ioc;
+
+namespace Zenrinia.Spa.Services.JsInterop;
+
+[PublicAPI]
+public interface IModuleImporterInteropService {
+    
+    /// <summary>
+    /// An IJSObjectReference is IAsyncDisposable. Dispose it when the module is no longer needed.
+    /// </summary>
+    Task<IJSObjectReference> ImportModule(string moduleName);
+}

@@ -1,0 +1,28 @@
+namespace Zenrinia.Spa.Util.Model
+{
+    /// <summary>
+    /// With the default constructor the first id is -1. Each call then returns one less than the
+    /// last.
+    /// </summary>
+    public class ZenriniaryIdProvider
+    {
+        private long _lastIdGenerated;
+
+        public ZenriniaryIdProvider()
+        {
+        }
+
+        public ZenriniaryIdProvider(long idFirstId)
+        {
+            // Stores one above the start because GetNextId decrements before returning. With -10,
+            // calls return -10, -11, -12.
+            _lastIdGenerated = idFirstId + 1;
+        }
+
+        public long GetNextId()
+        {
+            _lastIdGenerated--;
+            return _lastIdGenerated;
+        }
+    }
+}

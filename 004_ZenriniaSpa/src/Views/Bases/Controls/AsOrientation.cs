@@ -1,0 +1,9 @@
+namespace Zenrinia.Spa.Views.Bases.Controls;
+
+/// <summary>
+/// Horizontal is zero, which makes it the default orientation value.
+/// </summary>
+public enum AsOrientation {
+    Horizontal,
+    Vertical
+}

@@ -1,0 +1,28 @@
+using FluentValidation;
+using Zenrinia.Spa.Extensions;
+
+namespace Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers
+{
+    /// <summary>
+    /// Validador del modelo de la clase <see cref="EmployeeFamilyMemberEditDialogModel"/>
+    /// </summary>
+    public class EmployeeFamilyMemberEditDialogModelValidator : AbstractValidator<EmployeeFamilyMemberEditDialogModel>
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public EmployeeFamilyMemberEditDialogModelValidator()
+        {
+            // These limits of 100, 100 and 16 match the MaxLength values on the dialog's text
+            // boxes. Keep both in sync.
+            RuleFor(data => data.EmployeeFamilyMember.FirstName)
+                .ValidateString(true, 100);
+            
+            RuleFor(data => data.EmployeeFamilyMember.LastName)
+                .ValidateString(true, 100);
+            
+            RuleFor(data => data.EmployeeFamilyMember.LegalIdentificationCode)
+                .ValidateString(true, 16);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using FluentValidation;
+using Zenrinia.Commons.Resources;
+
+namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.ClockingModels
+{
+    public class ClockingModelEditDialogModelValidator: AbstractValidator<ClockingModelEditDialogModel>
+    {
+        /// <summary>
+        /// No rules are registered, so every model passes validation.
+        /// </summary>
+        public ClockingModelEditDialogModelValidator()
+        {
+            
+        }
+    }
+}
