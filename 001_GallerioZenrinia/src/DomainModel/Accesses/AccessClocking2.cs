@@ -1,7 +1,6 @@
 using System;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.DomainModel.Roster;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util;
 

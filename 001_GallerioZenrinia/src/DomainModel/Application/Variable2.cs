@@ -1,6 +1,5 @@
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util;
-using Zenrinia.Localization;
 
 namespace Gallerio.Zenrinia.DomainModel.Application
 {

@@ -1,7 +1,6 @@
 using System;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util;
-using Zenrinia.Localization;
 using System.Globalization;
 
 namespace Gallerio.Zenrinia.DomainModel.Application

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util;
-using Zenrinia.Localization;
 
 namespace Gallerio.Zenrinia.DomainModel.Application
 {

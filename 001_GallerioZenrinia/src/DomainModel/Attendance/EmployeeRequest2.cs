@@ -114,7 +114,7 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
 		/// </summary>
 		public bool IsEditableFromUser()
 		{
-			if (this.State != EmployeeRequestState2.Pending)
+			if (this.State != EmployeeRequestState2.WaitingApproval)
 			{
 				return false;
 			}

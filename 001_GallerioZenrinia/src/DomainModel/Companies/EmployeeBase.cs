@@ -793,7 +793,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
 
          // All three portal switches must be off to block notifications, so any single one
          // enabling access is enough.
-         if (company.EnableCompanyLevelPortal == false && domain.EnableDomainLevelPortal == false && company.WebMobilePortalAccesses == WebOrMobilePortalAccessesType.DoNotEnable)
+         if (company.EnableCompanyLevelPortal == false && domain.EnableDomainLevelPortal == false && (WebOrMobilePortalAccessesType)company.WebMobilePortalAccesses == WebOrMobilePortalAccessesType.DoNotEnable)
             return false;
 
          return IsCurrentlyActiveInDate(UtilDateTime.Now);
@@ -838,10 +838,10 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
       {
          switch (hyerarchy)
          {
-            // Every hierarchy value other than Hyerarchy1 maps to the second set of fields. The
+            // Every hierarchy value other than Main maps to the second set of fields. The
             // setters and getters below follow the same rule.
             default: return this.IsSupervisor2;
-            case EmployeesHyerarchy2.Hyerarchy1: return this.IsSupervisor;
+            case EmployeesHyerarchy2.Main: return this.IsSupervisor;
          }
       }
 
@@ -852,7 +852,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
             default:
                this.IsSupervisor2 = value;
                break;
-            case EmployeesHyerarchy2.Hyerarchy1:
+            case EmployeesHyerarchy2.Main:
                this.IsSupervisor = value;
                break;
          }
@@ -863,7 +863,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
          switch (hyerarchy)
          {
             default: return this.IdEmployeeResponsible2;
-            case EmployeesHyerarchy2.Hyerarchy1: return this.IdEmployeeResponsible;
+            case EmployeesHyerarchy2.Main: return this.IdEmployeeResponsible;
          }
       }
 
@@ -874,7 +874,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
             default:
                this.IdEmployeeResponsible2 = value;
                break;
-            case EmployeesHyerarchy2.Hyerarchy1:
+            case EmployeesHyerarchy2.Main:
                this.IdEmployeeResponsible = value;
                break;
          }
@@ -885,7 +885,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
          switch (hyerarchy)
          {
             default: return this.IdSubstituteWhenResponsible2;
-            case EmployeesHyerarchy2.Hyerarchy1: return this.IdSubstituteWhenResponsible;
+            case EmployeesHyerarchy2.Main: return this.IdSubstituteWhenResponsible;
          }
       }
 
@@ -896,7 +896,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
             default:
                this.IdSubstituteWhenResponsible2 = value;
                break;
-            case EmployeesHyerarchy2.Hyerarchy1:
+            case EmployeesHyerarchy2.Main:
                this.IdSubstituteWhenResponsible = value;
                break;
          }

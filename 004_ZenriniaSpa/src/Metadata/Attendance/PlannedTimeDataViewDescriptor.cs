@@ -18,7 +18,7 @@ public class PlannedTimeDataViewDescriptor()
             new FieldDescriptor("Canceled"),
             new FieldDescriptor("Date", FieldDataType.TempDate),
             new FieldDescriptor("EndTime", FieldDataType.DateDayTime),
-            new FieldDescriptor("FromRequest", FieldDataType.Bool),
+            new FieldDescriptor("FromRequest", FieldDataType.Boolean),
             new FieldDescriptor("Notes")
         );
 

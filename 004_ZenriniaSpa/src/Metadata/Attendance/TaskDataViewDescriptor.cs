@@ -26,6 +26,6 @@ public class TaskDataViewDescriptor : TableDescriptor<TaskDataView>
 			new FieldDescriptor(nameof(TaskUserInfo.Type)));
 		SetFieldsOrder(nameof(TaskUserInfo.TaskState), nameof(TaskUserInfo.Description), nameof(TaskUserInfo.Type), nameof(TaskUserInfo.SubType), nameof(TaskUserInfo.CreationTime));
 		// Descending on CreationTime, so the most recent tasks come first.
-		SetSortOrder(new FieldSort(nameof(TaskUserInfo.CreationTime), FieldSortMode.DESC));
+		SetSortOrder(new FieldSort(nameof(TaskUserInfo.CreationTime), FieldSortMode.Descending));
 	}
 }

@@ -1,10 +1,10 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
-using Zenrinia.Grpc.Services.Docs.Document.DocumentGrpcService;
-using Zenrinia.Grpc.Services.Docs.DocumentAssigned.DocumentAssignedGrpcService;
-using Zenrinia.Grpc.Services.Docs.DocumentCategory.DocumentCategoryGrpcService;
-using Zenrinia.Grpc.Services.Docs.DocumentRule.DocumentRuleGrpcService;
+using static Zenrinia.Grpc.Services.Docs.Document.DocumentGrpcService;
+using static Zenrinia.Grpc.Services.Docs.DocumentAssigned.DocumentAssignedGrpcService;
+using static Zenrinia.Grpc.Services.Docs.DocumentCategory.DocumentCategoryGrpcService;
+using static Zenrinia.Grpc.Services.Docs.DocumentRule.DocumentRuleGrpcService;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Rpc.Docs.Document;
 using Zenrinia.Spa.Rpc.Docs.DocumentAssigned;

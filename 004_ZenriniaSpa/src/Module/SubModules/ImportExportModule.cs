@@ -1,14 +1,14 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
-using Zenrinia.Grpc.Services.Export.PayExport.PayExportGrpcService;
-using Zenrinia.Grpc.Services.Export.AttendancesExport.AttendancesExportGrpcService;
-using Zenrinia.Grpc.Services.Import.DataFileImport.DataFileImportGrpcService;
+using static Zenrinia.Grpc.Services.Export.PayExport.PayExportGrpcService;
+using static Zenrinia.Grpc.Services.Export.AttendancesExport.AttendancesExportGrpcService;
+using static Zenrinia.Grpc.Services.Import.DataFileImport.DataFileImportGrpcService;
 using Zenrinia.Spa.Rpc.Export.PayFileExport;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Rpc.Export.AttendanceFileExport;
 using Zenrinia.Spa.Rpc.Import.DataFileImport;
-using Zenrinia.Grpc.Services.Export.CompaniesExport.CompaniesExportGrpcService;
+using static Zenrinia.Grpc.Services.Export.CompaniesExport.CompaniesExportGrpcService;
 using Zenrinia.Spa.Rpc.Export.CompaniesFileExport;
 using Zenrinia.Spa.Services.Application;
 

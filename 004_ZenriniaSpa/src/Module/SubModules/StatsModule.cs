@@ -1,5 +1,5 @@
 using Zenrinia.Commons.DependencyInjection;
-using Zenrinia.Grpc.Services.Stats.StatsGrpcService;
+using static Zenrinia.Grpc.Services.Stats.StatsGrpcService;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Rpc.Stats;
 

@@ -76,7 +76,7 @@ public class GridColumnDefinition
     public Type GetFieldType() =>
         FieldDataType switch
         {
-            FieldDataType.Bool     => typeof(bool),
+            FieldDataType.Boolean  => typeof(bool),
             FieldDataType.Decimal  => typeof(decimal),
             FieldDataType.Date     => typeof(DateTime),
             FieldDataType.DateTime => typeof(DateTime),

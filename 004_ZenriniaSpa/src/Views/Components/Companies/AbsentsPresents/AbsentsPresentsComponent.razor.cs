@@ -313,8 +313,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.AbsentsPresents
                 case nameof(AbsentPresentDataView.LastClockOut):
                     args.Column.Width = "140px";
                     break;
-                case nameof(AbsentPresentDataItem.AccessTerminalId):
-                case nameof(AbsentPresentDataItem.TerminalId):
+                case nameof(AbsentPresentDataView.AccessTerminalId):
+                case nameof(AbsentPresentDataView.TerminalId):
                     args.Column.Width = "150px";
                     break;
                 default:

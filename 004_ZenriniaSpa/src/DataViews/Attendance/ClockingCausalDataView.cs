@@ -1,0 +1,22 @@
+using Gallerio.Zenrinia.DomainModel.Attendance;
+
+namespace Zenrinia.Spa.DataViews.Attendance;
+
+/// <summary>
+/// Grid row of a clocking causal: the entity's own fields, copied from it.
+/// </summary>
+public class ClockingCausalDataView : ClockingCausal2
+{
+    public ClockingCausalDataView()
+    {
+    }
+
+    public ClockingCausalDataView(ClockingCausal2 entity)
+    {
+        entity.CopyTo(this);
+    }
+
+    public static Dictionary<long, string> BaseVoicesLabels { get; set; } = new();
+
+    public static Dictionary<long, string> ReclassificationSchemasLabels { get; set; } = new();
+}

@@ -1,0 +1,20 @@
+using Gallerio.Zenrinia.DomainModel.Attendance;
+
+namespace Zenrinia.Spa.DataViews.Attendance;
+
+/// <summary>
+/// Grid row of a holiday: the entity's own fields, copied from it.
+/// </summary>
+public class HolidayDataView : Holiday2
+{
+    public HolidayDataView()
+    {
+    }
+
+    public HolidayDataView(Holiday2 entity)
+    {
+        entity.CopyTo(this);
+    }
+
+    public static Dictionary<long, string> EmployeeCategoriesLabels { get; set; } = new();
+}

@@ -1,0 +1,20 @@
+using Gallerio.Zenrinia.DomainModel.HR;
+
+namespace Zenrinia.Spa.DataViews.HR;
+
+/// <summary>
+/// Grid row of a due date: the entity's own fields, copied from it.
+/// </summary>
+public class DueDateDataView : DueDate
+{
+    public DueDateDataView()
+    {
+    }
+
+    public DueDateDataView(DueDate entity)
+    {
+        entity.CopyTo(this);
+    }
+
+    public static Dictionary<long, string> DueDateTypeLabels { get; set; } = new();
+}
