@@ -29,7 +29,8 @@ public sealed class DataStore
     {
         var store = new DataStore();
         var parser = new JsonParser(JsonParser.Settings.Default.WithIgnoreUnknownFields(true));
-        using var document = JsonDocument.Parse(File.ReadAllText(seedPath));
+        using var document = JsonDocument.Parse(File.ReadAllText(seedPath),
+            new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
         foreach (var entry in document.RootElement.EnumerateObject())
         {
             if (entry.Name == PasswordsKey)

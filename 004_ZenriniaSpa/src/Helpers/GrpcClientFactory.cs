@@ -19,7 +19,11 @@ public class GrpcClientFactory
 
     public GrpcClientFactory(IAppConfiguration appConfiguration)
     {
-        var httpHandler = new GrpcWebHandler(GrpcWebMode.GrpcWebText, new BearerTokenHandler(new HttpClientHandler()));
+        // gRPC-Web runs over HTTP/1.1; in the browser the browser picks the version anyway.
+        var httpHandler = new GrpcWebHandler(GrpcWebMode.GrpcWebText, new BearerTokenHandler(new HttpClientHandler()))
+        {
+            HttpVersion = System.Net.HttpVersion.Version11
+        };
 
         _channel = GrpcChannel.ForAddress(appConfiguration.GrpcBaseAddress + appConfiguration.GrpcPath,
             new GrpcChannelOptions { HttpHandler = httpHandler });

@@ -4,11 +4,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Logging;
 using Microsoft.JSInterop;
-using Zenrinia.Commons.Standard.ComponentModel;
-using Zenrinia.Commons.Standard.Ioc;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Extensions;
-using Zenrinia.Spa.Model.Bases;
 using Zenrinia.Spa.Model.JsInterop;
 using Zenrinia.Spa.Services.JsInterop;
 

@@ -75,7 +75,7 @@ namespace Zenrinia.Spa.State
                 // was a data load.
                 result = ex;
                 _logger.LogError(ex, "Error running requested function.");
-                string loadErrorText = operationType == RequestedOperationType.LoadData
+                string loadErrorText = operationType == RequestedOperationType.LoadingData
                     ? AppStrings.Error_LoadDataError
                     : AppStrings.Error_OperationFailed;
                 ShowToast(loadErrorText, ToastMessageType.Error);

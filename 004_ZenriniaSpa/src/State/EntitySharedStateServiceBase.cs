@@ -19,7 +19,7 @@ namespace Zenrinia.Spa.State
 
         public abstract Task<IReadOnlyList<TEntity>> GetEntitiesAsync();
 
-        public abstract Task<TEntity> GetEntityAsync(long id, bool forceReload);
+        public abstract Task<TEntity> GetEntityAsync(long id, bool forceReload = false);
 
         public abstract Task DeleteEntityAsync(long id);
 
@@ -146,7 +146,7 @@ namespace Zenrinia.Spa.State
                 // same either way.
                 StateChangeReason state = isNewEntity
                     ? StateChangeReason.Added
-                    : StateChangeReason.Updated;
+                    : StateChangeReason.Changed;
 
                 await NotifyStateChangedAsync(new StateChangedEventArgs(entity.Id, state));
             }

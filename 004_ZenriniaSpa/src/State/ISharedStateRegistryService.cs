@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 
 namespace Zenrinia.Spa.State {
     /// <summary>

@@ -25,7 +25,7 @@ namespace Zenrinia.Spa.Util
         /// Devolve a label traduzida para o valor de enum informado, conforme a localização atual.
         /// Caso a tradução não esteja disponível, será devolvido o valor do enum como string.
         /// </summary>
-        public static string GetEnumLabel<TEnum>(TEnum value)
+        public static string GetEnumLabel<TEnum>(this TEnum value)
             where TEnum : Enum
         {
             // A miss only happens for values that are not declared members, such as cast integers.

@@ -107,9 +107,9 @@ public class BaseGridViewModel<TEntityView, TEntity> : BaseViewModel
   public TEntity GetNewItemForEdit()
   {
     var entity = new TEntity();
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdDomain))?.SetValue(entity, _commons.AppContext.IdDomain);
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdCompaniesGroup))?.SetValue(entity, _commons.AppContext.IdCompaniesGroup);
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdCompany))?.SetValue(entity, _commons.AppContext.IdCompany);
+    UtilReflection.GetPublicProperty<TEntity>("IdDomain")?.SetValue(entity, _commons.AppContext.IdDomain);
+    UtilReflection.GetPublicProperty<TEntity>("IdCompaniesGroup")?.SetValue(entity, _commons.AppContext.IdCompaniesGroup);
+    UtilReflection.GetPublicProperty<TEntity>("IdCompany")?.SetValue(entity, _commons.AppContext.IdCompany);
     return entity;
   }
 
@@ -190,7 +190,7 @@ public class BaseGridViewModel<TEntityView, TEntity> : BaseViewModel
       catch (ZenriniaException ex)
       {
         // The async hook failed, so the grid and selection stay as they were.
-        _commons.GlobalDialogsState.ShowGlobalError(ex.Messages!.ToArray());
+        _commons.GlobalDialogsState.ShowError(string.Join(Environment.NewLine, ex.Messages!.ToArray()));
         return;
       }
 

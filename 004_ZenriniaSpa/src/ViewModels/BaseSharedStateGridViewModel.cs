@@ -328,9 +328,9 @@ public abstract class BaseSharedStateGridViewModel<TEntityView, TEntity> : BaseV
   {
     var entity = new TEntity();
     // Properties that TEntity lacks are skipped through the null-conditional call.
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdDomain))?.SetValue(entity, _commons.AppContext.IdDomain);
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdCompaniesGroup))?.SetValue(entity, _commons.AppContext.IdCompaniesGroup);
-    UtilReflection.GetPublicProperty<TEntity>(nameof(entity.IdCompany))?.SetValue(entity, _commons.AppContext.IdCompany);
+    UtilReflection.GetPublicProperty<TEntity>("IdDomain")?.SetValue(entity, _commons.AppContext.IdDomain);
+    UtilReflection.GetPublicProperty<TEntity>("IdCompaniesGroup")?.SetValue(entity, _commons.AppContext.IdCompaniesGroup);
+    UtilReflection.GetPublicProperty<TEntity>("IdCompany")?.SetValue(entity, _commons.AppContext.IdCompany);
 
     // The hook runs after the context Ids are set, so it can override them.
     OnNewItemForEdit(new OnItemSelectedForCopyArgs<TEntity>(entity));

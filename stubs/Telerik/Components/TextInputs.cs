@@ -180,10 +180,18 @@ public class TelerikNumericTextBox<TValue> : TelerikInputBase<TValue>
         {
             return Value;
         }
-        if (Min != null) number = Math.Max(number, Convert.ToDecimal(Min, CultureInfo.InvariantCulture));
-        if (Max != null) number = Math.Min(number, Convert.ToDecimal(Max, CultureInfo.InvariantCulture));
+        // Min and Max may be the type's extremes (double.MaxValue), so they are compared as doubles.
+        if (Min != null && (double)number < Convert.ToDouble(Min, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Min, CultureInfo.InvariantCulture);
+        if (Max != null && (double)number > Convert.ToDouble(Max, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Max, CultureInfo.InvariantCulture);
         if (Decimals.HasValue) number = Math.Round(number, Decimals.Value);
         if (target == typeof(int) || target == typeof(long) || target == typeof(short) || target == typeof(byte)) number = Math.Round(number);
-        return (TValue)Convert.ChangeType(number, target, CultureInfo.InvariantCulture);
+        try
+        {
+            return (TValue)Convert.ChangeType(number, target, CultureInfo.InvariantCulture);
+        }
+        catch (OverflowException)
+        {
+            return Value;
+        }
     }
 }

@@ -118,7 +118,7 @@ namespace Zenrinia.Grpc.Model.AccessesTmc {
     /// All is the default direction. It is never written, and a message without field 4 parses back
     /// as All.
     /// </summary>
-    private global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType direction_ = global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.All;
+    private global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType direction_ = global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.ClockingDirectionIn;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType Direction {
       get { return direction_; }
@@ -174,7 +174,7 @@ namespace Zenrinia.Grpc.Model.AccessesTmc {
       if (Id != 0L) hash ^= Id.GetHashCode();
       if (IdCompany != 0L) hash ^= IdCompany.GetHashCode();
       if (Name.Length != 0) hash ^= Name.GetHashCode();
-      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.All) hash ^= Direction.GetHashCode();
+      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.ClockingDirectionIn) hash ^= Direction.GetHashCode();
       // The list is always mixed in, empty or not, so equal lists hash alike.
       hash ^= items_.GetHashCode();
       if (_unknownFields != null) {
@@ -207,7 +207,7 @@ namespace Zenrinia.Grpc.Model.AccessesTmc {
         output.WriteRawTag(26);
         output.WriteString(Name);
       }
-      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.All) {
+      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.ClockingDirectionIn) {
         output.WriteRawTag(32);
         output.WriteEnum((int) Direction);
       }
@@ -229,7 +229,7 @@ namespace Zenrinia.Grpc.Model.AccessesTmc {
       if (Name.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Name);
       }
-      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.All) {
+      if (Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.ClockingDirectionIn) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Direction);
       }
       size += items_.CalculateSize(_repeated_items_codec);
@@ -253,7 +253,7 @@ namespace Zenrinia.Grpc.Model.AccessesTmc {
       if (other.Name.Length != 0) {
         Name = other.Name;
       }
-      if (other.Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.All) {
+      if (other.Direction != global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType.ClockingDirectionIn) {
         Direction = other.Direction;
       }
       items_.Add(other.items_);

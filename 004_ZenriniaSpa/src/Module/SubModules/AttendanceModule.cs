@@ -37,12 +37,14 @@ using Zenrinia.Spa.Rpc.Attendance.Timesheet;
 using Zenrinia.Spa.Rpc.Attendance.TotalizerDefinition;
 using Zenrinia.Spa.Rpc.Attendance.Totalizers;
 using Zenrinia.Spa.Rpc.Attendance.WorkingDayAnomaly;
+using Zenrinia.Spa.State.Attendance;
 
 namespace Zenrinia.Spa.Module.SubModules;
 
 /// <summary>
 /// Contributes the attendance services: one gRPC client and one scoped Rpc wrapper for each
-/// attendance area, and the timesheet facade built on them.
+/// attendance area, the timesheet facade built on them, and the shared states of holidays and
+/// totalizer definitions.
 /// </summary>
 internal class AttendanceModule : IDependencyInjectionModule
 {
@@ -92,5 +94,9 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddScoped<IWorkingDayAnomalyRpc, WorkingDayAnomalyRpc>();
 
         services.AddScoped<ITimesheetFacade, TimesheetFacade>();
+
+        // Shared states that 004 components inject and no other module registers.
+        services.AddScoped<HolidaysSharedStateService>();
+        services.AddScoped<TotalizerDefinitionsSharedStateService>();
     }
 }

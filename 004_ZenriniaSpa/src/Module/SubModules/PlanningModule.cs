@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Grpc.Services.Planning.PlannedShift;
 using Zenrinia.Grpc.Services.Planning.PlanningConfiguration;

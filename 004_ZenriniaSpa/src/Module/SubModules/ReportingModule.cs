@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using FluentValidation;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Grpc.Services.Reporting.AccessesReport;

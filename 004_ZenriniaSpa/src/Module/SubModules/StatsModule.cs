@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
 using static Zenrinia.Grpc.Services.Stats.StatsGrpcService;
 using Zenrinia.Spa.Helpers;

@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Grpc.Services.Timetables.BandCausal;
 using Zenrinia.Grpc.Services.Timetables.BandCausalsVoice;

@@ -68,7 +68,7 @@ namespace Zenrinia.Spa.Rpc.Stats {
         /// <summary>
         /// Returns minutes per voice type for one employee in one month of one year.
         /// </summary>
-        public async Task<Dictionary<BaseVoiceType, int>> GetMonthlyResultsByTypeAsync(
+        public async Task<Dictionary<BaseVoiceType2, int>> GetMonthlyResultsByTypeAsync(
                 long idCompany,
                 long idEmployee,
                 int year,
@@ -78,10 +78,10 @@ namespace Zenrinia.Spa.Rpc.Stats {
             };
 
             // Protobuf map keys are unique, so ToDictionary cannot hit a duplicate key. The
-            // integer key is cast to BaseVoiceType without a range check, so a value with no enum
+            // integer key is cast to BaseVoiceType2 without a range check, so a value with no enum
             // member still becomes a key.
             return (await _statsClient.GetMonthlyResultsByTypeAsync(request)).MinutesByType.ToDictionary(
-                    o => (BaseVoiceType) o.Key,
+                    o => (BaseVoiceType2) o.Key,
                     o => o.Value);
         }
 

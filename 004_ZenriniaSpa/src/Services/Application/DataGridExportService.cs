@@ -41,7 +41,7 @@ public class DataGridExportService : IDataGridExportService
                     fileExtension = ".csv";
                     spreadDocumentFormat = SpreadDocumentFormat.Csv;
                     break;
-                case DataGridExportFormat.Excel:
+                case DataGridExportFormat.ExcelXlsx:
                     fileExtension = ".xlsx";
                     spreadDocumentFormat = SpreadDocumentFormat.Xlsx;
                     break;

@@ -1,4 +1,3 @@
-using Zenrinia.Commons.Standard.Ioc;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Bases;

@@ -1,5 +1,3 @@
-using Zenrinia.Commons.Standard.Ioc;
-using Zenrinia.Commons.Standard.Logging.Serilog;
 
 namespace Zenrinia.Spa.Services.Application {
     /// <summary>

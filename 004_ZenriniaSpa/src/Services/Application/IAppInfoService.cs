@@ -1,4 +1,3 @@
-using Zenrinia.Commons.Standard.Ioc;
 
 namespace Zenrinia.Spa.Services.Application;
 

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Standard.Ioc;
-using Zenrinia.Commons.Security;
 using Zenrinia.Commons.Util.Application;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Zenrinia.Spa.Extensions.DomainModel.Companies;
-using Zenrinia.Spa.Extensions.DomainModel.Security;
 
 using JetBrains.Annotations;
 

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 using Gallerio.Zenrinia.DomainModel.Application;
 
 namespace Zenrinia.Spa.Services.Application;

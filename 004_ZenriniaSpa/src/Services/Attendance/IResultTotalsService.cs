@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 using Zenrinia.Commons.Util;
 using Gallerio.Zenrinia.Data.Attendance;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 
 namespace Zenrinia.Spa.Services.Companies;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 
 namespace Zenrinia.Spa.Services.JobsAndExpenses;

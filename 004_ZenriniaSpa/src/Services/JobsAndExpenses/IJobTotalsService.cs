@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 using Zenrinia.Spa.Rpc.Jobs.Data;
 using Zenrinia.Spa.Services.JobsAndExpenses.Data;
 

@@ -66,9 +66,9 @@ public class JobNamingBuilder
             // Code "J1", no customer and Name "Paint" give "J1 - Paint".
             var jobDescriptionPart = jobNamingePart switch
             {
-                JobNamingComponent.Code => job.Code,
-                JobNamingComponent.Name => job.Name,
-                JobNamingComponent.Customer => job.IdCustomer > 0 ? Customers[job.IdCustomer!.Value].Name : null,
+                JobNamingComponent.JobCode => job.Code,
+                JobNamingComponent.JobName => job.Name,
+                JobNamingComponent.PrimaryCustomerName => job.IdCustomer > 0 ? Customers[job.IdCustomer!.Value].Name : null,
                 JobNamingComponent.JobType => job.IdJobType > 0 ? JobTypes[job.IdJobType!.Value].Name : null,
                 JobNamingComponent.JobArea => job.IdJobArea > 0 ? JobAreas[job.IdJobArea!.Value].Name : null,
                 _ => null

@@ -65,7 +65,7 @@ public class JobNamingService : IJobNamingService
             builder.JobTypes = (await _jobTypesSharedState.GetEntitiesAsync()).ToDictionary(o => o.Id);
         }
 
-        if (jobNamingParts.Contains(JobNamingComponent.Customer))
+        if (jobNamingParts.Contains(JobNamingComponent.PrimaryCustomerName))
         {
             builder.Customers = (await _customersSharedStateService.GetEntitiesAsync()).ToDictionary(o => o.Id);
         }

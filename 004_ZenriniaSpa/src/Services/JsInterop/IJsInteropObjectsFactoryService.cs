@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenrinia.Commons.Standard.Ioc;
 using Zenrinia.Spa.Services.JsInterop.Bases.Grid;
 using Zenrinia.Spa.Services.JsInterop.Util.Upload;
 using Zenrinia.Spa.Views.Bases.Grid;

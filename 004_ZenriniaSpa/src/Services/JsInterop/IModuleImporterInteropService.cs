@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using JetBrains.Annotations;
 using Microsoft.JSInterop;
-using Zenrinia.Commons.Standard.Ioc;
 
 namespace Zenrinia.Spa.Services.JsInterop;
 

@@ -1,10 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Dto.Utils;
-using Gallerio.Zenrinia.Grpc.Model.Companies.EmployeesCategories;
-using Gallerio.Zenrinia.Grpc.Services.Companies;
-using Gallerio.Zenrinia.Model.Extensions;
-using Gallerio.Zenrinia.Model.Utils;
-using Gallerio.Zenrinia.Model.Criterias;
 using Grpc.Core;
 using Zenrinia.Spa.Rpc.Companies.EmployeeCompetence;
 using Zenrinia.Spa.Services.Application;

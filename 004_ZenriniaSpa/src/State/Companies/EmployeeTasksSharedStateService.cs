@@ -3,6 +3,7 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Spa.Rpc.Companies.EmployeeTask;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Cache;
+using EmployeeTask = Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask2;
 
 namespace Zenrinia.Spa.State.Companies;
 

@@ -1,11 +1,6 @@
 using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.Dto.Company;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Grpc.Services.Companies;
-using Gallerio.Zenrinia.Dto.Utils;
-using Gallerio.Zenrinia.Grpc.Model.Companies.Employee;
-using Gallerio.Zenrinia.Model.Extensions;
-using Gallerio.Zenrinia.Model.Utils;
 using Grpc.Core;
 using Zenrinia.Spa.Rpc.Companies.EmployeeHistory;
 using Zenrinia.Spa.Services.Application;

@@ -1,8 +1,6 @@
 using Grpc.Core;
 using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Grpc.Services.Companies;
-using Gallerio.Zenrinia.Model.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.State.Companies.Data;

@@ -3,6 +3,7 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Spa.Rpc.Companies.Qualification;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Cache;
+using Qualification = Gallerio.Zenrinia.DomainModel.Companies.Qualification2;
 
 namespace Zenrinia.Spa.State.Companies;
 

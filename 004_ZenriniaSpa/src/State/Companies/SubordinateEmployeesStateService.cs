@@ -4,6 +4,7 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.State.Companies.Data;
+using Employee = Gallerio.Zenrinia.DomainModel.Companies.Employee2;
 
 namespace Zenrinia.Spa.State.Companies;
 

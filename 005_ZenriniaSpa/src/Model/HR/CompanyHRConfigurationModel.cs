@@ -30,17 +30,17 @@ namespace Zenrinia.Spa.Model.HR
             // A type missing from the settings leaves its property at 0, because TryGetValue sets
             // the out value to default on failure.
             var dueDatesUrgencySettings = config.GetDueDatesUrgencySettings();
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.JudicialRecord, out var daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.JudicialRecordExpiry, out var daysTTT);
             JudicialRecordExpiry = daysTTT;
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.Contract, out daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.ContractTerm, out daysTTT);
             ContractDaysBeforeExpiry = daysTTT;
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.Course, out daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.CourseValidityExpiry, out daysTTT);
             CourseDaysBeforeExpiry = daysTTT;
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.ResidencePermit, out daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.ResidencePermitExpiry, out daysTTT);
             ResidencePermitDaysBeforeExpiry = daysTTT;
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.HealthCheck, out daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.SanitaryCheck, out daysTTT);
             HealthCheckDaysBeforeExpiry = daysTTT;
-            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.TrialPeriod, out daysTTT);
+            dueDatesUrgencySettings.TryGetValue(DueDateTypeForSearch.TrialPeriodEnd, out daysTTT);
             TrialPeriodDaysBeforeExpiry = daysTTT;
         }
 
@@ -49,12 +49,12 @@ namespace Zenrinia.Spa.Model.HR
             // Every type is written back, so types that were missing before are stored as 0 after
             // saving.
             var dueDatesUrgencySettings = config.GetDueDatesUrgencySettings();
-            dueDatesUrgencySettings[DueDateTypeForSearch.JudicialRecord] = JudicialRecordExpiry;
-            dueDatesUrgencySettings[DueDateTypeForSearch.Contract] = ContractDaysBeforeExpiry;
-            dueDatesUrgencySettings[DueDateTypeForSearch.Course] = CourseDaysBeforeExpiry;
-            dueDatesUrgencySettings[DueDateTypeForSearch.ResidencePermit] = ResidencePermitDaysBeforeExpiry;
-            dueDatesUrgencySettings[DueDateTypeForSearch.HealthCheck] = HealthCheckDaysBeforeExpiry;
-            dueDatesUrgencySettings[DueDateTypeForSearch.TrialPeriod] = TrialPeriodDaysBeforeExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.JudicialRecordExpiry] = JudicialRecordExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.ContractTerm] = ContractDaysBeforeExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.CourseValidityExpiry] = CourseDaysBeforeExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.ResidencePermitExpiry] = ResidencePermitDaysBeforeExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.SanitaryCheck] = HealthCheckDaysBeforeExpiry;
+            dueDatesUrgencySettings[DueDateTypeForSearch.TrialPeriodEnd] = TrialPeriodDaysBeforeExpiry;
             config.SetDueDatesUrgencySettings(dueDatesUrgencySettings);
         }
 

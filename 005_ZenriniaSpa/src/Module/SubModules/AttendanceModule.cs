@@ -10,6 +10,7 @@ using Zenrinia.Spa.Views.Components.Attendance.ClockingCausals;
 using Zenrinia.Spa.Views.Components.Attendance.ClosingDates;
 using Zenrinia.Spa.Views.Components.Attendance.ComputedVoices;
 using Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems;
+using Zenrinia.Spa.Views.Components.Attendance.DailyTimesheet;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeAbsencePlan;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests;
 using Zenrinia.Spa.Views.Components.Attendance.Holidays;
@@ -18,6 +19,7 @@ using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes.PlannedTimesCreation
 using Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas;
 using Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperations;
 using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
+using Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 using Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies;
 using FluentValidation;
 using Zenrinia.Spa.ViewModels.Attendance.BaseVoicesComponent;
@@ -49,6 +51,8 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddScoped<ClockingCustomFormatsSharedStateService>();
         
         services.AddScoped<ComputedVoicesSharedStateService>();
+
+        services.AddScoped<ReclassificationSchemasSharedStateService>();
 
         #endregion
         
@@ -123,6 +127,10 @@ internal class AttendanceModule : IDependencyInjectionModule
 		services.AddTransient<ResultTotalsComponentViewModel>();
 		
 		services.AddTransient<WorkingDayAnomaliesComponentViewModel>();
+
+		services.AddTransient<TimesheetViewModel>();
+
+		services.AddTransient<DailyTimesheetViewModel>();
         #endregion
     }
 }

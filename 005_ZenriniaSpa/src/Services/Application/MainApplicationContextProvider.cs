@@ -55,7 +55,7 @@ public sealed class MainApplicationContextProvider : IApplicationContextProvider
 
 	public long IdUser => _loggedInUserState.State.CurrentUser?.Id ?? throw new NullReferenceException($"{nameof(IdUser)} has null value.");
 	public bool IsAuthenticated => User is not null;
-	public User User => _loggedInUserState.State.CurrentUser;
+	public User2 User => _loggedInUserState.State.CurrentUser;
 
 	public long? IdEmployee => null;
 	public bool IsEmployeeUser => false;
@@ -70,7 +70,7 @@ public sealed class MainApplicationContextProvider : IApplicationContextProvider
 		return _employeesState.State.Employees.Values.ToArray() ?? Array.Empty<Employee>();
 	}
 
-	public License License => _loggedInUserState.State.License;
+	public License2 License => _loggedInUserState.State.License;
 
 	/// <summary>
 	/// Built once from the domain's feature toggles and cached until ClearContext runs, so toggles

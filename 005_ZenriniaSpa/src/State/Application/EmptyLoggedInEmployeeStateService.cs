@@ -21,7 +21,7 @@ public class EmptyLoggedInEmployeeStateService : ILoggedInEmployeeStateService
         => throw GetNotImplementedException();
 
     /// <inheritdoc/>
-    public Task LoadLoggedInEmployeeInfoAsync(PortalScope scope = PortalScope.Default)
+    public Task LoadLoggedInEmployeeInfoAsync(PortalScope scope = PortalScope.DomainPortal)
         => throw GetNotImplementedException();
 
     /// <inheritdoc/>

@@ -51,7 +51,7 @@ public class DueDatesSharedStateService : EntitySharedStateServiceBase<DueDate>
         await _dueDateRpc.DeleteDueDateAsync(id);
         await RemoveEntityAsync(id);
         // An explicit Delete notification carrying the id is raised after removal.
-        await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Delete));
+        await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Removed));
     }
 
     public override Task<DueDate> SaveEntityAsync(DueDate entity)

@@ -52,7 +52,7 @@ public class EmployeeCoursesSharedStateService : EntitySharedStateServiceBase<Em
         await _courseRpc.DeleteEmployeeCourseAsync(id);
         await RemoveEntityAsync(id);
         // Listeners receive a Delete notification carrying the removed id.
-        await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Delete));
+        await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Removed));
     }
 
     /// <summary>

@@ -76,7 +76,7 @@ namespace Zenrinia.Spa.State.HR
 			await RemoveEntityAsync(id);
 			// Unlike the cached services, this one raises an explicit delete notification with the
 			// id after removing the entity.
-			await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Delete));
+			await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Removed));
 		}
 
 		public override async Task<EmployeeEvent2> SaveEntityAsync(EmployeeEvent2 entity)

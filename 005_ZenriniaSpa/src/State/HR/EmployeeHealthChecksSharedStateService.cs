@@ -74,7 +74,7 @@ namespace Zenrinia.Spa.State.HR
 			// notification is sent.
 			await _healthCheckRpc.DeleteEmployeeHealthCheckAsync(id);
 			await RemoveEntityAsync(id);
-			await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Delete));
+			await NotifyStateChangedAsync(new StateChangedEventArgs(id, StateChangeReason.Removed));
 		}
 
 		/// <summary>

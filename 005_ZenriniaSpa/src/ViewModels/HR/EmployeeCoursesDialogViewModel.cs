@@ -13,7 +13,7 @@ namespace Zenrinia.Spa.ViewModels.HR;
 /// <summary>
 /// ViewModel for the EmployeeCoursesDialog component using shared state.
 /// </summary>
-public class EmployeeCoursesDialogViewModel : BaseSharedStateGridViewModel<EmployeeCourseDataView, EmployeeCourse>
+public class EmployeeCoursesDialogViewModel : BaseSharedStateGridViewModel<EmployeeCourseDataView, EmployeeCourse2>
 {
     private readonly IEmployeeCourseRpc _employeeCourseRpc;
 
@@ -31,22 +31,22 @@ public class EmployeeCoursesDialogViewModel : BaseSharedStateGridViewModel<Emplo
     /// With no Employee set, returns an empty list and makes no RPC call. Otherwise, courses are
     /// fetched through the RPC on every call, with true as the second argument.
     /// </summary>
-    protected override async Task<IEnumerable<EmployeeCourse>> GetEntitiesFromStateAsync()
+    protected override async Task<IEnumerable<EmployeeCourse2>> GetEntitiesFromStateAsync()
     {
         if (Employee == null)
         {
-            return Enumerable.Empty<EmployeeCourse>();
+            return Enumerable.Empty<EmployeeCourse2>();
         }
 
         return await _employeeCourseRpc.GetEmployeeCoursesAsync(Employee.Id, true);
     }
 
-    public async Task<IEnumerable<EmployeeCourseSession>> GetEmployeeCourseSessionsAsync(long idEmployeeCourse)
+    public async Task<IEnumerable<EmployeeCourseSession2>> GetEmployeeCourseSessionsAsync(long idEmployeeCourse)
     {
         return await _employeeCourseRpc.GetEmployeeCourseSessionsAsync(idEmployeeCourse);
     }
 
-    public async Task AddOrUpdateEmployeeCourseAsync(EmployeeCourse employeeCourse)
+    public async Task AddOrUpdateEmployeeCourseAsync(EmployeeCourse2 employeeCourse)
     {
         // Sessions are re-read from the server and overwrite the Sessions list on the passed
         // entity, so the grid row shows the stored sessions.

@@ -95,7 +95,7 @@ public class EmployeeCoursesQueryComponentViewModel : BaseViewModel
         EmployeeCourseInfoDataView.EmployeeCategoriesLabels = categories.ToValueLabels().ToDictionary();
     }
 
-    public async Task<(EmployeeCourse, IEnumerable<EmployeeCourseSession>)> LoadEmployeeCourseWithSessionsAsync(long idEmployeeCourse)
+    public async Task<(EmployeeCourse2, IEnumerable<EmployeeCourseSession2>)> LoadEmployeeCourseWithSessionsAsync(long idEmployeeCourse)
     {
         // The course and its sessions come from two separate sequential calls, so they are not
         // read as one snapshot.
@@ -136,7 +136,7 @@ public class EmployeeCoursesQueryComponentViewModel : BaseViewModel
         // only extra feedback.
         if (!results.Any())
         {
-            _commons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, ToastMessageType.Info);
+            _commons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, ToastMessageType.Information);
         }
     }
 

@@ -33,7 +33,7 @@ public class EmployeeDueDatesDialogViewModel : BaseSharedStateGridViewModel<DueD
     /// </summary>
     protected override void OnNewItemForEdit(OnItemSelectedForCopyArgs<DueDate> args)
     {
-        args.Entity.TargetObjectType = DueDateTargetObjectType.Employee;
+        args.Entity.TargetObjectType = DueDateTargetObjectType.EmployeeDueDate;
     }
 
     protected override async Task<IEnumerable<DueDate>> GetEntitiesFromStateAsync()
@@ -46,7 +46,7 @@ public class EmployeeDueDatesDialogViewModel : BaseSharedStateGridViewModel<DueD
         var allDueDates = await _dueDatesState.GetEntitiesAsync(Employee.Id);
         // Only due dates targeted at the employee and not archived are kept. ToArray fixes the
         // result at this point.
-        return allDueDates.Where(o => o.TargetObjectType == DueDateTargetObjectType.Employee && !o.IsArchived).ToArray();
+        return allDueDates.Where(o => o.TargetObjectType == DueDateTargetObjectType.EmployeeDueDate && !o.IsArchived).ToArray();
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace Zenrinia.Spa.ViewModels.HR;
 /// ViewModel for the EmployeeEventsDialog component using shared state.
 /// Replaces gRPC calls with cached state operations.
 /// </summary>
-public class EmployeeEventsDialogViewModel : BaseSharedStateGridViewModel<EmployeeEventDataView, EmployeeEvent>
+public class EmployeeEventsDialogViewModel : BaseSharedStateGridViewModel<EmployeeEventDataView, EmployeeEvent2>
 {
     private readonly EmployeeEventsSharedStateService _eventsState;
 
@@ -30,10 +30,10 @@ public class EmployeeEventsDialogViewModel : BaseSharedStateGridViewModel<Employ
     /// With no Employee set, returns an empty list. Otherwise, events come from the shared state
     /// for that employee.
     /// </summary>
-    protected override async Task<IEnumerable<EmployeeEvent>> GetEntitiesFromStateAsync()
+    protected override async Task<IEnumerable<EmployeeEvent2>> GetEntitiesFromStateAsync()
     {
         if (Employee == null)
-            return Enumerable.Empty<EmployeeEvent>();
+            return Enumerable.Empty<EmployeeEvent2>();
 
         return await _eventsState.GetEntitiesAsync(Employee.Id);
     }
@@ -42,7 +42,7 @@ public class EmployeeEventsDialogViewModel : BaseSharedStateGridViewModel<Employ
     /// Adds the row from the passed entity, then notifies so other subscribers of the shared state
     /// refresh.
     /// </summary>
-    public async Task AddOrUpdateEmployeeEventAsync(EmployeeEvent employeeEvent)
+    public async Task AddOrUpdateEmployeeEventAsync(EmployeeEvent2 employeeEvent)
     {
         // Update grid immediately with server response (optimistic update)
         AddDataItem(new EmployeeEventDataView(employeeEvent));

@@ -14,7 +14,7 @@ namespace Zenrinia.Spa.ViewModels.HR;
 /// ViewModel for the EmployeeHealthChecksDialog component using shared state.
 /// Replaces gRPC calls with cached state operations.
 /// </summary>
-public class EmployeeHealthChecksDialogViewModel : BaseSharedStateGridViewModel<EmployeeHealthCheckDataView, EmployeeHealthCheck>
+public class EmployeeHealthChecksDialogViewModel : BaseSharedStateGridViewModel<EmployeeHealthCheckDataView, EmployeeHealthCheck2>
 {
     private readonly EmployeeHealthChecksSharedStateService _healthChecksState;
     private readonly IEmployeeHealthCheckRpc _employeeHealthCheckRpc;
@@ -34,10 +34,10 @@ public class EmployeeHealthChecksDialogViewModel : BaseSharedStateGridViewModel<
     /// With no Employee set, returns an empty list. Otherwise, health checks come from the shared
     /// state for that employee.
     /// </summary>
-    protected override async Task<IEnumerable<EmployeeHealthCheck>> GetEntitiesFromStateAsync()
+    protected override async Task<IEnumerable<EmployeeHealthCheck2>> GetEntitiesFromStateAsync()
     {
         if (Employee == null)
-            return Enumerable.Empty<EmployeeHealthCheck>();
+            return Enumerable.Empty<EmployeeHealthCheck2>();
 
         return await _healthChecksState.GetEntitiesAsync(Employee.Id);
     }
@@ -45,12 +45,12 @@ public class EmployeeHealthChecksDialogViewModel : BaseSharedStateGridViewModel<
     /// <summary>
     /// Attributes are fetched through the RPC on each call and are not cached in the shared state.
     /// </summary>
-    public async Task<IEnumerable<EmployeeHealthCheckAttribute>> GetEmployeeHealthCheckAttributesAsync(long idEmployeeHealthCheck)
+    public async Task<IEnumerable<EmployeeHealthCheckAttribute2>> GetEmployeeHealthCheckAttributesAsync(long idEmployeeHealthCheck)
     {
         return await _employeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
     }
 
-    public async Task AddOrUpdateEmployeeHealthCheckAsync(EmployeeHealthCheck employeeHealthCheck)
+    public async Task AddOrUpdateEmployeeHealthCheckAsync(EmployeeHealthCheck2 employeeHealthCheck)
     {
         // Attributes are re-read from the server and overwrite the Attributes list on the passed
         // entity, so the grid row shows the stored attributes.

@@ -373,7 +373,7 @@ namespace Zenrinia.Spa.Views.Pages
                     break;
 
                 case ImportMenuItemType.ImportXmlData:
-                    AttendanceDataImportDialog?.Show(DataFileImport.DataFileImportType.UnifiedXmlData);
+                    AttendanceDataImportDialog?.Show(DataFileImport.DataFileImportType.UnitifiedXmlData);
                     break;
             }
         }
@@ -403,7 +403,7 @@ namespace Zenrinia.Spa.Views.Pages
             // does nothing.
             MultiplePlanningUnitsSelectionDialog?.Show((res, idPlanningUnits) =>
             {
-                if (res != Components.Dialogs.DialogClosedResult.Ok)
+                if (res != Components.Dialogs.DialogClosedResult.Saved)
                 {
                     return;
                 }
@@ -669,7 +669,7 @@ namespace Zenrinia.Spa.Views.Pages
         {
             MultiplePlanningUnitsSelectionDialog?.Show((res, idPlanningUnits) =>
             {
-                if (res != Components.Dialogs.DialogClosedResult.Ok)
+                if (res != Components.Dialogs.DialogClosedResult.Saved)
                 {
                     return;
                 }

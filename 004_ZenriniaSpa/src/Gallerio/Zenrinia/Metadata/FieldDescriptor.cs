@@ -14,6 +14,10 @@ public class FieldDescriptor
     {
     }
 
+    public FieldDescriptor(string name, string title) : this(name, title, FieldDataType.Default)
+    {
+    }
+
     public FieldDescriptor(string name, string title, FieldDataType dataType)
     {
         Name = name;

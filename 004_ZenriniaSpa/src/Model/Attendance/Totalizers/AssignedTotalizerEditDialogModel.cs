@@ -198,7 +198,7 @@ public class AssignedTotalizerEditDialogModel
     /// <summary>
     /// False when no definition is selected or the id is not in TotalizersDefinitions.
     /// </summary>
-    public bool UnitTypeDays => GetSelectedTotalizerDefinition ()?.UnitType == VoiceUnitType2.Days;
+    public bool UnitTypeDays => GetSelectedTotalizerDefinition ()?.UnitType == VoiceUnitType2.AsDays;
 
     public bool CanSetMaximumValue => GetSelectedTotalizerDefinition ()?.AccruedComputationMode ==
                                       TotalizerAccruedComputationMode2.Month;
@@ -231,5 +231,5 @@ public class AssignedTotalizerEditDialogModel
     /// Falls back to Hours when no definition is selected.
     /// </summary>
     public VoiceUnitType2 GetSelectedTotalizerUnitType () =>
-        GetSelectedTotalizerDefinition ()?.UnitType ?? VoiceUnitType2.Hours;
+        GetSelectedTotalizerDefinition ()?.UnitType ?? VoiceUnitType2.AsHours;
 }

@@ -8,11 +8,11 @@ namespace Zenrinia.Spa.Rpc.Application.Data
 {
     public class GetCurrentEmployeeUserResult
     {
-        public Gallerio.Zenrinia.DomainModel.Application.User User { get; set; }
+        public Gallerio.Zenrinia.DomainModel.Application.User2 User { get; set; }
 
         public PortalEmployeeInfoDto EmployeeInfo { get; set; }
 
-        public Gallerio.Zenrinia.DomainModel.Companies.Company Company { get; set; }
+        public Gallerio.Zenrinia.DomainModel.Companies.Company2 Company { get; set; }
 
         public CompanySettingsDTO CompanySettings { get; set; }
 
@@ -25,12 +25,12 @@ namespace Zenrinia.Spa.Rpc.Application.Data
         /// </summary>
         public Dictionary<long, string> SubstitutedResponsibles { get; set; } = new Dictionary<long, string>();
 
-        public Gallerio.Zenrinia.DomainModel.Application.License License { get; set; }
+        public Gallerio.Zenrinia.DomainModel.Application.License2 License { get; set; }
 
         /// <summary>
         /// Keyed by Company objects, so lookups use Company's equality; without an Equals override,
         /// only the same instance matches.
         /// </summary>
-        public Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company, Gallerio.Zenrinia.DomainModel.Companies.Employee[]> LinkedEmployeesByCompany { get; } = new Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company, Gallerio.Zenrinia.DomainModel.Companies.Employee[]>();
+        public Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company2, Gallerio.Zenrinia.DomainModel.Companies.Employee2[]> LinkedEmployeesByCompany { get; } = new Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company2, Gallerio.Zenrinia.DomainModel.Companies.Employee2[]>();
     }
 }

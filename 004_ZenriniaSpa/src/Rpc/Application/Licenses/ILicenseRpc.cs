@@ -14,6 +14,6 @@ namespace Zenrinia.Spa.Rpc.Application.Licenses
         /// Returns an unnamed tuple, so callers read SystemLicense as Item1 and License2 as Item2
         /// by position.
         /// </summary>
-        Task<(SystemLicense, License2)> GetApplicableLicenseAsync(long idCompaniesGroup);
+        Task<(SystemLicense systemLicense, License2 license)> GetApplicableLicenseAsync(long idCompaniesGroup);
     }
 }

@@ -37,7 +37,7 @@ namespace Zenrinia.Spa.Rpc.Application.Licenses
         /// <summary>
         /// Returns the system licence and the group's licence together as a tuple, in that order.
         /// </summary>
-        public async Task<(Gallerio.Zenrinia.DomainModel.Application.SystemLicense systemLicense, Gallerio.Zenrinia.DomainModel.Application.License license)> GetApplicableLicenseAsync(long idCompaniesGroup)
+        public async Task<(Gallerio.Zenrinia.DomainModel.Application.SystemLicense systemLicense, Gallerio.Zenrinia.DomainModel.Application.License2 license)> GetApplicableLicenseAsync(long idCompaniesGroup)
         {
             var request = new GetApplicableLicenseRequest()
             {

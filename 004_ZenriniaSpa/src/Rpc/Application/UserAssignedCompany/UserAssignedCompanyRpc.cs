@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Rpc.Application.UserAssignedCompany
             _userAssignedCompanyClient = baseVoiceClient;
         }
 
-        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany>> GetUserAssignedCompaniesAsync()
+        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany2>> GetUserAssignedCompaniesAsync()
         {
             var request = new GetUserAssignedCompaniesRequest();
             var response = await _userAssignedCompanyClient.GetUserAssignedCompaniesAsync(request);
@@ -28,7 +28,7 @@ namespace Zenrinia.Spa.Rpc.Application.UserAssignedCompany
             return response.UserAssignedCompanies.ToEntities();
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany> GetUserAssignedCompanyAsync(long id)
+        public async Task<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany2> GetUserAssignedCompanyAsync(long id)
         {
             var request = new GetUserAssignedCompanyRequest
             {
@@ -49,7 +49,7 @@ namespace Zenrinia.Spa.Rpc.Application.UserAssignedCompany
             await _userAssignedCompanyClient.DeleteUserAssignedCompanyAsync(request);
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany> SaveUserAssignedCompanyAsync(Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany baseVoice)
+        public async Task<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany2> SaveUserAssignedCompanyAsync(Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany2 baseVoice)
         {
             var request = new SaveUserAssignedCompanyRequest()
             {
@@ -64,7 +64,7 @@ namespace Zenrinia.Spa.Rpc.Application.UserAssignedCompany
         /// Sends the whole list for one user in a single call; an empty sequence sends an empty
         /// list.
         /// </summary>
-        public async Task SaveUserAssignedCompaniesAsync(long idUser, IEnumerable<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany> assignedCompanies)
+        public async Task SaveUserAssignedCompaniesAsync(long idUser, IEnumerable<Gallerio.Zenrinia.DomainModel.Application.UserAssignedCompany2> assignedCompanies)
         {
             var request = new SaveUserAssignedCompaniesRequest()
             {

@@ -2,7 +2,6 @@ using Gallerio.Zenrinia.Data.Attendance;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Commons.Util;
 using Zenrinia.Grpc.Services.Attendance.CurrentResult;
-using Zenrinia.Grpc.Shared;
 using Zenrinia.Spa.Rpc.Attendance.Data;
 
 namespace Zenrinia.Spa.Rpc.Attendance.CurrentResult

@@ -40,7 +40,7 @@ namespace Zenrinia.Spa.Rpc.Attendance.Totalizers
         /// employee and the subordinates flag.
         /// </summary>
         Task<GetTotalizersValuesResult> GetTotalizersValuesForEmployeeAsync(
-            long idEmployee, long idCompany, long idCompaniesGroup, DateTime? atDate, bool includeResponsibleSubordinatesData);
+            long idEmployee, long idCompany, long idCompaniesGroup, DateTime? atDate, bool includeResponsibleSubordinatesData = false);
 
         Task<GetTotalizersValuesResult> GetTotalizersValuesAsync(long idCompany, long idCompaniesGroup, DateTime? atDate);
     }

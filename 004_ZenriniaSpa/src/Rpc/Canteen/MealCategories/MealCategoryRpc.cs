@@ -18,7 +18,7 @@ public class MealCategoryRpc : IMealCategoryRpc
         _mealCategoryClient = mealCategoryClient;
     }
 
-    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory>> GetMealCategoriesAsync(
+    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory2>> GetMealCategoriesAsync(
         long idCompaniesGroup)
     {
         var request = new GetMealCategoriesRequest { IdCompaniesGroup = idCompaniesGroup };
@@ -26,7 +26,7 @@ public class MealCategoryRpc : IMealCategoryRpc
         return reply.MealCategories.ToEntities();
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory?> GetMealCategoryAsync(long id)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory2?> GetMealCategoryAsync(long id)
     {
         var reply = await _mealCategoryClient.GetMealCategoryAsync(new GetMealCategoryRequest { Id = id });
         // Null when the reply leaves MealCategory unset.
@@ -38,8 +38,8 @@ public class MealCategoryRpc : IMealCategoryRpc
         await _mealCategoryClient.DeleteMealCategoryAsync(new DeleteMealCategoryRequest { Id = id });
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory> SaveMealCategoryAsync(
-        global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory entity)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory2> SaveMealCategoryAsync(
+        global::Gallerio.Zenrinia.DomainModel.Canteen.MealCategory2 entity)
     {
         var reply =
             await _mealCategoryClient.SaveMealCategoryAsync(

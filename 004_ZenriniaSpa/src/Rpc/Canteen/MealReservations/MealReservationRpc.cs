@@ -34,7 +34,7 @@ public class MealReservationRpc : IMealReservationRpc
     /// <summary>
     /// The argument is sent as IdMealReservation.
     /// </summary>
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation?> GetMealReservationAsync(long mealCategoryId)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation2?> GetMealReservationAsync(long mealCategoryId)
     {
         var reply =
             await _mealReservationClient.GetMealReservationAsync(
@@ -42,8 +42,8 @@ public class MealReservationRpc : IMealReservationRpc
         return reply.MealReservation.ToEntity();
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation> SaveMealReservationAsync(
-        global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation mealReservation)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation2> SaveMealReservationAsync(
+        global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation2 mealReservation)
     {
         var reply =
             await _mealReservationClient.SaveMealReservationAsync(
@@ -83,7 +83,7 @@ public class MealReservationRpc : IMealReservationRpc
         );
     }
 
-    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservationItem>> GetMealReservationItemsAsync(
+    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservationItem2>> GetMealReservationItemsAsync(
         long idMealReservation)
     {
         var reply =
@@ -92,8 +92,8 @@ public class MealReservationRpc : IMealReservationRpc
         return reply.MealReservationItems.ToEntities();
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation> SaveMealReservationAsync(global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation? mealReservation,
-        IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservationItem> modelItems)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation2> SaveMealReservationAsync(global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservation2? mealReservation,
+        IEnumerable<global::Gallerio.Zenrinia.DomainModel.Canteen.MealReservationItem2> modelItems)
     {
         var req = new SaveMealReservationRequest { MealReservation = mealReservation.ToDto() };
         // Items go in the same request as the reservation, so both are saved by one call.

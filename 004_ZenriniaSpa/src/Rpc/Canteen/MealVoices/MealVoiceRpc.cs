@@ -18,7 +18,7 @@ public class MealVoiceRpc : IMealVoiceRpc
         _mealCategoryClient = mealCategoryClient;
     }
 
-    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice>> GetMealVoicesAsync(
+    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice2>> GetMealVoicesAsync(
         long idCompaniesGroup)
     {
         var request = new GetMealVoicesRequest { IdCompaniesGroup = idCompaniesGroup };
@@ -26,7 +26,7 @@ public class MealVoiceRpc : IMealVoiceRpc
         return reply.MealVoices.ToEntities();
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice?> GetMealVoiceAsync(long id)
+    public async Task<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice2?> GetMealVoiceAsync(long id)
     {
         var reply = await _mealCategoryClient.GetMealVoiceAsync(new GetMealVoiceRequest { Id = id });
         // Null when the reply leaves MealVoice unset.
@@ -38,8 +38,8 @@ public class MealVoiceRpc : IMealVoiceRpc
         await _mealCategoryClient.DeleteMealVoiceAsync(new DeleteMealVoiceRequest { Id = id });
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice> SaveMealVoiceAsync(
-        Gallerio.Zenrinia.DomainModel.Canteen.MealVoice entity)
+    public async Task<Gallerio.Zenrinia.DomainModel.Canteen.MealVoice2> SaveMealVoiceAsync(
+        Gallerio.Zenrinia.DomainModel.Canteen.MealVoice2 entity)
     {
         var reply =
             await _mealCategoryClient.SaveMealVoiceAsync(

@@ -20,7 +20,7 @@ public class ClockingTerminalRpc : IClockingTerminalRpc
         _clockingTerminalClient = ClockingTerminalClient;
     }
 
-    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal>> GetClockingTerminalsAsync(
+    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal2>> GetClockingTerminalsAsync(
         long idCompany)
     {
         var request = new GetClockingTerminalsRequest { IdCompany = idCompany };
@@ -28,7 +28,7 @@ public class ClockingTerminalRpc : IClockingTerminalRpc
         return reply.ClockingTerminals.ToEntities();
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal?> GetClockingTerminalAsync(long id)
+    public async Task<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal2?> GetClockingTerminalAsync(long id)
     {
         var reply = await _clockingTerminalClient.GetClockingTerminalAsync(new GetClockingTerminalRequest { Id = id });
         // Null when the reply leaves ClockingTerminal unset.
@@ -40,12 +40,12 @@ public class ClockingTerminalRpc : IClockingTerminalRpc
         await _clockingTerminalClient.DeleteClockingTerminalAsync(new DeleteClockingTerminalRequest { Id = id });
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal?> SaveClockingTerminalAsync(
-        Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal entity)
+    public async Task<Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal2?> SaveClockingTerminalAsync(
+        Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal2 entity)
     {
         // Stays null unless the callback completes its assignment, which the nullable return type
         // allows for.
-        Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal result = null;
+        Gallerio.Zenrinia.DomainModel.Companies.ClockingTerminal2 result = null;
         // Built outside the callback, so a ToDto failure is thrown here and never passes through
         // GrpcClientHelper.Call.
         var request = new SaveClockingTerminalRequest { ClockingTerminal = entity.ToDto() };

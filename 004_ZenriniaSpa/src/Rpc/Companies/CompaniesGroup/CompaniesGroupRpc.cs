@@ -19,20 +19,20 @@ public class CompaniesGroupRpc : ICompaniesGroupRpc
         _companiesGroupClient = companiesGroupClient;
     }
 
-    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup>> GetCurrentUserCompaniesGroupsAsync()
+    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup2>> GetCurrentUserCompaniesGroupsAsync()
     {
         // Sends Empty, so no user id goes with the request and the service picks the groups.
         var reply = await _companiesGroupClient.GetCurrentUserCompaniesGroupsAsync(new Empty());
         return reply.CompaniesGroups.ToEntities();
     }
 
-    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup>> GetCompaniesGroupsAsync()
+    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup2>> GetCompaniesGroupsAsync()
     {
         var reply = await _companiesGroupClient.GetCompaniesGroupsAsync(new GetCompaniesGroupsRequest());
         return reply.CompaniesGroups.ToEntities();
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup?> GetCompaniesGroupAsync(long id)
+    public async Task<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup2?> GetCompaniesGroupAsync(long id)
     {
         var reply = await _companiesGroupClient.GetCompaniesGroupAsync(new GetCompaniesGroupRequest { Id = id });
         // Null when the reply leaves CompaniesGroup unset.
@@ -44,7 +44,7 @@ public class CompaniesGroupRpc : ICompaniesGroupRpc
         await _companiesGroupClient.DeleteCompaniesGroupAsync(new DeleteCompaniesGroupRequest { Id = id });
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup?> SaveCompaniesGroupAsync(Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup companiesGroup)
+    public async Task<Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup2?> SaveCompaniesGroupAsync(Gallerio.Zenrinia.DomainModel.Companies.CompaniesGroup2 companiesGroup)
     {
         // Converted before the call, so a mapping failure throws before anything is sent.
         var r = companiesGroup.ToDto();

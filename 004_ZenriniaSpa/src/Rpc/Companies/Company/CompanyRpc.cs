@@ -23,13 +23,13 @@ public class CompanyRpc : ICompanyRpc
         _companyClient = companyClient;
     }
 
-    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Companies.Company>> GetCompaniesAsync()
+    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Companies.Company2>> GetCompaniesAsync()
     {
         var reply = await _companyClient.GetCompaniesAsync(new GetCompaniesRequest());
         return reply.Companies.ToEntities();
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Companies.Company> GetCompanyAsync(long id)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Companies.Company2> GetCompanyAsync(long id)
     {
         var reply = await _companyClient.GetCompanyAsync(new GetCompanyRequest { Id = id });
         // An unset message field in the reply is null, so a missing company yields null instead of
@@ -55,7 +55,7 @@ public class CompanyRpc : ICompanyRpc
         return reply.PrintSettings.ToEntity();
     }
 
-    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Companies.Company>> GetCurrentUserCompaniesAsync()
+    public async Task<IEnumerable<global::Gallerio.Zenrinia.DomainModel.Companies.Company2>> GetCurrentUserCompaniesAsync()
     {
         // The request carries no company or user id, so the service decides which companies come
         // back.
@@ -70,12 +70,12 @@ public class CompanyRpc : ICompanyRpc
         await _companyClient.DeleteCompanyAsync(new DeleteCompanyRequest { Id = id });
     }
 
-    public async Task<global::Gallerio.Zenrinia.DomainModel.Companies.Company?> SaveCompanyAsync(
-        global::Gallerio.Zenrinia.DomainModel.Companies.Company company)
+    public async Task<global::Gallerio.Zenrinia.DomainModel.Companies.Company2?> SaveCompanyAsync(
+        global::Gallerio.Zenrinia.DomainModel.Companies.Company2 company)
     {
         // This is only assigned inside the callback. If GrpcClientHelper.Call returns without the
         // callback reaching the assignment, null is returned.
-        global::Gallerio.Zenrinia.DomainModel.Companies.Company saveResult = null;
+        global::Gallerio.Zenrinia.DomainModel.Companies.Company2 saveResult = null;
 
         await GrpcClientHelper.Call(async () =>
         {
@@ -98,7 +98,7 @@ public class CompanyRpc : ICompanyRpc
     }
 
     public async Task SaveCompanyWithSettingsAsync(
-        global::Gallerio.Zenrinia.DomainModel.Companies.Company company,
+        global::Gallerio.Zenrinia.DomainModel.Companies.Company2 company,
         CompanySettingsDTO companySettings)
     {
         // Company and settings travel in one request, so both are saved by a single call.

@@ -123,7 +123,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.Employee> GetEmployeeAsync(long id)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.Employee2> GetEmployeeAsync(long id)
 		{
 			var employee = (await _employeeClient.GetEmployeeAsync(new GetEmployeeRequest { Id = id })).Employee;
 			// Yields null when the response has no employee, although the return type is not
@@ -132,14 +132,14 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		}
 
 		/// <inheritdoc />
-		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee>> GetEmployeesAsync(long idCompany)
+		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee2>> GetEmployeesAsync(long idCompany)
 		{
 			var result = await _employeeClient.GetEmployeesAsync(new GetEmployeesRequest { IdCompany = idCompany });
 			return result.Employees.ToEntities();
 		}
 
 		/// <inheritdoc/>
-		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee>> GetEmployeesByIdsAsync(long idCompany, IEnumerable<long> idEmployees)
+		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee2>> GetEmployeesByIdsAsync(long idCompany, IEnumerable<long> idEmployees)
 		{
 			var req = new GetEmployeesByIdsRequest { IdCompany = idCompany };
 			req.IdEmployees.AddRange(idEmployees);
@@ -159,7 +159,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		}
 
 		/// <inheritdoc />
-		public async Task<Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company, Gallerio.Zenrinia.DomainModel.Companies.Employee[]>> GetLinkableEmployeesAsync(long idCompany, long idCompaniesGroup)
+		public async Task<Dictionary<Gallerio.Zenrinia.DomainModel.Companies.Company2, Gallerio.Zenrinia.DomainModel.Companies.Employee2[]>> GetLinkableEmployeesAsync(long idCompany, long idCompaniesGroup)
 		{
 			var req = new GetLinkableEmployeesRequest { IdCompany = idCompany, IdCompaniesGroup = idCompaniesGroup };
 			var result = await _employeeClient.GetLinkableEmployeesAsync(req);
@@ -189,7 +189,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		}
 
 		/// <inheritdoc />
-		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee>> GetEmployeesForResponsibleAsync(long idResponsible, bool includeResponsible)
+		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee2>> GetEmployeesForResponsibleAsync(long idResponsible, bool includeResponsible)
 		{
 			var req = new GetEmployeesForResponsibleRequest { IdResponsible = idResponsible, IncludeResponsible = includeResponsible };
 			var result = await _employeeClient.GetEmployeesForResponsibleAsync(req);
@@ -217,7 +217,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.Employee> SaveEmployeeAsync(Gallerio.Zenrinia.DomainModel.Companies.Employee employee, string? auditTrailComment = null)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.Employee2> SaveEmployeeAsync(Gallerio.Zenrinia.DomainModel.Companies.Employee2 employee, string? auditTrailComment = null)
 		{
 			// Protobuf string fields reject null, so a missing audit comment is sent as an empty
 			// string.

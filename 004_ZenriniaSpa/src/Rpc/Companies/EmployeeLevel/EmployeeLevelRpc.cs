@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeLevel
 		}
 
 		/// <inheritdoc />
-		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel>> GetEmployeeLevelsAsync(long idCompaniesGroup)
+		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel2>> GetEmployeeLevelsAsync(long idCompaniesGroup)
 		{
 			// Levels are listed per companies group, not per company.
 			var result = await _employeeLevelClient.GetEmployeeLevelsAsync(new GetEmployeeLevelsRequest { IdCompaniesGroup = idCompaniesGroup });
@@ -28,7 +28,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeLevel
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel> GetEmployeeLevelAsync(long id)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel2> GetEmployeeLevelAsync(long id)
 		{
 			// Yields null when the response has no level, although the return type is not marked
 			// nullable, so callers must check for null.
@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeLevel
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel> SaveEmployeeLevelAsync(Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel entity)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel2> SaveEmployeeLevelAsync(Gallerio.Zenrinia.DomainModel.Companies.EmployeeLevel2 entity)
 		{
 			var req = new SaveEmployeeLevelRequest { EmployeeLevel = entity.ToDto() };
 			// The returned level is rebuilt from the response rather than from the argument, so it

@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeTask
 		}
 
 		/// <inheritdoc />
-		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask>> GetEmployeeTasksAsync(long idCompaniesGroup)
+		public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask2>> GetEmployeeTasksAsync(long idCompaniesGroup)
 		{
 			// Tasks are listed per companies group, not per company.
 			var result = await _employeeTaskClient.GetEmployeeTasksAsync(new GetEmployeeTasksRequest { IdCompaniesGroup = idCompaniesGroup });
@@ -28,7 +28,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeTask
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask> GetEmployeeTaskAsync(long id)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask2> GetEmployeeTaskAsync(long id)
 		{
 			// Yields null when the response has no task, although the return type is not marked
 			// nullable, so callers must check for null.
@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.Rpc.Companies.EmployeeTask
 		}
 
 		/// <inheritdoc />
-		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask> SaveEmployeeTaskAsync(Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask entity)
+		public async Task<Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask2> SaveEmployeeTaskAsync(Gallerio.Zenrinia.DomainModel.Companies.EmployeeTask2 entity)
 		{
 			var req = new SaveEmployeeTaskRequest { EmployeeTask = entity.ToDto() };
 			// The returned task is rebuilt from the response rather than from the argument, so it

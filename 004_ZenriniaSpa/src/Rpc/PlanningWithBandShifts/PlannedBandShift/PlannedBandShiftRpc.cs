@@ -39,7 +39,7 @@ public class PlannedBandShiftRpc : IPlannedBandShiftRpc
         await _plannedBandShiftClient.DeletePlannedBandShiftAsync(request);
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift> SavePlannedBandShiftAsync(Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift entity)
+    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift2> SavePlannedBandShiftAsync(Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift2 entity)
     {
         var request = new SavePlannedBandShiftRequest
         {
@@ -53,7 +53,7 @@ public class PlannedBandShiftRpc : IPlannedBandShiftRpc
     /// Sends all shifts for one unit, optional simulation and date range in a single request. An
     /// empty plannedShifts still makes the call, just with no shifts.
     /// </summary>
-    public async Task SavePlannedBandShiftsForPeriodAsync(long idPlanningUnit, long? idPlanningSimulation, DateTime fromDate, DateTime toDate, IEnumerable<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift> plannedShifts)
+    public async Task SavePlannedBandShiftsForPeriodAsync(long idPlanningUnit, long? idPlanningSimulation, DateTime fromDate, DateTime toDate, IEnumerable<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlannedBandShift2> plannedShifts)
     {
         var request = new SavePlannedBandShiftsForPeriodRequest
         {

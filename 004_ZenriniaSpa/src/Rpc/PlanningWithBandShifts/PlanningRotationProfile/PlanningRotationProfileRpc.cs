@@ -30,7 +30,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
         await _planningRotationProfileClient.DeletePlanningRotationProfileAsync(request);
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile?> GetPlanningRotationProfileAsync(long id)
+    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile2?> GetPlanningRotationProfileAsync(long id)
     {
         var request = new GetPlanningRotationProfileRequest
         {
@@ -42,7 +42,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
         return dto?.ToEntity();
     }
 
-    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile>> GetPlanningRotationProfilesAsync(long idCompany)
+    public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile2>> GetPlanningRotationProfilesAsync(long idCompany)
     {
         var request = new GetPlanningRotationProfilesRequest
         {
@@ -52,7 +52,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
         return dtos.ToEntities();
     }
 
-    public async Task<IEnumerable<PlanningRotationPeriod>> GetPlanningRotationPeriodsAsync(long idPlanningRotationProfile)
+    public async Task<IEnumerable<PlanningRotationPeriod2>> GetPlanningRotationPeriodsAsync(long idPlanningRotationProfile)
     {
         var request = new GetPlanningRotationPeriodsRequest
         {
@@ -62,7 +62,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
         return dtos.ToEntities();
     }
 
-    public async Task<IEnumerable<PlanningRotationBinding>> GetPlanningRotationBindingsAsync(long idPlanningRotationPeriod)
+    public async Task<IEnumerable<PlanningRotationBinding2>> GetPlanningRotationBindingsAsync(long idPlanningRotationPeriod)
     {
         var request = new GetPlanningRotationBindingsRequest
         {
@@ -72,7 +72,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
         return dtos.ToEntities();
     }
 
-    public async Task<PlanningRotationPeriod> SavePlanningRotationPeriodAsync(PlanningRotationPeriod entity, IEnumerable<PlanningRotationBinding> items)
+    public async Task<PlanningRotationPeriod2> SavePlanningRotationPeriodAsync(PlanningRotationPeriod2 entity, IEnumerable<PlanningRotationBinding2> items)
     {
         var request = new SavePlanningRotationPeriodRequest
         {
@@ -89,7 +89,7 @@ public class PlanningRotationProfileRpc : IPlanningRotationProfileRpc
 
     }
 
-    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile> SavePlanningRotationProfileAsync(Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile entity, IEnumerable<PlanningRotationPeriod> items)
+    public async Task<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile2> SavePlanningRotationProfileAsync(Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.PlanningRotationProfile2 entity, IEnumerable<PlanningRotationPeriod2> items)
     {
         var request = new SavePlanningRotationProfileRequest
         {

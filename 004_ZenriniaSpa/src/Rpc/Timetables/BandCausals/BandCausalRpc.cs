@@ -18,7 +18,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausals {
         /// <summary>
         /// The list is scoped to one companies group.
         /// </summary>
-        public async Task<IEnumerable<BandCausal>?> GetBandCausalsAsync(long idCompaniesGroup) {
+        public async Task<IEnumerable<BandCausal2>?> GetBandCausalsAsync(long idCompaniesGroup) {
             var result = await _bandCausalClient.GetBandCausalsAsync(new GetBandCausalsRequest {
                     IdCompaniesGroup = idCompaniesGroup,
             });
@@ -26,7 +26,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausals {
             return result.BandCausals.ToEntities();
         }
 
-        public async Task<BandCausal?> GetBandCausalAsync(long id) {
+        public async Task<BandCausal2?> GetBandCausalAsync(long id) {
             var result = await _bandCausalClient.GetBandCausalAsync(new GetBandCausalRequest {
                     Id = id
             });
@@ -45,7 +45,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausals {
         /// <summary>
         /// Only the entity is sent, since this request has no item list.
         /// </summary>
-        public async Task<BandCausal> SaveBandCausalAsync(BandCausal bandCausal) {
+        public async Task<BandCausal2> SaveBandCausalAsync(BandCausal2 bandCausal) {
             var result = await _bandCausalClient.SaveBandCausalAsync(
                     new SaveBandCausalRequest {
                             BandCausal = bandCausal.ToDto()

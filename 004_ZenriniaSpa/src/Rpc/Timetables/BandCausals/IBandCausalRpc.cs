@@ -5,16 +5,16 @@ using Zenrinia.Spa.Commons.Rpc;
 
 namespace Zenrinia.Spa.Rpc.Timetables.BandCausals {
     public interface IBandCausalRpc :IGrpcService {
-        Task<IEnumerable<BandCausal>?> GetBandCausalsAsync(long idCompaniesGroup);
+        Task<IEnumerable<BandCausal2>?> GetBandCausalsAsync(long idCompaniesGroup);
         /// <summary>
         /// Declared nullable for an id the service returns nothing for.
         /// </summary>
-        Task<BandCausal?> GetBandCausalAsync(long id);
+        Task<BandCausal2?> GetBandCausalAsync(long id);
         Task DeleteBandCausalAsync(long id);
 
         /// <summary>
         /// Returns the band causal rebuilt from the service response.
         /// </summary>
-        Task<BandCausal> SaveBandCausalAsync(BandCausal bandCausal);
+        Task<BandCausal2> SaveBandCausalAsync(BandCausal2 bandCausal);
     }
 }

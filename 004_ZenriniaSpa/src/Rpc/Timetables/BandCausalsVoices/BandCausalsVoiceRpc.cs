@@ -17,7 +17,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausalsVoices {
             _bandCausalsVoiceClient = bandCausalsVoiceClient;
         }
 
-        public async Task<IEnumerable<BandCausalsVoice>?> GetBandCausalsVoicesAsync(long idCompaniesGroup) {
+        public async Task<IEnumerable<BandCausalsVoice2>?> GetBandCausalsVoicesAsync(long idCompaniesGroup) {
             // BandCausalsVoices is a repeated field and so never null. An empty group yields the
             // mapping of an empty list.
             var result = (await _bandCausalsVoiceClient.GetBandCausalsVoicesAsync(
@@ -28,7 +28,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausalsVoices {
             return result.ToEntities();
         }
 
-        public async Task<BandCausalsVoice?> GetBandCausalsVoiceAsync(long id) {
+        public async Task<BandCausalsVoice2?> GetBandCausalsVoiceAsync(long id) {
             // The null-conditional gives null when the response carries no voice.
             return (await _bandCausalsVoiceClient.GetBandCausalsVoiceAsync(
                     new GetBandCausalsVoiceRequest {
@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.BandCausalsVoices {
             });
         }
 
-        public async Task<BandCausalsVoice> SaveBandCausalsVoiceAsync(BandCausalsVoice bandCausalsVoice) {
+        public async Task<BandCausalsVoice2> SaveBandCausalsVoiceAsync(BandCausalsVoice2 bandCausalsVoice) {
             // The voice returned is built from the response, not from the argument.
             return (await _bandCausalsVoiceClient.SaveBandCausalsVoiceAsync(
                     new SaveBandCausalsVoiceRequest {

@@ -5,16 +5,16 @@ using Zenrinia.Spa.Commons.Rpc;
 
 namespace Zenrinia.Spa.Rpc.Timetables.BandCausalsVoices {
     public interface IBandCausalsVoiceRpc : IGrpcService {
-        Task<IEnumerable<BandCausalsVoice>?> GetBandCausalsVoicesAsync(long idCompaniesGroup);
+        Task<IEnumerable<BandCausalsVoice2>?> GetBandCausalsVoicesAsync(long idCompaniesGroup);
         /// <summary>
         /// Null when the service returns no voice for the id.
         /// </summary>
-        Task<BandCausalsVoice?> GetBandCausalsVoiceAsync(long id);
+        Task<BandCausalsVoice2?> GetBandCausalsVoiceAsync(long id);
         Task DeleteBandCausalsVoiceAsync(long id);
 
         /// <summary>
         /// Returns the voice as the service sends it back after saving.
         /// </summary>
-        Task<BandCausalsVoice> SaveBandCausalsVoiceAsync(BandCausalsVoice bandCausalsVoice);
+        Task<BandCausalsVoice2> SaveBandCausalsVoiceAsync(BandCausalsVoice2 bandCausalsVoice);
     }
 }

@@ -21,28 +21,28 @@ namespace Zenrinia.Spa.Rpc.Timetables.TimeProfile {
                     new DeleteTimeProfileRequest {Id = id});
         }
 
-        public async Task<IEnumerable<TimeProfileItem>?> GetTimeProfileItemsAsync(long idTimeProfile) {
+        public async Task<IEnumerable<TimeProfileItem2>?> GetTimeProfileItemsAsync(long idTimeProfile) {
             // Items is a repeated field, which Google.Protobuf never leaves null. A profile with
             // no items gives whatever ToEntities makes of an empty list.
             return (await _timeProfileClient.GetTimeProfileItemsAsync(
                     new GetTimeProfileItemsRequest {IdTimeProfile = idTimeProfile})).Items.ToEntities();
         }
 
-        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile>?> GetTimeProfilesAsync(
+        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile2>?> GetTimeProfilesAsync(
                 long idCompaniesGroup) {
             return (await _timeProfileClient.GetTimeProfilesAsync(
                     new GetTimeProfilesRequest {IdCompaniesGroup = idCompaniesGroup})).TimeProfiles.ToEntities();
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile?> GetTimeProfileAsync(long id) {
+        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile2?> GetTimeProfileAsync(long id) {
             // The null-conditional turns a response without a profile into null.
             return (await _timeProfileClient.GetTimeProfileAsync(
                     new GetTimeProfileRequest {Id = id})).TimeProfile?.ToEntity();
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile> SaveTimeProfileAsync(
-                Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile timeProfile,
-                IEnumerable<TimeProfileItem> profileItems) {
+        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile2> SaveTimeProfileAsync(
+                Gallerio.Zenrinia.DomainModel.Timetables.TimeProfile2 timeProfile,
+                IEnumerable<TimeProfileItem2> profileItems) {
             // ProfileItems has no setter, so the DTOs are added through the collection
             // initializer. The profile returned is mapped from the response.
             return (await _timeProfileClient.SaveTimeProfileAsync(

@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.TimetablesGroup
                 });
         }
 
-        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup>> GetTimetablesGroupsAsync(long idCompaniesGroup)
+        public async Task<IEnumerable<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup2>> GetTimetablesGroupsAsync(long idCompaniesGroup)
         {
             var timetablesGroupsResult = (await _timetablesGroupClient.GetTimetablesGroupsAsync(
                                                  new GetTimetablesGroupsRequest
@@ -48,7 +48,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.TimetablesGroup
             return timetablesGroupsResult.Select(o => o.ToEntity()).ToArray();
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup> GetTimetablesGroupAsync(long id)
+        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup2> GetTimetablesGroupAsync(long id)
         {
             // Google.Protobuf leaves an unset message field null, so a response without a group
             // yields null rather than an entity.
@@ -59,7 +59,7 @@ namespace Zenrinia.Spa.Rpc.Timetables.TimetablesGroup
                         })).TimetablesGroup?.ToEntity();
         }
 
-        public async Task<IEnumerable<TimetablesGroupItem>> GetTimetablesGroupItemsAsync(long idTimetablesGroup)
+        public async Task<IEnumerable<TimetablesGroupItem2>> GetTimetablesGroupItemsAsync(long idTimetablesGroup)
         {
             return (await _timetablesGroupClient.GetTimetablesGroupItemsAsync(
                         new GetTimetablesGroupItemsRequest
@@ -68,8 +68,8 @@ namespace Zenrinia.Spa.Rpc.Timetables.TimetablesGroup
                         })).Items.ToEntities();
         }
 
-        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup> SaveTimetableGroupAsync(Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup timetablesGroup,
-                                                                   IEnumerable<TimetablesGroupItem> groupItems)
+        public async Task<Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup2> SaveTimetableGroupAsync(Gallerio.Zenrinia.DomainModel.Timetables.TimetablesGroup2 timetablesGroup,
+                                                                   IEnumerable<TimetablesGroupItem2> groupItems)
         {
             // Repeated fields have no setter, so the collection initializer adds the item DTOs to
             // GroupItems. Group and items travel in one request.

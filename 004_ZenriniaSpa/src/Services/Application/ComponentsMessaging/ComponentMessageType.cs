@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Zenrinia.Spa.Services.Bases;
 
 namespace Zenrinia.Spa.Services.Application.ComponentsMessaging;
 

@@ -1,6 +1,5 @@
 using System;
 using JetBrains.Annotations;
-using Zenrinia.Commons.Standard.Ioc;
 
 namespace Zenrinia.Spa.Services.Application.ComponentsMessaging;
 

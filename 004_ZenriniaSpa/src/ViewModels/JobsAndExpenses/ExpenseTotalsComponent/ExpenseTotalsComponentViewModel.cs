@@ -1,8 +1,6 @@
-using Gallerio.Zenrinia.Data.Commons;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.Jobs;
-using Gallerio.Zenrinia.Model.Queries;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;

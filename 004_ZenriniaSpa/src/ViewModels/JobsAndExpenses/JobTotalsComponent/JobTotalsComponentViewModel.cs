@@ -1,9 +1,7 @@
 using Microsoft.Extensions.Logging;
-using Gallerio.Zenrinia.Data.Commons;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Queries;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Extensions;

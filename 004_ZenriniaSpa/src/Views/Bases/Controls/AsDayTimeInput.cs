@@ -1,10 +1,8 @@
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using System;
 using Telerik.Blazor.Components;
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Zenrinia.Spa.Resources;
 
 namespace Zenrinia.Spa.Views.Bases.Controls

@@ -1,4 +1,3 @@
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -6,7 +5,6 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Resources;

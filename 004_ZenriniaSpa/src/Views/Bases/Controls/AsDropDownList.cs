@@ -1,4 +1,3 @@
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -7,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Blazor.Components;
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Resources;

@@ -1,4 +1,3 @@
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Blazored.FluentValidation;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
@@ -9,7 +8,6 @@ using System.Text.Json;
 using System.Collections.Generic;
 using Telerik.Blazor.Components;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Services.Application;
 using System;

@@ -1,7 +1,5 @@
-using Zenrinia.Commons.Standard.Util.Extensions;
 using Microsoft.AspNetCore.Components;
 using System.Collections.Generic;
-using Zenrinia.Commons.Standard.Util.Extensions;
 
 namespace Zenrinia.Spa.Views.Bases.Controls
 {

@@ -6,7 +6,6 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
     using Microsoft.AspNetCore.Components.Rendering;
     using System.Collections.ObjectModel;
     using Zenrinia.Spa.State;
-    using Zenrinia.Spa.BaseModels.Attributes;
     using Blazored.FluentValidation;
     using Telerik.Blazor.Components;
     using Zenrinia.Spa.State.Application;
@@ -16,21 +15,15 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
     using Telerik.Blazor;
     using Zenrinia.Spa.Views.Components.Dialogs;
     using System.Collections.Generic;
-    using Gallerio.Zenrinia.Model.Enums;
     using System.Linq;
     using Gallerio.Zenrinia.Metadata;
-    using Zenrinia.Spa.Utils;
     using Telerik.DataSource;
     using Telerik.DataSource.Extensions;
-    using Zenrinia.Spa.Spa.Calendar;
-    using Zenrinia.Spa.Spa.ViewModel;
     using Microsoft.AspNetCore.Components.Web;
-    using Gallerio.Zenrinia.Constants;
     using Gallerio.Zenrinia.Data.Application.DataGridExport;
     using Zenrinia.Spa.Services.Application;
     using Zenrinia.Spa.Helpers;
     using Zenrinia.Spa.Model.Application.DataGrid;
-    using Zenrinia.Commons.Exception;
     using Zenrinia.Commons.Util;
     using DomainModelScope = Gallerio.Zenrinia.DomainModel;
 
@@ -546,10 +539,10 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
             // Any other command type returns without exporting.
             switch((GridBaseExportMenuItemType) item.CommandType) {
                 case GridBaseExportMenuItemType.Csv:
-                    exportFormat = DataGridExportFormat.CSV;
+                    exportFormat = DataGridExportFormat.Csv;
                     break;
                 case GridBaseExportMenuItemType.ExcelXlsx:
-                    exportFormat = DataGridExportFormat.Excel;
+                    exportFormat = DataGridExportFormat.ExcelXlsx;
                     break;
                 default:
                     return;

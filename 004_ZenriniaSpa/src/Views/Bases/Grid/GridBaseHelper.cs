@@ -6,7 +6,6 @@ using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Microsoft.AspNetCore.Components;
 using Telerik.Blazor.Components;
-using Zenrinia.DomainModel.Grids;
 using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.Views.Bases.Grid;

@@ -1,6 +1,5 @@
 using Gallerio.Zenrinia.Metadata;
 using Telerik.Blazor.Components;
-using Zenrinia.DomainModel.CommonOps;
 
 namespace Zenrinia.Spa.Views.Bases.Grid;
 

@@ -4,9 +4,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Logging;
 
-using Zenrinia.Spa.Grids;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Services.Auth;
 using Zenrinia.Spa.Services.Application;
 
 namespace Zenrinia.Spa.Views.Bases.JsGrid

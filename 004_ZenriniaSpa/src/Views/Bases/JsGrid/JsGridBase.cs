@@ -29,7 +29,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
     /// This component hosts a JS-driven grid inside a div, with a toolbar, a footer showing row
     /// counts, and saved-layout and export menus.
     /// </summary>
-    public sealed class JsGridBase<T> : ComponentBase, IDisposable
+    public sealed class JsGridBase<TItem> : ComponentBase, IDisposable
     {
         // -- Private _fields ------------------------------------------------------------------------------------------
 
@@ -39,14 +39,14 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
         /// currently applied.
         /// </summary>
         private long? _idSelectedConfiguration = null;
-        private JsGridHelper<T> _jsGridHelper;
+        private JsGridHelper<TItem> _jsGridHelper;
         private ColumnFromFieldCreatedDelegate _columnFromFieldCreatedCallback;
 
         // -- Inject Services ------------------------------------------------------------------------------------------
 
         [Inject] private IJsInteropObjectsFactoryService JsInteropObjectsFactory { get; set; }
         [Inject] private IAppCommonsService Commons { get; set; }
-        [Inject] private ILogger<JsGridBase<T>> Logger { get; set; }
+        [Inject] private ILogger<JsGridBase<TItem>> Logger { get; set; }
         [Inject] private CustomConfigurationsSharedStateService CustomConfigurationState { get; set; }
         [Inject] private JsGridConfigurationManagerService GridConfigurationManager { get; set; }
 
@@ -967,7 +967,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
             JsGridSettings gridSettings = new(GridId, "as-grid-" + GridId, metadata);
             // Every other member reaches the grid through _jsGridHelper, so most of them do
             // nothing, or throw where they dereference it directly, until this has run.
-            _jsGridHelper = JsInteropObjectsFactory.CreateGridHelper<T>(gridSettings);
+            _jsGridHelper = JsInteropObjectsFactory.CreateGridHelper<TItem>(gridSettings);
 
             // Attach Grid Columns from Field Created callback
             if (columnFromFieldCreatedCallback is not null)

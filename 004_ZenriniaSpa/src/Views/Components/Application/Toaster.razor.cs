@@ -41,23 +41,24 @@ namespace Zenrinia.Spa.Views.Components.Application
             // A blank title is replaced by the localized title for the severity.
             string title = GetTitleOrDefault(toastStateData.MessageTitle, toastStateData.MessageType);
 
-            // Message types not listed here show no toast.
+            // Message types not listed here show no toast. Blazored.Toast 4 takes no heading, so the
+            // title leads the message.
             switch (toastStateData.MessageType)
             {
                 case ToastMessageType.Error:
-                    this.ToastService.ShowError(toastStateData.MessageText, title);
+                    this.ToastService.ShowError($"{title}: {toastStateData.MessageText}");
                     break;
 
                 case ToastMessageType.Information:
-                    this.ToastService.ShowInfo(toastStateData.MessageText, title);
+                    this.ToastService.ShowInfo($"{title}: {toastStateData.MessageText}");
                     break;
 
                 case ToastMessageType.Warning:
-                    this.ToastService.ShowWarning(toastStateData.MessageText, title);
+                    this.ToastService.ShowWarning($"{title}: {toastStateData.MessageText}");
                     break;
 
                 case ToastMessageType.Success:
-                    this.ToastService.ShowSuccess(toastStateData.MessageText, title);
+                    this.ToastService.ShowSuccess($"{title}: {toastStateData.MessageText}");
                     break;
             }
         }

@@ -9,7 +9,6 @@ using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Rpc.Application.Tasks;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Localization;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Window;
 
@@ -110,7 +109,7 @@ namespace Zenrinia.Spa.Views.Components.Dialogs
         // Id of the task.
         private long _idTask;
         // Timer.
-        private readonly TimerHelper _timer = new TimerHelper(TimeSpan.FromMilliseconds(250), autoReset: false, enabled: true);
+        private readonly TimerHelper _timer = new TimerHelper(TimeSpan.FromMilliseconds(250), repeat: false, startTimerImmediately: true);
         // Description of the currently running task.
         private string TaskDescription { get; set; } = string.Empty;
 

@@ -7,7 +7,6 @@ using Zenrinia.Spa.Model.Dialogs;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Localization;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Dialog;

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using ClockingDirectionType = Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2;
 
 namespace Zenrinia.Spa.Views.Components.Grid;
 

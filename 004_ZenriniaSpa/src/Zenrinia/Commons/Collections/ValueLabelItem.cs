@@ -2,7 +2,7 @@ namespace Zenrinia.Commons.Collections;
 
 /// <summary>
 /// Item of a list or drop-down: a value of any type, the text shown for it, whether it is
-/// selected, and an optional object it stands for (for example the entity behind an id).
+/// active (checked), and an optional object it stands for (for example the entity behind an id).
 /// </summary>
 public class ValueLabelItem
 {
@@ -21,16 +21,16 @@ public class ValueLabelItem
         Tag = tag;
     }
 
-    public ValueLabelItem(object value, string label, bool selected, object? tag = null) : this(value, label, tag)
+    public ValueLabelItem(object value, string label, bool active, object? tag = null) : this(value, label, tag)
     {
-        Selected = selected;
+        Active = active;
     }
 
     public object Value { get; set; } = null!;
 
     public string Label { get; set; } = string.Empty;
 
-    public bool Selected { get; set; }
+    public bool Active { get; set; }
 
     public object? Tag { get; set; }
 

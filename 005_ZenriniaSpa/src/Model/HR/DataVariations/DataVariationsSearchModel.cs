@@ -25,7 +25,7 @@ namespace Zenrinia.Spa.Model.HR.DataVariations
             Users = Enumerable.Empty<LongValueLabel>();
         }
 
-        public DataVariationsSearchModel(IEnumerable<User> users)
+        public DataVariationsSearchModel(IEnumerable<User2> users)
         {
             Users = users.ToValueLabels();
         }

@@ -24,9 +24,9 @@ namespace Zenrinia.Spa.Model.HR.Dialogs
             EmployeeProtectionDevices = Enumerable.Empty<EmployeeProtectionDeviceRow>();
         }
 
-        public EmployeeRisksAndDevicesEditDialogModel(Employee employee, IEnumerable<WorkRisk> workRisks,
-            IEnumerable<ProtectionDevice> protectionDevices, string remarks,
-            IEnumerable<EmployeeWorkRisk> employeeWorkRisks, IEnumerable<EmployeeProtectionDevice> employeeProtectionDevices)
+        public EmployeeRisksAndDevicesEditDialogModel(Employee employee, IEnumerable<WorkRisk2> workRisks,
+            IEnumerable<ProtectionDevice2> protectionDevices, string remarks,
+            IEnumerable<EmployeeWorkRisk2> employeeWorkRisks, IEnumerable<EmployeeProtectionDevice2> employeeProtectionDevices)
         {
             Employee = employee;
             WorkRisks = workRisks.ToValueLabels();

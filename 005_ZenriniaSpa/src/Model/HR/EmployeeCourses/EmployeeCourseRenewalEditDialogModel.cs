@@ -8,19 +8,19 @@ namespace Zenrinia.Spa.Model.HR.EmployeeCourses
     /// </summary>
     public class EmployeeCourseRenewalEditDialogModel
     {
-        private readonly EmployeeCourseRenewal _employeeCourseRenewal;
+        private readonly EmployeeCourseRenewal2 _employeeCourseRenewal;
 
         public EmployeeCourseRenewalEditDialogModel()
         {
-            _employeeCourseRenewal = new EmployeeCourseRenewal { RenewalDate = UtilDateTime.Today };
+            _employeeCourseRenewal = new EmployeeCourseRenewal2 { RenewalDate = UtilDateTime.Today };
         }
 
-        public EmployeeCourseRenewalEditDialogModel(EmployeeCourseRenewal employeeCourseRenewal)
+        public EmployeeCourseRenewalEditDialogModel(EmployeeCourseRenewal2 employeeCourseRenewal)
         {
             _employeeCourseRenewal = employeeCourseRenewal;
         }
 
-        public EmployeeCourseRenewal EmployeeCourseRenewal => _employeeCourseRenewal;
+        public EmployeeCourseRenewal2 EmployeeCourseRenewal => _employeeCourseRenewal;
         /// <summary>
         /// Ids below 1 mean the renewal has not been stored yet.
         /// </summary>

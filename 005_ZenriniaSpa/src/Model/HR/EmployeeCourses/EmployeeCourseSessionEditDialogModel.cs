@@ -8,19 +8,19 @@ namespace Zenrinia.Spa.Model.HR.EmployeeCourses
     /// </summary>
     public class EmployeeCourseSessionEditDialogModel
     {
-        private readonly EmployeeCourseSession _employeeCourseSession;
+        private readonly EmployeeCourseSession2 _employeeCourseSession;
 
         public EmployeeCourseSessionEditDialogModel()
         {
-            _employeeCourseSession = new EmployeeCourseSession { SessionDate = UtilDateTime.Today };
+            _employeeCourseSession = new EmployeeCourseSession2 { SessionDate = UtilDateTime.Today };
         }
 
-        public EmployeeCourseSessionEditDialogModel(EmployeeCourseSession employeeCourseSession)
+        public EmployeeCourseSessionEditDialogModel(EmployeeCourseSession2 employeeCourseSession)
         {
             _employeeCourseSession = employeeCourseSession;
         }
 
-        public EmployeeCourseSession EmployeeCourseSession => _employeeCourseSession;
+        public EmployeeCourseSession2 EmployeeCourseSession => _employeeCourseSession;
         /// <summary>
         /// Ids below 1 mean the session has not been stored yet.
         /// </summary>

@@ -11,18 +11,18 @@ namespace Zenrinia.Spa.Model.HR.EmployeeHealthChecks
     {
         public EmployeeHealthCheckAttributeEditDialogModel()
         {
-            EmployeeHealthCheckAttribute = new EmployeeHealthCheckAttribute();
+            EmployeeHealthCheckAttribute = new EmployeeHealthCheckAttribute2();
             FilteredSanitaryAttributes = Enumerable.Empty<LongValueLabel>();
         }
 
-        public EmployeeHealthCheckAttributeEditDialogModel(IEnumerable<SanitaryAttribute> filteredSanitaryAttributes,
-            EmployeeHealthCheckAttribute employeeHealthCheckAttribute)
+        public EmployeeHealthCheckAttributeEditDialogModel(IEnumerable<SanitaryAttribute2> filteredSanitaryAttributes,
+            EmployeeHealthCheckAttribute2 employeeHealthCheckAttribute)
         {
             EmployeeHealthCheckAttribute = employeeHealthCheckAttribute;
             FilteredSanitaryAttributes = filteredSanitaryAttributes.ToValueLabels();
         }
 
-        public EmployeeHealthCheckAttribute EmployeeHealthCheckAttribute { get; init; }
+        public EmployeeHealthCheckAttribute2 EmployeeHealthCheckAttribute { get; init; }
         public IEnumerable<LongValueLabel> FilteredSanitaryAttributes { get; set; }
         /// <summary>
         /// Ids below 1, including the default 0, mean the attribute has not been stored yet.

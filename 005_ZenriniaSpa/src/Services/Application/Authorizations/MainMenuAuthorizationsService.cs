@@ -31,11 +31,11 @@ public class MainMenuAuthorizationsService : IMainMenuAuthorizationsService
 
 	private AuthorizationCatalog? GetCatalog() => _loggedInUserState.State?.AuthorizationsCatalog;
 
-	private License? GetLicense() => _loggedInUserState.State?.License;
+	private License2? GetLicense() => _loggedInUserState.State?.License;
 
 	private SystemLicense? GetSystemLicense() => _loggedInUserState.State?.SystemLicense;
 
-	private User? GetCurrentUser() => _loggedInUserState.State?.CurrentUser;
+	private User2? GetCurrentUser() => _loggedInUserState.State?.CurrentUser;
 
 	private void ApplyHRAccessToEmployees(MainMenuAuthorizations auths)
 	{
@@ -80,9 +80,9 @@ public class MainMenuAuthorizationsService : IMainMenuAuthorizationsService
 
 	private Dictionary<string, bool> GetTabPagesAuthorizations()
 	{
-		License? license = GetLicense();
+		License2? license = GetLicense();
 		AuthorizationCatalog? catalog = GetCatalog();
-		User? user = GetCurrentUser();
+		User2? user = GetCurrentUser();
 
 		// No licence or catalog yet gives an empty map, so every section stays hidden.
 		if (license is null || catalog is null)
@@ -112,7 +112,7 @@ public class MainMenuAuthorizationsService : IMainMenuAuthorizationsService
 	}
 	private Dictionary<string, bool> GetButtonsAuthorizations()
 	{
-		License? license = GetLicense();
+		License2? license = GetLicense();
 		SystemLicense? systemLicense = GetSystemLicense();
 		AuthorizationCatalog? catalog = GetCatalog();
 

@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.ViewModels.Application.TasksQueueComponent
         /// locally.
         /// </summary>
         private async void PerformDeleteItems(IEnumerable<long> idItemsToDelete) {
-            var ok = await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Delete, async () => {
+            var ok = await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
                 foreach (var id in idItemsToDelete) {
                     await _taskRpc.DeleteAsync(id);
                 }

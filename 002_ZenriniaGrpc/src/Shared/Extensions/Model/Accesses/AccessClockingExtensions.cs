@@ -15,13 +15,13 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Accesses
                 Id = dto.Id,
                 IdAssociatedEmployee = dto.IdAssociatedEmployee,
                 IdCompany = dto.IdCompany,
-                AccessState = dto.AccessState,
+                AccessState = (Gallerio.Zenrinia.DomainModel.Accesses.AccessState2)dto.AccessState,
                 Badge = dto.Badge,
                 DateCreated = dto.DateCreatedUtc.AsLocalTimeNotNull(),
                 DateTimeClocking = dto.DateTimeClockingUtc.AsLocalTimeNotNull(),
-                Direction = dto.Direction,
-                Source = dto.Source,
-                State = dto.State,
+                Direction = (Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2)dto.Direction,
+                Source = (Gallerio.Zenrinia.DomainModel.Attendance.ClockingSourceType2)dto.Source,
+                State = (Gallerio.Zenrinia.DomainModel.Attendance.ClockingState2)dto.State,
                 TerminalId = dto.TerminalId,
             };
         }
@@ -30,16 +30,16 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Accesses
         {
             return new Zenrinia.Grpc.Model.Accesses.AccessClockingDto()
             {
-                AccessState = entity.AccessState,
+                AccessState = (Zenrinia.Grpc.Model.Accesses.AccessState)entity.AccessState,
                 Badge = entity.Badge,
                 DateCreatedUtc = entity.DateCreated.AsTimestampUtc(),
                 DateTimeClockingUtc = entity.DateTimeClocking.AsTimestampUtc(),
-                Direction = entity.Direction,
+                Direction = (Zenrinia.Grpc.Model.Attendance.ClockingDirectionType)entity.Direction,
                 Id = entity.Id,
                 IdAssociatedEmployee = entity.IdAssociatedEmployee,
                 IdCompany = entity.IdCompany,
-                Source = entity.Source,
-                State = entity.State,
+                Source = (Zenrinia.Grpc.Model.Attendance.ClockingSourceType)entity.Source,
+                State = (Zenrinia.Grpc.Model.Attendance.ClockingState)entity.State,
                 TerminalId = entity.TerminalId,
             };
         }

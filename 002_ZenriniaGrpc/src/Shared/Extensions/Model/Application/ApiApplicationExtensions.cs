@@ -15,7 +15,7 @@ public static class ApiApplicationExtensions {
 			Id = dto.Id,
 			IdCompaniesGroup = dto.IdCompaniesGroup,
 			ApplicationName = dto.ApplicationName,
-			ApplicationType = dto.ApplicationType,
+			ApplicationType = (Gallerio.Zenrinia.DomainModel.Application.ApiApplicationType2)dto.ApplicationType,
 			ClientId = dto.ClientId,
 			ClientSecret = dto.ClientSecret,
 			Scope = dto.Scope
@@ -25,7 +25,7 @@ public static class ApiApplicationExtensions {
 	public static ApiApplicationDto ToDto(this ApiApplication2 entity) {
 		return new ApiApplicationDto() {
 			ApplicationName = entity.ApplicationName,
-			ApplicationType = entity.ApplicationType,
+			ApplicationType = (Zenrinia.Grpc.Model.Application.ApiApplicationType)entity.ApplicationType,
 			ClientId = entity.ClientId,
 			ClientSecret = entity.ClientSecret,
 			Id = entity.Id,

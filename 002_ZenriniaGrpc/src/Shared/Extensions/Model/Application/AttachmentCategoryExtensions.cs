@@ -12,7 +12,7 @@ public static class AttachmentCategoryExtensions {
 	public static AttachmentCategory ToEntity(this AttachmentCategoryDto dto) {
 		return new AttachmentCategory {
 			Name = dto.Name,
-			TargetType = dto.TargetType,
+			TargetType = (Gallerio.Zenrinia.DomainModel.Application.AttachmentTargetType)dto.TargetType,
 			Id = dto.Id,
 			IdCompaniesGroup = dto.IdCompaniesGroup,
 			IdDomain = dto.IdDomain
@@ -22,7 +22,7 @@ public static class AttachmentCategoryExtensions {
 	public static AttachmentCategoryDto ToDto(this AttachmentCategory entity) {
 		return new AttachmentCategoryDto() {
 			Name = entity.Name,
-			TargetType = entity.TargetType,
+			TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)entity.TargetType,
 			Id = entity.Id,
 			IdCompaniesGroup = entity.IdCompaniesGroup,
 			IdDomain = entity.IdDomain

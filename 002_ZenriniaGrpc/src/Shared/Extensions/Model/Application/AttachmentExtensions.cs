@@ -24,7 +24,7 @@ public static class AttachmentExtensions {
 			SourceFileName = dto.SourceFileName,
 			StorageFileName = dto.StorageFileName,
 			StoreKey = dto.StoreKey,
-			TargetType = dto.TargetType
+			TargetType = (Gallerio.Zenrinia.DomainModel.Application.AttachmentTargetType)dto.TargetType
 		};
 	}
 	
@@ -43,7 +43,7 @@ public static class AttachmentExtensions {
 			SourceFileName = entity.SourceFileName,
 			StorageFileName = entity.StorageFileName,
 			StoreKey = entity.StoreKey,
-			TargetType = entity.TargetType
+			TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)entity.TargetType
 		};
 	}
 	

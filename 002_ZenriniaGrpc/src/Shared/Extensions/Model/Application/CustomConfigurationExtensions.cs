@@ -10,7 +10,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Application;
 public static class CustomConfigurationExtensions {
 	public static CustomConfiguration2 ToEntity(this CustomConfigurationDto dto) {
 		return new CustomConfiguration2 {
-			ConfigurationType = dto.ConfigurationType,
+			ConfigurationType = (Gallerio.Zenrinia.DomainModel.Application.CustomConfigurationType)dto.ConfigurationType,
 			Details = dto.Details,
 			Header = dto.Header,
 			Id = dto.Id,
@@ -25,7 +25,7 @@ public static class CustomConfigurationExtensions {
 	
 	public static CustomConfigurationDto ToDto(this CustomConfiguration2 entity) {
 		return new CustomConfigurationDto() {
-			ConfigurationType = entity.ConfigurationType,
+			ConfigurationType = (Zenrinia.Grpc.Model.Application.CustomConfigurationType)entity.ConfigurationType,
 			Details = entity.Details,
 			Header = entity.Header,
 			Id = entity.Id,

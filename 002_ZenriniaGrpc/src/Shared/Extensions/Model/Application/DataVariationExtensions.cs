@@ -25,13 +25,13 @@ public static class DataVariationExtensions
             IdOwnerObject = dto.IdOwnerObject,
             IdParentObject = dto.IdParentObject,
             IdTargetObject = dto.IdTargetObject,
-            OwnerObjectType = dto.OwnerObjectType.Any() ? dto.OwnerObjectType[0] : null,
-            ParentObjectType = dto.ParentObjectType.Any() ? dto.ParentObjectType[0] : null,
+            OwnerObjectType = dto.OwnerObjectType.Any() ? (Gallerio.Zenrinia.DomainModel.Application.AuditObjectType?)dto.OwnerObjectType[0] : null,
+            ParentObjectType = dto.ParentObjectType.Any() ? (Gallerio.Zenrinia.DomainModel.Application.AuditObjectType?)dto.ParentObjectType[0] : null,
             TargetObjectDescription = dto.TargetObjectDescription,
-            TargetObjectType = dto.TargetObjectType,
+            TargetObjectType = (Gallerio.Zenrinia.DomainModel.Application.AuditObjectType)dto.TargetObjectType,
             UserComment = dto.UserComment,
             VariationDateTime = dto.VariationDateTime.AsLocalTimeNotNull(),
-            VariationType = dto.VariationType,
+            VariationType = (Gallerio.Zenrinia.DomainModel.Application.AuditVariationType)dto.VariationType,
             IdUser = dto.IdUser,
         };
     }
@@ -48,17 +48,17 @@ public static class DataVariationExtensions
             IdParentObject = entity.IdParentObject,
             IdOwnerObject = entity.IdOwnerObject,
             TargetObjectDescription = entity.TargetObjectDescription,
-            TargetObjectType = entity.TargetObjectType,
+            TargetObjectType = (Zenrinia.Grpc.Model.Application.AuditObjectType)entity.TargetObjectType,
             UserComment = entity.UserComment,
             VariationDateTime = entity.VariationDateTime.AsTimestampUtc(),
-            VariationType = entity.VariationType,
+            VariationType = (Zenrinia.Grpc.Model.Application.AuditVariationType)entity.VariationType,
             IdUser = entity.IdUser,
         };
 
         // An element is added only when a value is present, so ToEntity reads an absent value back
         // as null.
-        if (entity.ParentObjectType.HasValue) o.ParentObjectType.Add(entity.ParentObjectType.Value);
-        if (entity.OwnerObjectType.HasValue) o.OwnerObjectType.Add(entity.OwnerObjectType.Value);
+        if (entity.ParentObjectType.HasValue) o.ParentObjectType.Add((Zenrinia.Grpc.Model.Application.AuditObjectType)entity.ParentObjectType.Value);
+        if (entity.OwnerObjectType.HasValue) o.OwnerObjectType.Add((Zenrinia.Grpc.Model.Application.AuditObjectType)entity.OwnerObjectType.Value);
         // Here o is the lambda's entry, which shadows the DTO local of the same name.
         o.Entries.AddRange(entity.Entries.Select(o => o.ToDto()));
 

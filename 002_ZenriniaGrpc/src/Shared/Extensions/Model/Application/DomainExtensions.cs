@@ -29,7 +29,7 @@ public static class DomainExtensions
             LastName = dto.LastName,
             Name = dto.Name,
             RestrictedAccessForUnauthorizedIpEnabled = dto.RestrictedAccessForUnauthorizedIpEnabled,
-            State = dto.State,
+            State = (Gallerio.Zenrinia.DomainModel.Application.DomainState)dto.State,
             UnauthorizedIpPortalSettings = (EmployeePortalSetting2)dto.UnauthorizedIpPortalSettings,
         };
     }
@@ -52,7 +52,7 @@ public static class DomainExtensions
             LastName = entity.LastName,
             Name = entity.Name,
             RestrictedAccessForUnauthorizedIpEnabled = entity.RestrictedAccessForUnauthorizedIpEnabled,
-            State = entity.State,
+            State = (Zenrinia.Grpc.Model.Application.DomainState)entity.State,
             UnauthorizedIpPortalSettings = (uint)entity.UnauthorizedIpPortalSettings,
         };
     }

@@ -25,7 +25,7 @@ public static class UserExtensions
             IsAdminUser = dto.IsAdminUser,
             IdLinkedEmployee = dto.IdLinkedEmployee,
             Name = dto.Name,
-            Type = dto.UserType,
+            Type = (Gallerio.Zenrinia.DomainModel.Application.UserType2)dto.UserType,
         };
     }
 
@@ -39,7 +39,7 @@ public static class UserExtensions
         {
             Id = entity.Id,
             IdDomain = entity.IdDomain,
-            UserType = entity.Type,
+            UserType = (Zenrinia.Grpc.Model.Application.UserType)entity.Type,
             ChangePasswordRequired = entity.ChangePasswordRequired,
             Description = entity.Description,
             Email = entity.Email,

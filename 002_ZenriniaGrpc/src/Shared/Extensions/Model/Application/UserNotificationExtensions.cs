@@ -19,8 +19,8 @@ public static class UserNotificationExtensions
             Expiry = dto.Expiry?.AsDateWithTimeNoUtc(),
             Id = dto.Id,
             IdDomain = dto.IdDomain,
-            NotificationLevel = dto.NotificationLevel,
-            NotificationType = dto.NotificationType,
+            NotificationLevel = (Gallerio.Zenrinia.DomainModel.Application.UserNotificationLevel)dto.NotificationLevel,
+            NotificationType = (Gallerio.Zenrinia.DomainModel.Application.UserNotificationType)dto.NotificationType,
             Title = dto.Title,
         };
     }
@@ -35,8 +35,8 @@ public static class UserNotificationExtensions
             Expiry = entity.Expiry?.AsTimestampNoUtc(),
             Id = entity.Id,
             IdDomain = entity.IdDomain,
-            NotificationLevel = entity.NotificationLevel,
-            NotificationType = entity.NotificationType,
+            NotificationLevel = (Zenrinia.Grpc.Model.Application.UserNotificationLevel)entity.NotificationLevel,
+            NotificationType = (Zenrinia.Grpc.Model.Application.UserNotificationType)entity.NotificationType,
             Title = entity.Title,
         };
     }

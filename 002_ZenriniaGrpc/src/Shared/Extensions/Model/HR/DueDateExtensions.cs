@@ -31,7 +31,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.HR
             entity.IdUserArchived = dto.IdUserArchived;
             entity.IsArchived = dto.IsArchived;
             entity.Remarks = dto.Remarks;
-            entity.TargetObjectType = dto.TargetObjectType;
+            entity.TargetObjectType = (Gallerio.Zenrinia.DomainModel.HR.DueDateTargetObjectType)dto.TargetObjectType;
 
             return entity;
         }
@@ -53,7 +53,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.HR
             dto.IdUserArchived = entity.IdUserArchived;
             dto.IsArchived = entity.IsArchived;
             dto.Remarks = entity.Remarks;
-            dto.TargetObjectType = entity.TargetObjectType;
+            dto.TargetObjectType = (Zenrinia.Grpc.Model.HR.DueDateTargetObjectType)entity.TargetObjectType;
 
             return dto;
         }

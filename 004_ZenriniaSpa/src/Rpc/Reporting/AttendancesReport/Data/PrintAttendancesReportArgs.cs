@@ -15,6 +15,6 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data {
     public int Year { get; set; }
     public AttendancesReportOptions Options { get; set; } = new AttendancesReportOptions();
     public bool CreateAsPrintingTask { get; set; }
-    public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.Pdf;
+    public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.PDF;
   }
 }

@@ -13,7 +13,7 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data {
     public DateTime Date { get; set; }
     public bool HighlightManualClockings { get; set; }
     public bool CreateAsPrintingTask { get; set; }
-    public TaskExportFormat ExportFormat { get; set; } = TaskExportFormat.Pdf;
+    public TaskExportFormat ExportFormat { get; set; } = TaskExportFormat.PDF;
     public TimesheetReportOrder Order { get; set; }
   }
 }

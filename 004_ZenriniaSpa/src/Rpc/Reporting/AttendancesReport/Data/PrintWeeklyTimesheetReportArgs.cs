@@ -19,6 +19,6 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data {
     public bool PrintRemarks { get; set; }
     public TimesheetReportOrder Order { get; set; }
     public bool CreateAsPrintingTask { get; set; }
-    public TaskExportFormat ExportFormat { get; set; } = TaskExportFormat.Pdf;
+    public TaskExportFormat ExportFormat { get; set; } = TaskExportFormat.PDF;
   }
 }

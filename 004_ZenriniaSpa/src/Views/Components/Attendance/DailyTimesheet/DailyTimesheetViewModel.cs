@@ -20,7 +20,6 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.State.Companies;
-using Zenrinia.Spa.State.Jobs;
 using Zenrinia.Spa.State.JobsAndExpenses;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.ViewModels;
@@ -308,8 +307,8 @@ public class DailyTimesheetViewModel : BaseViewModel
         {
             IdAssociatedEmployee   = dayData.IdEmployee,
             IdCompany             = IdCompany,
-            SourceDirection       = ClockingDirectionType2.ENTER,
-            FinalDirection        = ClockingDirectionType2.ENTER,
+            SourceDirection       = ClockingDirectionType2.In,
+            FinalDirection        = ClockingDirectionType2.In,
             SourceDateTimeClocking = dayData.Date,
             FinalDateTimeClocking  = dayData.Date,
             Source              = ClockingSourceType2.MANUAL,
@@ -320,7 +319,7 @@ public class DailyTimesheetViewModel : BaseViewModel
         {
             // The column index follows the pairing used for the column count. Even indexes are the
             // enter half of a pair and odd ones the leave half, so index 3 proposes LEAVE.
-            ClockingDirectionType2 newClockingDirection = proposeClockingDirectionForClockingColIndex.Value % 2 == 0 ? ClockingDirectionType2.ENTER : ClockingDirectionType2.LEAVE;
+            ClockingDirectionType2 newClockingDirection = proposeClockingDirectionForClockingColIndex.Value % 2 == 0 ? ClockingDirectionType2.In : ClockingDirectionType2.Out;
             newClocking.SourceDirection = newClockingDirection;
             newClocking.FinalDirection  = newClockingDirection;
         }
@@ -334,10 +333,10 @@ public class DailyTimesheetViewModel : BaseViewModel
             // With no column given, LEAVE is proposed only when the latest valid clocking by
             // source time is an ENTER. With no valid clockings, or a last LEAVE, the ENTER default
             // stays.
-            if ( lastValidClocking is { FinalDirection: ClockingDirectionType2.ENTER } )
+            if ( lastValidClocking is { FinalDirection: ClockingDirectionType2.In } )
             {
-                newClocking.SourceDirection = ClockingDirectionType2.LEAVE;
-                newClocking.FinalDirection  = ClockingDirectionType2.LEAVE;
+                newClocking.SourceDirection = ClockingDirectionType2.Out;
+                newClocking.FinalDirection  = ClockingDirectionType2.Out;
             }
         }
 

@@ -8,9 +8,10 @@ using Zenrinia.Spa.Views.Bases;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Window;
-using Zenrinia.Spa.Views.Models;
-using Zenrinia.Spa.Views.Models.Filter;
-using Zenrinia.Spa.Views.Models.Users;
+using Clocking = Gallerio.Zenrinia.DomainModel.Attendance.Clocking2;
+using ClockingCausal = Gallerio.Zenrinia.DomainModel.Attendance.ClockingCausal2;
+using ClockingDirectionType = Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2;
+using Job = Gallerio.Zenrinia.DomainModel.Jobs.Job2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Dialogs;
 

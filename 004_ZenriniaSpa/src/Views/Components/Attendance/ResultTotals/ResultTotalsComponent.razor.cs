@@ -10,7 +10,6 @@ using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.Data.Attendance;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Metadata.FieldDescriptors.Primitives;
 using Gallerio.Zenrinia.Model;
 using Telerik.Blazor.Components;
 using Zenrinia.Commons.Util;

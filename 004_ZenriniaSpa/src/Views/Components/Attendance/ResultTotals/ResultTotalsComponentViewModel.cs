@@ -2,7 +2,6 @@ using Gallerio.Zenrinia.Data.Attendance;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Entities;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Extensions;

@@ -10,6 +10,6 @@ public class ResultTotalsSearchModel
     /// </summary>
     public DateTime? FromDate { get; set; } = UtilDateTime.GetStartOfMonth(DateTime.Today);
     public DateTime? ToDate { get; set; } = UtilDateTime.Today;
-    public ResultTotalPeriodType PeriodType { get; set; } = ResultTotalPeriodType.Monthly;
+    public ResultTotalPeriodType PeriodType { get; set; } = ResultTotalPeriodType.Month;
     public TimeFormat TimeFormat { get; set; }
 }

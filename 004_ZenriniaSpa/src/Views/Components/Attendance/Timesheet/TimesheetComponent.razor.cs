@@ -21,7 +21,6 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Validations;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Components.Application.Dialogs;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs;
@@ -38,8 +37,6 @@ using Zenrinia.Spa.Views.Components.Attendance.Timesheet.WorkingDayEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Totalizers.Dialogs;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Reporting.Attendance;
-using Zenrinia.Spa.Views.Components.Reporting.Payroll;
-using Zenrinia.Spa.Views.Components.Settings.CorporateStructure.Employees.EmployeesEdit;
 using static Zenrinia.Spa.Model.Commons.ContextMenuItemModel;
 using static Zenrinia.Spa.Resources.DomainModelEnumStrings;
 

@@ -6,7 +6,6 @@ using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Dto.Company;
 using Gallerio.Zenrinia.Model;
-using Gallerio.Zenrinia.Rpc.Jobs.Search;
 using Zenrinia.Spa.Facade.Attendance;
 using Zenrinia.Spa.Facade.Attendance.Data;
 using Zenrinia.Spa.Model.Attendance.Timesheet;
@@ -24,7 +23,6 @@ using Zenrinia.Spa.Util;
 using Zenrinia.Spa.ViewModels;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayClockingsEdit;
-using Zenrinia.Spa.Views.Pages.Attendance.WorkingDayResults.Form;
 using Zenrinia.Spa.Rpc.Attendance.Timesheet.Data;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet;
@@ -549,8 +547,8 @@ public class TimesheetViewModel : BaseViewModel
         {
             IdAssociatedEmployee = dayData.IdEmployee,
             IdCompany = IdCompany,
-            SourceDirection = ClockingDirectionType2.Entrance,
-            FinalDirection = ClockingDirectionType2.Entrance,
+            SourceDirection = ClockingDirectionType2.In,
+            FinalDirection = ClockingDirectionType2.In,
             SourceDateTimeClocking = dayData.Date,
             FinalDateTimeClocking = dayData.Date,
             Source = ClockingSourceType2.Manual,
@@ -562,8 +560,8 @@ public class TimesheetViewModel : BaseViewModel
         if (proposeClockingDirectionForClockingColIndex.HasValue)
         {
             var direction = proposeClockingDirectionForClockingColIndex.Value % 2 == 0
-                ? ClockingDirectionType2.Entrance
-                : ClockingDirectionType2.Exit;
+                ? ClockingDirectionType2.In
+                : ClockingDirectionType2.Out;
 
             newClocking.SourceDirection = direction;
             newClocking.FinalDirection = direction;
@@ -574,10 +572,10 @@ public class TimesheetViewModel : BaseViewModel
             // entrance it proposes an exit. After an exit, or on a day with no clockings, it stays
             // an entrance.
             var lastValidClocking = dayData.ValidClockings.OrderBy(o => o.SourceDateTimeClocking).LastOrDefault();
-            if (lastValidClocking?.FinalDirection == ClockingDirectionType2.Entrance)
+            if (lastValidClocking?.FinalDirection == ClockingDirectionType2.In)
             {
-                newClocking.SourceDirection = ClockingDirectionType2.Exit;
-                newClocking.FinalDirection = ClockingDirectionType2.Exit;
+                newClocking.SourceDirection = ClockingDirectionType2.Out;
+                newClocking.FinalDirection = ClockingDirectionType2.Out;
             }
         }
 

@@ -11,7 +11,6 @@ using Telerik.Blazor.Components;
 using Telerik.Documents.SpreadsheetStreaming;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.DataViews.Companies;
-using Zenrinia.Spa.Models.Companies.AbsentsPresents;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Companies;

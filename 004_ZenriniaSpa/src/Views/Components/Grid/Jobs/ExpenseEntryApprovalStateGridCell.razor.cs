@@ -1,6 +1,7 @@
 using Zenrinia.Spa.Util;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Jobs;
+using ExpenseApprovalState = Gallerio.Zenrinia.DomainModel.Jobs.ExpenseApprovalState2;
 
 namespace Zenrinia.Spa.Views.Components.Grid.Jobs;
 
@@ -30,14 +31,14 @@ __builder.AddMarkupContent(2, "<i class=\"fas fa-check fa-lg\"></i> ");
 __builder.AddContent(3, ApprovalStateLabel);
 __builder.CloseElement();
 break;
-case ExpenseApprovalState.Denied:
+case ExpenseApprovalState.Rejected:
 __builder.OpenElement(4, "div");
 __builder.AddAttribute(5, "class", "color-error");
 __builder.AddMarkupContent(6, "<i class=\"fas fa-ban fa-lg\"></i> ");
 __builder.AddContent(7, ApprovalStateLabel);
 __builder.CloseElement();
 break;
-case ExpenseApprovalState.Pending:
+case ExpenseApprovalState.New:
 __builder.OpenElement(8, "div");
 __builder.AddAttribute(9, "class", "color-gray");
 __builder.AddMarkupContent(10, "<i class=\"fas fa-pause-circle fa-lg\"></i> ");

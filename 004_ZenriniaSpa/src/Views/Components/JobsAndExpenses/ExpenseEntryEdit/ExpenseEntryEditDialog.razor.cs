@@ -4,11 +4,9 @@ using Gallerio.Zenrinia.DomainModel.Jobs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenrinia.Commons.Logging;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Localization;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Dialogs;
 

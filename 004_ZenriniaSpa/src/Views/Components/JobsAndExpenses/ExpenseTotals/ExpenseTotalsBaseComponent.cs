@@ -10,7 +10,6 @@ using Gallerio.Zenrinia.Data.Companies;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Gallerio.Zenrinia.Metadata;
 using Gallerio.Zenrinia.Util;
-using Gallerio.Zenrinia.WebFrontBase.ViewModels;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Zenrinia.Commons.Collections;

@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
-using Zenrinia.Spa.Core.DataAccess;
-using Zenrinia.Spa.Core.Extensions;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Model.JobsAndExpenses.JobEntriesWeeklyEditor;
 using Zenrinia.Spa.Resources;

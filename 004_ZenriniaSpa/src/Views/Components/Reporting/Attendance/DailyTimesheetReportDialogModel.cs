@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
         /// </summary>
         public bool CreateAsPrintingTask { get; } = true;
 
-        public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.Pdf;
+        public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.PDF;
 
         public bool HighlightManualClockings { get; set; } = true;
 

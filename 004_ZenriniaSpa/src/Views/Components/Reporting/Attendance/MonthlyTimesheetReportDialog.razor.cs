@@ -7,8 +7,6 @@ using Gallerio.Zenrinia.Data.Reporting.Attendance;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.Util;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Standard.Extensions;
-using Zenrinia.DomainModel.Data.Helpers;
 using Zenrinia.Grpc.Shared;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;

@@ -49,5 +49,5 @@ public class WeeklyTimesheetReportDialogModel {
     /// <summary>
     /// PDF is used unless the export format picker, shown only for queued tasks, changes it.
     /// </summary>
-    public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.Pdf;
+    public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.PDF;
 }

@@ -9,12 +9,12 @@ namespace Zenrinia.Spa.Model.HR.Dialogs.Data
     /// </summary>
     public class EmployeeProtectionDeviceRow
     {
-        public EmployeeProtectionDeviceRow(EmployeeProtectionDevice employeeProtectionDevice)
+        public EmployeeProtectionDeviceRow(EmployeeProtectionDevice2 employeeProtectionDevice)
         {
             EmployeeProtectionDevice = employeeProtectionDevice;
         }
 
-        public EmployeeProtectionDevice EmployeeProtectionDevice { get; init; }
+        public EmployeeProtectionDevice2 EmployeeProtectionDevice { get; init; }
 
         /// <summary>
         /// 0 in the entity reads as null, and null written back becomes 0.

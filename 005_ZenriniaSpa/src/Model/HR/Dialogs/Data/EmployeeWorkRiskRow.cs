@@ -8,12 +8,12 @@ namespace Zenrinia.Spa.Model.HR.Dialogs.Data
     /// </summary>
     public class EmployeeWorkRiskRow
     {
-        public EmployeeWorkRiskRow(EmployeeWorkRisk employeeWorkRisk)
+        public EmployeeWorkRiskRow(EmployeeWorkRisk2 employeeWorkRisk)
         {
             EmployeeWorkRisk = employeeWorkRisk;
         }
 
-        public EmployeeWorkRisk EmployeeWorkRisk { get; init; }
+        public EmployeeWorkRisk2 EmployeeWorkRisk { get; init; }
 
         /// <summary>
         /// Maps 0 to null on read and null to 0 on write.

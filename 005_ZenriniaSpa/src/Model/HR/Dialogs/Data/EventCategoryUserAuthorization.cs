@@ -8,7 +8,7 @@ namespace Zenrinia.Spa.Model.HR.Dialogs.Data
     /// </summary>
     public class EventCategoryUserAuthorization
     {
-        public EventCategoryUserAuthorization(long idUser, string userName, bool authorized, AuthorizationType authorizationType)
+        public EventCategoryUserAuthorization(long idUser, string userName, bool authorized, AuthorizationType2 authorizationType)
         {
             IdUser = idUser;
             UserName = userName;
@@ -19,7 +19,7 @@ namespace Zenrinia.Spa.Model.HR.Dialogs.Data
         public long IdUser { get; }
         public string UserName { get; }
         public bool Authorized { get; set; }
-        public AuthorizationType AuthorizationType { get; set; }
+        public AuthorizationType2 AuthorizationType { get; set; }
 
     }
 }

@@ -82,7 +82,7 @@ public class AccessClockingTerminalEditDialog : ComponentBase
             return;
         }
 
-        var success = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Default, async () =>
+        var success = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             // Guardar en la base de datos
             await AccessClockingTerminalsState.SaveEntityAsync(Model.ClockingTerminal);
@@ -95,7 +95,7 @@ public class AccessClockingTerminalEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirm);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>

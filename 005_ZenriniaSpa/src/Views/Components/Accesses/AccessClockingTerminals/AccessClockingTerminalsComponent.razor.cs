@@ -86,7 +86,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
         {
             switch (args.CommandType)
             {
-            case GridCommandType.OpenCopy:
+            case GridCommandType.Copy:
                 {
                     // Copy and edit work on exactly one selected row, while delete takes every
                     // selected id.
@@ -97,7 +97,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
 
                     break;
                 }
-            case GridCommandType.OpenEdit:
+            case GridCommandType.Edit:
                 {
                     long id = JsGrid!.GetSingleSelectedId();
                     ClockingTerminal2 entity = ViewModel.GetItemForEdit(id);
@@ -106,7 +106,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
 
                     break;
                 }
-            case GridCommandType.OpenNew:
+            case GridCommandType.Add:
                 {
                     ClockingTerminal2 entity = ViewModel.GetNewItemForEdit();
 

@@ -25,7 +25,7 @@ public class AccessClockingTerminalsComponentViewModel :
 
         // New terminals get the Timeline type so that they pass the list filter and are checked
         // against Timeline terminals for uniqueness.
-        args.Entity.TerminalType = ClockingTerminalType2.Timeline;
+        args.Entity.TerminalType = ClockingTerminalType2.Access;
     }
 
     protected override void OnLoadData(OnLoadDataEventArgs<ClockingTerminal2> args)
@@ -33,6 +33,6 @@ public class AccessClockingTerminalsComponentViewModel :
         base.OnLoadData(args);
 
         // Terminals of any other type are dropped from the data this screen loads.
-        args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType2.Timeline).ToArray();
+        args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType2.Access).ToArray();
     }
 }

@@ -41,12 +41,12 @@ public partial class AccessConfigurationEditDialog : ComponentBase
         var isValid = Validator.Context.Validate();
         if (!isValid) return;
 
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () => { await AccessConfigurationsState.SaveEntityAsync(Model.AccessConfiguration); }, null);
 
         if (error != null) return;
 
-        CloseAndNotify(DialogClosedResult.Accepted);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -99,7 +99,7 @@ public sealed class AccessConfigurationsComponent : ComponentBase, IDisposable
                     OpenEditingWindow(editedModel);
                     break;
 
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit());
                     break;
 

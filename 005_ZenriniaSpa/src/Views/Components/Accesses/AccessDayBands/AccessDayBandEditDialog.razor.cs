@@ -172,12 +172,12 @@ public class AccessDayBandEditDialog : ComponentBase
         // access configuration blocks OK.
         if (!Validator.Context.Validate()) return;
 
-        CloseAndNotify(DialogClosedResult.OkClicked);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
     {
-        CloseAndNotify(DialogClosedResult.CancelClicked);
+        CloseAndNotify(DialogClosedResult.Cancel);
     }
 
     #endregion

@@ -89,7 +89,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
         {
             switch (args.CommandType)
             {
-                case GridCommandType.Insert:
+                case GridCommandType.Add:
                     OpenEditDialog(null);
                     break;
                 case GridCommandType.Copy:
@@ -180,7 +180,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
             // Does nothing until the dialog reference has been captured by a render.
             EditDialog?.Show(entity, (dlg, result) =>
             {
-                if (dlg == DialogClosedResult.CANCEL)
+                if (dlg == DialogClosedResult.Cancel)
                 {
                     return;
                 }

@@ -18,8 +18,8 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayModels;
 
 public partial class AccessDayModelEditDialog : ComponentBase
 {
-    private IEnumerable<AccessDayBand> _originalAccessDayBands = Enumerable.Empty<AccessDayBand>();
-    private Action<DialogClosedResult, AccessDayModel>? _closedCallback;
+    private IEnumerable<AccessDayBand2> _originalAccessDayBands = Enumerable.Empty<AccessDayBand2>();
+    private Action<DialogClosedResult, AccessDayModel2>? _closedCallback;
     /// <summary>
     /// Focus is set once per opening of the dialog, on the first render after Show resets this
     /// flag.
@@ -60,7 +60,7 @@ public partial class AccessDayModelEditDialog : ComponentBase
         if (!Validator.Context.Validate())
             return;
 
-        var res = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+        var res = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             await AccessDayModelsState.SaveEntityAsync(Model.AccessDayModel, Model.AccessDayBands);
         });
@@ -69,7 +69,7 @@ public partial class AccessDayModelEditDialog : ComponentBase
         // its edits.
         if (res is not null) return;
         
-        CloseAndNotify(DialogClosedResult.Confirmed);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -105,9 +105,9 @@ public partial class AccessDayModelEditDialog : ComponentBase
         StateHasChanged();
     }
 
-    private async Task LoadModelDataAsync(AccessDayModel accessDayModel)
+    private async Task LoadModelDataAsync(AccessDayModel2 accessDayModel)
     {
-        var accessDayBands = Enumerable.Empty<AccessDayBand>();
+        var accessDayBands = Enumerable.Empty<AccessDayBand2>();
 
         // Only saved models (Id > 0) have bands to fetch; a new one starts with none.
         if (accessDayModel.Id > 0)
@@ -118,7 +118,7 @@ public partial class AccessDayModelEditDialog : ComponentBase
         Model = new AccessDayModelEditDialogModel(accessDayModel, accessDayBands);
     }
 
-    public async void Show(AccessDayModel accessDayModel, Action<DialogClosedResult, AccessDayModel>? closedCallback = null)
+    public async void Show(AccessDayModel2 accessDayModel, Action<DialogClosedResult, AccessDayModel2>? closedCallback = null)
     {
         _defaultFocusSet = false;
         // Ids are reset before loading so that the description input's id matches the one used for
@@ -139,19 +139,19 @@ public class AccessDayModelEditDialogModel
 {
     public AccessDayModelEditDialogModel()
     {
-        AccessDayModel = new AccessDayModel();
+        AccessDayModel = new AccessDayModel2();
     }
 
-    public AccessDayModelEditDialogModel(AccessDayModel accessDayModel, IEnumerable<AccessDayBand> accessDayBands)
+    public AccessDayModelEditDialogModel(AccessDayModel2 accessDayModel, IEnumerable<AccessDayBand2> accessDayBands)
     {
         AccessDayModel = accessDayModel;
         AccessDayBands = accessDayBands;
     }
     
-    public AccessDayModel AccessDayModel { get; set; }
+    public AccessDayModel2 AccessDayModel { get; set; }
     /// <summary>
     /// Id 0 marks an unsaved model, which selects the "new" title.
     /// </summary>
     public bool IsNewEntity => AccessDayModel.Id == 0;
-    public IEnumerable<AccessDayBand> AccessDayBands { get; set; } = Enumerable.Empty<AccessDayBand>();
+    public IEnumerable<AccessDayBand2> AccessDayBands { get; set; } = Enumerable.Empty<AccessDayBand2>();
 }

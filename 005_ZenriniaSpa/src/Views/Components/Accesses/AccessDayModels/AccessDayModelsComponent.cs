@@ -140,7 +140,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayModels
                 {
                     // Modify opens a copy of the selected item, while Edit opens the item returned
                     // for in-place editing.
-                    case GridCommandType.Modify:
+                    case GridCommandType.Copy:
                         var idModify = JsGrid.GetSingleSelectedId();
                         var entityModify = ViewModel.GetItemAsCopy(idModify);
                         OpenEditingWindow(entityModify);

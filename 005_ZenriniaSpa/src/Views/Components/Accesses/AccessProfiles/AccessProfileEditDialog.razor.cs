@@ -66,7 +66,7 @@ public class AccessProfileEditDialog : ComponentBase
     /// </summary>
     private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
 
-    private Action<DialogClosedResult, AccessProfile> _closedCallback;
+    private Action<DialogClosedResult, AccessProfile2> _closedCallback;
 
     private bool _defaultFocusSet;
 
@@ -99,7 +99,7 @@ public class AccessProfileEditDialog : ComponentBase
         }
 
         var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.EditEntity,
+            RequestedOperationType.Processing,
             async () => await AccessProfilesState.SaveEntityAsync(Model.AccessProfile, Model.AssignedWeekModels));
 
         // On a failed save the dialog stays open so the user keeps the edits.
@@ -108,7 +108,7 @@ public class AccessProfileEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.ConfirmedChanges);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -164,11 +164,11 @@ public class AccessProfileEditDialog : ComponentBase
         // A new list is built and then assigned, so the grid parameter receives a new reference
         // and re-renders. Existing rows stay in place and numbers already assigned are not
         // de-duplicated; 1..3 clicked twice gives six rows.
-        var assignedWeekModels = new List<AssignedWeekModel>(Model.AssignedWeekModels);
+        var assignedWeekModels = new List<AssignedWeekModel2>(Model.AssignedWeekModels);
 
         foreach (var number in sequence)
         {
-            var assignedWeekModel = new AssignedWeekModel()
+            var assignedWeekModel = new AssignedWeekModel2()
             {
                 Id = _zenriniaryIdProvider.GetNextId(),
                 Number = number,
@@ -182,7 +182,7 @@ public class AccessProfileEditDialog : ComponentBase
         StateHasChanged();
     }
 
-    private async Task LoadModelDataAsync(AccessProfile accessProfile)
+    private async Task LoadModelDataAsync(AccessProfile2 accessProfile)
     {
         // The model wraps the caller's profile instead of a copy, so edits to the description
         // change that object even when the dialog is cancelled.
@@ -196,7 +196,7 @@ public class AccessProfileEditDialog : ComponentBase
         Model.AccessWeekModels = accessWeekModels.ToValueLabels();
     }
 
-    public async void Show(AccessProfile accessProfile, Action<DialogClosedResult, AccessProfile> closedCallback = null)
+    public async void Show(AccessProfile2 accessProfile, Action<DialogClosedResult, AccessProfile2> closedCallback = null)
     {
         _defaultFocusSet = false;
         // Ids are reset before rendering, so the focus selector and the text box Id come from the
@@ -277,7 +277,7 @@ public class AccessProfileEditDialog : ComponentBase
         builder.AddAttribute(13, "class", "as-access-profile-edit-dialog__assigned-week-models");
         builder.OpenComponent<AssignedWeekModelsSimpleGrid>(14);
         builder.AddAttribute(15, "Entities", Model.AssignedWeekModels);
-        builder.AddAttribute(16, "EntitiesChanged", EventCallback.Factory.Create<IEnumerable<AssignedWeekModel>>(this, value => { Model.AssignedWeekModels = value; }));
+        builder.AddAttribute(16, "EntitiesChanged", EventCallback.Factory.Create<IEnumerable<AssignedWeekModel2>>(this, value => { Model.AssignedWeekModels = value; }));
         builder.CloseComponent();
         builder.CloseElement();
 
@@ -332,7 +332,7 @@ public class AccessProfileEditDialog : ComponentBase
 /// </summary>
 public class AccessProfileEditDialogModel
 {
-    public IEnumerable<AssignedWeekModel> AssignedWeekModels { get; set; } = Enumerable.Empty<AssignedWeekModel>();
+    public IEnumerable<AssignedWeekModel2> AssignedWeekModels { get; set; } = Enumerable.Empty<AssignedWeekModel2>();
 
     public IEnumerable<Zenrinia.Commons.Collections.LongValueLabel> AccessWeekModels { get; set; } = Enumerable.Empty<Zenrinia.Commons.Collections.LongValueLabel>();
 
@@ -340,17 +340,17 @@ public class AccessProfileEditDialogModel
     {
         // The parameterless constructor gives a blank profile with Id 0, so the model counts as
         // new until Show replaces it.
-        _accessProfile = new AccessProfile();
+        _accessProfile = new AccessProfile2();
     }
 
-    public AccessProfileEditDialogModel(AccessProfile accessProfile)
+    public AccessProfileEditDialogModel(AccessProfile2 accessProfile)
     {
         _accessProfile = accessProfile;
     }
 
-    private readonly AccessProfile _accessProfile;
+    private readonly AccessProfile2 _accessProfile;
 
-    public AccessProfile AccessProfile => _accessProfile;
+    public AccessProfile2 AccessProfile => _accessProfile;
 
     public bool IsNewEntity => _accessProfile.Id == 0;
 

@@ -89,14 +89,14 @@ public sealed partial class AccessProfilesComponent : ComponentBase, IDisposable
                     OpenEditingWindow(accessProfile);
                     break;
                 }
-                case GridCommandType.Modify:
+                case GridCommandType.Edit:
                 {
                     var toEditId = JsGrid.GetSingleSelectedId();
                     var accessProfile = ViewModel.GetItemForEdit(toEditId);
                     OpenEditingWindow(accessProfile);
                     break;
                 }
-                case GridCommandType.Create:
+                case GridCommandType.Add:
                 {
                     var accessProfile = ViewModel.GetNewItemForEdit();
                     OpenEditingWindow(accessProfile);
@@ -127,14 +127,14 @@ public sealed partial class AccessProfilesComponent : ComponentBase, IDisposable
         return Task.CompletedTask;
     }
 
-    private void OpenEditingWindow(AccessProfile accessProfile)
+    private void OpenEditingWindow(AccessProfile2 accessProfile)
     {
         EditDialog?.Show(accessProfile);
     }
 
     private async Task SetupGridAsync()
     {
-        await JsGrid.SetupAsync(TableDescriptorsStaticCatalogue.GetTableDescriptor<AccessProfile>(), HandleGridBaseColumnFromFieldCreated);
+        await JsGrid.SetupAsync(TableDescriptorsStaticCatalogue.GetTableDescriptor<AccessProfile2>(), HandleGridBaseColumnFromFieldCreated);
     }
 
     public void Dispose()

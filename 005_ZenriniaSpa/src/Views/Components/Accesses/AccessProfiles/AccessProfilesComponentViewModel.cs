@@ -10,7 +10,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessProfiles;
 /// All loading, copying, editing and deletion comes from the shared-state base class, typed to
 /// profile data views and entities.
 /// </summary>
-public class AccessProfilesComponentViewModel : BaseSharedStateGridViewModel<AccessProfileDataView, AccessProfile>
+public class AccessProfilesComponentViewModel : BaseSharedStateGridViewModel<AccessProfileDataView, AccessProfile2>
 {
     public AccessProfilesComponentViewModel(IAppCommonsService appCommonsService, AccessProfilesSharedStateService accessProfilesState)
         : base(appCommonsService, accessProfilesState)

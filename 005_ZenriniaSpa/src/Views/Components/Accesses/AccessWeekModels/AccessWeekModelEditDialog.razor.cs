@@ -67,21 +67,21 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessWeekModels {
 				await AccessWeekModelsState.SaveEntityAsync(Model.AccessWeekModel);
 			};
 
-			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
 				    savingFunction) != null) {
 				return;
 			}
 
-			CloseAndNotify(DialogClosedResult.Confirmed);
+			CloseAndNotify(DialogClosedResult.Saved);
 		}
 
 		private void CancelDialog() {
 			if (!Validator.Context.IsModified()) {
-				CloseAndNotify(DialogClosedResult.Canceled);
+				CloseAndNotify(DialogClosedResult.Cancel);
 				return;
 			}
 
-			AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Canceled));
+			AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
 		}
 
 		private void CloseAndNotify(DialogClosedResult result) {

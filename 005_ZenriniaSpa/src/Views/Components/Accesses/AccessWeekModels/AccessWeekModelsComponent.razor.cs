@@ -128,7 +128,7 @@ public sealed class AccessWeekModelsComponent : ComponentBase, IDisposable
         return Task.CompletedTask;
     }
 
-    private void OpenEditingWindow(AccessWeekModel entity)
+    private void OpenEditingWindow(AccessWeekModel2 entity)
     {
         // Does nothing if the dialog reference has not been captured yet.
         EditDialog?.Show(entity);
@@ -137,7 +137,7 @@ public sealed class AccessWeekModelsComponent : ComponentBase, IDisposable
     private async Task SetupGridAsync()
     {
         await JsGrid.SetupAsync(
-            TableDescriptorsStaticCatalogue.GetTableDescriptor<AccessWeekModel>(),
+            TableDescriptorsStaticCatalogue.GetTableDescriptor<AccessWeekModel2>(),
             HandleGridBaseColumnFromFieldCreated,
             null
         );

@@ -66,7 +66,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 				return;
 			}
 
-			CloseAndNotify(DialogClosedResult.Ok);
+			CloseAndNotify(DialogClosedResult.Saved);
 	    }
 
 		private void CancelDialog()

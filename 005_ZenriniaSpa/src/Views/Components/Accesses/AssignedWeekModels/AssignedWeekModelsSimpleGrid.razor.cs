@@ -48,7 +48,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 		{
 			switch (args.CommandType)
 			{
-				case GridCommandType.Create:
+				case GridCommandType.Add:
 					OpenEditDialog(nextProposedNumber: GetNextProposedNumber());
 					break;
 				case GridCommandType.Copy:

@@ -49,7 +49,7 @@ public partial class CompanyAccessesConfigurationEditDialog : ComponentBase
 			return;
 		}
 
-		var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SavingEntityOrSet, async () =>
+		var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 		{
 			await CompanyAccessesConfigurationState.SaveEntityAsync(Model.CompanyAccessesConfiguration);
 		});
@@ -60,7 +60,7 @@ public partial class CompanyAccessesConfigurationEditDialog : ComponentBase
 			return;
 		}
 
-		Close(DialogClosedResult.AcceptedAndSaved);
+		Close(DialogClosedResult.Saved);
 	}
 
 	private void CancelDialog()
@@ -69,13 +69,13 @@ public partial class CompanyAccessesConfigurationEditDialog : ComponentBase
 		// changes.
 		if (!Validator.Context.IsModified())
 		{
-			Close(DialogClosedResult.CancelledWithoutChanges);
+			Close(DialogClosedResult.Cancel);
 			return;
 		}
 
 		Commons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
 		{
-			Close(DialogClosedResult.CancelledWithoutChanges);
+			Close(DialogClosedResult.Cancel);
 		});
 	}
 

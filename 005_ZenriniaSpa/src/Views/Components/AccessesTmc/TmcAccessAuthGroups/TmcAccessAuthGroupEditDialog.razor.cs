@@ -189,7 +189,7 @@ public class TmcAccessAuthGroupEditDialog : ComponentBase
 
         // Realiza la operacion
         Model.TmcAccessAuthGroup.Items = Model.Items.Where(o => o.IdTmcAccessWeekModel > 0).ToList();
-        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             await TmcAccessAuthGroupsState.SaveEntityAsync(Model.TmcAccessAuthGroup);
         });
@@ -200,7 +200,7 @@ public class TmcAccessAuthGroupEditDialog : ComponentBase
             return;
 
         // Ok
-        CloseAndNotify(DialogClosedResult.ConfirmedWithChanges);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
     /// <summary>
     /// Modification tracking comes from the edit context, so changes to the week model slots, which
@@ -211,14 +211,14 @@ public class TmcAccessAuthGroupEditDialog : ComponentBase
         // Si el formulario no ha cambiado de estado original se cierra sin mas..
         if (!Validator.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.ConfirmedWithoutChanges);
+            CloseAndNotify(DialogClosedResult.Saved);
             return;
         }
         // Si hay cambios en le estado original, se pregunta si realmente desean perderse los cambios
         GlobalDialogsState.ShowConfirmUnsavedChanges(
             () =>
             {
-                CloseAndNotify(DialogClosedResult.ConfirmedWithoutChanges);
+                CloseAndNotify(DialogClosedResult.Saved);
             }
             );
     }

@@ -153,7 +153,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
                         OpenEditingWindow(ViewModel.GetItemForEdit(id));
                         break;
                     }
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                     {
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;

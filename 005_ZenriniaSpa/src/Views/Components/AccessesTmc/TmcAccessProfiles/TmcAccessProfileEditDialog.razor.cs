@@ -72,7 +72,7 @@ public class TmcAccessProfileEditDialog : ComponentBase
         // Slots left on the empty drop-down entry hold 0, so only slots with a chosen group are
         // saved; the profile's list is replaced, not merged.
         Model.TmcAccessProfile.Items = Model.Items.Where(o => o.IdTmcAccessAuthGroup > 0).ToList(); // Excluimos los items con valores 0
-        Exception? exception = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SaveData, async () =>
+        Exception? exception = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             await TmcAccessProfilesState.SaveEntityAsync(Model.TmcAccessProfile);
         });
@@ -83,7 +83,7 @@ public class TmcAccessProfileEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

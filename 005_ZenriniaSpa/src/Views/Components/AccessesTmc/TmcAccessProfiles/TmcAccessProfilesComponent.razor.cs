@@ -60,7 +60,7 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit());
                     break;
                 case GridCommandType.Edit:

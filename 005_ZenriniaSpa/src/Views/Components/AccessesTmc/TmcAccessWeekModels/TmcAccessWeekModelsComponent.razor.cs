@@ -54,7 +54,7 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
         {
             switch (args.CommandType)
             {
-            case GridCommandType.OpenCopy:
+            case GridCommandType.Copy:
                 {
                     // Copy and edit work on exactly one selected row, while delete takes every
                     // selected id.
@@ -65,7 +65,7 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
 
                     break;
                 }
-            case GridCommandType.OpenEdit:
+            case GridCommandType.Edit:
                 {
                     long id = JsGrid!.GetSingleSelectedId();
                     TmcAccessWeekModel entity = ViewModel.GetItemForEdit(id);
@@ -74,7 +74,7 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
 
                     break;
                 }
-            case GridCommandType.OpenNew:
+            case GridCommandType.Add:
                 {
                     TmcAccessWeekModel entity = ViewModel.GetNewItemForEdit();
 

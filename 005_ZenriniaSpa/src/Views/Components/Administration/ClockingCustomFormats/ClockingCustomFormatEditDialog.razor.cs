@@ -66,7 +66,7 @@ namespace Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats {
         return;
       }
 
-      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.App, async () => 
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => 
       {
         ShowTestResult(await ClockingCustomFormatRpc.ClockingCustomFormatTestAsync(Model.ClockingCustomFormat, Model.TestClocking));
       });
@@ -78,7 +78,7 @@ namespace Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats {
         return;
       }
 
-      var currentOperationInfo = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.App, async () =>
+      var currentOperationInfo = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
       {
         await ClockingCustomFormatsState.SaveEntityAsync(Model.ClockingCustomFormat);
       });
@@ -87,11 +87,11 @@ namespace Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats {
         return;
       }
 
-      CloseAndNotify(DialogClosedResult.Positive);
+      CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog() {
-      CloseAndNotify(DialogClosedResult.Negative);
+      CloseAndNotify(DialogClosedResult.Cancel);
     }
 
     static string? BuildTestResultDescription(ClockingParserResult result) {

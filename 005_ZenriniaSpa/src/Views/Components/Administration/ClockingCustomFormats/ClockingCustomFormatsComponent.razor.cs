@@ -72,25 +72,25 @@ public sealed partial class ClockingCustomFormatsComponent : ComponentBase, IDis
         {
             switch (args.CommandType)
             {
-                case GridCommandType.AddCommand:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit());
                     break;
 
-                case GridCommandType.EditCommand:
+                case GridCommandType.Edit:
                     {
                         var id = JsGrid.GetSingleSelectedId();
                         OpenEditingWindow(ViewModel.GetItemForEdit(id));
                         break;
                     }
 
-                case GridCommandType.CopyCommand:
+                case GridCommandType.Copy:
                     {
                         var id = JsGrid.GetSingleSelectedId();
                         OpenEditingWindow(ViewModel.GetItemAsCopy(id));
                         break;
                     }
 
-                case GridCommandType.RemoveCommand:
+                case GridCommandType.Delete:
                     {
                         var ids = JsGrid.GetSelectedIds();
                         ViewModel.DeleteItems(ids);

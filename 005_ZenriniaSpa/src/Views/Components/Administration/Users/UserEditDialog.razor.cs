@@ -407,7 +407,7 @@ public class UserEditDialog : ComponentBase
         // Di natura l'evento potrebbe scatenarsi prima del termine dell'animazione di apertura del dialog.
         await Task.Delay(500);
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading,
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
             () =>
             {
                 LoadAuthorizations();
@@ -572,7 +572,7 @@ public class UserEditDialog : ComponentBase
         if (!isValid)
             return;
 
-        var saved = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SavingData,
+        var saved = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () =>
             {
                 // The user is saved first because the assignments and denied authorizations below
@@ -611,7 +611,7 @@ public class UserEditDialog : ComponentBase
         if (saved != null)
             return;
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
 
@@ -644,7 +644,7 @@ public class UserEditDialog : ComponentBase
         if (Model.EmployeesByIdCompany.ContainsKey(idCompany))
             return;
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading,
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
             async () =>
             {
                 var list = (await EmployeeRpc.GetEmployeesAsync(idCompany)).ToValueLabels(false).ToValueLabelItems();
@@ -670,7 +670,7 @@ public class UserEditDialog : ComponentBase
     }
 
 
-    private async Task LoadModelDataAsync(User user, long? idCopyFromUser)
+    private async Task LoadModelDataAsync(User2 user, long? idCopyFromUser)
     {
         Model = new UserEditDialogModel(user);
 
@@ -728,7 +728,7 @@ public class UserEditDialog : ComponentBase
     }
 
 
-    private Action<DialogClosedResult, User> _closedCallback;
+    private Action<DialogClosedResult, User2> _closedCallback;
 
     private UserEditDialogModel Model { get; set; } = new UserEditDialogModel();
 
@@ -753,7 +753,7 @@ public class UserEditDialog : ComponentBase
     // Public members
     //
 
-    public async Task ShowAsync(User user, long? idCopyFromUser, Action<DialogClosedResult, User> closedCallback = null)
+    public async Task ShowAsync(User2 user, long? idCopyFromUser, Action<DialogClosedResult, User2> closedCallback = null)
     {
         // Reset variabili.
         _defaultFocusSet = false;

@@ -24,7 +24,7 @@ public class UserEditDialogModel
     {
         _user = new User2
         {
-            Type = UserType2.BackOffice
+            Type = UserType2.AppUser
         };
     }
 

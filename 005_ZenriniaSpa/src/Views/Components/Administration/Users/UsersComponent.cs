@@ -102,7 +102,7 @@ public sealed class UsersComponent : ComponentBase, IDisposable
     {
         switch (args.CommandType)
         {
-            case GridCommandType.CopyFromSelected:
+            case GridCommandType.Copy:
                 long idEntityForCopy = JsGrid.GetSingleSelectedId();
                 OpenEditingWindow(
                     ViewModel.GetItemAsCopy(idEntityForCopy),
@@ -110,16 +110,16 @@ public sealed class UsersComponent : ComponentBase, IDisposable
                 );
                 break;
 
-            case GridCommandType.EditSelected:
+            case GridCommandType.Edit:
                 long idEntityForEdit = JsGrid.GetSingleSelectedId();
                 OpenEditingWindow(ViewModel.GetItemForEdit(idEntityForEdit));
                 break;
 
-            case GridCommandType.AddNew:
+            case GridCommandType.Add:
                 OpenEditingWindow(ViewModel.GetNewItemForEdit());
                 break;
 
-            case GridCommandType.RemoveSelected:
+            case GridCommandType.Delete:
                 long[] idsForDelete = JsGrid.GetSelectedIds();
                 ViewModel.DeleteItems(idsForDelete);
                 break;

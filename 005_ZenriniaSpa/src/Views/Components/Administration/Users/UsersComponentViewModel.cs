@@ -24,6 +24,6 @@ public class UsersComponentViewModel : BaseSharedStateGridViewModel<UserDataView
     protected override async Task<IEnumerable<User2>> GetEntitiesFromStateAsync()
     {
         var entities = await base.GetEntitiesFromStateAsync();
-        return entities.Where(o => o.Type == UserType2.BackOffice).ToArray();
+        return entities.Where(o => o.Type == UserType2.AppUser).ToArray();
     }
 }

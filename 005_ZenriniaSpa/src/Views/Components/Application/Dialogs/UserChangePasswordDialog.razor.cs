@@ -120,7 +120,7 @@ public class UserChangePasswordDialog : ComponentBase {
     /// </summary>
     private async void CancelDialog() {
         Commons.ApplicationStateFacade.ShowToast(AppStrings.ChangePasswordDialog_PasswordUpdateCancelled,
-            ToastMessageType.Info);
+            ToastMessageType.Information);
 
         await Closed.InvokeAsync(false);
         Hide();

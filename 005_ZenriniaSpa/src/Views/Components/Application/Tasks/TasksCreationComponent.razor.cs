@@ -50,7 +50,7 @@ namespace Zenrinia.Spa.Views.Components.Application.Tasks
         {
             // View-model loading runs through the application state facade as a LoadEntity
             // operation, so waiting and failures are handled there rather than here.
-            await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadEntity,
+            await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
                 async () =>
                 {
                     await ViewModel.InitAsync();

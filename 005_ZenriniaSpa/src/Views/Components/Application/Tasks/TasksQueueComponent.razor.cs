@@ -63,7 +63,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
   }
 
   protected override async Task OnInitializedAsync() {
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, ViewModel.InitAsync);
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
 
     // The flag is set only after the load call returns, so the grid is set up once, after the
     // initial data request.
@@ -239,7 +239,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
 
   private async Task LoadTasksAsync() {
     await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-      RequestedOperationType.Loading,
+      RequestedOperationType.LoadingData,
       ViewModel.LoadTasksAsync);
   }
 

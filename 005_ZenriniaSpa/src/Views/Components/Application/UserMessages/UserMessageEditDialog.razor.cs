@@ -82,14 +82,14 @@ namespace Zenrinia.Spa.Views.Components.Application.UserMessages
 
             // A non-null result means the RPC failed. The early return below then keeps the dialog
             // open with the user's text, so they can retry or cancel.
-            var set = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.ExecuteOutsideGrid, async () =>
+            var set = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 var entity = new UserNotification
                 {
                     IdDomain = AppCommons.AppContext.IdDomain,
                     Body = Model.Body,
                     Created = UtilDateTime.Now,
-                    NotificationType = UserNotificationType.General,
+                    NotificationType = UserNotificationType.UserMessage,
                     Title = Model.Title
                 };
 
@@ -99,7 +99,7 @@ namespace Zenrinia.Spa.Views.Components.Application.UserMessages
             if (set != null)
                 return; // has grpc errors...
 
-            CloseAndNotify(DialogClosedResult.Ok, result);
+            CloseAndNotify(DialogClosedResult.Saved, result);
         }
 
         private void CancelDialog()

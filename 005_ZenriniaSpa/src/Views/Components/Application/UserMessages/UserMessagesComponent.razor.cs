@@ -52,17 +52,17 @@ namespace Zenrinia.Spa.Views.Components.Application.UserMessages
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.clear_selection:
+                    case GridCommandType.Custom:
                         break;
-                    case GridCommandType.edit:
+                    case GridCommandType.Edit:
                         var id = JsGrid!.GetSingleSelectedId();
 
                         break;
-                    case GridCommandType.detail:
+                    case GridCommandType.Copy:
                         var id2 = JsGrid!.GetSingleSelectedId();
 
                         break;
-                    case GridCommandType.delete:
+                    case GridCommandType.Delete:
                         var ids = JsGrid!.GetSelectedIds();
                         ViewModel.DeleteItems(ids);
 

@@ -108,14 +108,14 @@ namespace Zenrinia.Spa.Views.Components.Application.VariableValues
         /// </summary>
         private async void ConfirmDialog()
         {
-            Exception exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Save, async () =>
+            Exception exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing, async () =>
             {
                 await SaveChangesAsync();
             });
 
             if (exception != null) { return; }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
 

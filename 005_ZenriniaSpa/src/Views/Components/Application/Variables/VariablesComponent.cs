@@ -117,7 +117,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
             {
                 // Clone and edit need exactly one selected row; clone opens a copy of it, while
                 // edit opens the item itself for editing.
-                case GridCommandType.Clone:
+                case GridCommandType.Copy:
                     long cloneVariableId = JsGrid.GetSingleSelectedId();
                     Variable2 cloneVariable = ViewModel.GetItemAsCopy(cloneVariableId);
                     OpenEditingWindow(cloneVariable);
@@ -128,7 +128,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
                     OpenEditingWindow(editVariable);
                     break;
 
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     Variable2 newVariable = ViewModel.GetNewItemForEdit();
                     OpenEditingWindow(newVariable);
                     break;

@@ -47,7 +47,7 @@ public sealed partial class AbsenceProofsComponent : IDisposable {
     }
 
     protected override async Task OnInitializedAsync() {
-        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, ViewModel.InitAsync);
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
     }
 
     protected override async Task OnAfterRenderAsync(bool firstRender) {
@@ -152,7 +152,7 @@ public sealed partial class AbsenceProofsComponent : IDisposable {
     }
 
     private async Task PerformSearchAndManageResultAsync() {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, async () => {
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {
             // Search uses the checked employees, or all employees when none are checked, unlike
             // adding proofs, which requires at least one checked.
             long[] employeesIdsForSearch = EmployeesTree!.GetCheckedOrAllEmployeesIds();

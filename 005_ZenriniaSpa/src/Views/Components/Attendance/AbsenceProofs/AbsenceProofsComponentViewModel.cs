@@ -98,7 +98,7 @@ public class AbsenceProofsComponentViewModel : BaseViewModel
     /// </summary>
     private async void PerformDeleteSelectedItems(IEnumerable<long> idItemsToDelete)
     {
-        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Delete, async () =>
+        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             foreach (var id in idItemsToDelete)
             {

@@ -89,7 +89,7 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
         default:
           return;
 
-        case GridCommandType.Duplicate:     // 複写
+        case GridCommandType.Copy:     // 複写
           // Duplicate and Update act on exactly one selected row, while Delete passes every
           // selected id.
           long selectedDuplicateId = JsGrid.GetSingleSelectedId();
@@ -97,12 +97,12 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
           OpenEditingWindow(ViewModel.GetItemAsCopy(selectedDuplicateId));
           return;
 
-        case GridCommandType.Update:
+        case GridCommandType.Edit:
           long selectedUpdateId = JsGrid.GetSingleSelectedId();
           OpenEditingWindow(ViewModel.GetItemForEdit(selectedUpdateId));
           return;
 
-        case GridCommandType.Create:
+        case GridCommandType.Add:
           OpenEditingWindow(ViewModel.GetNewItemForEdit());
           return;
 

@@ -74,7 +74,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClockingCausals
                 return;
             }
 
-            var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await ClockingCausalsState.SaveEntityAsync(Model.ClockingCausal);
             });
@@ -85,19 +85,19 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClockingCausals
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Confirmed);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
         {
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Canceled);
+                CloseAndNotify(DialogClosedResult.Cancel);
             }
             else
             {
                 AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                    () => CloseAndNotify(DialogClosedResult.Canceled)
+                    () => CloseAndNotify(DialogClosedResult.Cancel)
                 );
             }
         }

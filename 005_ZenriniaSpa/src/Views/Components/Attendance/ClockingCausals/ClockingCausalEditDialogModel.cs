@@ -14,12 +14,12 @@ public class ClockingCausalEditDialogModel
 {
     public ClockingCausalEditDialogModel()
     {
-        ClockingCausal = new ClockingCausal();
+        ClockingCausal = new ClockingCausal2();
         BaseVoices = Enumerable.Empty<LongValueLabel>();
         ReclassificationSchemas = Enumerable.Empty<LongValueLabel>();
     }
 
-    public ClockingCausalEditDialogModel(ClockingCausal clockingCausal,
+    public ClockingCausalEditDialogModel(ClockingCausal2 clockingCausal,
         IEnumerable<LongValueLabel> baseVoices,
         IEnumerable<LongValueLabel> reclassificationSchemas)
     {
@@ -28,7 +28,7 @@ public class ClockingCausalEditDialogModel
         ReclassificationSchemas = reclassificationSchemas;
     }
 
-    public ClockingCausal ClockingCausal { get; init; }
+    public ClockingCausal2 ClockingCausal { get; init; }
 
     /// <summary>
     /// Id 0 marks an entity that has not been saved yet.
@@ -43,21 +43,21 @@ public class ClockingCausalEditDialogModel
     /// </summary>
     public VoiceUnitType BaseVoiceType =>
         BaseVoices.Where(o => o.Value == ClockingCausal.IdBaseVoice)
-            .Select(o => (BaseVoice)o.Tag)
+            .Select(o => (BaseVoice2)o.Tag)
             .SingleOrDefault()?.ComputingType ?? VoiceUnitType.Amount;
 
     public IEnumerable<LongValueLabel> BaseVoices { get; set; }
 
     public IEnumerable<LongValueLabel> ReclassificationSchemas { get; set; }
 
-    public IEnumerable<TypedValueLabelItem<ClockingCausalType>> ClockingCausalTypes { get; set; } =
-        UtilAppLocalization.GetEnumTranslationLabels<ClockingCausalType>();
+    public IEnumerable<TypedValueLabelItem<ClockingCausalType2>> ClockingCausalTypes { get; set; } =
+        UtilAppLocalization.GetEnumTranslationLabels<ClockingCausalType2>();
 
     /// <summary>
     /// Changing the type clears the settings that do not apply to the new type, so stale ids are
     /// never kept. Setting the same value returns early so nothing is cleared.
     /// </summary>
-    public ClockingCausalType CausalTypeValue
+    public ClockingCausalType2 CausalTypeValue
     {
         get => ClockingCausal.CausalType;
         set

@@ -107,7 +107,7 @@ public sealed class ClockingCausalsComponent : ComponentBase, IDisposable
                     var selectedIds = JsGrid.GetSelectedIds();
                     ViewModel.DeleteItems(selectedIds);
                     break;
-                case GridCommandType.CopyFormat:
+                case GridCommandType.Copy:
                 {
                     // La grilla está configurada para solo seleccionar 1 elemento
                     var selectedId = JsGrid.GetSingleSelectedId();
@@ -156,7 +156,7 @@ public sealed class ClockingCausalsComponent : ComponentBase, IDisposable
         return Task.CompletedTask;
     }
 
-    private void OpenEditingWindow(ClockingCausal entity)
+    private void OpenEditingWindow(ClockingCausal2 entity)
     {
         // Does nothing when the dialog reference has not been captured yet.
         EditDialog?.Show(entity);

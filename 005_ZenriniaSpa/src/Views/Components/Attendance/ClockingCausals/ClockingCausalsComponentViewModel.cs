@@ -14,7 +14,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClockingCausals;
 /// Grid view model for clocking causals. It also keeps the static label lookups for base voices and
 /// reclassification schemas in step with their shared states.
 /// </summary>
-public class ClockingCausalsComponentViewModel : BaseSharedStateGridViewModel<ClockingCausalDataView, ClockingCausal>
+public class ClockingCausalsComponentViewModel : BaseSharedStateGridViewModel<ClockingCausalDataView, ClockingCausal2>
 {
     private readonly BaseVoicesSharedStateService _baseVoicesState;
     private readonly ReclassificationSchemasSharedStateService _reclassificationSchemasState;
@@ -42,7 +42,7 @@ public class ClockingCausalsComponentViewModel : BaseSharedStateGridViewModel<Cl
         _reclassificationSchemasState.Subscribe(HandleReclassificationSchemasStateChanged);
     }
 
-    protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<ClockingCausal> args)
+    protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<ClockingCausal2> args)
     {
         // Appends the copy mark to both the code and the description, so the copy does not fail
         // the uniqueness check against its source right away.

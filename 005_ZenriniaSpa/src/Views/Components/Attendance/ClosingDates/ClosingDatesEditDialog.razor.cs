@@ -85,7 +85,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
             // Any failure of the save is caught and returned instead of thrown; because this
             // method is async void, an uncaught exception here could not be observed by the
             // caller.
-            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.ModelChange, async () =>
+            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await CompaniesState.SaveEntityAsync(entity);
             });
@@ -97,7 +97,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
                 return;
             }
 
-            CloseAndNotify(result: DialogClosedResult.Confirm);
+            CloseAndNotify(result: DialogClosedResult.Saved);
         }
 
         // ---------------------------------------------------------------------

@@ -68,7 +68,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
                 return;
             }
 
-            this.CloseAndNotify(DialogClosedResult.Ok);
+            this.CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

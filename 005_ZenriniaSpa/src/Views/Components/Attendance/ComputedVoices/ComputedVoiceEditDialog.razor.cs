@@ -70,7 +70,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoices
             // request.
             if (!await Validator.ValidateAsync()) { return; }
 
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.User, async () =>
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await ComputedVoicesState.SaveEntityAsync(Model.ComputedVoice, Model.ComputedVoiceItems);
             });
@@ -79,7 +79,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoices
             // RunWaitAndCatchAsync; the dialog stays open so the user can correct and retry.
             if (error != null) { return; }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -78,11 +78,11 @@ public sealed partial class ComputedVoicesComponent : ComponentBase, IDisposable
                     }
                     break;
 
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     this.OpenEditingWindow(this.ViewModel.GetNewItemForEdit());
                     break;
 
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                     {
                         long id = this.JsGrid.GetSingleSelectedId();
                         this.OpenEditingWindow(this.ViewModel.GetItemAsCopy(id));

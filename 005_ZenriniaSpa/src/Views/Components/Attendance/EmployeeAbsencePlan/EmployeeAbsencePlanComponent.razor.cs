@@ -61,7 +61,7 @@ public sealed partial class EmployeeAbsencePlanComponent : ComponentBase
   /// <inheritdoc />
   protected override async Task OnInitializedAsync()
   {
-    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, this.ViewModel.InitAsync);
+    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, this.ViewModel.InitAsync);
   }
 
   /// <inheritdoc />
@@ -109,7 +109,7 @@ public sealed partial class EmployeeAbsencePlanComponent : ComponentBase
       return;
     }
 
-    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
       {
         IEnumerable<long> idEmployees = this.GetIdEmployeesForSearch();
         await this.ViewModel.ExportToExcelFileAsync(model.YearFrom, model.YearTo, model.MonthFrom, model.MonthTo, idEmployees);
@@ -119,7 +119,7 @@ public sealed partial class EmployeeAbsencePlanComponent : ComponentBase
 
   private async Task PerformSearchAsync()
   {
-    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, (() =>
+    await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, (() =>
     {
       IEnumerable<long> idEmployees = this.GetIdEmployeesForSearch();
       return this.ViewModel.PerformSearchAsync(idEmployees);

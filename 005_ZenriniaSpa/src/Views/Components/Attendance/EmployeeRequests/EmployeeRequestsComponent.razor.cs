@@ -92,7 +92,7 @@ public sealed partial class
     protected override async Task OnInitializedAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Load,
+            RequestedOperationType.LoadingData,
             ViewModel.InitAsync);
     }
 
@@ -100,7 +100,7 @@ public sealed partial class
     {
         switch (args.CommandType)
         {
-            case GridCommandType.New:
+            case GridCommandType.Add:
                 AddNewRequest();
                 break;
             // Edit works on a single selected id, taken from the grid's selection.
@@ -152,7 +152,7 @@ public sealed partial class
         return true;
     }
 
-    private EmployeeRequest[] GetSelectedRequests()
+    private EmployeeRequest2[] GetSelectedRequests()
     {
         var idsSelected = JsGrid!.GetSelectedIds();
         var requests = ViewModel.GetEmployeeRequests(idsSelected);
@@ -178,7 +178,7 @@ public sealed partial class
         }
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Delete,
+            RequestedOperationType.Processing,
             async () =>
             {
                 // The ids are read again when the user confirms, not when the dialog was shown. A
@@ -198,7 +198,7 @@ public sealed partial class
         }
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Delete,
+            RequestedOperationType.Processing,
             async () =>
             {
                 await ViewModel.ApproveRequestsAsync(JsGrid!.GetSelectedIds());
@@ -259,7 +259,7 @@ public sealed partial class
         {
             AppCommons.ApplicationStateFacade.ShowToast(
                 AppStrings.Alert_Requests_CanNotCancelDefinitelyApprovedRequests,
-                ToastMessageType.Info);
+                ToastMessageType.Information);
             return;
         }
 
@@ -275,7 +275,7 @@ public sealed partial class
         }
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            requestedOperationType: RequestedOperationType.Delete,
+            requestedOperationType: RequestedOperationType.Processing,
             action: async () =>
             {
                 await ViewModel.RejectRequestsAsync(JsGrid!.GetSelectedIds());
@@ -318,7 +318,7 @@ public sealed partial class
         return false;
     }
 
-    private void CancellationRequestDialog_OpenOriginalRequest(EmployeeRequest request)
+    private void CancellationRequestDialog_OpenOriginalRequest(EmployeeRequest2 request)
     {
         OpenEmployeeRequestDialog(request, true);
     }
@@ -331,7 +331,7 @@ public sealed partial class
     private async Task EmployeeRequestTypeSelectionDialogClosed(
         Views.Components.Dialogs.DialogClosedEventArgs<EmployeeRequestType?> args)
     {
-        if (args.DialogResult != DialogResult.OK || !args.Result.HasValue)
+        if (args.DialogResult != DialogResult.Ok || !args.Result.HasValue)
         {
             return;
         }
@@ -521,7 +521,7 @@ public sealed partial class
     private async Task PerformSearchAndManageResultAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Load,
+                RequestedOperationType.LoadingData,
                 async () =>
                 {
                     // The search uses the checked employees, or all of them. With no tree
@@ -568,7 +568,7 @@ public sealed partial class
     /// Free and Availability dialogs open synchronously, so those cases return a completed task. A
     /// request type with no matching case opens nothing.
     /// </summary>
-    private Task OpenEmployeeRequestDialog(EmployeeRequest request, bool readOnly)
+    private Task OpenEmployeeRequestDialog(EmployeeRequest2 request, bool readOnly)
     {
         var idCompany = AppCommons.AppContext.IdCompany;
         var idEmployee = request.IdEmployee;

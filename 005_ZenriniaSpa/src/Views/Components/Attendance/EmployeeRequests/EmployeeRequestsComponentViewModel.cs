@@ -179,7 +179,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests
 
                 await _employeeRequestRpc.ApproveRejectByOfficeAsync(args);
 
-                _applicationStateFacade.ShowToast(AppStrings.Alert_OperationComplete, ToastMessageType.Info);
+                _applicationStateFacade.ShowToast(AppStrings.Alert_OperationComplete, ToastMessageType.Information);
                 // The comment is cleared only after the call returns. If the call throws, the
                 // typed text remains.
                 _data.FormModel.ApprovalComment = string.Empty;

@@ -63,7 +63,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
   protected override async Task OnInitializedAsync()
   {
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.InitializingView, ViewModel.InitAsync);
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
     _loadDataInGrid = true;
   }
 
@@ -240,7 +240,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
       return;
     }
 
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Normal, async () =>
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
     {
       // false requests a normal recompute; the force button passes true.
       await ViewModel.ComputeTotalizersAsync(idsSelected, false);
@@ -260,7 +260,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
       return;
     }
 
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Normal, async () =>
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
     {
       await ViewModel.ComputeTotalizersAsync(idsSelected, true);
     });
@@ -402,14 +402,14 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
     ConfirmWithTextPhraseDialog?.Show(AppStrings.ConfirmText_DeleteTotalizers, MainStrings.EmployeeTotalizers_DeleteSelectedTotalizers, innerHtml, async res =>
     {
-      if (res != DialogResult.Yes)
+      if (res != DialogResult.Ok)
       {
         return;
       }
 
       // No explicit reload follows the delete. The grid is refreshed through the DataChanged
       // handler, if the view model raises it.
-      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Normal, async () =>
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
       {
         await ViewModel.DeleteTotalizersAsync(totalizersData.Select(o => o.Id));
       });
@@ -420,7 +420,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
   {
     AssignedTotalizerEditDialog?.Show(new[] { totalizerData.IdEmployee }, totalizerData.Id, async (res, assignedTotalizers) =>
     {
-      if (res != DialogResult.Yes)
+      if (res != DialogResult.Ok)
       {
         return;
       }
@@ -429,7 +429,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
       // id passed in. Only that returned id is recomputed, not the id of the row that was edited.
       long idNewTotalizer = assignedTotalizers.Single().Id;
 
-      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Normal, async () =>
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
       {
         await ViewModel.ComputeTotalizersAsync(new[] { idNewTotalizer }, false);
       });
@@ -499,7 +499,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
     {
       // A cancelled dialog or an empty date ends the flow without asking for confirmation, so
       // value is known to hold a date on the next line.
-      if (res != DialogResult.Yes || UtilDateTime.IsEmptyDate(value))
+      if (res != DialogResult.Ok || UtilDateTime.IsEmptyDate(value))
       {
         return;
       }
@@ -522,9 +522,9 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
       htmlMessage: null,
       idDialogResultHandler: async (DialogResult res) =>
       {
-        if (res != DialogResult.Yes) return;
+        if (res != DialogResult.Ok) return;
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Normal, async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
           await ViewModel.CloseTotalizersAsync(idAssignedTotalizers, closingDate);
         });
@@ -541,7 +541,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
   private async Task LoadTotalizerValuesAsync()
   {
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Querying, async () =>
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
     {
       await ViewModel.LoadTotalizerValuesAsync(true);
     });

@@ -73,14 +73,14 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Holidays
             if (!Validator.Context.Validate()) return;
 
             var errorOperation = await ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Saving, async () =>
+                RequestedOperationType.Processing, async () =>
                 {
                     await HolidaysState.SaveEntityAsync(Model.Holiday);
                 });
             // On a failed save the window stays open with the user's edits intact.
             if (errorOperation != null) return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

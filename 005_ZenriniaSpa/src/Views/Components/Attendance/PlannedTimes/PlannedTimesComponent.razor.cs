@@ -55,7 +55,7 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
 
     protected override async Task OnInitializedAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, ViewModel.InitAsync);
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
     }
 
     protected override async Task OnAfterRenderAsync(bool firstRender)
@@ -86,7 +86,7 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
                 case GridCommandType.Add:
                     OpenCreationDialog();
                     break;
-                case GridCommandType.Update:
+                case GridCommandType.Edit:
                     var idForEdit = JsGrid.GetSingleSelectedId();
                     // Single throws if the selected Id matches no row or more than one;
                     // RunAndCatch turns that into handled failure instead of a crash.
@@ -157,7 +157,7 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
     private void OpenEditingWindow(PlannedTime2 entity)
     {
         PlannedTimeEditDialog.Show(entity, (dlg, entity) => {
-            if (dlg != DialogClosedResult.Accept)
+            if (dlg != DialogClosedResult.Saved)
             {
                 return;
             }
@@ -192,7 +192,7 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
 
     private async Task PerformSearchAndManageResultAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, async() => {
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async() => {
             // Searching with nothing checked falls back to all employees, whereas creation
             // requires at least one checked employee.
             var checkedEmployeesIds = EmployeesTree.GetCheckedOrAllEmployeesIds();

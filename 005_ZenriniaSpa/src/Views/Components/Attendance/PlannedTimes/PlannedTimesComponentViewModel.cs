@@ -62,7 +62,7 @@ internal class PlannedTimesComponentViewModel : BaseViewModel
     private async void PerformDeleteSelectedItems(IEnumerable<long> idItemsToDelete)
     {
 
-        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Delete, async () =>
+        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             foreach (var id in idItemsToDelete)
             {
@@ -103,7 +103,7 @@ internal class PlannedTimesComponentViewModel : BaseViewModel
         // DataItems is replaced even when empty, so old rows disappear as the toast shows.
         if (!data.Any())
         {
-            _commons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, Util.ToastMessageType.Info);
+            _commons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, Util.ToastMessageType.Information);
         }
         
     }

@@ -57,7 +57,7 @@ public partial class ReclassificationSchemaOperationEditDialog : ComponentBase
         if (!_defaultFocusSet)
         {
             _defaultFocusSet = true;
-            CommonsJs.FocusInputFromBlazor(id: "#" + IdProvider.GetId("id-voice-source"), allowTextSelect: true);
+            CommonsJs.FocusInputFromBlazor(selector: "#" + IdProvider.GetId("id-voice-source"), selectContent: true);
         }
     }
 
@@ -96,7 +96,7 @@ public partial class ReclassificationSchemaOperationEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -84,7 +84,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
 
         private void HandleGridCommand(GridBaseCommandArgs args) {
             switch(args.CommandType) {
-                case GridCommandType.Insert: OpenEditDialog(null); break;
+                case GridCommandType.Add: OpenEditDialog(null); break;
 
                 case GridCommandType.Copy: {
                     ReclassificationSchemaOperation2? sel = Grid?.SelectedItem;
@@ -174,7 +174,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
 
             EditDialog?.Show(entity, (dlg, result) => {
                 // Only Ok applies the result. Any other close leaves Entities untouched.
-                if(dlg == DialogClosedResult.Ok) {
+                if(dlg == DialogClosedResult.Saved) {
                     UpdateOrInsertItem(result);
 
                     StateHasChanged();

@@ -40,9 +40,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
         /// </summary>
         private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider(-1000);
 
-        private Action<DialogClosedResult, ReclassificationSchema> _closedCallback;
+        private Action<DialogClosedResult, ReclassificationSchema2> _closedCallback;
         private bool _defaultFocusSet;
-        private IEnumerable<ReclassificationSchemaOperation> _originalReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation>();
+        private IEnumerable<ReclassificationSchemaOperation2> _originalReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation2>();
 
         [Inject] private IAppCommonsService AppCommons { get; set; }
         [Inject] private IdProviderService IdProvider { get; set; }
@@ -135,7 +135,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
             builder.AddAttribute(13, "class", "as-reclassification-schema-edit-dialog__reclassification-schema-operations");
             builder.OpenComponent<ReclassificationSchemaOperationsSimpleGrid>(14);
             builder.AddAttribute(15, "Entities", Model.ReclassificationSchemaOperations);
-            builder.AddAttribute(16, "EntitiesChanged", EventCallback.Factory.Create<IEnumerable<ReclassificationSchemaOperation>>(this, value => Model.ReclassificationSchemaOperations = value));
+            builder.AddAttribute(16, "EntitiesChanged", EventCallback.Factory.Create<IEnumerable<ReclassificationSchemaOperation2>>(this, value => Model.ReclassificationSchemaOperations = value));
             builder.CloseComponent();
             builder.CloseElement();
 
@@ -156,7 +156,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
 
             // Salva in DB
             var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     await ReclassificationSchemasState.SaveEntityAsync(Model.ReclassificationSchema, Model.ReclassificationSchemaOperations);
@@ -168,7 +168,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -206,9 +206,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
             StateHasChanged();
         }
 
-        private async Task LoadModelDataAsync(ReclassificationSchema reclassificationSchema, long? idCopyFromReclassificationSchema)
+        private async Task LoadModelDataAsync(ReclassificationSchema2 reclassificationSchema, long? idCopyFromReclassificationSchema)
         {
-            var modelReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation>();
+            var modelReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation2>();
             
             // Se non è nuovo legge i dettagli
             if (reclassificationSchema.Id > 0)
@@ -239,7 +239,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
 
         #region Public
         
-        public async Task ShowAsync(ReclassificationSchema reclassificationSchema, long? idCopyFromReclassificationSchema, Action<DialogClosedResult, ReclassificationSchema> closedCallback = null)
+        public async Task ShowAsync(ReclassificationSchema2 reclassificationSchema, long? idCopyFromReclassificationSchema, Action<DialogClosedResult, ReclassificationSchema2> closedCallback = null)
         {
             _defaultFocusSet = false;
             // The generated IDs are reset on every opening, so the description ID used for focus

@@ -20,19 +20,19 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
     {
         public ReclassificationSchemaEditDialogModel()
         {
-            ReclassificationSchema = new ReclassificationSchema();
-            ReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation>();
+            ReclassificationSchema = new ReclassificationSchema2();
+            ReclassificationSchemaOperations = Enumerable.Empty<ReclassificationSchemaOperation2>();
         }
 
-        public ReclassificationSchemaEditDialogModel(ReclassificationSchema reclassificationSchema, IEnumerable<ReclassificationSchemaOperation> reclassificationSchemaOperations)
+        public ReclassificationSchemaEditDialogModel(ReclassificationSchema2 reclassificationSchema, IEnumerable<ReclassificationSchemaOperation2> reclassificationSchemaOperations)
         {
             ReclassificationSchema = reclassificationSchema;
             ReclassificationSchemaOperations = reclassificationSchemaOperations;
         }
 
-        public ReclassificationSchema ReclassificationSchema { get; set; }
+        public ReclassificationSchema2 ReclassificationSchema { get; set; }
         
-        public IEnumerable<ReclassificationSchemaOperation> ReclassificationSchemaOperations { get; set; }
+        public IEnumerable<ReclassificationSchemaOperation2> ReclassificationSchemaOperations { get; set; }
 
 
         public IEnumerable<TypedValueLabelItem<ReclassificationSchemaOperationType>> OperationTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<ReclassificationSchemaOperationType>();

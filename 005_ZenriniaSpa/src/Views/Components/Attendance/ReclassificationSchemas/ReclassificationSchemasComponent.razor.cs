@@ -120,7 +120,7 @@ public sealed partial class ReclassificationSchemasComponent : ComponentBase, ID
     {
         switch (args.CommandType)
         {
-            case GridCommandType.New:
+            case GridCommandType.Add:
                 var newEntity = ViewModel.GetNewItemForEdit();
                 OpenEditingWindow(newEntity);
                 break;

@@ -43,7 +43,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
         protected override void OnInitialized()
         {
             PopulateTimesheetSettings();
-            ComponentsMessanger.Subscribe(HandleComponentMessage, ComponentMessageType.LoadData);
+            ComponentsMessanger.Subscribe(HandleComponentMessage, ComponentMessageType.ComponentLoadData);
             EmployeesState.Subscribe(HandleEmployeesStateChanged);
         }
         
@@ -158,7 +158,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
         {
             switch (message.MessageType)
             {
-                case ComponentMessageType.LoadData:
+                case ComponentMessageType.ComponentLoadData:
                 {
                     // A LoadData message carrying some other args type is reported as not handled.
                     var loadDataArgs = message.MessageArgs as TimesheetComponentLoadDataArgs;

@@ -82,7 +82,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
         protected async override Task OnInitializedAsync() {
             // Runs after OnInitialized, so the view model's Init has already run when the
             // asynchronous loading starts.
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.OnLoad, ViewModel.InitAsync);
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
             // Load timesheet
             ComponentsMessanger.PostDeferredMessage<TimesheetPageComponent>(
                 new ComponentMessage(
-                    ComponentMessageType.TimesheetComponentLoadData,
+                    ComponentMessageType.ComponentLoadData,
                     args
             ));
 
@@ -212,7 +212,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
             // Used by both the search button and tab activation, wrapped in the app's
             // wait-and-catch handling as an OnLoad operation.
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.OnLoad,
+                RequestedOperationType.LoadingData,
                 async () => {
 
                     // Get checked or all employees since no selection are all

@@ -107,7 +107,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
             // deviations. Any other choice sends null levels.
             WorkingDayAnomalyLevel2[] levels = null;
             if (SearchFormModel.AnomalyLevelToSearch == WorkingDayAnomaliesLevelSearch.Nonconformity) {
-                levels = new WorkingDayAnomalyLevel2[] { WorkingDayAnomalyLevel2.Nonconformity, WorkingDayAnomalyLevel2.MinorDeviation };
+                levels = new WorkingDayAnomalyLevel2[] { WorkingDayAnomalyLevel2.Blocking, WorkingDayAnomalyLevel2.NonBlocking };
             }
 
             IEnumerable<WorkingDayAnomalyData> items = await _workingDayAnomalyRpc.SearchWorkingDayAnomaliesAsync(
@@ -122,7 +122,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
             // DataItems is already an empty array at this point, so the caller's grid is emptied
             // as well as the toast being shown.
             if (!items.Any()) {
-                _commons.ApplicationStateFacade.ShowToast(Resources.AppStrings.Commons_NoDataToShow, ToastMessageType.Info);
+                _commons.ApplicationStateFacade.ShowToast(Resources.AppStrings.Commons_NoDataToShow, ToastMessageType.Information);
             }
         }
 

@@ -107,7 +107,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
       {
         switch (args.CommandType)
         {
-          case GridCommandType.New:
+          case GridCommandType.Add:
             OpenEditingWindow(ViewModel.GetNewItemForEdit());
             break;
 

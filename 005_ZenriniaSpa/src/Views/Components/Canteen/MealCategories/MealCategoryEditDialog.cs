@@ -54,7 +54,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
       if (!_defaultFocuseSet)
       {
         _defaultFocuseSet = true;
-        CommonJs.FocusInputFromBlazor($"#{IdProvider.GetId(inputName: "name")}", selectValue: true);
+        CommonJs.FocusInputFromBlazor($"#{IdProvider.GetId(baseName: "name")}", selectContent: true);
       }
     }
 
@@ -141,7 +141,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
 
       var entity = Model.MealCategory;
 
-      var errors = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(Zenrinia.Spa.State.RequestedOperationType.Saving,
+      var errors = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(Zenrinia.Spa.State.RequestedOperationType.Processing,
         async () =>
         {
           entity = await MealCategoriesSharedStateService.SaveEntityAsync(entity);
@@ -152,7 +152,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
         return;
       }
 
-      CloseAndNotify(DialogClosedResult.Ok);
+      CloseAndNotify(DialogClosedResult.Saved);
     }
     private void CancelDialog()
     {

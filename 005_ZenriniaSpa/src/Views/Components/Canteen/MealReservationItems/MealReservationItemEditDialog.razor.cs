@@ -177,12 +177,12 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
             if (!Validator.Context.Validate())
                 return;
 
-            CloseAndNotify(DialogClosedResult.Confirmed);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
         {
-            CloseAndNotify(DialogClosedResult.Canceled);
+            CloseAndNotify(DialogClosedResult.Cancel);
         }
 
         private void Hide()

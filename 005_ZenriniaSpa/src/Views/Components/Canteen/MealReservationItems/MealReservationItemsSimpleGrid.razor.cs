@@ -117,13 +117,13 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     {
                         OpenEditDialog(null);
                     }
                     break;
 
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                     {
                         var source = Grid?.SelectedItem;
                         if (source != null)
@@ -240,7 +240,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
 
             EditDialog?.Show(entity, (dlg, result) =>
             {
-                if (dlg == DialogClosedResult.Canceled)
+                if (dlg == DialogClosedResult.Cancel)
                 {
                     return;
                 }

@@ -50,7 +50,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
         protected override async Task OnInitializedAsync()
         {
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Operation, ViewModel.InitAsync);
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, ViewModel.InitAsync);
         }
 
         protected override async Task OnAfterRenderAsync(bool firstRender)
@@ -81,7 +81,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
             // and runs on its own.
             EditDialog?.Show(idEmployees, CreateNewMealReservation(), (res, entity) =>
             {
-                if (res == DialogClosedResult.Ok)
+                if (res == DialogClosedResult.Saved)
                     PerformSearchAndManageResultAsync();
             });
         }
@@ -92,7 +92,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
             // A null employee list marks a guest reservation, with no employee attached.
             EditDialog?.Show(null, CreateNewMealReservation(), (res, entity) =>
             {
-                if (res == DialogClosedResult.Ok)
+                if (res == DialogClosedResult.Saved)
                     PerformSearchAndManageResultAsync();
             });
         }
@@ -170,7 +170,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
 
             EditDialog?.Show(null, mealReservation, (res, entity) =>
             {
-                if (res == DialogClosedResult.Ok)
+                if (res == DialogClosedResult.Saved)
                     PerformSearchAndManageResultAsync();
             });
         }
@@ -188,7 +188,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
 
         private async Task PerformSearchAndManageResultAsync()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Operation, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 long idCompany = AppCommons.AppContext.IdCompany;
                 // The search always uses the currently ticked employees plus the date range bound

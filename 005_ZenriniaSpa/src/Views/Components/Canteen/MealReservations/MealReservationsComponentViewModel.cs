@@ -113,7 +113,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations
         private async void PerformDeleteSelectedItems(IEnumerable<long> idItemsToDelete)
         {
             await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Deleting,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     // Each id is deleted in its own call, and the grid list drops that row only

@@ -21,19 +21,19 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealVoices;
 
 public class MealVoiceEditDialogModel
 {
-    private readonly MealVoice _mealVoice;
+    private readonly MealVoice2 _mealVoice;
 
     public MealVoiceEditDialogModel()
     {
-        _mealVoice = new MealVoice();
+        _mealVoice = new MealVoice2();
     }
 
-    public MealVoiceEditDialogModel(MealVoice mealVoice)
+    public MealVoiceEditDialogModel(MealVoice2 mealVoice)
     {
         _mealVoice = mealVoice;
     }
 
-    public MealVoice MealVoice => _mealVoice;
+    public MealVoice2 MealVoice => _mealVoice;
     /// <summary>
     /// An id of zero marks an entity not yet saved, which drives the "new" title.
     /// </summary>
@@ -93,7 +93,7 @@ public sealed partial class MealVoiceEditDialog : ComponentBase
 
     private bool IsVisible { get; set; }
 
-    private Action<DialogClosedResult, MealVoice>? _closedCallback;
+    private Action<DialogClosedResult, MealVoice2>? _closedCallback;
     private bool _defaultFocusSet;
     private AsFluentValidator Validator { get; set; } = null!;
 
@@ -117,7 +117,7 @@ public sealed partial class MealVoiceEditDialog : ComponentBase
         var entity = Model.MealVoice;
         // A non-null result means the save failed or threw, so the dialog stays open.
         var operationResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Save,
+            RequestedOperationType.Processing,
             async () => { entity = await MealVoicesSharedState.SaveEntityAsync(entity); });
         if (operationResult != null) return;
 
@@ -130,13 +130,13 @@ public sealed partial class MealVoiceEditDialog : ComponentBase
         // discarding changes.
         if (!Validator.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.NotSaved);
+            CloseAndNotify(DialogClosedResult.Cancel);
         }
         else
         {
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
             {
-                CloseAndNotify(DialogClosedResult.NotSaved);
+                CloseAndNotify(DialogClosedResult.Cancel);
             });
         }
     }
@@ -166,7 +166,7 @@ public sealed partial class MealVoiceEditDialog : ComponentBase
         Model.MealCategories = mealCategories.ToValueLabels();
     }
 
-    public async void Show(MealVoice mealVoice, Action<DialogClosedResult, MealVoice>? closedCallback = null)
+    public async void Show(MealVoice2 mealVoice, Action<DialogClosedResult, MealVoice2>? closedCallback = null)
     {
         // Focus and generated ids are reset so each opening focuses the name field with fresh ids.
         _defaultFocusSet = false;

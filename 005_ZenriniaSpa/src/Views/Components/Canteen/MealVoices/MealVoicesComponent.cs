@@ -79,7 +79,7 @@ public sealed partial class MealVoicesComponent : IDisposable
         });
     }
 
-    private void OpenEditingWindow(MealVoice entity)
+    private void OpenEditingWindow(MealVoice2 entity)
     {
         // Null-conditional because the dialog reference may not yet be bound.
         EditDialog?.Show(entity);

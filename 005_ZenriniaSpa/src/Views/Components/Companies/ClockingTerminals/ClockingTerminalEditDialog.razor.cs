@@ -86,14 +86,14 @@ public partial class ClockingTerminalEditDialog: ComponentBase
         // A failed save returns an exception rather than throwing; the dialog then stays open with
         // the user's edits intact and the callback is not invoked.
         Exception? exception = await ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Save,
+            RequestedOperationType.Processing,
             async () => { await ClockingTerminalsState.SaveEntityAsync(Model.ClockingTerminal); });
         if(exception != null)
         {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Accepted);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -102,12 +102,12 @@ public partial class ClockingTerminalEditDialog: ComponentBase
         // discarding changes, and declining leaves the dialog open.
         if(!Validator!.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.Canceled);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
             
         GlobalDialogsState.ShowConfirmUnsavedChanges(
-            () => { CloseAndNotify(DialogClosedResult.Canceled); }, null);
+            () => { CloseAndNotify(DialogClosedResult.Cancel); }, null);
     }
 
     /// <summary>

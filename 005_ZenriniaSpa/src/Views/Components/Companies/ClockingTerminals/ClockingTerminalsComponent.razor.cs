@@ -89,7 +89,7 @@ public sealed partial class ClockingTerminalsComponent: ComponentBase, IDisposab
             {
                 switch(args.CommandType)
                 {
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;
 
@@ -98,7 +98,7 @@ public sealed partial class ClockingTerminalsComponent: ComponentBase, IDisposab
                         OpenEditingWindow(ViewModel.GetItemForEdit(id));
                         break;
 
-                    case GridCommandType.CopyEntity:
+                    case GridCommandType.Copy:
                         long id1 = JsGrid!.GetSingleSelectedId();
                         OpenEditingWindow(ViewModel.GetItemAsCopy(id1));
                         break;

@@ -14,7 +14,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ClockingTerminals;
 /// Grid of clocking terminals that keeps only standard terminals and resolves causal ids to
 /// descriptions through a static label map on the data view.
 /// </summary>
-public class ClockingTerminalsComponentViewModel : BaseSharedStateGridViewModel<ClockingTerminalDataView, ClockingTerminal>
+public class ClockingTerminalsComponentViewModel : BaseSharedStateGridViewModel<ClockingTerminalDataView, ClockingTerminal2>
 {
     private readonly ClockingCausalsSharedStateService _clockingCausalsState;
 
@@ -39,7 +39,7 @@ public class ClockingTerminalsComponentViewModel : BaseSharedStateGridViewModel<
         _clockingCausalsState.Unsubscribe(HandleClockingCausalsStateChanged);
     }
 
-    protected override void OnLoadData(OnLoadDataEventArgs<ClockingTerminal> args)
+    protected override void OnLoadData(OnLoadDataEventArgs<ClockingTerminal2> args)
     {
         base.OnLoadData(args);
         // Filtering runs after the base load, so terminals of any other type never reach the grid.

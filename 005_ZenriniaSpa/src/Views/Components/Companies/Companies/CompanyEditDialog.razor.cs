@@ -101,7 +101,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
             // RunWaitAndCatchAsync reports a failed save through the returned error instead of
             // throwing. The token renewal runs inside the same operation, so a failure there also
             // keeps the dialog open.
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () =>
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
                  {
                      await CompaniesState.SaveEntityAsync(Model.Company);
 
@@ -120,7 +120,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>
@@ -131,13 +131,13 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
         {
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.CANCEL);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
             {
-                CloseAndNotify(DialogClosedResult.CANCEL);
+                CloseAndNotify(DialogClosedResult.Cancel);
             });
         }
 

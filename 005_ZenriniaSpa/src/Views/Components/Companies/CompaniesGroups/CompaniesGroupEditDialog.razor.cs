@@ -75,7 +75,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
             bool isNewCompaniesGroup = entity.IsNew();
 
             Exception error = await AppCommons
-                .ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.GenericSaveChanges, async () =>
+                .ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
                 {
                     entity = await CompaniesGroupsState.SaveEntityAsync(entity);
                     if (isNewCompaniesGroup)
@@ -91,7 +91,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

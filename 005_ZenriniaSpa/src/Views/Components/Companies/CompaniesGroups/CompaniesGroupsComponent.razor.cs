@@ -69,7 +69,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.Create:
+                    case GridCommandType.Add:
                         {
                             OpenEditingWindow(ViewModel.GetNewItemForEdit());
                             break;

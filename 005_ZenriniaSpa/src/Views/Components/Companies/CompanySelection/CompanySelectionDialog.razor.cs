@@ -180,7 +180,7 @@ public class CompanySelectionDialog : ComponentBase
             selectableItems = selectableItems.Where(o => o.Name.Contains(FilterText, StringComparison.InvariantCultureIgnoreCase)).ToArray();
 
         // Keep only validated companies and sort visible items
-        selectableItems = selectableItems.Where(o => o.State == CompanyState.Validated)
+        selectableItems = selectableItems.Where(o => o.State == CompanyState.Active)
             .OrderBy(o => o.Name).ToArray();
 
         VisibleCompanies = selectableItems;

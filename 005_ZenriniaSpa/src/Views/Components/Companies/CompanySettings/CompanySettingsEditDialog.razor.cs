@@ -65,7 +65,7 @@ private CompaniesSharedStateService CompaniesState { get; set; } = null!;
 private CustomConfigurationsSharedStateService CustomConfigurationsState { get; set; } = null!;
 
 [Inject]
-private ClockingCustomFormatSharedStateService ClockingCustomFormatState { get; set; } = null!;
+private ClockingCustomFormatsSharedStateService ClockingCustomFormatState { get; set; } = null!;
 
 [Inject]
 private CompanySettingsSharedStateService CompanySettingsSharedState { get; set; } = null!;
@@ -135,12 +135,12 @@ private async void ConfirmDialog()
     if (!Validator.Context.Validate()) return;
 
     // Operations
-    var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, SaveCompanyDataAsync);
+    var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, SaveCompanyDataAsync);
     // A failed save leaves the dialog open so the user's edits are not lost.
     if (exception != null) return;
 
     // Close
-    Close(DialogClosedResult.OkOrSave);
+    Close(DialogClosedResult.Saved);
 }
 
 private void CancelDialog()
@@ -219,7 +219,7 @@ private async Task SetupModelAsync()
     companySettingsResult = companySettingsResult!.ShallowCopy();
 
     // Cached domain is used as is; only its Guid is needed to build the portal address.
-    var domain = await DomainState.GetEntityAsync(currentDomainId, resetCache: false);
+    var domain = await DomainState.GetEntityAsync(currentDomainId, forceReload: false);
 
     // Setup model
     this.Model = new CompanySettingsEditDialogModel(
@@ -233,7 +233,7 @@ private async Task SetupModelAsync()
     var customConfigurationResults = await CustomConfigurationsState.GetEntitiesAsync();
     // Only pay-file mappings belonging to the current companies group are offered.
     var customConfigurations = from o in customConfigurationResults!
-                               where o.ConfigurationType == CustomConfigurationType.PayFileMapping
+                               where o.ConfigurationType == CustomConfigurationType.PayExportFormat
                                && o.IdCompaniesGroup == AppCommons.AppContext.IdCompaniesGroup
                                select o;
     Model.CustomPayFileFormats = customConfigurations!.ToValueLabels()!;
@@ -272,7 +272,7 @@ public async void Show()
 {
     // Loading runs under the application's wait indicator and error handling rather than throwing
     // to the caller.
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () =>
+    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
     {
         // Setup model
         await SetupModelAsync();

@@ -74,7 +74,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
             var entity = Model.ContractType;
             // Errors from the save are caught and reported by the facade. A non-null result means
             // the save failed, and the dialog then stays open with the user's edits intact.
-            var anyError = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            var anyError = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 entity = await ContractTypesState.SaveEntityAsync(entity);
             });
@@ -84,7 +84,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

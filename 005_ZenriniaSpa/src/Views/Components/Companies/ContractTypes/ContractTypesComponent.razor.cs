@@ -99,7 +99,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;
 

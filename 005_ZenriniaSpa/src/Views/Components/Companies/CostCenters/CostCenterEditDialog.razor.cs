@@ -84,14 +84,14 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
             // A non-null result is the caught exception, so the dialog stays open. On success,
             // entity holds the instance returned by the save, while the close callback still
             // passes Model.CostCenter.
-            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                     async () => entity =
                         await CostCentersState.SaveEntityAsync(entity)) != null)
             {
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ public class EmployeeCompetenceEditDialog : ComponentBase
 			return;
 
 		var employeeCompetence = Model.EmployeeCompetence;
-		var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SaveEntity, async () =>
+		var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 		{
 			// This local receives the saved entity, but the close callback receives
 			// Model.EmployeeCompetence, not the value returned by the save.
@@ -88,7 +88,7 @@ public class EmployeeCompetenceEditDialog : ComponentBase
 		if (result != null)
 			return;
 
-		CloseAndNotify(DialogClosedResult.OK);
+		CloseAndNotify(DialogClosedResult.Saved);
 	}
 
 	private void CancelDialog()
@@ -97,11 +97,11 @@ public class EmployeeCompetenceEditDialog : ComponentBase
 		// unsaved-changes prompt.
 		if (Validator.Context.IsModified() == false)
 		{
-			CloseAndNotify(DialogClosedResult.Cancelled);
+			CloseAndNotify(DialogClosedResult.Cancel);
 		}
 		else
 		{
-			AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancelled));
+			AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
 		}
 	}
 

@@ -115,7 +115,7 @@ public sealed class EmployeeCompetencesComponent : ComponentBase, IDisposable
 		{
 			switch (args.CommandType)
 			{
-				case GridCommandType.Duplicate:
+				case GridCommandType.Copy:
 					// Duplicate opens the editor with a copy of the selected item, which then goes
 					// through the same name check as a new entry.
 					var idEntity = JsGrid.GetSingleSelectedId();

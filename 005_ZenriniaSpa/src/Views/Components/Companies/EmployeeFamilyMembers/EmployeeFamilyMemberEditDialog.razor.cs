@@ -72,7 +72,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers
             
             // A non-null result from the wrapped save leaves the dialog open, so the caller is
             // only notified with Ok after the save path completes.
-            if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Exclusive,
+            if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () =>
                 {
                     // The saved entity's values are copied into the same instance the dialog
@@ -82,7 +82,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers
                         Model.EmployeeFamilyMember, false);
                 }) is not null) return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -73,7 +73,7 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 			// awaited do not run the setup a second time.
 			_gridRendered = true;
 
-			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.GetEntity, async () =>
+			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
 			{
 				await ViewModel.InitAsync();
 			});
@@ -85,7 +85,7 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 
 	private void HandleEmployeeFamilyMemberEditDialogClosed(DialogClosedResult result, EmployeeFamilyMember2 employeeFamilyMember)
 	{
-		if (result == DialogClosedResult.Cancelled)
+		if (result == DialogClosedResult.Cancel)
 			return;
 
 		// The save is not awaited; the grid is refreshed later through the DataChanged event
@@ -115,17 +115,17 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 		{
 			switch (args.CommandType)
 			{
-				case GridCommandType.AddRow:
+				case GridCommandType.Add:
 					OpenEditingWindow(ViewModel.GetNewItemForEdit());
 					break;
-				case GridCommandType.EditRow:
+				case GridCommandType.Edit:
 					// Editing works on a single selected row, while delete below works on every
 					// selected id.
 					var idToEdit = JsGrid.GetSingleSelectedId();
 					var itemToEnableDisable = ViewModel.GetItemForEdit(idToEdit);
 					OpenEditingWindow(itemToEnableDisable);
 					break;
-				case GridCommandType.DeleteRow:
+				case GridCommandType.Delete:
 					var ids = JsGrid.GetSelectedIds();
 					ViewModel.DeleteItems(ids);
 					break;

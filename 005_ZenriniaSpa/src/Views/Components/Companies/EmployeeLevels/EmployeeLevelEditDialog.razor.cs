@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels
 
             // A non-null result from RunWaitAndCatchAsync means the save failed. In that case the
             // dialog stays open so the user can retry or cancel.
-            bool hasErrors = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            bool hasErrors = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await EmployeeLevelsState.SaveEntityAsync(Model.EmployeeLevel);
             }) != null;
@@ -92,7 +92,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ public partial class EmployeeTaskEditDialog : ComponentBase
             return;
         }
 
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () => await SaveEmployeeTaskAsync()
         );
 
@@ -142,7 +142,7 @@ public partial class EmployeeTaskEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirm);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     void CancelDialog()

@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeTasks
                         long idToEdit = JsGrid.GetSingleSelectedId();
                         OpenEditingWindow(ViewModel.GetItemForEdit(idToEdit));
                         break;
-                    case GridCommandType.Create:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;
                     case GridCommandType.Delete:

@@ -229,11 +229,11 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 				// employee are stored under the id it has just been given.
 				await EmployeeClockingTerminalRpc.SaveEmployeeClockingTerminalsAsync(updatedObject.Id, employeeClockingTerminalsIdToSave);
 			}
-			var ex = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.WaitOperationReadyForUser, InternalSave);
+			var ex = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, InternalSave);
 			// A failed save leaves the dialog open with the user's edits, and the closed callback
 			// is not invoked.
 			if (ex != null) return;
-			CloseAndNotify(DialogClosedResult.SaveConfirmed);
+			CloseAndNotify(DialogClosedResult.Saved);
 		}
 		private void CancelDialog()
 		{
@@ -322,7 +322,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
 			// Clocking terminals
 			var attendanceTerminals = await ClockingTerminalsState.GetEntitiesAsync();
-			var attendanceTerminalsValueLabelItems = attendanceTerminals.Where(o => o.TerminalType == ClockingTerminalType2.ClockingInTerminal).ToValueLabels();
+			var attendanceTerminalsValueLabelItems = attendanceTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Attendance).ToValueLabels();
 			// A new employee (id zero or less) has no stored terminals or assignable jobs, so all
 			// terminals start unticked and the job lists are not loaded.
 			if (idEmployee > 0)
@@ -377,7 +377,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 			// The model is replaced before the lists load, so the lookup lists from an earlier
 			// opening are not reused.
 			Model = new EmployeeEditDialogModel(employee);
-			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.WaitUntilSpinnerIsRequested, () => SetupModelAsync(employee.Id));
+			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, () => SetupModelAsync(employee.Id));
 			// The callback is stored only after loading, so a close during setup cannot call the
 			// new caller's callback.
 			_closedCallback = closedCallback;

@@ -281,7 +281,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
                 detail,
                 dlg =>
                 {
-                    if (dlg != DialogResult.Accept) { args.Cancelled = true; }
+                    if (dlg != DialogResult.Ok) { args.Cancelled = true; }
                     tcs.SetResult();
                 });
 
@@ -291,7 +291,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
         private void HandleCourseAssignDialogClosed(Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult result, IEnumerable<EmployeeCourse2> employeeCourse)
         {
             // Only an accepted dialog shows the saved toast. The grid is not reloaded.
-            if (result != Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accepted) return;
+            if (result != Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved) return;
             AppCommons.ApplicationStateFacade.ShowToastDataSaved();
         }
 
@@ -562,7 +562,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
                         var toCopy = ViewModel.GetItemAsCopy(idForCopy);
                         OpenEditingWindow(toCopy);
                         break;
-                    case GridCommandType.Create:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;
                     case GridCommandType.Delete:
@@ -633,7 +633,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             if (!TryGetEmployeesSelectedOrShowToast(out var idEmployees)) { return; }
             EmployeesApplySettingsDialog?.Show(idEmployees, res =>
             {
-                if (res != DialogClosedResult.Accepted) { return; }
+                if (res != DialogClosedResult.Saved) { return; }
                 StartTimedGridDataReload(idEmployees);
                 // The flag is set synchronously after StartTimedGridDataReload returns at its
                 // first await. The timer has not yet fired at that point, so the reload tick shows
@@ -670,7 +670,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
             SimpleClosingDateEditDialog?.Show(AppStrings.EmployeesGridComponent_ExpensesClosingDate, AppStrings.EmployeesGridComponent_ExpensesClosingDateWarnChanging, (DialogClosedResult res, SimpleClosingDateEditDialogModel model) =>
             {
-                if (res != DialogClosedResult.Accepted) { return; }
+                if (res != DialogClosedResult.Saved) { return; }
 
                 // ClosingDate is dereferenced with !, so an accepted model without a date throws
                 // InvalidOperationException here.
@@ -688,7 +688,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             if (!TryGetEmployeesSelectedOrShowToast(out var idEmployees)) { return; }
             UserMessageEditDialog?.Show(idEmployees, (res, entity) =>
             {
-                if (res != DialogClosedResult.Accepted) { return; }
+                if (res != DialogClosedResult.Saved) { return; }
                 // The sent toast appears only when the dialog returns an entity with a positive
                 // id; a null entity shows nothing.
                 if (entity?.Id > 0)
@@ -726,7 +726,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             // the settings and category actions.
             RemoveEmployeesTagsDialog?.Show(idEmployees, dlg =>
             {
-                if (dlg == DialogClosedResult.Accepted)
+                if (dlg == DialogClosedResult.Saved)
                 {
                     StartReloadGridData();
                 }
@@ -745,7 +745,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
             AddEmployeesTagsDialog?.Show(idEmployees, dlg =>
             {
-                if (dlg == DialogClosedResult.Accepted)
+                if (dlg == DialogClosedResult.Saved)
                 {
                     StartReloadGridData();
                 }
@@ -764,7 +764,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
                 // Only Cancel stops here; every other dialog result proceeds with the assignment.
                 if (res == DialogResult.Cancel) { return; }
 
-                await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Save,
+                await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing,
                     async () =>
                     {
                         await EmployeeRpc.AssignToEmployeeCategoryAsync(AppCommons.AppContext.IdCompany, idEmployees, model.IdEmployeeCategory);
@@ -856,7 +856,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
             // The report id returned by the server opens the report window; failures are left to
             // RunWaitAndCatchAsync.
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Save, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing, async () =>
             {
                 ReportCreationResult result = await HRReportRpc.PrintEmployeesCoursesReportAsync(AppCommons.AppContext.IdCompany, idEmployees);
                 UrlService.OpenReportWindow(result.ReportId);

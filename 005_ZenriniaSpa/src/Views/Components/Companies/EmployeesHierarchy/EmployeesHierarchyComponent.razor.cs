@@ -99,7 +99,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy
         protected override async Task OnInitializedAsync()
         {
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.LoadData,
+                RequestedOperationType.LoadingData,
                 async () =>
                 {
                     await ViewModel.InitAsync();
@@ -371,7 +371,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy
             // Not awaited; the facade shows the wait state and catches errors, and the click
             // handler returns at once.
             AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.ProcessData,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     await ViewModel.ExportToExcelAsync();
@@ -484,7 +484,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy
                     if (model.IdEmployeeCategory > 0)
                     {
                         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                            RequestedOperationType.ProcessData,
+                            RequestedOperationType.Processing,
                             async () =>
                             {
                                 SaveExpandedItems();
@@ -601,7 +601,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy
                         item.ApplyChanges();
 
                         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                            RequestedOperationType.ProcessData,
+                            RequestedOperationType.Processing,
                             async () =>
                             {
                                 await ViewModel.SaveEmployeeAsync(item.GetSourceEmployee());

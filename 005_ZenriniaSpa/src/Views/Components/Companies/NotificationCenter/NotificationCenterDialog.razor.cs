@@ -258,7 +258,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.NotificationCenter
             }
 
             var resultSave = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     Model.UpdateCompanySettings();
@@ -310,7 +310,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.NotificationCenter
             Company company = await CompaniesState.GetEntityAsync(AppCommons.AppContext.IdCompany, true);
             Model = new NotificationCenterDialogModel(UtilReflection.ShallowCopy(company, false));
 
-            IEnumerable<UserAssignedCompany> userAssignedCompanies = await UserAssignedCompanyState
+            IEnumerable<UserAssignedCompany2> userAssignedCompanies = await UserAssignedCompanyState
                 .GetForCompanyAsync(AppCommons.AppContext.IdCompany);
             long[] idUsers = userAssignedCompanies.Select(o => o.IdUser).ToArray();
 

@@ -65,7 +65,7 @@ public partial class PayExportConfigurationEditDialog
 		if (!_defaultFocusSet)
 		{
 			_defaultFocusSet = true;
-			CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("name"), preSelect: true);
+			CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("name"), selectContent: true);
 		}
 	}
 
@@ -77,7 +77,7 @@ public partial class PayExportConfigurationEditDialog
 		if (!valid) return;
 
 		var result = await ApplicationStateFacade.RunWaitAndCatchAsync(
-			TS.RequestedOperationType.Save, async () =>
+			TS.RequestedOperationType.Processing, async () =>
 			{
 				await PayExportConfigurationState.SaveEntityAsync(Model.PayExportConfiguration);
 			});
@@ -88,7 +88,7 @@ public partial class PayExportConfigurationEditDialog
 		{
 			return;
 		}
-		CloseAndNotify(DialogClosedResult.Accepted);
+		CloseAndNotify(DialogClosedResult.Saved);
 	}
 
 	void CancelDialog()
@@ -98,12 +98,12 @@ public partial class PayExportConfigurationEditDialog
 		var contextIsModified = Validator!.Context.IsModified();
 		if (!contextIsModified)
 		{
-			CloseAndNotify(DialogClosedResult.Cancelled);
+			CloseAndNotify(DialogClosedResult.Cancel);
 		}
 		else
 		{
 			GlobalDialogsState.ShowConfirmUnsavedChanges(
-				() => CloseAndNotify(DialogClosedResult.Cancelled));
+				() => CloseAndNotify(DialogClosedResult.Cancel));
 		}
 	}
 

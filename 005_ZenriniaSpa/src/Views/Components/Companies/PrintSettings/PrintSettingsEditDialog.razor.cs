@@ -57,7 +57,7 @@ public class PrintSettingsEditDialog : ComponentBase
     [Inject] private ClockingTerminalsSharedStateService ClockingTerminalsState { get; set; } = default!;
     [Inject] private CompaniesSharedStateService CompaniesState { get; set; } = default!;
     [Inject] private CustomConfigurationsSharedStateService CustomConfigurationsState { get; set; } = default!;
-    [Inject] private ClockingCustomFormatSharedStateService ClockingCustomFormatState { get; set; } = default!;
+    [Inject] private ClockingCustomFormatsSharedStateService ClockingCustomFormatState { get; set; } = default!;
     [Inject] private ICompanyRpc CompanyRpc { get; set; } = default!;
     [Inject] private BaseVoicesSharedStateService BaseVoicesState { get; set; } = default!;
     [Inject] private DomainSharedStateService DomainState { get; set; } = default!;
@@ -130,10 +130,10 @@ public class PrintSettingsEditDialog : ComponentBase
 
         // A non-null result from RunWaitAndCatchAsync means the save failed. The dialog stays open
         // so the user can retry.
-        if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, SaveCompanyDataAsync) is not null)
+        if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, SaveCompanyDataAsync) is not null)
             return;
 
-        Close(DialogClosedResult.Ok);
+        Close(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -156,7 +156,7 @@ public class PrintSettingsEditDialog : ComponentBase
             await AttachmentRpc.DeleteSingleAttachmentByStoreKeyAndTargetTypeAsync(
                 AppCommons.AppContext.IdCompany,
                 Attachment.CreateStoreKeyForCompanyLogo(AppCommons.AppContext.IdCompany),
-                AttachmentTargetType.COMPANY_LOGO);
+                AttachmentTargetType.CompanyConfiguration);
         }
 
         if (Model.NewCompanyLogoImageData?.Any() == true)
@@ -195,7 +195,7 @@ public class PrintSettingsEditDialog : ComponentBase
         {
             var companyLogoUri = await AttachmentRpc.GetAttachmentDownloadUrlByStoreKeyAsync(
                                                      IdCompany,
-                                                     Attachment.CreateStoreKeyForCompanyLogo(IdCompany), AttachmentTargetType.COMPANY_LOGO);
+                                                     Attachment.CreateStoreKeyForCompanyLogo(IdCompany), AttachmentTargetType.CompanyConfiguration);
             if (!string.IsNullOrWhiteSpace(companyLogoUri))
             {
                 Model.CompanyLogoImageUri = companyLogoUri;
@@ -210,7 +210,7 @@ public class PrintSettingsEditDialog : ComponentBase
     /// </summary>
     public async void Show()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await SetupModelAsync();
         });

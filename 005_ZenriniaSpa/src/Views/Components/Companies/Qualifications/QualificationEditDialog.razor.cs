@@ -83,13 +83,13 @@ namespace Zenrinia.Spa.Views.Components.Companies.Qualifications
             // Model.Qualification. The callback therefore receives the edited object, not the
             // returned one.
             var exception = await ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.ClickSave,
+                RequestedOperationType.Processing,
                 async () => entity = await QualificationsState.SaveEntityAsync(entity));
 
             // A failed save leaves the dialog open with the user's edits intact.
             if (exception != null) return;
 
-            CloseAndNotify(DialogClosedResult.OkClicked);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -100,7 +100,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Qualifications
 
             if (!hasChanges)
             {
-                CloseAndNotify(DialogClosedResult.CancelClicked);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
@@ -109,7 +109,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Qualifications
             GlobalDialogsState.ShowConfirmUnsavedChanges(
                 () =>
                 {
-                    CloseAndNotify(DialogClosedResult.CancelClicked);
+                    CloseAndNotify(DialogClosedResult.Cancel);
                 },
                 null);
         }

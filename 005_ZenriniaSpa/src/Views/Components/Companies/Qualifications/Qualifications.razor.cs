@@ -63,7 +63,7 @@ public sealed class QualificationsComponent : ComponentBase, IDisposable
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                         // The dialog receives no callback. Any refresh of the grid after a save
                         // has to come through DataChanged.
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());

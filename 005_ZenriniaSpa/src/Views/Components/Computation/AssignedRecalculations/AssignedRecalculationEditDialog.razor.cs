@@ -70,7 +70,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.AssignedRecalculations
             if (!Validator.Context.Validate())
                 return;
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

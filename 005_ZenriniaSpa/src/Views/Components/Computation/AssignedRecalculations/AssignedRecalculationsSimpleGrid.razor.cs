@@ -64,7 +64,7 @@ public partial class AssignedRecalculationsSimpleGrid
 			case GridCommandType.Add:
 				OpenEditDialog(null);
 				break;
-			case GridCommandType.Duplicate:
+			case GridCommandType.Copy:
 				var duplicatedItem = Grid?.SelectedItem;
 				if (duplicatedItem != null)
 				{
@@ -81,7 +81,7 @@ public partial class AssignedRecalculationsSimpleGrid
 			case GridCommandType.Delete:
 				DeleteSelectedItem();
 				break;
-			case GridCommandType.Modify:
+			case GridCommandType.Edit:
 				var modifiedItem = Grid?.SelectedItem;
 				if (modifiedItem != null)
 				{
@@ -281,7 +281,7 @@ public partial class AssignedRecalculationsSimpleGrid
 
 		EditDialog?.Show(entity, Entities, (dlg, result) =>
 		{
-			if (dlg == DialogClosedResult.Cancelled)
+			if (dlg == DialogClosedResult.Cancel)
 			{
 				return;
 			}

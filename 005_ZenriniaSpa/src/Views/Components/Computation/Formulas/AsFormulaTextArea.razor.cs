@@ -77,7 +77,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Formulas
             // cancelling leaves the text as it was.
             EditDialog?.Show(Value, ResultType, LimitToVariableCategories, (dlg, formula) =>
             {
-                if(dlg == DialogClosedResult.Yes)
+                if(dlg == DialogClosedResult.Saved)
                 {
                     Value = formula;
                     // This is needed because the callback comes from the dialog and not from a

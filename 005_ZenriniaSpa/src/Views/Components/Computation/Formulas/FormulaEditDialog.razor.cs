@@ -84,7 +84,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Formulas
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -153,7 +153,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Formulas
 
             // The call is not awaited here. The facade runs the check and handles its exceptions,
             // and the result dialog opens when the RPC returns.
-            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.CustomAction, async () =>
+            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 var result = await RecalculationRpc.CheckFormulaAsync(Model.Formula);
                 ShowFormulaCheckResult(result);

@@ -124,7 +124,7 @@ public partial class RecalculationActionEditDialog
         // the operand unchanged.
         this.FormulaEditDialog?.Show(Model.RecalculationAction.Operand, RecalculationFormulaResultType.Double, default(FormulaVariableCategory?), (dlg, result) =>
         {
-            if (dlg == DialogClosedResult.Ok)
+            if (dlg == DialogClosedResult.Saved)
             {
                 Model.RecalculationAction.Operand = result;
                 StateHasChanged();
@@ -145,7 +145,7 @@ public partial class RecalculationActionEditDialog
         }
 
         var error = await ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.SaveEntity,
+            RequestedOperationType.Processing,
             async () =>
             {
                 // Replaced with the saved instance so the callback receives the stored Id and
@@ -159,7 +159,7 @@ public partial class RecalculationActionEditDialog
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -168,13 +168,13 @@ public partial class RecalculationActionEditDialog
         // confirmation.
         if (EditForm?.IsModified() != true)
         {
-            CloseAndNotify(DialogClosedResult.Canceled);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
 
         GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
         {
-            CloseAndNotify(DialogClosedResult.Canceled);
+            CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 

@@ -200,7 +200,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles {
         private async void ConfirmDialog() {
             if (!await Validator.ValidateAsync()) return;
 
-            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 () => RecalculationProfilesState.SaveEntityAsync(Model.RecalculationProfile, Model.AssignedRecalculations), null);
             // If the save fails, the dialog stays open with the user's edits so the error can be
             // corrected.
@@ -208,7 +208,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles {
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog() {

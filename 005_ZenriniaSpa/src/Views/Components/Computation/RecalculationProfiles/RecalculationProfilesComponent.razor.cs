@@ -105,7 +105,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles {
                             break;
                         }
 
-                    case GridCommandType.New: {
+                    case GridCommandType.Add: {
                             OpenEditingWindow(ViewModel.GetNewItemForEdit(), null);
                             break;
                         }

@@ -77,7 +77,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations {
 
             // A non-null result means the save failed and was handled by the facade, so the dialog
             // stays open with the user's input intact.
-            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Post,
+            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => {
                     // The model takes the saved entity, so the caller's callback receives the
                     // stored version rather than the edited input.
@@ -97,14 +97,14 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations {
             // With no modified fields there is nothing to lose, so the dialog closes without
             // asking.
             if (!Validator.Context.IsModified()) {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             // Close happens only from the confirmation callback, so declining leaves the dialog
             // open and the edits untouched.
             GlobalDialogsState.ShowConfirmUnsavedChanges(() => {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
             });
         }
 

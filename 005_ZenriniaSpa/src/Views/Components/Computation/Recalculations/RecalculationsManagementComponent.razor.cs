@@ -47,7 +47,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         // The async load runs through the facade under the Loading operation type, which handles
         // waiting state and exceptions. The returned task is awaited here, unlike the
         // fire-and-forget calls below.
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, ViewModel.InitAsync);
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
     }
 
     private Task ViewModel_DataChanged()
@@ -161,7 +161,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
         // The task is discarded on purpose. Exceptions and the busy indicator are left to
         // RunWaitAndCatchAsync.
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationFormulaToggleDisabledAsync();
             await ViewModel.LoadCurrentRecalculationFormulasAsync(false);
@@ -170,7 +170,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleFormulaMoveUpButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationFormulaMoveUpAsync();
         });
@@ -178,7 +178,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleFormulaMoveDownButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationFormulaMoveDownAsync();
         });
@@ -186,7 +186,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleConditionMoveUpButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationConditionMoveUpAsync();
         });
@@ -194,7 +194,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleConditionMoveDownButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationConditionMoveDownAsync();
         });
@@ -206,7 +206,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         // Disabled state shown in the actions grid.
         if (ViewModel.SelectedRecalculationAction == null) return;
 
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationActionToggleDisableAsync();
             await ViewModel.LoadCurrentRecalculationActionsAsync(false);
@@ -215,7 +215,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleActionMoveUpButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationActionMoveUpAsync();
         });
@@ -223,7 +223,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void HandleActionMoveDownButtonClicked(Zenrinia.Spa.Views.Bases.Buttons.CommandButtonEventArgs args)
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, async () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await ViewModel.CurrentRecalculationActionMoveDownAsync();
         });
@@ -238,7 +238,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
         RecalculationEditDialog?.Show(item, async (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 // The list is reloaded before the new entity is selected, so the selection refers
                 // to an item present in the refreshed list.
@@ -276,7 +276,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         var entity = ViewModel.SelectedRecalculation.ShallowCopy();
         RecalculationEditDialog?.Show(entity, (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 // On accept, the edited copy becomes the selection before the list reloads. The
                 // reload is not awaited, so the selection is set against the old list.
@@ -288,7 +288,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void CopySelectedRecalculation()
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, () =>
         {
             return ViewModel.CopySelectedRecalculationAsync();
         });
@@ -306,7 +306,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
         RecalculationActionEditDialog?.Show(item, async (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 await ViewModel.LoadCurrentRecalculationActionsAsync(true);
                 ViewModel.SelectedRecalculationAction = entity;
@@ -335,7 +335,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         var entity = ViewModel.SelectedRecalculationAction.ShallowCopy();
         RecalculationActionEditDialog?.Show(entity, (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 ViewModel.SelectedRecalculationAction = entity;
                 _ = ViewModel.LoadCurrentRecalculationActionsAsync(true);
@@ -345,7 +345,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void CopySelectedRecalculationAction()
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, () =>
         {
             return ViewModel.CopySelectedRecalculationActionAsync();
         });
@@ -363,7 +363,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
         RecalculationConditionEditDialog?.Show(item, async (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 await ViewModel.LoadCurrentRecalculationConditionsAsync(true);
                 ViewModel.SelectedRecalculationCondition = entity;
@@ -392,7 +392,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         var entity = ViewModel.SelectedRecalculationCondition.ShallowCopy();
         RecalculationConditionEditDialog?.Show(entity, (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 ViewModel.SelectedRecalculationCondition = entity;
                 _ = ViewModel.LoadCurrentRecalculationConditionsAsync(true);
@@ -402,7 +402,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void CopySelectedRecalculationCondition()
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, () =>
         {
             return ViewModel.CopySelectedRecalculationConditionAsync();
         });
@@ -420,7 +420,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
         RecalculationFormulaEditDialog?.Show(item, async (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 await ViewModel.LoadCurrentRecalculationFormulasAsync(true);
                 ViewModel.SelectedRecalculationFormula = entity;
@@ -449,7 +449,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
         var entity = ViewModel.SelectedRecalculationFormula.ShallowCopy();
         RecalculationFormulaEditDialog?.Show(entity, (dlg, entity) =>
         {
-            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Accept)
+            if (dlg == Zenrinia.Spa.Views.Components.Dialogs.DialogClosedResult.Saved)
             {
                 ViewModel.SelectedRecalculationFormula = entity;
                 // Formula edits reload with false, while action and condition edits reload with
@@ -461,7 +461,7 @@ public sealed partial class RecalculationsManagementComponent : ComponentBase, I
 
     private void CopySelectedRecalculationFormula()
     {
-        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.RefreshingData, () =>
+        _ = AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, () =>
         {
             return ViewModel.CopySelectedRecalculationFormulaAsync();
         });

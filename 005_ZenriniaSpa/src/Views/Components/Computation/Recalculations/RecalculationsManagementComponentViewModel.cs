@@ -312,7 +312,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             // The list is emptied before the read, so a failed read caught by the facade leaves an
             // empty list rather than stale entries.
             Recalculations.Clear();
-            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 var items = await _recalculationsSharedState.GetEntitiesAsync();
                 // The list is replaced by a new instance, not filled in place, so any reference
@@ -330,7 +330,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             // A reset makes the following read fetch again instead of using cached entities.
             if (resetState) await _recalculationFormulasSharedState.ResetStateAsync();
             if (SelectedRecalculation == null) return;
-            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 var items = await _recalculationFormulasSharedState.GetEntitiesAsync();
                 // Only formulas of the selected recalculation are kept, sorted by priority right
@@ -354,7 +354,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             CurrentRecalculationActions.Clear();
             if (resetState) await _recalculationActionsSharedState.ResetStateAsync();
             if (SelectedRecalculationFormula == null) return;
-            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 var items = await _recalculationActionsSharedState.GetEntitiesAsync();
                 // Only actions of the selected formula are kept, ordered by priority to match the
@@ -369,7 +369,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             CurrentRecalculationConditions.Clear();
             if (resetState) await _recalculationConditionsSharedState.ResetStateAsync();
             if (SelectedRecalculationFormula == null) return;
-            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 var items = await _recalculationConditionsSharedState.GetEntitiesAsync();
                 // Only conditions of the selected formula are kept, ordered by priority because

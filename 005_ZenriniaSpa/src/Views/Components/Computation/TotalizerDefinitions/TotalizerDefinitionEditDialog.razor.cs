@@ -77,7 +77,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions
         {
             if (!(await Validator.ValidateAsync())) return;
 
-            var run = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving,
+            var run = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () =>
                 {
                     Model.UpdateTotalizerVoicesFromLists();
@@ -87,7 +87,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions
             // user's edits intact.
             if (run != null) return;
 
-            CloseAndNotify(DialogClosedResult.Confirmed);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>
@@ -105,12 +105,12 @@ namespace Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions
 
             if (!collectionOperations.HasChanges && !Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                () => { CloseAndNotify(DialogClosedResult.Cancelled); });
+                () => { CloseAndNotify(DialogClosedResult.Cancel); });
         }
 
         /// <summary>

@@ -64,11 +64,11 @@ public class TotalizerDefinitionEditDialogModel
     public void LoadTotalizerVoicesLists()
     {
         var idVoicesToAdd = TotalizerVoices
-            .Where(o => o.AggregationMode == VoiceAggregationMode2.ADD)
+            .Where(o => o.AggregationMode == VoiceAggregationMode2.Increment)
             .Select(o => o.IdVoice)
             .ToArray();
         var idVoicesToSubtract = TotalizerVoices
-            .Where(o => o.AggregationMode == VoiceAggregationMode2.SUBSTRACT)
+            .Where(o => o.AggregationMode == VoiceAggregationMode2.Decrement)
             .Select(o => o.IdVoice)
             .ToArray();
 
@@ -92,10 +92,10 @@ public class TotalizerDefinitionEditDialogModel
         var idVoicesWithAggregationMode = new List<(long, VoiceAggregationMode2)>();
 
         foreach (var item in SelectedBaseVoicesToAdd)
-            idVoicesWithAggregationMode.Add((item.Value.Value, VoiceAggregationMode2.ADD));
+            idVoicesWithAggregationMode.Add((item.Value.Value, VoiceAggregationMode2.Increment));
 
         foreach (var item in SelectedBaseVoicesToSubtract)
-            idVoicesWithAggregationMode.Add((item.Value.Value, VoiceAggregationMode2.SUBSTRACT));
+            idVoicesWithAggregationMode.Add((item.Value.Value, VoiceAggregationMode2.Decrement));
 
         var voices = TotalizerVoices.ToList();
 

@@ -83,7 +83,7 @@ public sealed partial class DocumentRulesComponent : ComponentBase, IDisposable
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.Insert:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
                         break;
                     case GridCommandType.Edit:

@@ -87,7 +87,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
         {
             // Cancel always closes, whether or not the form was modified.
             var modified = Validator.Context.IsModified();
-            CloseAndNotifyAsync(DialogResult.Close);
+            CloseAndNotifyAsync(DialogResult.Cancel);
         }
 
         /// <summary>

@@ -200,7 +200,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
                     // The search is refreshed after the removal attempt whether or not it
                     // succeeded, so the grid shows the server state.
                     await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                        RequestedOperationType.RemoveAssignationsDocuments,
+                        RequestedOperationType.Processing,
                         async () => await ViewModel.RemoveDocumentsAssignmentsAsync(idDocumentsAssigned));
 
                     await PerformSearchAndManageResultAsync();
@@ -228,7 +228,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
             }
 
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.AssignDocuments,
+                RequestedOperationType.Processing,
                 async () => await ViewModel.AssignDocumentsAsync(idDocuments, idEmployees, this.EmployeesTree.IsCompanyNodeSelected));
 
             // The selection is preserved so the same documents stay selected for further actions
@@ -387,7 +387,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
 
             this.DocumentEditDialog?.Show(idDocument, res =>
             {
-                if (res == DialogClosedResult.Ok)
+                if (res == DialogClosedResult.Saved)
                 {
                     PerformSearchAndManageResultAsync(preserveSelection: true);
                 }

@@ -165,11 +165,11 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
         if (SearchFormModel.IdAssignment == DocumentsSearchModel.IdAssigned_All)
             assignmentFilterType = DocumentAssignationFilterType.None;
         else if (SearchFormModel.IdAssignment == -2)
-            assignmentFilterType = DocumentAssignationFilterType.AssignedToCompany;
+            assignmentFilterType = DocumentAssignationFilterType.CompanyAssigned;
         else if (SearchFormModel.IdAssignment == -1)
-            assignmentFilterType = DocumentAssignationFilterType.DoesNotHaveAssignements;
+            assignmentFilterType = DocumentAssignationFilterType.NotAssigned;
         else
-            assignmentFilterType = DocumentAssignationFilterType.HasSpecificAssignement;
+            assignmentFilterType = DocumentAssignationFilterType.AssignedToEmployee;
 
         // Category Filter
         var categoryFilterType = DocumentCategoryFilterType.None;
@@ -180,16 +180,16 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
         else if (SearchFormModel.IdDocumentCategory == -1)
             categoryFilterType = DocumentCategoryFilterType.WithoutCategory;
         else
-            categoryFilterType = DocumentCategoryFilterType.HasSpecificCategory;
+            categoryFilterType = DocumentCategoryFilterType.IdCategory;
 
         // Search query
         var criteria = new DocumentSearchCriteria
         {
             AssignationFilter = assignmentFilterType,
-            IdAssignedToEmployee = assignmentFilterType == DocumentAssignationFilterType.HasSpecificAssignement ? SearchFormModel.IdAssignment : null,
+            IdAssignedToEmployee = assignmentFilterType == DocumentAssignationFilterType.AssignedToEmployee ? SearchFormModel.IdAssignment : null,
             IdCompany = _appCommons.AppContext.IdCompany,
             CategoryFilter = categoryFilterType,
-            IdCategory = categoryFilterType == DocumentCategoryFilterType.HasSpecificCategory ? SearchFormModel.IdDocumentCategory : null,
+            IdCategory = categoryFilterType == DocumentCategoryFilterType.IdCategory ? SearchFormModel.IdDocumentCategory : null,
             Month = SearchFormModel.Month,
             Year = SearchFormModel.Year
 
@@ -201,7 +201,7 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
         // With no results the grid is already empty, so the info toast is the only sign that the
         // search ran.
         if (!result.Any())
-            _appCommons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, Util.ToastMessageType.Info);
+            _appCommons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow, Util.ToastMessageType.Information);
 
 
     }
@@ -215,7 +215,7 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
     {
         // Errors and the wait state are left to RunWaitAndCatchAsync; its returned task is not
         // awaited, so this method returns before the download starts.
-        _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.None, async () =>
+        _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing, async () =>
         {
             var url = await _documentRpc.GetDocumentDownloadUrlAsync(_appCommons.AppContext.IdCompany, idDocument);
             _urlService.DownloadFromUrl(url);

@@ -66,7 +66,7 @@ namespace Zenrinia.Spa.Views.Components.Export.Attendance
 			}
 
 			this._ticketResult = null;
-			await this.Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.DisablingInput, async () =>
+			await this.Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 			{
 				this._ticketResult = await this.GenerateExcelFileAsync();
 			});

@@ -23,14 +23,14 @@ namespace Zenrinia.Spa.Views.Components.HR.CompanyAssets;
 
 public class CompanyAssetEditDialogModel
 {
-    private readonly Gallerio.Zenrinia.DomainModel.HR.CompanyAsset _companyAsset;
+    private readonly Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2 _companyAsset;
 
-    public CompanyAssetEditDialogModel(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset companyAsset)
+    public CompanyAssetEditDialogModel(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2 companyAsset)
     {
         _companyAsset = companyAsset;
     }
 
-    public Gallerio.Zenrinia.DomainModel.HR.CompanyAsset CompanyAsset
+    public Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2 CompanyAsset
     {
         get { return _companyAsset; }
     }
@@ -88,11 +88,11 @@ public class CompanyAssetEditDialogModelValidator : AbstractValidator<CompanyAss
 
 public class CompanyAssetEditDialog : ComponentBase
 {
-    private Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.HR.CompanyAsset>? _closedCallback;
+    private Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2>? _closedCallback;
     /// <summary>
     /// Starts with an empty asset so that Model is never null before the first Show call.
     /// </summary>
-    private CompanyAssetEditDialogModel Model { get; set; } = new CompanyAssetEditDialogModel(new Gallerio.Zenrinia.DomainModel.HR.CompanyAsset());
+    private CompanyAssetEditDialogModel Model { get; set; } = new CompanyAssetEditDialogModel(new Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2());
     private bool _defaultFocusSet;
 
     [Inject]
@@ -143,7 +143,7 @@ public class CompanyAssetEditDialog : ComponentBase
             return;
         }
 
-        var exceptionMessage = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Write, async () =>
+        var exceptionMessage = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
                 await CompanyAssetsState.SaveEntityAsync(Model.CompanyAsset)
                 );
         // A non-null message means the save failed. The dialog stays open with the user's edits so
@@ -153,7 +153,7 @@ public class CompanyAssetEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.OkButton);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -162,12 +162,12 @@ public class CompanyAssetEditDialog : ComponentBase
         // confirm that unsaved changes may be discarded.
         if (!Validator!.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.CancelButton);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
 
         GlobalDialogsState.ShowConfirmUnsavedChanges(
-                () => CloseAndNotify(DialogClosedResult.CancelButton)
+                () => CloseAndNotify(DialogClosedResult.Cancel)
                 );
     }
 
@@ -185,7 +185,7 @@ public class CompanyAssetEditDialog : ComponentBase
         StateHasChanged();
     }
 
-    public async void Show(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset companyAsset, Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.HR.CompanyAsset>? closedCallback = null)
+    public async void Show(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2 companyAsset, Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2>? closedCallback = null)
     {
         // Clears the focus flag so the next render focuses the name box of the newly shown asset.
         _defaultFocusSet = false;

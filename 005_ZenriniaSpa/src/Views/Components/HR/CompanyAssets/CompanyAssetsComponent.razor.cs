@@ -134,7 +134,7 @@ public sealed class CompanyAssetsComponent : ComponentBase, IDisposable
         return Task.CompletedTask;
     }
 
-    private void OpenEditingWindow(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset entity)
+    private void OpenEditingWindow(Gallerio.Zenrinia.DomainModel.HR.CompanyAsset2 entity)
     {
         // The dialog is shown without a close callback; the grid refreshes through the view
         // model's DataChanged event instead.

@@ -58,7 +58,7 @@ namespace Zenrinia.Spa.Views.Components.HR.Configuration {
                 var propertiesForTypeAdult = EntityFields.Where(o => o.Active).ToArray();
                 Dictionary<AuditObjectType, string[]> requiredAuditingCommentsTargets =
                     new() {
-                        { AuditObjectType.Adult, propertiesForTypeAdult.Select(o => (o.Value as string) ?? string.Empty).ToArray() }
+                        { AuditObjectType.Employee, propertiesForTypeAdult.Select(o => (o.Value as string) ?? string.Empty).ToArray() }
                     };
 
                 config.SetRequiredAuditingCommentsTargets(requiredAuditingCommentsTargets);
@@ -67,7 +67,7 @@ namespace Zenrinia.Spa.Views.Components.HR.Configuration {
             }
 
             var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 async () => await CompanyHRConfigurationState.SaveEntityAsync(config));
 
             // On failure the dialog stays open with its edits, so the user can retry.
@@ -75,7 +75,7 @@ namespace Zenrinia.Spa.Views.Components.HR.Configuration {
                 return;
             }
 
-            await CloseAndNotifyAsync(DialogClosedResult.Ok);
+            await CloseAndNotifyAsync(DialogClosedResult.Saved);
         }
 
         private void CancelDialog() {
@@ -118,7 +118,7 @@ namespace Zenrinia.Spa.Views.Components.HR.Configuration {
 
             // The list holds at most the single Adult item, which ConfirmDialog and the reload
             // below rely on.
-            AuditObjectTypes = auditValuesLabels.Where(o => o.Value == AuditObjectType.Adult).Select(
+            AuditObjectTypes = auditValuesLabels.Where(o => o.Value == AuditObjectType.Employee).Select(
                 o => new ValueLabelItem(o.Value, o.Label)).OrderBy(o => o.Label).ToArray();
 
             var keyValues = AuditingHelper.GetPropertiesDescriptionsForType<Employee2>();
@@ -135,9 +135,9 @@ namespace Zenrinia.Spa.Views.Components.HR.Configuration {
             EntityFields = entityFields.OrderBy(o => o.Label).ToArray();
 
             Dictionary<AuditObjectType, string[]> requiredTargets = config.GetRequiredAuditingCommentsTargets();
-            if (requiredTargets.ContainsKey(AuditObjectType.Adult)) {
-                AuditObjectTypes.Single(o => o.Value.Equals(AuditObjectType.Adult)).Active = true;
-                string[] propertiesForTypeAdult = requiredTargets[AuditObjectType.Adult];
+            if (requiredTargets.ContainsKey(AuditObjectType.Employee)) {
+                AuditObjectTypes.Single(o => o.Value.Equals(AuditObjectType.Employee)).Active = true;
+                string[] propertiesForTypeAdult = requiredTargets[AuditObjectType.Employee];
                 foreach (string prop in propertiesForTypeAdult) {
                     // Stored property names that match no listed field, such as the excluded ids,
                     // are dropped silently.

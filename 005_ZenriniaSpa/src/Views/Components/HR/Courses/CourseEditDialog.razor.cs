@@ -175,7 +175,7 @@ public partial class CourseEditDialog
 
 		// Las guarda.
 		var saveResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-			RequestedOperationType.Save, async () =>
+			RequestedOperationType.Processing, async () =>
 			{
 				// Actualiza la lista de cursos para formación.
 				Model.UpdateSelectedTrainingCoursesOnCourse();
@@ -187,7 +187,7 @@ public partial class CourseEditDialog
 			return;
 
 		// Notifica el cierre del diálogo con resultado Save.
-		CloseAndNotify(DialogClosedResult.Save);
+		CloseAndNotify(DialogClosedResult.Saved);
 	}
 
 	/// <summary>

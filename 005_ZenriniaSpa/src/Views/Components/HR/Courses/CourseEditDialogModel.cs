@@ -53,7 +53,7 @@ public class CourseEditDialogModel
     /// The renewal settings tab is shown only for AbleToRenewCourse, matching when the validator
     /// adds the renewal rules.
     /// </summary>
-    public bool ShowRenewalSettingsTab => Course.RenewalMode == CourseRenewalMode.AbleToRenewCourse;
+    public bool ShowRenewalSettingsTab => Course.RenewalMode == CourseRenewalMode.TrainingTime;
 
     /// <summary>
     /// Courses must be filled before this call, since ids with no entry in Courses are dropped from
@@ -95,7 +95,7 @@ public class CourseEditDialogModelValidator : AbstractValidator<CourseEditDialog
 
         // RenewalYears and RenewalTrainingMinutes are required only when the course can be
         // renewed; otherwise they are not checked.
-        When(data => data.Course.RenewalMode == CourseRenewalMode.AbleToRenewCourse, AddRenewalSettingsRules);
+        When(data => data.Course.RenewalMode == CourseRenewalMode.TrainingTime, AddRenewalSettingsRules);
     }
 
     /// <summary>

@@ -110,7 +110,7 @@ public sealed class CoursesComponent : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New: OpenEditingWindow(ViewModel.GetNewItemForEdit()); break;
+                case GridCommandType.Add: OpenEditingWindow(ViewModel.GetNewItemForEdit()); break;
 
                 case GridCommandType.Edit:
                     var id = JsGrid.GetSingleSelectedId();
@@ -220,7 +220,7 @@ public sealed class CoursesComponent : ComponentBase, IDisposable
             return;
         }
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Wait, async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
                                                                                                   {
                                                                                                       // The report covers the current company and the
                                                                                                       // selected course ids; the result carries only a

@@ -22,7 +22,7 @@ public sealed partial class DataVariationsQueryComponent : IDisposable
     protected override async Task OnInitializedAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            State.RequestedOperationType.SearchData,
+            State.RequestedOperationType.LoadingData,
             async () => { await ViewModel.InitAsync(); },
             null);
     }
@@ -79,7 +79,7 @@ public sealed partial class DataVariationsQueryComponent : IDisposable
     private async Task PerformSearchAndManageResultAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            State.RequestedOperationType.SearchData,
+            State.RequestedOperationType.LoadingData,
             async () =>
             {
                 // The search is scoped to the employee ids the tree returns.

@@ -61,7 +61,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDateTypes
 
             var asyncResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync
             (
-                RequestedOperationType.ConsultingDataBase,
+                RequestedOperationType.LoadingData,
                 () => DueDateTypesState.SaveEntityAsync(Model.DueDateType),
                 null
             );
@@ -70,7 +70,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDateTypes
             if (asyncResult != null)
                 return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -79,11 +79,11 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDateTypes
             // are lost.
             if (Validator.Context.IsModified() == false)
             {
-                CloseAndNotify(DialogClosedResult.CancelOrClose);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.CancelOrClose), null);
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel), null);
         }
 
         private void CloseAndNotify(DialogClosedResult result)

@@ -61,7 +61,7 @@ public sealed partial class DueDateTypesComponent: IDisposable
     protected override async Task OnInitializedAsync()
     {
         await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadEntities,
+            RequestedOperationType.LoadingData,
             () => ViewModel.InitDataAsyncFromState()
         );
 
@@ -78,7 +78,7 @@ public sealed partial class DueDateTypesComponent: IDisposable
         {
             switch(args.CommandType)
             {
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                     var idToDuplicateItem = JsGrid.GetSingleSelectedId();
                     OpenEditingWindow(ViewModel.GetItemAsCopy(idToDuplicateItem));
                     break;
@@ -86,7 +86,7 @@ public sealed partial class DueDateTypesComponent: IDisposable
                     var idToEditItem = JsGrid.GetSingleSelectedId();
                     OpenEditingWindow(ViewModel.GetItemForEdit(idToEditItem));
                     break;
-                case GridCommandType.Insert:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit());
                     break;
                 case GridCommandType.Delete:

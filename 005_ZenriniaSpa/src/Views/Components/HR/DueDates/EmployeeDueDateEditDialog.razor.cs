@@ -90,7 +90,7 @@ public partial class EmployeeDueDateEditDialog: ComponentBase
         }
 
         var isError = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.SaveEntity,
+            RequestedOperationType.Processing,
             async () => {
                 // The saved id is copied back so callbacks receive the entity with its id,
                 // including a newly created one.
@@ -103,7 +103,7 @@ public partial class EmployeeDueDateEditDialog: ComponentBase
             return;
         }
         
-        CloseAndNotify(DialogClosedResult.OK);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>
@@ -113,11 +113,11 @@ public partial class EmployeeDueDateEditDialog: ComponentBase
     {
         if (!Validator.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.CANCEL);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
         
-        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.CANCEL));
+        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
     }
 
 

@@ -83,7 +83,7 @@ public sealed class EmployeeDueDatesDialog : ComponentBase, IDisposable
             // second time.
             _gridRendered = true;
 
-            _ = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Initialization, async () =>
+            _ = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 var dueDateTypes = await DueDateTypesState.GetEntitiesAsync();
                 // Type labels are filled before InitAsync loads the rows. ToDictionary throws if
@@ -105,7 +105,7 @@ public sealed class EmployeeDueDatesDialog : ComponentBase, IDisposable
     /// </summary>
     private void HandleEmployeeDueDateEditDialogClosed(DialogClosedResult result, Gallerio.Zenrinia.DomainModel.HR.DueDate dueDateEdited)
     {
-        if (result == DialogClosedResult.Canceled)
+        if (result == DialogClosedResult.Cancel)
             return;
 
         // Not awaited; the grid refreshes through the DataChanged handler, not here.
@@ -138,13 +138,13 @@ public sealed class EmployeeDueDatesDialog : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case Bases.Grid.GridCommandType.Empty:
+                case Bases.Grid.GridCommandType.Add:
                     var newEntity = ViewModel.GetNewItemForEdit();
                     newEntity.IdEmployee = ViewModel.Employee.Id;
                     OpenEditingWindow(newEntity);
                     break;
                 // The editor receives a copy of the selected item rather than the stored one.
-                case Bases.Grid.GridCommandType.View:
+                case Bases.Grid.GridCommandType.Copy:
                     long selectedId2 = JsGrid.GetSingleSelectedId();
                     var selected2 = ViewModel.GetItemAsCopy(selectedId2);
                     OpenEditingWindow(selected2);

@@ -130,7 +130,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
             // The initial load runs through RunWaitAndCatchAsync as a Select operation. Failures
             // are handled by that facade rather than thrown into the render cycle.
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Select,
+                RequestedOperationType.LoadingData,
                 ViewModel.InitAsync);
         }
 
@@ -198,13 +198,13 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
             {
                 // Course and health-check rows open by IdEntity. Plain employee due dates open by
                 // IdDueDate, and any other type falls back to the employee record.
-                case DueDateTypeForSearch.EmployeeCouse:
+                case DueDateTypeForSearch.CourseValidityExpiry:
                     OpenEmployeeCourseEditor(dueDate.IdEntity);
                     break;
-                case DueDateTypeForSearch.EmployeeHealthCheck:
+                case DueDateTypeForSearch.SanitaryCheck:
                     OpenEmployeeHealthCheckEditor(dueDate.IdEntity);
                     break;
-                case DueDateTypeForSearch.EmployeeDueDates:
+                case DueDateTypeForSearch.EmployeeDueDate:
                     OpenEmployeeDueDateEditor(dueDate.IdDueDate!.Value);
                     break;
                 default:
@@ -315,10 +315,10 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
 
             switch (dueDate.DueDateType)
             {
-                case DueDateTypeForSearch.EmployeeDueDates:
+                case DueDateTypeForSearch.EmployeeDueDate:
                     RenewEmployeeDueDate(dueDate.IdDueDate!.Value);
                     break;
-                case DueDateTypeForSearch.EmployeeCouse:
+                case DueDateTypeForSearch.CourseValidityExpiry:
                     // Courses whose source course uses automatic renewal cannot be renewed by
                     // hand. The check runs before any dialog is opened.
                     if (!(await CanManuallyRenewEmployeeCourseAsync(dueDate.IdEntity)))
@@ -331,7 +331,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
                     RenewEmployeeCourse(dueDate.IdDueDate!.Value, dueDate.IdEntity);
                     break;
 
-                case DueDateTypeForSearch.EmployeeHealthCheck:
+                case DueDateTypeForSearch.SanitaryCheck:
                     RenewEmployeeHealthCheck(dueDate.IdDueDate!.Value, dueDate.IdEntity);
                     break;
 
@@ -394,7 +394,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
 
             var course = await CoursesState.GetEntityAsync(employeeCourseToRenew.IdSourceCourse.Value, false);
 
-            return course.RenewalMode != CourseRenewalMode.Auto;
+            return course.RenewalMode != CourseRenewalMode.TrainingTime;
         }
 
         private async void RenewEmployeeCourse(Int64 idDueDate, Int64 idEmployeeCourseToRenew)
@@ -455,7 +455,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
             IEnumerable<EmployeeCourse2> assignedCourses)
         {
             // Any result other than Cancelled triggers a new search.
-            if (result == DialogClosedResult.Cancelled) return;
+            if (result == DialogClosedResult.Cancel) return;
 
             PerformSearchAndManageResultAsync();
         }
@@ -568,7 +568,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
         private async Task PerformSearchAndManageResultAsync()
         {
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Select,
+                RequestedOperationType.LoadingData,
                 async () =>
                 {
                     // When no employees are checked in the tree, the search covers all employees.

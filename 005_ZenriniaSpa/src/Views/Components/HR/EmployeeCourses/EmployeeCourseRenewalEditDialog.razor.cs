@@ -47,7 +47,7 @@ public partial class EmployeeCourseRenewalEditDialog
         if (!_defaultFocusSet)
         {
             _defaultFocusSet = true;
-            CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("previous-expiry"), setSelection: true);
+            CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("previous-expiry"), selectContent: true);
         }
     }
     
@@ -62,7 +62,7 @@ public partial class EmployeeCourseRenewalEditDialog
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Result);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
     
     //------------------------------------------------------------------------------

@@ -37,14 +37,14 @@ public partial class EmployeeCourseRenewalsSimpleGrid
     {
         switch (args.CommandType)
         {
-            case GridCommandType.New:
+            case GridCommandType.Add:
             {
                 // A null entity makes OpenEditDialog create a new row with a fresh negative id.
                 OpenEditDialog(null);
                 break;
             }
 
-            case GridCommandType.Duplicate:
+            case GridCommandType.Copy:
             {
                 var selected = Grid?.SelectedItem;
                 if (selected is not null)

@@ -49,7 +49,7 @@ public partial class EmployeeCourseSessionEditDialog : ComponentBase
             _defaultFocusSet = true;
             // Uses the same id key as the date picker in the markup; the ids must match for the
             // selector to find the input.
-            CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("session-date")}", fromBlazorNotification: true);
+            CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("session-date")}", selectContent: true);
         }
     }
 
@@ -61,7 +61,7 @@ public partial class EmployeeCourseSessionEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirmed);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -70,7 +70,7 @@ public partial class EmployeeCourseSessionEditDialog : ComponentBase
         if (Validator.Context.IsModified() == false)
         {
             // Cierra el formulario.
-            CloseAndNotify(DialogClosedResult.NotConfirmed);
+            CloseAndNotify(DialogClosedResult.Cancel);
             // With no changes the form closes at once, without asking.
             return;
         }
@@ -80,7 +80,7 @@ public partial class EmployeeCourseSessionEditDialog : ComponentBase
         {
             // Closing only happens if the user chooses to discard; choosing cancel leaves the form
             // open with its edits.
-            CloseAndNotify(DialogClosedResult.NotConfirmed);
+            CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 

@@ -47,7 +47,7 @@ public partial class EmployeeCourseSessionsSimpleGrid
                 OpenEditDialog(null);
                 break;
             //Duplicar
-            case GridCommandType.Duplicate:
+            case GridCommandType.Copy:
                 var selectedForDuplicate = Grid?.SelectedItem;
                 if (selectedForDuplicate != null)
                 {
@@ -159,7 +159,7 @@ public partial class EmployeeCourseSessionsSimpleGrid
         EditDialog?.Show(entity, (dlg, result) =>
         {
             // A rejected dialog leaves Entities and the id counter's consumed value as they are.
-            if (dlg == DialogClosedResult.NotAccepted)
+            if (dlg == DialogClosedResult.Cancel)
             {
                 return;
             }

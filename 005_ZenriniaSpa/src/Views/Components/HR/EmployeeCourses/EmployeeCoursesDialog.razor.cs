@@ -89,7 +89,7 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
             // grid a second time.
             _gridRendered = true;
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await ViewModel.InitAsync();
             });
@@ -102,7 +102,7 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
 
     private void HandleEmployeeCourseAssignDialogClosed(DialogClosedResult result, IEnumerable<EmployeeCourse2> coursesCreated)
     {
-        if (result == DialogClosedResult.NotConfirmed)
+        if (result == DialogClosedResult.Cancel)
         {
             return;
         }
@@ -114,7 +114,7 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
 
     private void HandleEmployeeCourseEditDialogClosed(DialogClosedResult result, EmployeeCourse2 courseEdited)
     {
-        if (result == DialogClosedResult.NotConfirmed)
+        if (result == DialogClosedResult.Cancel)
         {
             return;
         }
@@ -149,13 +149,13 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.AddingNew:
+                case GridCommandType.Add:
                     // Passes only the current employee, which is why the closed handler expects a
                     // single created course.
                     AssignDialog?.Show(new[] { ViewModel.Employee.Id });
                     break;
 
-                case GridCommandType.EditCurrent:
+                case GridCommandType.Edit:
                     // Editing works on one selected row; the sessions are loaded before the edit
                     // dialog opens so it shows them straight away.
                     long employeeCourseId = JsGrid.GetSingleSelectedId();
@@ -166,7 +166,7 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
                     OpenEditingWindow(employeeCourseForEdit, employeeCourseSessions);
                     break;
 
-                case GridCommandType.DeleteSelected:
+                case GridCommandType.Delete:
                     // All selected rows are handed to the view model in one call.
                     long[] selectedIds = JsGrid.GetSelectedIds();
                     ViewModel.DeleteItems(selectedIds);

@@ -54,7 +54,7 @@ public sealed partial class EmployeeCoursesQueryComponent : ComponentBase, IDisp
     protected override async Task OnInitializedAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             ViewModel.InitAsync);
     }
 
@@ -80,7 +80,7 @@ public sealed partial class EmployeeCoursesQueryComponent : ComponentBase, IDisp
         }
 
         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             async () =>
             {
                 (EmployeeCourse2 course, IEnumerable<EmployeeCourseSession2> sessions) = 
@@ -147,7 +147,7 @@ public sealed partial class EmployeeCoursesQueryComponent : ComponentBase, IDisp
     private async Task PerformSearchAndManageResultAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             async () =>
             {
                 long[] selectedEmployeesIds = EmployeesTree.GetCheckedOrAllEmployeesIds();

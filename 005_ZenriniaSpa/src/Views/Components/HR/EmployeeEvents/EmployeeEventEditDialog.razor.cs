@@ -69,7 +69,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEvents
             }
 
             var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     var savedEmployeeEvents = await EmployeeEventsState.SaveEntityAsync(Model.EmployeeEvent);
@@ -86,7 +86,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEvents
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -131,7 +131,7 @@ public sealed class EmployeeEventsDialog : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                 {
                     var id = JsGrid!.GetSingleSelectedId();
                     var entity = ViewModel.GetItemAsCopy(id);
@@ -145,7 +145,7 @@ public sealed class EmployeeEventsDialog : ComponentBase, IDisposable
                     OpenEditingWindow(entity);
                     break;
                 }
-                case GridCommandType.New:
+                case GridCommandType.Add:
                 {
                     var entity = ViewModel.GetNewItemForEdit();
                     // New rows are tied to the employee given to Show. The grid only exists after

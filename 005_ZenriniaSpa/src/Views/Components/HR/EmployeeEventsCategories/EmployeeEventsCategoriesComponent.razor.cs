@@ -60,7 +60,7 @@ public sealed class EmployeeEventsCategoriesComponent : ComponentBase, IDisposab
         {
             switch (args.CommandType)
             {
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                 {
                     var id = JsGrid!.GetSingleSelectedId();
                     var entity = ViewModel.GetItemAsCopy(id);
@@ -74,7 +74,7 @@ public sealed class EmployeeEventsCategoriesComponent : ComponentBase, IDisposab
                     OpenEditingWindow(entity);
                     break;
                 }
-                case GridCommandType.New:
+                case GridCommandType.Add:
                 {
                     var entity = ViewModel.GetNewItemForEdit();
                     OpenEditingWindow(entity);

@@ -30,7 +30,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
     /// </summary>
     public class EmployeeEventsCategoryEditDialog : ComponentBase
     {
-        private Action<DialogClosedResult, EmployeeEventsCategory>? _closedCallback;
+        private Action<DialogClosedResult, EmployeeEventsCategory2>? _closedCallback;
         private bool _defaultFocusSet;
 
 
@@ -60,9 +60,9 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
         #region Properties
 
         private EmployeeEventsCategoryEditDialogModel Model { get; set; }
-            = new(new EmployeeEventsCategory());
+            = new(new EmployeeEventsCategory2());
 
-        private IEnumerable<TypedValueLabelItem<AuthorizationType>> AuthorizationTypes { get; }
+        private IEnumerable<TypedValueLabelItem<AuthorizationType2>> AuthorizationTypes { get; }
             = UtilAppLocalization.GetEnumTranslationLabels(new[] { AuthorizationType.Undefined });
 
         private bool IsVisible { get; set; }
@@ -112,7 +112,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
                 Model.EmployeeEventsCategory.UsersAuthorizations = string.Empty;
 
             // Persist changes.
-            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Write, async () =>
+            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
                 {
                     // A non-null result from RunWaitAndCatchAsync means the write failed, so the
                     // method returns with the dialog still open and no callback invoked.
@@ -120,7 +120,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
                 }) != null) return;
 
             // Notify result and close.
-            CloseAndNotify(DialogClosedResult.Confirmed);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>
@@ -132,13 +132,13 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
             // Check changes.
             if (!Validator!.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Canceled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             // Ask.
             GlobalDialogsState.ShowConfirmUnsavedChanges(
-                () => CloseAndNotify(DialogClosedResult.Canceled)
+                () => CloseAndNotify(DialogClosedResult.Cancel)
             );
         }
 
@@ -172,7 +172,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
         /// </summary>
         /// <param name="employeeEventsCategory">The event category to edit, or a new one to create.</param>
         /// <param name="closedCallback">An optional callback action to invoke after the dialog is closed.</param>
-        public async void Show(EmployeeEventsCategory employeeEventsCategory, Action<DialogClosedResult, EmployeeEventsCategory>? closedCallback = null)
+        public async void Show(EmployeeEventsCategory2 employeeEventsCategory, Action<DialogClosedResult, EmployeeEventsCategory2>? closedCallback = null)
         {
             // Set default focus.
             _defaultFocusSet = false;
@@ -377,13 +377,13 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
 
                 builder.OpenElement(22, "td");
                 builder.AddAttribute(23, "class", "as-employee-events-category-edit-dialog__cell-authorization");
-                builder.OpenComponent<AsDropDownList<TypedValueLabelItem<AuthorizationType>, AuthorizationType>>(24);
+                builder.OpenComponent<AsDropDownList<TypedValueLabelItem<AuthorizationType2>, AuthorizationType2>>(24);
                 // The level can only be chosen for authorized rows; unauthorized rows keep their
                 // level, but those rows are left out on save.
                 builder.AddAttribute(25, "Enabled", userAuth.Authorized);
                 builder.AddAttribute(26, "Data", AuthorizationTypes);
                 builder.AddAttribute(27, "Value", userAuth.AuthorizationType);
-                builder.AddAttribute(28, "ValueChanged", EventCallback.Factory.Create<AuthorizationType>(this, value => userAuth.AuthorizationType = value));
+                builder.AddAttribute(28, "ValueChanged", EventCallback.Factory.Create<AuthorizationType2>(this, value => userAuth.AuthorizationType = value));
                 builder.CloseComponent();
                 builder.CloseElement();
 

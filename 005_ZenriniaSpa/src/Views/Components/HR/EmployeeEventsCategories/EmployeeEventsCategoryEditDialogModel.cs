@@ -5,14 +5,14 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
 {
     public class EmployeeEventsCategoryEditDialogModel
     {
-        private readonly EmployeeEventsCategory _employeeEventsCategory;
+        private readonly EmployeeEventsCategory2 _employeeEventsCategory;
 
-        public EmployeeEventsCategoryEditDialogModel(EmployeeEventsCategory employeeEventsCategory)
+        public EmployeeEventsCategoryEditDialogModel(EmployeeEventsCategory2 employeeEventsCategory)
         {
             _employeeEventsCategory = employeeEventsCategory;
         }
 
-        public EmployeeEventsCategory EmployeeEventsCategory => _employeeEventsCategory;
+        public EmployeeEventsCategory2 EmployeeEventsCategory => _employeeEventsCategory;
 
         public IEnumerable<EventCategoryUserAuthorization> UserAuthorizations { get; set; } = Enumerable.Empty<EventCategoryUserAuthorization>();
 

@@ -64,7 +64,7 @@ public class EmployeeHealthCheckAttributeEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -77,7 +77,7 @@ public class EmployeeHealthCheckLimitationsSimpleGrid : ComponentBase
             case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
-            case GridCommandType.Duplicate:
+            case GridCommandType.Copy:
                 var itemToDuplicate = Grid?.SelectedItem;
                 if (itemToDuplicate != null)
                 {

@@ -49,10 +49,10 @@ public partial class EmployeeHealthCheckPrescriptionsSimpleGrid {
 
     private void HandleGridCommand(GridBaseCommandArgs args) {
         switch (args.CommandType) {
-            case GridCommandType.AddRow:
+            case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
-            case GridCommandType.DuplicateRow: {
+            case GridCommandType.Copy: {
                 var selectedItem = Grid?.SelectedItem;
                 if (selectedItem is null) {
                     return;
@@ -66,10 +66,10 @@ public partial class EmployeeHealthCheckPrescriptionsSimpleGrid {
                 OpenEditDialog(newItem);
                 break;
             }
-            case GridCommandType.DeleteRow:
+            case GridCommandType.Delete:
                 DeleteSelectedItem();
                 break;
-            case GridCommandType.EditRow: {
+            case GridCommandType.Edit: {
                 var selectedItem = Grid?.SelectedItem;
                 if( selectedItem is not null ) {
                     // The dialog edits a copy, so cancelling leaves the grid row untouched; the

@@ -59,7 +59,7 @@ public sealed partial class EmployeeHealthChecksDialog : IDisposable {
             // setup a second time.
             _gridRendered = true;
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.ModuleLoading, async () => await ViewModel.InitAsync());
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => await ViewModel.InitAsync());
 
             if(JsGrid is not null) {
                 var array = ViewModel.Data.DataItems.ToArray();
@@ -96,7 +96,7 @@ public sealed partial class EmployeeHealthChecksDialog : IDisposable {
         AppCommons.ApplicationStateFacade.RunAndCatch(async () => {
 
             switch (args.CommandType) {
-                case GridCommandType.EditRow: {
+                case GridCommandType.Edit: {
 
                     // The null-forgiving operator assumes a grid is present; commands come only
                     // from that grid while the window is visible.
@@ -107,7 +107,7 @@ public sealed partial class EmployeeHealthChecksDialog : IDisposable {
                     OpenEditingWindow(employeeHealthCheckForEdit, attributes, null);
                     break;
                 }
-                case GridCommandType.AddRow: {
+                case GridCommandType.Add: {
 
                     var newHealthCheck = ViewModel.GetNewItemForEdit();
                     // Employee is set by Show before the window can be opened, so it is expected
@@ -116,7 +116,7 @@ public sealed partial class EmployeeHealthChecksDialog : IDisposable {
                     OpenEditingWindow(newHealthCheck, Enumerable.Empty<EmployeeHealthCheckAttribute2>(), null);
                     break;
                 }
-                case GridCommandType.DeleteRow: {
+                case GridCommandType.Delete: {
                     var idsEmployeeHealthCheck = JsGrid!.GetSelectedIds();
                     ViewModel.DeleteItems(idsEmployeeHealthCheck);
                     break;

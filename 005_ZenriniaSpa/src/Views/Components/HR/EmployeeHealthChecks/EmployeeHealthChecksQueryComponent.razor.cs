@@ -45,7 +45,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks
 
         protected override async Task OnInitializedAsync()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.ContentChange, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing, async () =>
             {
                 await ViewModel.InitAsync();
             });
@@ -105,7 +105,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks
             var attributes = await EmployeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
             EmployeeHealthCheckEditDialog?.Show(employeeHealthCheck, attributes, null, async (res, result) =>
             {
-                if (res == DialogClosedResult.Accept)
+                if (res == DialogClosedResult.Saved)
                     await PerformSearchAndManageResultAsync();
             });
         }
@@ -118,7 +118,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks
 
         private async Task PerformSearchAndManageResultAsync()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.ContentChange, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing, async () =>
             {
                 var idEmployees = EmployeesTree.GetCheckedOrAllEmployeesIds();
                 await ViewModel.PerformSearchAsync(idEmployees);

@@ -318,8 +318,8 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeRisksAndDevices {
         /// </summary>
         async void ConfirmDialog() {
             if (!Validator.Context.Validate()) return;
-            if (null != await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () => await SaveDataAsync())) return;
-            CloseAndNotify(DialogClosedResult.Ok);
+            if (null != await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => await SaveDataAsync())) return;
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         void CancelDialog() {

@@ -147,7 +147,7 @@ public class RisksAndDevicesFromEmployeeTaskDialog : ComponentBase
         // The validator reference is captured while the form renders; confirming is only possible
         // while the form is shown, so it is set by then.
         if (!Validator.Context.Validate()) return;
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -159,7 +159,7 @@ public class RisksAndDevicesFromEmployeeTaskDialog : ComponentBase
     {
         RisksAndDevicesSelectionResult dialogResult = null;
 
-        if (result == DialogClosedResult.Ok)
+        if (result == DialogClosedResult.Saved)
         {
             dialogResult = new RisksAndDevicesSelectionResult
             {

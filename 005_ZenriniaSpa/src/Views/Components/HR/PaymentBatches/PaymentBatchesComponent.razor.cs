@@ -76,7 +76,7 @@ public sealed class PaymentBatchesComponent : ComponentBase, IDisposable
                         return;
                     }
 
-                case GridCommandType.Info:
+                case GridCommandType.Copy:
                     {
                         var idSelectedEntity = JsGrid!.GetSingleSelectedId();
                         OpenEditingWindow(idSelectedEntity, forCopy: false);

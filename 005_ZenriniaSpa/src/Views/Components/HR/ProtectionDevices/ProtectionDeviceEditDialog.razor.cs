@@ -139,7 +139,7 @@ namespace Zenrinia.Spa.Views.Components.HR.ProtectionDevices
                 AppCommons.AppContext.IdCompany,
                 AppCommons.AppContext.IdCompaniesGroup,
                 Model.ProtectionDevice.Id.ToString(),
-                AttachmentTargetType.ProtectionDevices,
+                AttachmentTargetType.EmployeeProtectionDevice,
                 headerInfo
                 );
         }
@@ -157,7 +157,7 @@ namespace Zenrinia.Spa.Views.Components.HR.ProtectionDevices
 
             // The facade catches and reports the error and returns it, so a failed save leaves the
             // user's edits in the open dialog.
-            Exception? exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SaveEntity,
+            Exception? exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => { await ProtectionDevicesState.SaveEntityAsync(Model.ProtectionDevice); }
             );
 
@@ -166,7 +166,7 @@ namespace Zenrinia.Spa.Views.Components.HR.ProtectionDevices
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

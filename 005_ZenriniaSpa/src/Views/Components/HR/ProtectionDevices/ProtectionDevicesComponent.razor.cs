@@ -81,7 +81,7 @@ public sealed class ProtectionDevicesComponent : ComponentBase, IDisposable
 		{
 			switch (args.CommandType)
 			{
-				case GridCommandType.Create:
+				case GridCommandType.Add:
 					var newItem = this.ViewModel.GetNewItemForEdit();
 					this.OpenEditingWindow(newItem);
 					break;

@@ -74,7 +74,7 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
                 return;
             }
 
-            var apiError = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+            var apiError = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                              () => SanitaryAttributesState.SaveEntityAsync(Model.SanitaryAttribute));
             if (apiError != null) // Si salta excepción mostramos un mensaje y salimos
             {
@@ -82,7 +82,7 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
             }
 
             // The dialog closes and reports Ok only after a successful save.
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -67,7 +67,7 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.AddCopy:
+                    case GridCommandType.Copy:
                         {
                             // Copy and Edit need exactly one selected row; Delete takes every
                             // selected id, which may be zero or many.
@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
                             break;
                         }
 
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                         {
                             OpenEditingWindow(ViewModel.GetNewItemForEdit());
                             break;

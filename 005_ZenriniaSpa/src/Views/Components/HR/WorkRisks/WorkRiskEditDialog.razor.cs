@@ -151,7 +151,7 @@ public class WorkRiskEditDialog : ComponentBase
     {
         if (await Validator!.ValidateAsync())
         {
-            var proceed = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.AutoSave, async () =>
+            var proceed = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // Update the entity and save to the server.
                 await WorkRisksState.SaveEntityAsync(Model.WorkRisk);
@@ -161,7 +161,7 @@ public class WorkRiskEditDialog : ComponentBase
             // dialog stays open.
             if (proceed == null)
             {
-                CloseAndNotify(DialogClosedResult.Ok);
+                CloseAndNotify(DialogClosedResult.Saved);
             }
         }
     }

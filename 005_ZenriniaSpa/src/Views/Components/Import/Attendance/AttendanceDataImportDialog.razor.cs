@@ -37,7 +37,7 @@ public class AttendanceDataImportDialog : ComponentBase
     /// Kept until Show replaces it; it drives the title, the allowed extensions and which report
     /// details are written.
     /// </summary>
-    private DataFileImportType _importType = DataFileImportType.ResourceManager;
+    private DataFileImportType _importType = DataFileImportType.UnitifiedXmlData;
     /// <summary>
     /// Empty means no file is selected; both the remove and select handlers reset it to this.
     /// </summary>
@@ -56,11 +56,11 @@ public class AttendanceDataImportDialog : ComponentBase
     private string Messages { get; set; } = string.Empty;
     private string Title => _importType switch
     {
-        DataFileImportType.Employees => ApplicationStrings.DataFileImportType_EmployeeCSV,
-        DataFileImportType.Holidays => ApplicationStrings.DataFileImportType_EmployeesTimesPlanningExcel,
+        DataFileImportType.EmployeeCSV => ApplicationStrings.DataFileImportType_EmployeeCSV,
+        DataFileImportType.EmployeesTimesPlanningExcel => ApplicationStrings.DataFileImportType_EmployeesTimesPlanningExcel,
         DataFileImportType.IllnessCertificates => ApplicationStrings.DataFileImportType_IllnessCertificates,
-        DataFileImportType.PrecompiledWorkingDays => ApplicationStrings.DataFileImportType_PrecompiledWorkingDayCSV,
-        DataFileImportType.ResourceManager => ApplicationStrings.DataFileImportType_UnifiedXmlData,
+        DataFileImportType.PrecompiledWorkingDayCSV => ApplicationStrings.DataFileImportType_PrecompiledWorkingDayCSV,
+        DataFileImportType.UnitifiedXmlData => ApplicationStrings.DataFileImportType_UnifiedXmlData,
         _ => AppStrings.Commons_DataImport,
     };
     
@@ -75,19 +75,19 @@ public class AttendanceDataImportDialog : ComponentBase
             var result = new List<string>();
             switch (_importType)
             {
-                case DataFileImportType.Employees:
+                case DataFileImportType.EmployeeCSV:
                     result.Add(".csv");
                     break;
-                case DataFileImportType.Holidays:
+                case DataFileImportType.EmployeesTimesPlanningExcel:
                     result.Add(".xlsx");
                     break;
                 case DataFileImportType.IllnessCertificates:
                     result.Add(".xml");
                     break;
-                case DataFileImportType.PrecompiledWorkingDays:
+                case DataFileImportType.PrecompiledWorkingDayCSV:
                     result.Add(".csv");
                     break;
-                case DataFileImportType.ResourceManager:
+                case DataFileImportType.UnitifiedXmlData:
                     result.Add(".xml");
                     break;
             }
@@ -96,11 +96,11 @@ public class AttendanceDataImportDialog : ComponentBase
     }
     private string AcceptFileExtensions => _importType switch
     {
-        DataFileImportType.Employees => ".csv",
-        DataFileImportType.Holidays => ".xlsx",
+        DataFileImportType.EmployeeCSV => ".csv",
+        DataFileImportType.EmployeesTimesPlanningExcel => ".xlsx",
         DataFileImportType.IllnessCertificates => ".xml",
-        DataFileImportType.PrecompiledWorkingDays => ".csv",
-        DataFileImportType.ResourceManager => ".xml",
+        DataFileImportType.PrecompiledWorkingDayCSV => ".csv",
+        DataFileImportType.UnitifiedXmlData => ".xml",
         _ => string.Empty
     };
     /// <summary>
@@ -228,7 +228,7 @@ public class AttendanceDataImportDialog : ComponentBase
         Messages = string.Empty;
 
         // Call the RPC and process the answer.
-        Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.AutoSave, async () =>
+        Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             var result = await DataFileImportRpc.ImportDataFileAsync(
                 Commons.AppContext.IdCompany, _selectedFileData, _importType);
@@ -320,7 +320,7 @@ public class AttendanceDataImportDialog : ComponentBase
                 sb.AppendLine("Dipendenti elaborati: " + dto.EmployeesProcessedCount.ToString());
                 break;
 
-            case DataFileImportType.Holidays:
+            case DataFileImportType.EmployeesTimesPlanningExcel:
                 sb.AppendLine("Dipendenti rilevati: " + dto.RegistrationNumbersProcessedCount.ToString());
                 sb.AppendLine("Dipendenti con dati importati: " + dto.EmployeesProcessedCount.ToString());
                 break;

@@ -206,7 +206,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
         // before it. That way an exception from the copy is handled the same way as one from the
         // remote save.
         var savingResult = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.RemoteCall,
+            RequestedOperationType.Processing,
             async () =>
             {
                 Model.SaveDataToConfiguration();
@@ -219,7 +219,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
             return;
         }
 
-        Close(DialogClosedResult.Accepted);
+        Close(DialogClosedResult.Saved);
     }
 
     /// <summary>
@@ -230,13 +230,13 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
     {
         if (!Validator.Context.IsModified())
         {
-            Close(DialogClosedResult.Cancelled);
+            Close(DialogClosedResult.Cancel);
         }
         else
         {
             Commons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
             {
-                Close(DialogClosedResult.Cancelled);
+                Close(DialogClosedResult.Cancel);
             });
         }
     }

@@ -16,7 +16,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.CompanyJobsConfiguration
         /// <summary>
         /// Starting value for the add picker, so a choice exists before the user picks one.
         /// </summary>
-        public JobNamingComponent JobNamingComponentToAdd { get; set; } = JobNamingComponent.SIGNAGE_TO_AFFIX;
+        public JobNamingComponent JobNamingComponentToAdd { get; set; } = JobNamingComponent.None;
 
         public CompanyJobsConfigurationEditDialogModel()
         {

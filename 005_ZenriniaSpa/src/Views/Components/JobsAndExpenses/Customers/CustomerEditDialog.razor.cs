@@ -85,7 +85,7 @@ public partial class CustomerEditDialog : ComponentBase
         // The saved entity replaces the local copy only inside the lambda; Model.Customer still
         // refers to the object being edited.
         var exception = await ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.SaveData,
+            RequestedOperationType.Processing,
             async () => { entity = await CustomersState.SaveEntityAsync(entity); });
 
         // A failed save leaves the dialog open so the user can correct the data and retry.
@@ -94,7 +94,7 @@ public partial class CustomerEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>

@@ -84,7 +84,7 @@ public sealed partial class CustomersComponent : IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.View:
+                case GridCommandType.Copy:
                 {
                     var id = JsGrid.GetSingleSelectedId();
                     // View opens a copy so changes made while only viewing never reach the stored
@@ -100,7 +100,7 @@ public sealed partial class CustomersComponent : IDisposable
                     OpenEditingWindow(entity);
                     break;
                 }
-                case GridCommandType.AddNew:
+                case GridCommandType.Add:
                 {
                     var entity = ViewModel.GetNewItemForEdit();
                     OpenEditingWindow(entity);

@@ -86,7 +86,7 @@ public partial class EmployeesJobsEditDialog
     /// </summary>
     private readonly List<Association> _currentAssociations = new();
 
-    private IEnumerable<EmployeeJob> _employeesJobsOriginalAssociations = Enumerable.Empty<EmployeeJob>();
+    private IEnumerable<EmployeeJob2> _employeesJobsOriginalAssociations = Enumerable.Empty<EmployeeJob2>();
 
     private IEnumerable<LongValueLabel> _allEmployees = Enumerable.Empty<LongValueLabel>();
     private IEnumerable<LongValueLabel> _activeEmployees = Enumerable.Empty<LongValueLabel>();
@@ -315,13 +315,13 @@ public partial class EmployeesJobsEditDialog
         // A non-null result from RunWaitAndCatchAsync keeps the dialog open with the edits intact.
         // Only a null result closes it.
         if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 SaveChangesAsync) != null)
         {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -584,7 +584,7 @@ public partial class EmployeesJobsEditDialog
 
     private class Association
     {
-        public Association(long idEmployee, long idJob, EmployeeJob? source = null)
+        public Association(long idEmployee, long idJob, EmployeeJob2? source = null)
         {
             Source = source;
             IdEmployee = idEmployee;
@@ -594,7 +594,7 @@ public partial class EmployeesJobsEditDialog
             Key = $"{idEmployee}-{idJob}";
         }
 
-        public EmployeeJob? Source { get; init; }
+        public EmployeeJob2? Source { get; init; }
         public long IdEmployee { get; init; }
         public long IdJob { get; init; }
         public string Key { get; init; }
@@ -608,6 +608,6 @@ public partial class EmployeesJobsEditDialog
         /// </summary>
         public bool HasChanges => IdEmployeesJobsToDelete.Any() || EmployeesJobsToCreate.Any();
         public IEnumerable<long> IdEmployeesJobsToDelete { get; set; } = Enumerable.Empty<long>();
-        public IEnumerable<EmployeeJob> EmployeesJobsToCreate { get; set; } = Enumerable.Empty<EmployeeJob>();
+        public IEnumerable<EmployeeJob2> EmployeesJobsToCreate { get; set; } = Enumerable.Empty<EmployeeJob2>();
     }
 }

@@ -95,7 +95,7 @@ public class ExpenseCausalEditDialog : ComponentBase
         {
             _defaultFocusSet = true;
 
-            CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("name")}", focus: true);
+            CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("name")}", selectContent: true);
         }
     }
 
@@ -130,7 +130,7 @@ public class ExpenseCausalEditDialog : ComponentBase
         // to the saved result, yet the callback receives Model.ExpenseCausal.
         var numericBaseVoice = Model.ExpenseCausal;
 
-        Exception error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () =>
+        Exception error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             numericBaseVoice = await ExpenseCausalsState.SaveEntityAsync(numericBaseVoice);
         });
@@ -140,7 +140,7 @@ public class ExpenseCausalEditDialog : ComponentBase
         if (error != null)
             return;
 
-        CloseAndNotify(DialogClosedResult.Confirmed);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -149,14 +149,14 @@ public class ExpenseCausalEditDialog : ComponentBase
         // user confirms that unsaved changes may be discarded.
         if (Validator.Context.IsModified() == false)
         {
-            CloseAndNotify(DialogClosedResult.Cancelled);
+            CloseAndNotify(DialogClosedResult.Cancel);
 
             return;
         }
 
         AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
         {
-            CloseAndNotify(DialogClosedResult.Cancelled);
+            CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 
@@ -184,7 +184,7 @@ public class ExpenseCausalEditDialog : ComponentBase
 
         // Only voices whose computing type is UnitType can be linked. The value labels keep the
         // numeric id as the value, so they match the long? IdBaseVoice.
-        var filtered = voices.Where(voice => voice.ComputingType == VoiceUnitType2.UnitType).ToValueLabels(useIdToString: false);
+        var filtered = voices.Where(voice => voice.ComputingType == VoiceUnitType2.Numeric).ToValueLabels(useIdToString: false);
 
         // Wraps the caller's entity without copying it, so form edits go straight into the
         // caller's object.

@@ -36,13 +36,13 @@ public partial class JobAreaEditDialog:ComponentBase {
     /// Modelo usado como "fuente de datos" por el componente. Por requisitos de la herramienta MVVM usada, este dato
     /// debe ser privado, pero sólo puede asignarse su valor desde fuera mediante el método Show(). 
     /// </summary>
-    private JobAreaEditDialogModel Model { get; set; } = new(new JobArea());
+    private JobAreaEditDialogModel Model { get; set; } = new(new JobArea2());
 
     #endregion
 
     #region Private members
 
-    private Action<DialogClosedResult, JobArea>? _closedCallback = default!;
+    private Action<DialogClosedResult, JobArea2>? _closedCallback = default!;
     
     private bool IsVisible { get; set; }
     
@@ -80,7 +80,7 @@ public partial class JobAreaEditDialog:ComponentBase {
         var jobArea = Model.JobArea;
         // On failure the returned error is non-null and the dialog stays open with the user's
         // input.
-        var error = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Modify, async () => {
+        var error = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
             // The saved entity replaces the local variable only; callers receive Model.JobArea,
             // not the result of the save.
             jobArea = await JobAreasState.SaveEntityAsync(jobArea);
@@ -89,7 +89,7 @@ public partial class JobAreaEditDialog:ComponentBase {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.OkOrAccept);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
     private void CancelDialog() {
         // Closes straight away when nothing was edited; otherwise the user confirms discarding
@@ -119,7 +119,7 @@ public partial class JobAreaEditDialog:ComponentBase {
     /// </summary>
     /// <param name="jobArea">Entidad que se mostrará en el formulario y en el que se modificarán los valores</param>
     /// <param name="closedCallback">Evento que se lanzará cuando el diálogo sea cerrado</param>
-    public void Show(JobArea jobArea, Action<DialogClosedResult, JobArea>? closedCallback = null) {
+    public void Show(JobArea2 jobArea, Action<DialogClosedResult, JobArea2>? closedCallback = null) {
         _defaultFocusSet = false;
         // Resets generated element Ids so the "name" Id matches what the focus call looks for.
         IdProvider.Reset();

@@ -8,13 +8,13 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.JobAreas;
 /// </summary>
 public class JobAreaEditDialogModel {
 
-    private readonly JobArea _jobArea;
+    private readonly JobArea2 _jobArea;
 
-    public JobAreaEditDialogModel(JobArea jobArea) {
+    public JobAreaEditDialogModel(JobArea2 jobArea) {
         _jobArea = jobArea;
     }
 
-    public JobArea JobArea => _jobArea;
+    public JobArea2 JobArea => _jobArea;
 
     /// <summary>
     /// A zero Id marks an area that has not been saved yet; the title shows the new-entity caption

@@ -77,7 +77,7 @@ public sealed class JobAreasComponent : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit());
                     break;
 

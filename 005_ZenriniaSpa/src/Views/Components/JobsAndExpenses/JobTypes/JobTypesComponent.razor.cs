@@ -113,19 +113,19 @@ public sealed class JobTypesComponent : ComponentBase, IDisposable
 
                         break;
 
-                    case GridCommandType.EditInForm:
+                    case GridCommandType.Copy:
                         var idForEditInForm = JsGrid.GetSingleSelectedId();
                         var itemForEditForm = ViewModel.GetItemForEdit(idForEditInForm);
                         OpenEditingWindow(itemForEditForm);
 
                         break;
 
-                    case GridCommandType.Create:
+                    case GridCommandType.Add:
                         OpenEditingWindow(ViewModel.GetNewItemForEdit());
 
                         break;
 
-                    case GridCommandType.Remove:
+                    case GridCommandType.Delete:
                         // Remove passes every selected id, so several job types can be deleted at
                         // once.
                         var ids = JsGrid.GetSelectedIds();
@@ -151,10 +151,10 @@ public sealed class JobTypesComponent : ComponentBase, IDisposable
         // the table descriptor.
         switch (field.Name)
         {
-            case nameof(JobType.Id):
+            case nameof(JobType2.Id):
                 column.Width = "70px";
                 break;
-            case nameof(JobType.Name):
+            case nameof(JobType2.Name):
                 column.Width = "200px";
                 break;
         }
@@ -164,14 +164,14 @@ public sealed class JobTypesComponent : ComponentBase, IDisposable
 
     #region Private methods
 
-    private void OpenEditingWindow(JobType entity)
+    private void OpenEditingWindow(JobType2 entity)
     {
         EditDialog?.Show(entity);
     }
 
     private async Task SetupGridAsync()
     {
-        var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<JobType>();
+        var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<JobType2>();
 
         await JsGrid.SetupAsync(
             tableDescriptor,

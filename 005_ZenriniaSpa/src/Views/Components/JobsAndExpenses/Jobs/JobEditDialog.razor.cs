@@ -110,7 +110,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
 
         private async void PerformSaveAndCloseAsync()
         {
-            ErrorHandleResult? errorHandleResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.DataAccess, async () =>
+            ErrorHandleResult? errorHandleResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await SaveJobAndSubJobsChangesAsync();
             });
@@ -120,7 +120,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
             if (errorHandleResult != null)
                 return;
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -128,14 +128,14 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
             // An untouched form closes without asking.
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.CANCEL);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             // Ask for Confirmation
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
             {
-                CloseAndNotify(DialogClosedResult.CANCEL);
+                CloseAndNotify(DialogClosedResult.Cancel);
             });
         }
 

@@ -8,7 +8,8 @@ public class RibbonTabHeader : ComponentBase
     [Parameter] public string TabId { get; set; }
     [Parameter] public string Title { get; set; }
     /// <summary>
-    /// Title-only tabs render as headers but never change the selection.
+    /// Title-only tabs render as headers but never change the selection; a click on one is
+    /// reported like a button click with the tab id (the "zenrinia" tab opens the header's menu).
     /// </summary>
     [Parameter] public bool IsTitleOnlyTab { get; set; }
 
@@ -17,7 +18,10 @@ public class RibbonTabHeader : ComponentBase
     private void HandleTabHeaderClick()
     {
         if (IsTitleOnlyTab)
+        {
+            Controller?.RaiseButtonClickedEvent(TabId);
             return;
+        }
         
         Controller?.SelectTab(TabId);
     }

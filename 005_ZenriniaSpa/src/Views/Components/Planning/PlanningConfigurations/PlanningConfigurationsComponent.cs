@@ -72,7 +72,7 @@ public sealed class PlanningConfigurationsComponent : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.View:
+                case GridCommandType.Copy:
                     var viewId = this.JsGrid!.GetSingleSelectedId();
                     // View shows a copy of the selected row, so the stored item is left untouched.
                     var entityForCopy = ViewModel.GetItemAsCopy(viewId);

@@ -80,7 +80,7 @@ public partial class PlanningPositionEditDialog : ComponentBase
 
         var error =
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Saving,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     await PlanningPositionsState.SaveEntityAsync(Model.PlanningPosition);
@@ -91,7 +91,7 @@ public partial class PlanningPositionEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.OK);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

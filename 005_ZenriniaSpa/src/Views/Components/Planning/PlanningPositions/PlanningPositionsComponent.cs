@@ -91,7 +91,7 @@ public sealed class PlanningPositionsComponent: ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.View:
+                case GridCommandType.Copy:
                     // View opens a copy of the selected row in the dialog, not the stored item.
                     var viewId = this.JsGrid.GetSingleSelectedId();
                     var entityForCopy = ViewModel.GetItemAsCopy(viewId);

@@ -76,7 +76,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules {
             // render after Show.
             if (_defaultFocusSet) return;
             _defaultFocusSet = true;
-            CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("name"), waitForVisible: true);
+            CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("name"), selectContent: true);
         }
 
         private void ConfirmDialog() {
@@ -95,7 +95,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules {
             // validated.
             RulePanel?.SaveConfiguration();
 
-            CloseAndNotify(DialogClosedResult.Save);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog() {

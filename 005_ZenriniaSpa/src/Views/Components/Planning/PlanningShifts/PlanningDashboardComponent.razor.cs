@@ -107,7 +107,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     protected override async Task OnInitializedAsync()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             ViewModel.InitAsync);
 
         // The handler is attached only after InitAsync finishes, so cells rendered during the
@@ -160,7 +160,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
         // The load is started without awaiting because this async void handler has nothing more to
         // do after it.
         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             async () => await ViewModel.MoveToYearAsync(year));
     }
 
@@ -170,7 +170,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
         if (!await CanLeaveAsync()) { return; }
 
         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             async () => await ViewModel.MoveToMonthAsync(month));
     }
 
@@ -179,7 +179,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
         if (!await CanLeaveAsync()) { return; }
 
         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             ViewModel.MoveToPreviousMonthAsync);
     }
 
@@ -188,7 +188,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
         if (!await CanLeaveAsync()) { return; }
 
         AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.LoadData,
+            RequestedOperationType.LoadingData,
             ViewModel.MoveToNextMonthAsync);
     }
 
@@ -236,7 +236,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     private async void HandleSaveButtonClicked()
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Save,
+            RequestedOperationType.Processing,
             ViewModel.SavePlannedShiftsAsync);
 
         await ViewModel.LoadPlannedShiftsAsync();
@@ -358,7 +358,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
         // dialog receives them with the current simulation.
         MultiplePlanningUnitsSelectionDialog?.Show((res, idPlanningUnits) =>
         {
-            if (res == DialogClosedResult.Cancelled) { return; }
+            if (res == DialogClosedResult.Cancel) { return; }
 
             ExportPlanningDialog?.Show(idPlanningUnits, ViewModel.IdSelectedPlanningSimulation, null);
         });
@@ -380,7 +380,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
             idPlanningConfigurationDefault,
             (dlg, idPlanningConfiguration1) =>
             {
-                if (dlg.Result != DialogResult.Accepted) { return; }
+                if (dlg.Result != DialogResult.Ok) { return; }
 
                 // Requires a selected unit, since IdSelectedPlanningUnit.Value throws when it is
                 // null; an empty shift array is passed so the dialog works on the whole period.
@@ -391,7 +391,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
                     Array.Empty<PlannedShift2>(),
                     dlg1 =>
                     {
-                        if (dlg1.Result == DialogResult.Accepted)
+                        if (dlg1.Result == DialogResult.Ok)
                         {
                             ViewModel.LoadPlannedShiftsAsync();
                         }
@@ -407,7 +407,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
             ViewModel.SelectedYear, ViewModel.SelectedMonth,
             (dlg, idSelectedEmployee) =>
             {
-                if (dlg.Result != DialogResult.Accepted || !idSelectedEmployee.HasValue) { return; }
+                if (dlg.Result != DialogResult.Ok || !idSelectedEmployee.HasValue) { return; }
 
                 // An employee id not present in AllEmployeesById is silently ignored.
                 if (ViewModel.AllEmployeesById.TryGetValue(idSelectedEmployee.Value, out Employee2 employee))
@@ -448,7 +448,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
             ViewModel.SelectedYear, ViewModel.SelectedMonth,
             (dlg, result) =>
             {
-                if (dlg == DialogClosedResult.Cancelled || result == null) { return; }
+                if (dlg == DialogClosedResult.Cancel || result == null) { return; }
 
                 // Generation runs as a server task; the shifts are reloaded only if the wait
                 // dialog reports the task completed.
@@ -484,14 +484,14 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     {
         MultiplePlanningUnitsSelectionDialog?.Show((res, idPlanningUnits) =>
         {
-            if (res == DialogClosedResult.Cancelled) { return; }
+            if (res == DialogClosedResult.Cancel) { return; }
 
             PlanningGenerationDialog?.ShowForPlanningTaskGeneration(
                 idPlanningUnits,
                 ViewModel.IdSelectedPlanningSimulation,
                 dlg =>
                 {
-                    if (dlg == DialogClosedResult.Cancelled) { return; }
+                    if (dlg == DialogClosedResult.Cancel) { return; }
 
                     ViewModel.LoadPlannedShiftsAsync();
                 });
@@ -509,7 +509,7 @@ public sealed partial class PlanningDashboardComponent : IDisposable
             async () =>
             {
                 await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                    RequestedOperationType.Save,
+                    RequestedOperationType.Processing,
                     async () =>
                     {
                         await ViewModel.DeleteCurrentPlanningAsync();

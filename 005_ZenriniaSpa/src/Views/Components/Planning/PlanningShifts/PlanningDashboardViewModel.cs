@@ -91,7 +91,7 @@ internal class PlanningDashboardViewModel : BaseViewModel {
     }
     // Si se cambia de unidad de planificación, deselecciono la fila del día para que no se roturen los indexes.
     CascadeData.SelectDayRow(null);
-    await _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Search, async () => {
+    await _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {
       await GetPlannedShiftsAndPopulatePlanningDataAsync();
     });
   }
@@ -217,7 +217,7 @@ internal class PlanningDashboardViewModel : BaseViewModel {
     // notice.
     if (!StaticSettings.IsInDefaultVisiblePeriodDate(periodDate)) {
       if (periodDate < StaticSettings.DefaultMinimumDate) {
-        _appCommons.ApplicationStateFacade.ShowToast(AppStrings.Alert_DataOutOfOnlinePeriod, ToastMessageType.Info);
+        _appCommons.ApplicationStateFacade.ShowToast(AppStrings.Alert_DataOutOfOnlinePeriod, ToastMessageType.Information);
       }
       return;
     }

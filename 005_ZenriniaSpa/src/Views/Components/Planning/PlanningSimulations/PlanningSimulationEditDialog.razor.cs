@@ -178,7 +178,7 @@ public class PlanningSimulationEditDialog : ComponentBase
 
         // A non-null error means the save failed; the dialog then stays open with the user's
         // edits.
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving,
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () =>
             {
                 // The saved result replaces the local variable only; the callback still receives
@@ -191,7 +191,7 @@ public class PlanningSimulationEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

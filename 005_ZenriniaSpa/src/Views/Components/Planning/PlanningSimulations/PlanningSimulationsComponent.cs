@@ -117,7 +117,7 @@ public sealed class PlanningSimulationsComponent : ComponentBase, IDisposable
             {
                 switch (args.CommandType)
                 {
-                    case GridCommandType.Duplicate:
+                    case GridCommandType.Copy:
                         {
                             var id = JsGrid.GetSingleSelectedId();
                             OpenEditingWindow(ViewModel.GetItemAsCopy(id));
@@ -129,7 +129,7 @@ public sealed class PlanningSimulationsComponent : ComponentBase, IDisposable
                             OpenEditingWindow(ViewModel.GetItemForEdit(id));
                             break;
                         }
-                    case GridCommandType.New:
+                    case GridCommandType.Add:
                         {
                             OpenEditingWindow(ViewModel.GetNewItemForEdit());
                             break;

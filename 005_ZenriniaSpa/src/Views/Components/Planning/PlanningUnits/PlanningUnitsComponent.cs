@@ -260,9 +260,9 @@ public class PlanningUnitsComponent : ComponentBase
         var dictionary = UtilSimpleSerializer.DeserializeDaysTimeBands(exclusionBands.Length > 1 ? string.Empty : exclusionBands[0]);
         AvailabilityHoursEditDialog?.Show(dictionary, async (result, ranges) =>
         {
-            if (result != DialogClosedResult.Ok) { return; }
+            if (result != DialogClosedResult.Saved) { return; }
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // Employees are saved one at a time inside a single wait scope. A failure part way
                 // through leaves the earlier employees already saved.
@@ -279,13 +279,13 @@ public class PlanningUnitsComponent : ComponentBase
     {
         PlanningUnitSelectionDialog?.Show(async (res, idPlanningUnit) =>
         {
-            if (res != DialogClosedResult.Ok) { return; }
+            if (res != DialogClosedResult.Saved) { return; }
 
             // The selection is read after the dialog closes, so it reflects the grid at
             // confirmation time rather than when the menu was opened.
             var idEmployees = EmployeesGrid!.GetIdSelectedEmployees();
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await EmployeeRpc.AssignToPlanningUnitAsync(AppCommons.AppContext.IdCompany, idEmployees, idPlanningUnit);
                 // The shared employee cache is reset after the server-side reassignment, so the

@@ -50,7 +50,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
 
             // Loading runs through RunWaitAndCatchAsync, which is responsible for the waiting
             // state and for catching errors. The context-menu callback is attached afterwards.
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Initialize,
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
                                                                          ViewModel.InitAsync);
 
            ViewModel.CascadeData.CellContextMenuRequested = HandleCellContextMenuRequested;
@@ -84,7 +84,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
                                                        // right-click.
                                                        ShiftModelItem2 fromItem = _lastContextMenuOnShiftModelItem;
                                                        _lastContextMenuOnShiftModelItem = null;
-                                                       if (res != DialogClosedResult.OK) {
+                                                       if (res != DialogClosedResult.Saved) {
                                                            return;
                                                        }
                                                        fromItem.RestrictToBeforeHolidays = b.RestrictToBeforeHolidays;
@@ -159,7 +159,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
             };
             ShiftModelEditDialog?.Show(newShiftModel,
                                        (res, model) => {
-                                           if (res != DialogClosedResult.OK) {
+                                           if (res != DialogClosedResult.Saved) {
                                                return;
                                            }
                                            // The result is not awaited. The list refresh runs in
@@ -181,7 +181,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
                                                                     // whichever model the view model selects next. The
                                                                     // call is not awaited, so the confirm callback
                                                                     // returns immediately.
-                                                                    AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+                                                                    AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                                                                            async () => {
                                                                                                                                await ViewModel.DeleteSelectedShiftModelAsync();
                                                                                                                                await ViewModel.LoadShiftModelItemsAsync();
@@ -206,7 +206,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
             }
             ShiftModelEditDialog?.Show(selected,
                                        (res, model) => {
-                                           if (res != DialogClosedResult.OK) {
+                                           if (res != DialogClosedResult.Saved) {
                                                return;
                                            }
                                            ViewModel.UpdateShiftModelsListAsync();
@@ -218,7 +218,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
         /// HasChanges() reports nothing pending afterwards.
         /// </summary>
         private async Task HandleButtonSaveClick() {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                          async () => {
                                                                              await ViewModel.SaveShiftModelItemsAsync();
                                                                              await ViewModel.LoadShiftModelItemsAsync();
@@ -299,11 +299,11 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
 
             PlanningPositionSelectionDialog?.Show(
                                  (res, idPlanningPosition) => {
-                                     if (res != DialogClosedResult.OK) {
+                                     if (res != DialogClosedResult.Saved) {
                                          return;
                                      }
 
-                                     AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save,
+                                     AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                                               async () => {
                                                                                                   await ViewModel.AddPlanningPositionToModelAsync(idPlanningPosition.Value);
                                                                                                   await ViewModel.LoadShiftModelItemsAsync();

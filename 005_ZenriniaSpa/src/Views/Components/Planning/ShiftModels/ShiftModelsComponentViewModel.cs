@@ -217,7 +217,7 @@ public class ShiftModelsComponentViewModel : BaseViewModel
          SelectedUnitShiftModels = [];
       else
       {
-         await _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () =>
+         await _appCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
          {
             var ensShiftModels = await _shiftModelsState.GetEntitiesAsync();
 

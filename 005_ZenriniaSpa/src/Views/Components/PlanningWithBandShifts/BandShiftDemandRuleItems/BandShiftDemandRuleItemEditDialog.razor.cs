@@ -112,12 +112,12 @@ public partial class BandShiftDemandRuleItemEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirmed);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
     {
-        CloseAndNotify(DialogClosedResult.NotConfirmed);
+        CloseAndNotify(DialogClosedResult.Cancel);
     }
 
     private void CloseAndNotify(DialogClosedResult result)

@@ -232,7 +232,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             if (!_defaultFocusSet)
             {
                 _defaultFocusSet = true;
-                CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("code")}", focusContainer: true);
+                CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("code")}", selectContent: true);
             }
         }
 
@@ -248,7 +248,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             }
 
             // Guarda los cambios en el servidor
-            if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Updating,
+            if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => await BandShiftDemandRulesState.SaveEntityAsync(
                     entity: Model.BandShiftDemandRule,
                     ruleItems: Model.BandShiftDemandRuleItems)) is { } ex)
@@ -256,7 +256,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Confirm);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -348,7 +348,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             IdProvider.Reset();
 
             // Carga los datos del modelo
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading,
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
                 async () => await LoadModelDataAsync(bandShiftDemandRule, idCopyFromBandShiftDemandRule));
 
             // Assigned after loading, so an earlier callback stays in place while loading is under

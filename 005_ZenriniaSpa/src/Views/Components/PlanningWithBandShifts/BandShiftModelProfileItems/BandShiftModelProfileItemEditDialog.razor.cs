@@ -50,7 +50,7 @@ public sealed partial class BandShiftModelProfileItemEditDialog : ComponentBase
             return;
         }
 
-        this.CloseAndNotify(DialogClosedResult.OK);
+        this.CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -119,10 +119,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
         {
             switch (args.CommandType)
             {
-                case GridCommandType.ADD:
+                case GridCommandType.Add:
                     OpenEditDialog();
                     break;
-                case GridCommandType.COPY:
+                case GridCommandType.Copy:
                     var toCopy = Grid?.SelectedItem;
                     if (toCopy is not null)
                     {
@@ -135,10 +135,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
                         OpenEditDialog(toCopy);
                     }
                     break;
-                case GridCommandType.DELETE:
+                case GridCommandType.Delete:
                     DeleteSelectedItem();
                     break;
-                case GridCommandType.EDIT:
+                case GridCommandType.Edit:
                     var toEdit = Grid?.SelectedItem;
                     if (toEdit is not null)
                     {
@@ -330,7 +330,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
             {
                 // On cancel the edited object is discarded. For an add or copy, the new entry is
                 // never inserted into the list.
-                if (dlg == DialogClosedResult.CANCEL)
+                if (dlg == DialogClosedResult.Cancel)
                 {
                     return;
                 }

@@ -23,7 +23,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
 public partial class BandShiftModelProfileEditDialog {
     private BandShiftModelProfileEditDialogModel Model { get; set; } = new();
 
-    private IEnumerable<BandShiftModelProfileItem> _originalBandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem>();
+    private IEnumerable<BandShiftModelProfileItem2> _originalBandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem2>();
 
     protected override void OnAfterRender(bool firstRender) {
         base.OnAfterRender(firstRender);
@@ -41,7 +41,7 @@ public partial class BandShiftModelProfileEditDialog {
     [Inject] private PlanningUnitsSharedStateService PlanningUnitsState { get; set; } = null!;
     [Inject] private ICommonsJsInterop CommonsJs { get; set; } = null!;
 
-    private Action<DialogClosedResult, BandShiftModelProfile?>? _closedCallback;
+    private Action<DialogClosedResult, BandShiftModelProfile2?>? _closedCallback;
 
     private bool IsVisible { get; set; }
     private bool _defaultFocusSet;
@@ -56,7 +56,7 @@ public partial class BandShiftModelProfileEditDialog {
         Model.BandShiftModelProfile.IdPlanningUnit = idPlanningUnit;
         // Items belong to a planning unit, so switching units drops the current list; reselecting
         // the same unit returns early and keeps it.
-        Model.BandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem>();
+        Model.BandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem2>();
     }
 
     private async void ConfirmDialog() {
@@ -64,7 +64,7 @@ public partial class BandShiftModelProfileEditDialog {
             return;
         }
 
-        AsOperationResult result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.ChangeData,
+        AsOperationResult result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () => {
                 // Renumbering runs inside the guarded operation, just before saving, so any
                 // failure is caught together with the save.
@@ -80,7 +80,7 @@ public partial class BandShiftModelProfileEditDialog {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog() {
@@ -102,13 +102,13 @@ public partial class BandShiftModelProfileEditDialog {
     /// stable.
     /// </summary>
     private void CorrectOrdering() {
-        BandShiftModelProfileItem[] orderedItems = Model.BandShiftModelProfileItems
+        BandShiftModelProfileItem2[] orderedItems = Model.BandShiftModelProfileItems
             .OrderBy(o => o.ItemIndex)
             .ToArray();
 
         int index = 1;
 
-        foreach (BandShiftModelProfileItem o in orderedItems) {
+        foreach (BandShiftModelProfileItem2 o in orderedItems) {
             o.ItemIndex = index;
             index++;
         }
@@ -125,8 +125,8 @@ public partial class BandShiftModelProfileEditDialog {
         _closedCallback?.Invoke(result, Model.BandShiftModelProfile);
     }
 
-    private async Task LoadModelDataAsync(BandShiftModelProfile bandShiftModelProfile, long? idCopyFromBandShiftModelProfile) {
-        var profileItems = Enumerable.Empty<BandShiftModelProfileItem>();
+    private async Task LoadModelDataAsync(BandShiftModelProfile2 bandShiftModelProfile, long? idCopyFromBandShiftModelProfile) {
+        var profileItems = Enumerable.Empty<BandShiftModelProfileItem2>();
 
         if (bandShiftModelProfile.Id > 0) {
             profileItems = await BandShiftModelProfileRpc.GetBandShiftModelProfileItemsAsync(bandShiftModelProfile.Id);
@@ -136,13 +136,13 @@ public partial class BandShiftModelProfileEditDialog {
 
             // A copy must be saved as new items, so the ids pointing at the source profile are
             // reset to zero.
-            foreach (BandShiftModelProfileItem item in profileItems) {
+            foreach (BandShiftModelProfileItem2 item in profileItems) {
                 item.Id = 0;
                 item.IdBandShiftModelProfile = 0;
             }
         }
 
-        IReadOnlyList<PlanningUnit> planningUnits = await PlanningUnitsState.GetEntitiesAsync();
+        IReadOnlyList<PlanningUnit2> planningUnits = await PlanningUnitsState.GetEntitiesAsync();
 
         // Kept as a shallow copy so the grid's edits to the bound collection can be diffed against
         // it on cancel.
@@ -156,7 +156,7 @@ public partial class BandShiftModelProfileEditDialog {
     /// <summary>
     /// Resets focus and element ids first, so the name box receives focus again after each opening.
     /// </summary>
-    public async void Show(BandShiftModelProfile bandShiftModelProfile, long? idCopyFromBandShiftModelProfile, Action<DialogClosedResult, BandShiftModelProfile?>? closedCallback = null) {
+    public async void Show(BandShiftModelProfile2 bandShiftModelProfile, long? idCopyFromBandShiftModelProfile, Action<DialogClosedResult, BandShiftModelProfile2?>? closedCallback = null) {
         _defaultFocusSet = false;
         IdProvider.Reset();
 

@@ -13,22 +13,22 @@ public class BandShiftModelProfileEditDialogModel {
     public IEnumerable<LongValueLabel> PlanningUnits { get; set; } = Enumerable.Empty<LongValueLabel>();
 
     public BandShiftModelProfileEditDialogModel() {
-        BandShiftModelProfile = new BandShiftModelProfile();
-        BandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem>();
+        BandShiftModelProfile = new BandShiftModelProfile2();
+        BandShiftModelProfileItems = Enumerable.Empty<BandShiftModelProfileItem2>();
     }
 
-    public BandShiftModelProfileEditDialogModel(BandShiftModelProfile bandShiftModelProfile, IEnumerable<BandShiftModelProfileItem> profileItems) {
+    public BandShiftModelProfileEditDialogModel(BandShiftModelProfile2 bandShiftModelProfile, IEnumerable<BandShiftModelProfileItem2> profileItems) {
         BandShiftModelProfile = bandShiftModelProfile;
         BandShiftModelProfileItems = profileItems;
     }
 
-    public BandShiftModelProfile BandShiftModelProfile { get; set; }
+    public BandShiftModelProfile2 BandShiftModelProfile { get; set; }
 
     /// <summary>
     /// An Id of zero marks a profile not yet saved, which picks the "new" dialog title.
     /// </summary>
     public bool IsNewEntity => BandShiftModelProfile.Id == 0;
-    public IEnumerable<BandShiftModelProfileItem> BandShiftModelProfileItems { get; set; }
+    public IEnumerable<BandShiftModelProfileItem2> BandShiftModelProfileItems { get; set; }
 
     /// <summary>
     /// Adapts the non-nullable StartDate to a nullable value for date inputs, converting in both

@@ -38,7 +38,7 @@ public class BandShiftModelProfileEditDialogModelValidator : AbstractValidator<B
     /// profile's own Id is excluded so an unchanged name passes on edit.
     /// </summary>
     private async Task<bool> HasNoDuplicatedNameAsync(BandShiftModelProfileEditDialogModel model, string name, CancellationToken _) {
-        IReadOnlyList<BandShiftModelProfile> contractTypes = await _shiftModelProfilesStateService.GetEntitiesAsync();
+        IReadOnlyList<BandShiftModelProfile2> contractTypes = await _shiftModelProfilesStateService.GetEntitiesAsync();
 
         return !contractTypes.Any(o =>
             o.Id != model.BandShiftModelProfile.Id

@@ -113,7 +113,7 @@ public sealed partial class BandShiftModelProfilesComponent : ComponentBase, IDi
                     this.OpenEditingWindow(selectedEntity, null);
                     break;
 
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     var newEntity = this.ViewModel.GetNewItemForEdit();
 
                     this.OpenEditingWindow(newEntity, null);

@@ -35,7 +35,7 @@ public sealed partial class BandShiftModelsComponent
 
     protected override async Task OnInitializedAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.NoIndication, ViewModel.InitAsync);
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, ViewModel.InitAsync);
     }
 
     private void HandleButtonAddPositionClick()
@@ -44,7 +44,7 @@ public sealed partial class BandShiftModelsComponent
         {
             // Only an OK with changed data carries a position id; the null-forgiving Value below
             // relies on this.
-            if (res != DialogClosedResult.OkDataChanged) {
+            if (res != DialogClosedResult.Saved) {
                 return;
             }
 
@@ -88,7 +88,7 @@ public sealed partial class BandShiftModelsComponent
 
         BandShiftModelEditDialog?.Show(entity, (res, model) => 
         {
-            if (res != DialogClosedResult.OkDataChanged) {
+            if (res != DialogClosedResult.Saved) {
                 return;
             }
 
@@ -128,7 +128,7 @@ public sealed partial class BandShiftModelsComponent
 
         BandShiftModelEditDialog?.Show(selectedBandShiftModel, (res, model) =>
         {
-            if (res != DialogClosedResult.OkDataChanged) {
+            if (res != DialogClosedResult.Saved) {
                 return;
             }
 

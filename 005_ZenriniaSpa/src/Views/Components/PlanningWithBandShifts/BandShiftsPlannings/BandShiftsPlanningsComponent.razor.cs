@@ -55,7 +55,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         }
 
         protected override async Task OnInitializedAsync() {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () => {
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {
                 await ViewModel.InitAsync();
             });
 
@@ -78,7 +78,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             if (!await CanLeaveAsync())
                 return;
             //Ejecutar la operación
-            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () =>
+            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await ViewModel.MoveToYearAsync(year);
             });
@@ -96,7 +96,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             if (!await CanLeaveAsync())
                 return;
             //Ejecutar la operación
-            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () =>
+            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await ViewModel.MoveToMonthAsync(month);
             });
@@ -111,7 +111,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             if (!await CanLeaveAsync())
                 return;
             //Ejecutar la operación
-            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, ViewModel.MoveToPreviousMonthAsync);
+            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.MoveToPreviousMonthAsync);
         }
         private async void HandleNextMonthClick()
         {
@@ -119,7 +119,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             if (!await CanLeaveAsync())
                 return;
             //Ejecutar la operación
-            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, ViewModel.MoveToNextMonthAsync);
+            AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.MoveToNextMonthAsync);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
 
         private async void HandleSaveButtonClicked()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, ViewModel.SaveAllDataAsync);
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, ViewModel.SaveAllDataAsync);
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             // either case, so the screen reflects whatever state the delete left.
             AppCommons.GlobalDialogsState.ShowConfirm(MainStrings.Planning_ConfirmShiftsDeletion, async () =>
             {
-                await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () => 
+                await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => 
                 {
                     await ViewModel.DeleteCurrentPlanningAsync();
                 });

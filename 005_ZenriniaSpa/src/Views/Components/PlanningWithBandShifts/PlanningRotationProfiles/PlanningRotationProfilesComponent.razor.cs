@@ -108,22 +108,22 @@ public sealed partial class PlanningRotationProfilesComponent : ComponentBase, I
         {
             switch (args.CommandType)
             {
-                case GridCommandType.CreateEntity:
+                case GridCommandType.Add:
                     OpenEditingWindow(ViewModel.GetNewItemForEdit(), null);
                     break;
-                case GridCommandType.CreateCopyFromEntity:
+                case GridCommandType.Copy:
                     // Copy and edit both act on a single selected row, while delete takes every
                     // selected id.
                     var copyId = JsGrid.GetSingleSelectedId();
                     var entity = ViewModel.GetItemAsCopy(copyId);
                     OpenEditingWindow(entity, copyId);
                     break;
-                case GridCommandType.EditEntity:
+                case GridCommandType.Edit:
                     var id = JsGrid.GetSingleSelectedId();
                     var model = ViewModel.GetItemForEdit(id);
                     OpenEditingWindow(model, id);
                     break;
-                case GridCommandType.DeleteEntity:
+                case GridCommandType.Delete:
                     var ids = JsGrid.GetSelectedIds();
                     ViewModel.DeleteItems(ids);
                     break;

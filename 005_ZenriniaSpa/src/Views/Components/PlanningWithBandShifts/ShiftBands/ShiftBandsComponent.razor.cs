@@ -87,7 +87,7 @@ public sealed partial class ShiftBandsComponent : IDisposable
             {
                 // Copy and Edit act on exactly one selected row, while Delete takes every selected
                 // row.
-                case GridCommandType.IndependentCopy:
+                case GridCommandType.Copy:
                     {
                         var id = JsGrid.GetSingleSelectedId();
 
@@ -107,7 +107,7 @@ public sealed partial class ShiftBandsComponent : IDisposable
                         break;
                     }
 
-                case GridCommandType.Insert:
+                case GridCommandType.Add:
                     {
                         var entity = ViewModel.GetNewItemForEdit();
 

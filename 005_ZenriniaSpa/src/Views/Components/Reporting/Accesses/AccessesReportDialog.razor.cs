@@ -126,7 +126,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Accesses
 				return;
 			}
 
-			var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, async () =>
+			var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
 			{
 				var args = new PrintAccessesReportArgs
 				{
@@ -145,7 +145,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Accesses
 						acceptedAccesses.Add(AccessState2.Denied);
 						break;
 					case ClockingAccessStateForReport.Accepted:
-						acceptedAccesses.Add(AccessState2.Accepted);
+						acceptedAccesses.Add(AccessState2.Approved);
 						break;
 				}
 				args.IncludeStates = acceptedAccesses;
@@ -175,7 +175,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Accesses
 				return;
 			}
 
-			await CloseAndNotifyAsync(DialogClosedResult.Accepted);
+			await CloseAndNotifyAsync(DialogClosedResult.Saved);
 		}
 
 		private void CancelDialog()

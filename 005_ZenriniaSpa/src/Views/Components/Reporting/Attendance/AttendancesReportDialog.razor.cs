@@ -89,7 +89,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
             if (!Validator.Context.Validate())
                 return;
 
-            var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.WindowWithProgressBar, async () =>
+            var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 var args = new PrintAttendancesReportArgs {
                     CreateAsPrintingTask = Model.CreateAsPrintingTask,
@@ -115,7 +115,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
             if (error != null)
                 return;
 
-            await CloseAndNotifyAsync(DialogClosedResult.Ok);
+            await CloseAndNotifyAsync(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -60,7 +60,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
         /// <summary>
         /// Formato seleccionado.
         /// </summary>
-        public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.Pdf;
+        public TaskExportFormat SelectedFormat { get; set; } = TaskExportFormat.PDF;
 
         /// <summary>
         /// Permite alternar si deseamos que este infrome se muestre como diálogo o envie directamente la tarea a segundo plano.

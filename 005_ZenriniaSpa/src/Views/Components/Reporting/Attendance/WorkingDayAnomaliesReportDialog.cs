@@ -61,7 +61,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
 
             // A non-null result from RunWaitAndCatchAsync is treated as a failed print, and the
             // dialog is left open; only null leads to closing with Ok.
-            if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Print, async () =>
+            if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // Only AllWarnings narrows the request, to the two warning levels; any other
                 // selection sends an empty level list.
@@ -70,8 +70,8 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
                 {
                     onlyLevels = new[]
                     {
-                        WorkingDayAnomalyLevel2.WarningLow,
-                        WorkingDayAnomalyLevel2.WarningHigh
+                        WorkingDayAnomalyLevel2.Informational,
+                        WorkingDayAnomalyLevel2.NonBlocking
                     };
                 }
 
@@ -104,7 +104,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
                 return;
             }
 
-            await CloseAndNotifyAsync(DialogClosedResult.Ok);
+            await CloseAndNotifyAsync(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

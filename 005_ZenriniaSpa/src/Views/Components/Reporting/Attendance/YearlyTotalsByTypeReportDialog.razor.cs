@@ -48,7 +48,7 @@ public partial class YearlyTotalsByTypeReportDialog : ComponentBase
 
         // A non-null result from the wrapped call keeps the dialog open and skips the closed
         // callback; only a null result closes it with Yes.
-        if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.GetAndReloadCurrentView, async () => {
+        if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {
             // A null employee list from Show is sent as an empty sequence.
             var args = new PrintYearlyTotalsByTypeReportArgs {
                 CreateAsPrintingTask = Model.CreateAsPrintingTask,
@@ -71,12 +71,12 @@ public partial class YearlyTotalsByTypeReportDialog : ComponentBase
             return;
         }
 
-        await CloseAndNotifyAsync(DialogClosedResult.Yes);
+        await CloseAndNotifyAsync(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
     {
-        _ = CloseAndNotifyAsync(DialogClosedResult.No);
+        _ = CloseAndNotifyAsync(DialogClosedResult.Cancel);
     }
 
     #region Window functions

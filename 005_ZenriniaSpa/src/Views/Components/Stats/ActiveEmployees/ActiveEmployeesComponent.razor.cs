@@ -54,7 +54,7 @@ public class ActiveEmployeesComponent : ComponentBase
     /// and error handling match the search.
     /// </summary>
     protected override async Task OnInitializedAsync() => await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-        RequestedOperationType.Load,
+        RequestedOperationType.LoadingData,
         async () => { await ViewModel.InitAsync(); },
         null);
 
@@ -146,7 +146,7 @@ public class ActiveEmployeesComponent : ComponentBase
         long[] idEmployees = EmployeesTree!.GetCheckedOrAllEmployeesIds();
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Load,
+            RequestedOperationType.LoadingData,
             async () =>
             {
                 // The grid must be refreshed after the search. PerformSearchAsync only refills
@@ -233,7 +233,7 @@ public class ActiveEmployeesComponent : ComponentBase
                                                                   __builder3.OpenElement(33, "div");
                                                                   __builder3.AddAttribute(34, "class", "active-employees-component__search-button");
                                                                   __builder3.OpenComponent<Zenrinia.Spa.Views.Bases.Buttons.AsButton>(35);
-                                                                  __builder3.AddAttribute(36, "ButtonType", AsButtonType.Update);
+                                                                  __builder3.AddAttribute(36, "ButtonType", AsButtonType.Primary);
                                                                   __builder3.AddAttribute(37, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, HandleSearchButtonClicked));
                                                                   __builder3.AddAttribute(
                                                                       38,

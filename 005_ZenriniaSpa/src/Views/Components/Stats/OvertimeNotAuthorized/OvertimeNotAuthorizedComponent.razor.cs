@@ -51,7 +51,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.OvertimeNotAuthorized
 
         protected override async Task OnInitializedAsync()
         {
-            await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.StatisticsLoading, async () =>
+            await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await this.ViewModel.InitAsync();
             });
@@ -144,7 +144,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.OvertimeNotAuthorized
         private async Task PerformSearchAndManageResultAsync()
         {
             var idEmployees = this.EmployeesTree.GetCheckedOrAllEmployeesIds();
-            await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.StatisticsLoading, async () =>
+            await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await this.ViewModel.PerformSearchAsync(idEmployees);
                 this.JsGrid?.SetDataSource(this.ViewModel.DataItems.ToArray(), false);

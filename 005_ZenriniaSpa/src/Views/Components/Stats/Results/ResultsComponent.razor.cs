@@ -65,7 +65,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.Results
             // Loads the label dictionaries that each ResultDataView reads. They must be in place
             // before the first search builds any rows.
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                    RequestedOperationType.Default,
+                    RequestedOperationType.Processing,
                     async () =>
                     {
                         await ViewModel.InitAsync();
@@ -296,7 +296,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.Results
             long[] idEmployees = EmployeesTree.GetCheckedOrAllEmployeesIds();
 
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                        RequestedOperationType.Default,
+                        RequestedOperationType.Processing,
                         async () =>
                         {
                             await ViewModel.PerformSearchAsync(idEmployees);

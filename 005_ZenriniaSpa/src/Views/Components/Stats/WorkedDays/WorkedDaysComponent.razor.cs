@@ -62,7 +62,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.WorkedDays
             // handling are shared with the other read operations.
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
 
-                RequestedOperationType.Read,
+                RequestedOperationType.LoadingData,
 
                 async () => {
 
@@ -332,7 +332,7 @@ namespace Zenrinia.Spa.Views.Components.Stats.WorkedDays
             long[]? idEmployees = EmployeesTree.GetCheckedOrAllEmployeesIds();
             await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
 
-                RequestedOperationType.Read,
+                RequestedOperationType.LoadingData,
 
                 async () => {
 

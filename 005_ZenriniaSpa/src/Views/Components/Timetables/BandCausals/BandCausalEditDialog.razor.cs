@@ -135,7 +135,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.BandCausals
             // Invalid input keeps the dialog open, and the callback only runs once validation
             // passes.
             if (!Validator.Context.Validate()) return;
-            CloseAndNotify(DialogClosedResult.Confirm);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

@@ -204,7 +204,7 @@ public class BandCausalsDialog : ComponentBase
     /// </summary>
     private async void ConfirmDialog()
     {
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () =>
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             // first delete entities
             foreach (var idBandCausal in _idBandCausalsToDelete)
@@ -239,7 +239,7 @@ public class BandCausalsDialog : ComponentBase
         {
             return;
         }
-        CloseAndNotify(DialogClosedResult.OK);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>
@@ -304,7 +304,7 @@ public class BandCausalsDialog : ComponentBase
         EditDialog?.Show(bandCausal.ShallowCopy(), 
             (result, entity) =>
         {
-            if (result != DialogClosedResult.OK)
+            if (result != DialogClosedResult.Saved)
             {
                 return;
             }

@@ -45,9 +45,9 @@
       private async void ConfirmDialog() {
         // A non-null result means the save failed and was handled by the facade. The dialog then
         // stays open so the edits are not lost.
-        var r = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () => { await SaveBandCausalsVoicesAsync(); });
+        var r = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => { await SaveBandCausalsVoicesAsync(); });
         if (r != null) return;
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
       }
   
       private async Task<bool> HasChangesAsync() {
@@ -90,7 +90,7 @@
             // A row with no stored pairing is always queued for creation, even if its base voice
             // was never picked. After the dialog opens, every unsaved combination therefore counts
             // as a change.
-            var newBandCausalsVoice = new BandCausalsVoice { IdBaseVoice = row.IdBaseVoice, IdCompaniesGroup = AppCommons.AppContext.IdCompaniesGroup, IdDailyBandCausal = row.IdDailyBandCausal, IdTotalTimeBandCausal = row.IdDailyTimeBandCausal };
+            var newBandCausalsVoice = new BandCausalsVoice2 { IdBaseVoice = row.IdBaseVoice, IdCompaniesGroup = AppCommons.AppContext.IdCompaniesGroup, IdDailyBandCausal = row.IdDailyBandCausal, IdTotalTimeBandCausal = row.IdDailyTimeBandCausal };
             updates.ToCreate.Add(newBandCausalsVoice);
           } else if (currBandCausalsVoice.IdBaseVoice != row.IdBaseVoice) {
             // The row is edited on a copy, so the cached entity keeps its old base voice until the
@@ -117,8 +117,8 @@
       }
   
       private class BandCausalsVoicesUpdates {
-        public List<BandCausalsVoice> ToCreate { get; } = new List<BandCausalsVoice>();
-        public List<BandCausalsVoice> ToUpdate { get; } = new List<BandCausalsVoice>();
+        public List<BandCausalsVoice2> ToCreate { get; } = new List<BandCausalsVoice2>();
+        public List<BandCausalsVoice2> ToUpdate { get; } = new List<BandCausalsVoice2>();
       }
       private IEnumerable<BandCausalsVoiceRow> BandCausalsVoicesRows { get; set; } = Enumerable.Empty<BandCausalsVoiceRow>();
       private IEnumerable<LongValueLabel> BaseVoices { get; set; } = Enumerable.Empty<LongValueLabel>();

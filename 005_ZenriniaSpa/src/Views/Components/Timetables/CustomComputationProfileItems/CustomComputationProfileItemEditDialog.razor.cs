@@ -96,7 +96,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.OK);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

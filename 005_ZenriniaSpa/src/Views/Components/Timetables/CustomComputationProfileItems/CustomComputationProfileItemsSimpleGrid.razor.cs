@@ -126,7 +126,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditDialog(null);
                     return;
 

@@ -86,7 +86,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
 
             // A non-null result means the save did not complete, so the dialog stays open with the
             // user's input.
-            var selectResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.SaveEntity, async () =>
+            var selectResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // Priorities are renumbered inside the wrapped call so the save always sends a
                 // gapless 1..n sequence.
@@ -100,7 +100,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
                 return;
             }
             
-            CloseAndNotify(DialogClosedResult.AcceptedChanges);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -111,11 +111,11 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
             // changed.
             if (!detector.HasChanges && !Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.NoChanges);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.NoChanges));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         /// <summary>

@@ -84,14 +84,14 @@ public sealed class CustomComputationProfilesComponent : ComponentBase, IDisposa
 					long edited_id = JsGrid.GetSingleSelectedId();
 					OpenEditingWindow(ViewModel.GetItemForEdit(edited_id), null);
 					break;
-				case GridCommandType.New:
+				case GridCommandType.Add:
 					OpenEditingWindow(ViewModel.GetNewItemForEdit(), null);
 					break;
 				case GridCommandType.Delete:
 					long[] ids_to_delete = JsGrid.GetSelectedIds();
 					ViewModel.DeleteItems(ids_to_delete);
 					break;
-				case GridCommandType.FromRow:
+				case GridCommandType.Copy:
 					long FronRow_id = JsGrid.GetSingleSelectedId();
 					// The source row id is passed with the copy so the dialog knows which profile
 					// it came from; new and edit pass null.

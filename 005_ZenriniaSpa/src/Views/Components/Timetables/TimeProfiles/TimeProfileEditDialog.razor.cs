@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.TimeProfiles;
 
 public partial class TimeProfileEditDialog
 {
-    private Action<DialogClosedResult, TimeProfile>? _closedCallback;
+    private Action<DialogClosedResult, TimeProfile2>? _closedCallback;
     private bool _defaultFocusSet;
     private TimeProfileEditDialogModel Model { get; set; } = new TimeProfileEditDialogModel();
 
@@ -62,12 +62,12 @@ public partial class TimeProfileEditDialog
         async Task saveTask() => await SaveTimeProfileAsync();
 
         var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync
-            (RequestedOperationType.Save, saveTask);
+            (RequestedOperationType.Processing, saveTask);
 
         if (exception != null)
             return;
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -109,7 +109,7 @@ public partial class TimeProfileEditDialog
         {
             if (isTimetablesGroup)
             {
-                if (item.Tag is TimetablesGroup timetablesGroup)
+                if (item.Tag is TimetablesGroup2 timetablesGroup)
                 {
                     if (timetablesGroup.Id == itemId)
                         return item.ValueAsLong;
@@ -117,7 +117,7 @@ public partial class TimeProfileEditDialog
             }
             else
             {
-                if (item.Tag is Timetable timetable)
+                if (item.Tag is Timetable2 timetable)
                 {
                     if (timetable.Id == itemId)
                         return item.ValueAsLong;
@@ -128,7 +128,7 @@ public partial class TimeProfileEditDialog
         return null;
     }
 
-    private void PopulateModelProfileItemsData(IEnumerable<TimeProfileItem> timeProfileItems,
+    private void PopulateModelProfileItemsData(IEnumerable<TimeProfileItem2> timeProfileItems,
         IEnumerable<ValueLabelItem> timeItems)
     {
         var newProfileItemDataRows = new List<TimeProfileEditDialogModel.ProfileItemDataRow>();
@@ -162,7 +162,7 @@ public partial class TimeProfileEditDialog
         Model.ProfileItemsDataRows = newProfileItemDataRows;
     }
 
-    private async Task SetupModelAsync(TimeProfile timeProfile, IEnumerable<TimeProfileItem> timeProfileItems)
+    private async Task SetupModelAsync(TimeProfile2 timeProfile, IEnumerable<TimeProfileItem2> timeProfileItems)
     {
         Model = new TimeProfileEditDialogModel(timeProfile, timeProfileItems);
 
@@ -203,8 +203,8 @@ public partial class TimeProfileEditDialog
     /// <summary>
     /// Shows the component.
     /// </summary>
-    public async void Show(TimeProfile timeProfile, IEnumerable<TimeProfileItem> timeProfileItems,
-        Action<DialogClosedResult, TimeProfile>? closedCallback = null)
+    public async void Show(TimeProfile2 timeProfile, IEnumerable<TimeProfileItem2> timeProfileItems,
+        Action<DialogClosedResult, TimeProfile2>? closedCallback = null)
     {
         _defaultFocusSet = false;
 

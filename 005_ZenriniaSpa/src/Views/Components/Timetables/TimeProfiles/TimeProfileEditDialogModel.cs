@@ -29,19 +29,19 @@ public class TimeProfileEditDialogModel
     public TimeProfileEditDialogModel()
     {
         TimeProfile = new();
-        TimeProfileItems = Enumerable.Empty<TimeProfileItem>();
+        TimeProfileItems = Enumerable.Empty<TimeProfileItem2>();
     }
 
     public TimeProfileEditDialogModel(
-        TimeProfile timeProfile,
-        IEnumerable<TimeProfileItem> profileItems)
+        TimeProfile2 timeProfile,
+        IEnumerable<TimeProfileItem2> profileItems)
     {
         TimeProfile = timeProfile;
         TimeProfileItems = profileItems;
     }
 
-    public TimeProfile TimeProfile { init; get; }
-    public IEnumerable<TimeProfileItem> TimeProfileItems { init; get; }
+    public TimeProfile2 TimeProfile { init; get; }
+    public IEnumerable<TimeProfileItem2> TimeProfileItems { init; get; }
 
     public bool IsNewEntity => TimeProfile.Id == 0;
 
@@ -124,9 +124,9 @@ public class TimeProfileEditDialogModel
     /// tag is neither a group nor a timetable, leaves that schedule unset. SingleOrDefault throws
     /// if two time items share one value.
     /// </summary>
-    public List<TimeProfileItem> GetNewProfileItems()
+    public List<TimeProfileItem2> GetNewProfileItems()
     {
-        var items = new List<TimeProfileItem>();
+        var items = new List<TimeProfileItem2>();
 
         foreach (var row in ProfileItemsDataRows)
         {
@@ -144,11 +144,11 @@ public class TimeProfileEditDialogModel
             {
                 // A group is checked before a single timetable, so each schedule gets at most one
                 // of the two ids.
-                if (timeItemWorkingDay.Tag is TimetablesGroup ts)
+                if (timeItemWorkingDay.Tag is TimetablesGroup2 ts)
                 {
                     item.IdTimetablesGroupWorkingDay = ts.Id;
                 }
-                else if (timeItemWorkingDay.Tag is Timetable t)
+                else if (timeItemWorkingDay.Tag is Timetable2 t)
                 {
                     item.IdTimetableWorkingDay = t.Id;
                 }
@@ -159,11 +159,11 @@ public class TimeProfileEditDialogModel
                 SingleOrDefault();
             if (timeItemBeforeHoliday != null)
             {
-                if (timeItemBeforeHoliday.Tag is TimetablesGroup ts)
+                if (timeItemBeforeHoliday.Tag is TimetablesGroup2 ts)
                 {
                     item.IdTimetablesGroupBeforeHoliday = ts.Id;
                 }
-                else if (timeItemBeforeHoliday.Tag is Timetable t)
+                else if (timeItemBeforeHoliday.Tag is Timetable2 t)
                 {
                     item.IdTimetableBeforeHoliday = t.Id;
                 }
@@ -174,11 +174,11 @@ public class TimeProfileEditDialogModel
                 .SingleOrDefault();
             if (timeItemHoliday != null)
             {
-                if (timeItemHoliday.Tag is TimetablesGroup ts)
+                if (timeItemHoliday.Tag is TimetablesGroup2 ts)
                 {
                     item.IdTimetablesGroupHoliday = ts.Id;
                 }
-                else if (timeItemHoliday.Tag is Timetable t)
+                else if (timeItemHoliday.Tag is Timetable2 t)
                 {
                     item.IdTimetableHoliday = t.Id;
                 }

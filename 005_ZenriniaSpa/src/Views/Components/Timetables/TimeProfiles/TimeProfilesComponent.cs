@@ -107,12 +107,12 @@ public sealed partial class
                     break;
                 }
                 // Nuevo
-                case GridCommandType.New:
+                case GridCommandType.Add:
                 {
                     // Obtener nueva entidad para edición
                     var newItemForEdit = ViewModel.GetNewItemForEdit();
                     // Abrir ventana de edición
-                    OpenEditingWindow(newItemForEdit, Enumerable.Empty<TimeProfileItem>());
+                    OpenEditingWindow(newItemForEdit, Enumerable.Empty<TimeProfileItem2>());
                     break;
                 }
                 // Eliminar
@@ -160,7 +160,7 @@ public sealed partial class
     /// <summary>
     /// Does nothing if the dialog reference is not yet set.
     /// </summary>
-    private void OpenEditingWindow(TimeProfile entity, IEnumerable<TimeProfileItem> profileItems)
+    private void OpenEditingWindow(TimeProfile2 entity, IEnumerable<TimeProfileItem2> profileItems)
         => EditDialog?.Show(entity, profileItems);
 
     #region "Procesos"

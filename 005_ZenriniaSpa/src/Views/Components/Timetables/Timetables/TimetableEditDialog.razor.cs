@@ -68,7 +68,7 @@ public partial class TimetableEditDialog : ComponentBase
         timetableData.PrepareForSave();
 
         var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Save,
+            RequestedOperationType.Processing,
             async () =>
             {
                 Model.Timetable = await TimetablesState.SaveEntityAsync(Model.Timetable, timetableData);
@@ -77,7 +77,7 @@ public partial class TimetableEditDialog : ComponentBase
 
         if (result is not null) return;
 
-        CloseAndNotify(DialogClosedResult.OkChanges);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -114,7 +114,7 @@ public partial class TimetableEditDialog : ComponentBase
         TimetableData? timetabledata = null;
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.DownloadData,
+            RequestedOperationType.LoadingData,
             async () =>
             {
                 timetable = await TimetablesState.GetEntityAsync(idTimetable, false);
@@ -135,14 +135,14 @@ public partial class TimetableEditDialog : ComponentBase
         IdProvider.Reset();
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.DownloadData,
+            RequestedOperationType.LoadingData,
             async () =>
             {
                 Model = new TimetableEditDialogModel(timetable, timetableData);
 
                 var voices = await BaseVoicesState.GetEntitiesAsync();
-                Model.AbsenceVoices = voices.Where(o => o.VoiceType == BaseVoiceType2.AbsenceVoice).ToValueLabels(false);
-                Model.OvertimeVoices = voices.Where(o => o.VoiceType == BaseVoiceType2.OvertimeVoice).ToValueLabels(false);
+                Model.AbsenceVoices = voices.Where(o => o.VoiceType == BaseVoiceType2.Absence).ToValueLabels(false);
+                Model.OvertimeVoices = voices.Where(o => o.VoiceType == BaseVoiceType2.Overtime).ToValueLabels(false);
 
                 var customProfiles = await CustomComputationProfileState.GetEntitiesAsync();
                 Model.CustomComputationProfiles = customProfiles.ToValueLabels();

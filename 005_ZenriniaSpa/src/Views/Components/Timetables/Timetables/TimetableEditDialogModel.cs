@@ -15,11 +15,11 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
     /// </summary>
     public TimetableEditDialogModel()
     {
-      Timetable     = new Gallerio.Zenrinia.DomainModel.Timetables.Timetable();
+      Timetable     = new Gallerio.Zenrinia.DomainModel.Timetables.Timetable2();
       TimetableData = new TimetableData();
     }
 
-    public TimetableEditDialogModel(Gallerio.Zenrinia.DomainModel.Timetables.Timetable timetable, TimetableData timetableData)
+    public TimetableEditDialogModel(Gallerio.Zenrinia.DomainModel.Timetables.Timetable2 timetable, TimetableData timetableData)
     {
       this.Timetable     = timetable;
       this.TimetableData = timetableData;
@@ -31,7 +31,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
     /// </summary>
     public bool IsNewEntity => this.Timetable.Id == 0L;
 
-    public Gallerio.Zenrinia.DomainModel.Timetables.Timetable Timetable { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Timetables.Timetable2 Timetable { get; set; }
 
     public TimetableData TimetableData { get; set; }
 

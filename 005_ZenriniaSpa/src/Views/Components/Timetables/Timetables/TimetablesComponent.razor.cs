@@ -88,14 +88,14 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
               OpenEditingWindow(timetableForEdit, timetableData);
               break;
             }
-          case GridCommandType.New:
+          case GridCommandType.Add:
             {
               var newTimetableForEdit = ViewModel.GetNewItemForEdit();
               var newTimetableData = new Gallerio.Zenrinia.Data.Timetables.TimetableData();
               OpenEditingWindow(newTimetableForEdit, newTimetableData);
               break;
             }
-          case GridCommandType.DeleteSelection:
+          case GridCommandType.Delete:
             {
               var idTimetables = JsGrid.GetSelectedIds();
               ViewModel.DeleteItems(idTimetables);
@@ -134,7 +134,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
       return Task.CompletedTask;
     }
 
-    private void OpenEditingWindow(Gallerio.Zenrinia.DomainModel.Timetables.Timetable entity, Gallerio.Zenrinia.Data.Timetables.TimetableData timetableData)
+    private void OpenEditingWindow(Gallerio.Zenrinia.DomainModel.Timetables.Timetable2 entity, Gallerio.Zenrinia.Data.Timetables.TimetableData timetableData)
     {
       EditDialog?.Show(entity, timetableData);
     }

@@ -18,7 +18,7 @@ using Zenrinia.Spa.ViewModels;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 {
-  public class TimetablesComponentViewModel : BaseSharedStateGridViewModel<TimetableDataView, Gallerio.Zenrinia.DomainModel.Timetables.Timetable>
+  public class TimetablesComponentViewModel : BaseSharedStateGridViewModel<TimetableDataView, Gallerio.Zenrinia.DomainModel.Timetables.Timetable2>
   {
     private readonly BaseVoicesSharedStateService _baseVoicesState;
     private readonly CustomComputationProfilesSharedStateService _customComputationProfileState;

@@ -137,7 +137,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.TimetablesGroups
 
             // The save runs inside RunWaitAndCatchAsync, and a non-null return is treated as
             // failure, so the dialog stays open with its edits instead of closing with Ok.
-            var loading = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Read, async () =>
+            var loading = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await SaveTimetablesGroupAsync();
             }, null);
@@ -145,7 +145,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.TimetablesGroups
             if (loading != null)
                 return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -66,7 +66,7 @@ public sealed class TimetablesGroupsComponent : ComponentBase, IDisposable
         {
             switch (args.CommandType)
             {
-                case GridCommandType.CopyRow:
+                case GridCommandType.Copy:
                     var idForCopy = JsGrid.GetSingleSelectedId();
                     var timetablesGroupCopy = ViewModel.GetItemAsCopy(idForCopy);
                     var groupItemsCopy = await ViewModel.GetTimetablesGroupItemsAsync(idForCopy);
@@ -81,19 +81,19 @@ public sealed class TimetablesGroupsComponent : ComponentBase, IDisposable
                     OpenEditingWindow(timetablesGroupCopy, groupItemsCopy);
                     break;
 
-                case GridCommandType.EditRow:
+                case GridCommandType.Edit:
                     var idForEdit = JsGrid.GetSingleSelectedId();
                     var timetablesGroupForEdit = ViewModel.GetItemForEdit(idForEdit);
                     var groupItems = await ViewModel.GetTimetablesGroupItemsAsync(idForEdit);
                     OpenEditingWindow(timetablesGroupForEdit, groupItems);
                     break;
 
-                case GridCommandType.AddNewRow:
+                case GridCommandType.Add:
                     var newEntity = ViewModel.GetNewItemForEdit();
                     OpenEditingWindow(newEntity, Enumerable.Empty<TimetablesGroupItem2>());
                     break;
 
-                case GridCommandType.DeleteRows:
+                case GridCommandType.Delete:
                     var ids = JsGrid.GetSelectedIds();
                     ViewModel.DeleteItems(ids);
                     break;

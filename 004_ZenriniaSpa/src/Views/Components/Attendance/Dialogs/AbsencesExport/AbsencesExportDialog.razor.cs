@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Views.Models.Util;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 

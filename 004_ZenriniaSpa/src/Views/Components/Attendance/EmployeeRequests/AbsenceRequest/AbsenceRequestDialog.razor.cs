@@ -8,7 +8,6 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceReque
     using Microsoft.Extensions.Logging;
     using Gallerio.Zenrinia.Data.Attendance.Totalizers;
     using Gallerio.Zenrinia.DomainModel.Attendance;
-    using Gallerio.Zenrinia.DomainModel.Common;
     using Gallerio.Zenrinia.DomainModel.Companies;
     using Gallerio.Zenrinia.Model;
     using Zenrinia.Commons.Collections;

@@ -15,6 +15,8 @@ using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Bases.Validation;
+using ClockingDirectionType = Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2;
+using EmployeeRequest = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequest2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
 

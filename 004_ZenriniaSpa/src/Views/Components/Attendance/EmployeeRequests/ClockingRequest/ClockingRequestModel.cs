@@ -2,6 +2,9 @@ using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
+using ClockingDirectionType = Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2;
+using Company = Gallerio.Zenrinia.DomainModel.Companies.Company2;
+using EmployeeRequest = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequest2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
 

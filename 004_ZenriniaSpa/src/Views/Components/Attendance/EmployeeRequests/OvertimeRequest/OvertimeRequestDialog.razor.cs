@@ -115,7 +115,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
             // A new request starts from the target employee and the overtime type; an existing one
             // is copied so its Id and other fields carry over.
             var employeeRequest = Model.SourceRequest == null
-                ? new EmployeeRequest2 { IdEmployee = _idTargetEmployee, RequestType = EmployeeRequestType2.OvertimeRequest }
+                ? new EmployeeRequest2 { IdEmployee = _idTargetEmployee, RequestType = EmployeeRequestType2.Overtime }
                 : Model.SourceRequest.ShallowCopy();
 
             employeeRequest.IdEmployee = _idTargetEmployee;
@@ -126,7 +126,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
             employeeRequest.DateTime2 = Model.DateEnd != null ? Model.DateEnd.GetValueOrDefault() : UtilDateTime.ZeroDateTime;
             employeeRequest.IdVoice = Model.IdVoice;
             employeeRequest.Notes = Model.Notes;
-            employeeRequest.RequestType = EmployeeRequestType2.OvertimeRequest;
+            employeeRequest.RequestType = EmployeeRequestType2.Overtime;
             // TotalTime holds the duration in its time of day only, e.g. 02:30 gives 150 minutes,
             // so it stays under 24 hours.
             employeeRequest.Minutes = (int)Model.TotalTime.TimeOfDay.TotalMinutes;

@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
         public OvertimeRequestModel(Company2 company)
         {
             Company = company;
-            var acceptanceTimes = company.GetEmployeeRequestsAcceptanceTimes().GetAcceptanceTimesByRequestType(EmployeeRequestType2.OvertimeRequest);
+            var acceptanceTimes = company.GetEmployeeRequestsAcceptanceTimes().GetAcceptanceTimesByRequestType(EmployeeRequestType2.Overtime);
             var minimumBackwardsStartTime = acceptanceTimes.BackwardsStartTime;
             if (minimumBackwardsStartTime > TimeSpan.Zero)
             {

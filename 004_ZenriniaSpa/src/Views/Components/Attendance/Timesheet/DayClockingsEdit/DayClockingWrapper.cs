@@ -37,11 +37,11 @@ internal class DayClockingWrapper
 
     public bool ClockingDirectionEnter
     {
-        get { return SourceClocking.SourceDirection == ClockingDirectionType2.Entry; }
+        get { return SourceClocking.SourceDirection == ClockingDirectionType2.In; }
         set
         {
             SourceClocking.SourceDirection =
-                value ? ClockingDirectionType2.Entry : ClockingDirectionType2.Exit;
+                value ? ClockingDirectionType2.In : ClockingDirectionType2.Out;
             SourceClocking.FinalDirection = SourceClocking.SourceDirection;
         }
     }

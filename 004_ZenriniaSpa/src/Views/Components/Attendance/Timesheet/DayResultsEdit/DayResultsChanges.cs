@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using CurrentResult = Gallerio.Zenrinia.DomainModel.Attendance.CurrentResult2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
 

@@ -1,5 +1,4 @@
 using FluentValidation;
-using Zenrinia.Commons.Standard;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Spa.Resources;
 

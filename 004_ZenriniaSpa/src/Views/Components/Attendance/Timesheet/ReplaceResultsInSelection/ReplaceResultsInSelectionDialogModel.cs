@@ -1,6 +1,7 @@
 using Zenrinia.Commons.Collections;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Spa.Extensions;
+using BaseVoice = Gallerio.Zenrinia.DomainModel.Attendance.BaseVoice2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
 

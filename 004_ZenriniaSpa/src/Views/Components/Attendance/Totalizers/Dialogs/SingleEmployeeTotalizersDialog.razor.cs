@@ -20,6 +20,7 @@ using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Window;
 using Telerik.Blazor.Components;
+using Employee = Gallerio.Zenrinia.DomainModel.Companies.Employee2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Totalizers.Dialogs
 {

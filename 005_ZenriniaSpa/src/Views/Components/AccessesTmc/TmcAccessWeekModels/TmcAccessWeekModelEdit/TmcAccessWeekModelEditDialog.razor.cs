@@ -159,7 +159,7 @@ public sealed partial class TmcAccessWeekModelEditDialog : IDisposable
             {
                 // The Data command opens the editor on a copy of the selected item, so it is added
                 // as a new slot rather than changing the original.
-                case GridCommandType.Data:
+                case GridCommandType.Copy:
                     var idItem = JsGrid.GetSingleSelectedId();
                     OpenEditingWindow(ViewModel.GetItemAsCopy(idItem));
                     break;
@@ -169,7 +169,7 @@ public sealed partial class TmcAccessWeekModelEditDialog : IDisposable
                     OpenEditingWindow(ViewModel.GetItemForEdit(id));
                     break;
 
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     var entity = ViewModel.GetNewItemForEdit();
                     // IdItem zenrinial negativo para nuevos
                     _nextIdNewItem--;
@@ -200,12 +200,12 @@ public sealed partial class TmcAccessWeekModelEditDialog : IDisposable
 
         // Guardar el modelo principal usando el state
         if (await Commons.ApplicationStateFacade
-                        .RunWaitAndCatchAsync(RequestedOperationType.Updating,
+                        .RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                               async () => await TmcAccessWeekModelsState.SaveEntityAsync(Model.TmcAccessWeekModel)) is
             not null) return;
 
         // Notificar cambios y cerrar
-        CloseAndNotify(DialogClosedResult.Accepted);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -37,7 +37,7 @@ public class TmcAccessWeekModelItemsComponentViewModel : BaseGridViewModel<TmcAc
             return;
         }
 
-        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.ReadData, async () =>
+        await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             TmcAccessWeekModel? tmcAccesses = await _tmcAccessWeekModelsState.GetEntityAsync(_idTmcAccessWeekModel);
             if (tmcAccesses != null)

@@ -208,7 +208,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels.TmcAcces
 
             // The returned task is not awaited, so any exception thrown by the callback is not
             // observed here.
-            CloseAndNotifyAsync(DialogClosedResult.Ok);
+            CloseAndNotifyAsync(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -38,7 +38,7 @@ public class ActionProcessingComputeComponent : ComponentBase {
             _firstLoad = false;
             ProcessingComputeDialog.Show(IdEmployees, res => {
                 // Tasks created
-                if (res == DialogClosedResult.Yes) {
+                if (res == DialogClosedResult.Saved) {
                     Commons.ApplicationStateFacade.ShowToastComputationSentToQueue();
                 }
 
@@ -100,7 +100,7 @@ public class ActionProcessingRecalculateComponent : ComponentBase {
     /// RunWaitAndCatchAsync skips the toast, so the toast only follows a call that returned null.
     /// </summary>
     private async void PerformRecalculate() {
-        if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.CreateTasks,
+        if (await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => {
                     await TaskRpc.CreateTaskRecalculationEmployeesAsync(Commons.AppContext.IdCompany, IdEmployees);
                 }) is not null) {

@@ -141,7 +141,7 @@ public class ProcessingComputeDialog : ComponentBase {
       return;
     }
 
-    var err = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () => {
+    var err = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
       await TaskRpc.CreateTaskComputeDaysAsync(Commons.AppContext.IdCompany, _idEmployees, Model.FromDate.Value, Model.ToDate.Value, true);
     });
 
@@ -150,7 +150,7 @@ public class ProcessingComputeDialog : ComponentBase {
       return;
     }
 
-    await CloseAndNotifyAsync(DialogClosedResult.OK);
+    await CloseAndNotifyAsync(DialogClosedResult.Saved);
   }
 
   private void HandleCancelButtonClicked() {

@@ -116,7 +116,7 @@ public class BaseVoiceEditDialog : ComponentBase
 
         // Save data given by user
 
-        if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Generic, async () =>
+        if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await BaseVoicesState.SaveEntityAsync(Model.BaseVoice);
             }) != null)
@@ -126,7 +126,7 @@ public class BaseVoiceEditDialog : ComponentBase
 
         // Close dialog
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

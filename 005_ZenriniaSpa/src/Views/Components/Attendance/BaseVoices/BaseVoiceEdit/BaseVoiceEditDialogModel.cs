@@ -23,8 +23,8 @@ namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit
             var voiceUnitTypeLabels = UtilAppLocalization.GetEnumTranslationLabels<VoiceUnitType2>();
             // Fixed-hours overtime is counted only in Number; every other type uses any unit
             // except Number.
-            _nonNumericVoiceUnitTypes = voiceUnitTypeLabels.Where(o => o.Value != VoiceUnitType2.Number).ToArray();
-            _numericVoiceUnitTypes = voiceUnitTypeLabels.Where(o => o.Value == VoiceUnitType2.Number).ToArray();
+            _nonNumericVoiceUnitTypes = voiceUnitTypeLabels.Where(o => o.Value != VoiceUnitType2.Numeric).ToArray();
+            _numericVoiceUnitTypes = voiceUnitTypeLabels.Where(o => o.Value == VoiceUnitType2.Numeric).ToArray();
         }
 
         public BaseVoice2 BaseVoice => _baseVoice;
@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit
         public bool IsAbsenceVoice => _baseVoice.VoiceType == BaseVoiceType2.Absence;
         public bool IsOvertimeVoice => _baseVoice.VoiceType == BaseVoiceType2.Overtime;
 
-        public IEnumerable<TypedValueLabelItem<VoiceUnitType2>> VoiceUnitTypes => _baseVoice.VoiceType == BaseVoiceType2.FixedHoursOvertime ? _numericVoiceUnitTypes : _nonNumericVoiceUnitTypes;
+        public IEnumerable<TypedValueLabelItem<VoiceUnitType2>> VoiceUnitTypes => _baseVoice.VoiceType == BaseVoiceType2.Numeric ? _numericVoiceUnitTypes : _nonNumericVoiceUnitTypes;
 
         #region Data fields
 
@@ -46,13 +46,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit
             {
                 // True only when the change crosses into or out of FixedHoursOvertime; moves
                 // between other types keep the chosen unit.
-                var typeChanged = value == BaseVoiceType2.FixedHoursOvertime ^ _baseVoice.VoiceType == BaseVoiceType2.FixedHoursOvertime;
+                var typeChanged = value == BaseVoiceType2.Numeric ^ _baseVoice.VoiceType == BaseVoiceType2.Numeric;
 
                 _baseVoice.VoiceType = value;
 
                 // The report flag is kept for Voice and FixedHoursOvertime, though the checkbox is
                 // enabled only for Voice.
-                if (value != BaseVoiceType2.Voice && value != BaseVoiceType2.FixedHoursOvertime)
+                if (value != BaseVoiceType2.Presence && value != BaseVoiceType2.Numeric)
                 {
                     _baseVoice.PrintOnAttendancesReport = false;
                 }
@@ -71,12 +71,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit
                 {
                     // Resets the unit so it stays inside the list VoiceUnitTypes now offers, e.g.
                     // Hours becomes Number on switching to fixed-hours overtime.
-                    _baseVoice.ComputingType = value == BaseVoiceType2.FixedHoursOvertime ? VoiceUnitType2.Number : VoiceUnitType2.Hours;
+                    _baseVoice.ComputingType = value == BaseVoiceType2.Numeric ? VoiceUnitType2.Numeric : VoiceUnitType2.AsHours;
                 }
 
             }
         }
-        public bool PrintOnAttendancesReportEnabled => _baseVoice.VoiceType == BaseVoiceType2.Voice;
+        public bool PrintOnAttendancesReportEnabled => _baseVoice.VoiceType == BaseVoiceType2.Presence;
         public bool UseForAbsenceRequestsEnabled => _baseVoice.VoiceType == BaseVoiceType2.Absence;
         public bool UseForOvertimeRequestsEnabled => _baseVoice.VoiceType == BaseVoiceType2.Overtime;
 

@@ -188,14 +188,14 @@ public class PlannedTimeEditDialog: ComponentBase
             return;
 
 		// A non-null result means the save failed and was handled, so the dialog must not close.
-		if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingEntity, async () =>
+		if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
 		    { 
 		        await PlannedTimeRpc.SavePlannedTimeAsync(Model.PlannedTime);
 		    }) 
             is not null)
 		    return;
 
-	    CloseAndNotify(DialogClosedResult.Ok);
+	    CloseAndNotify(DialogClosedResult.Saved);
 	}
 
 	/// <summary>

@@ -252,7 +252,7 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
 
         int generatedCount = 0;
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Saving, async () => { generatedCount = await PlannedTimeRpc.GeneratePlannedTimesAsync(args); });
+            RequestedOperationType.Processing, async () => { generatedCount = await PlannedTimeRpc.GeneratePlannedTimesAsync(args); });
 
         // No records generated
         if (generatedCount == 0)

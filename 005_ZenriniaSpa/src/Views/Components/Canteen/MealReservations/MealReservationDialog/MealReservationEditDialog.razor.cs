@@ -68,7 +68,7 @@ public sealed partial class MealReservationEditDialog : ComponentBase
             // deleted even when other fields would fail validation, and the dialog closes as OpOk.
             await MealReservationRpc.DeleteMealReservationsAsync(new[] { Model.MealReservation.Id });
 
-            CloseAndNotify(DialogClosedResult.OpOk); 
+            CloseAndNotify(DialogClosedResult.Saved); 
 
             return;
         }
@@ -108,7 +108,7 @@ public sealed partial class MealReservationEditDialog : ComponentBase
 
         // All saves run in one guarded call. If one throws, the remaining saves are skipped and
         // the dialog stays open, but saves that already finished are not undone.
-        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             foreach (var (mealReservation, mealReservationItems) in toSaveItems)
             {
@@ -121,7 +121,7 @@ public sealed partial class MealReservationEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.OpOk);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -132,14 +132,14 @@ public sealed partial class MealReservationEditDialog : ComponentBase
 
         if (justVerifyModelEquals)
         {
-            CloseAndNotify(DialogClosedResult.OpCancel);
+            CloseAndNotify(DialogClosedResult.Cancel);
 
             return;
         }
 
         AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
         {
-            CloseAndNotify(DialogClosedResult.OpCancel);
+            CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 

@@ -57,7 +57,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
 
             // Any hierarchy other than Primary is treated as the second one, and ApplyChanges
             // writes back with the same split.
-            if (hierarchy == EmployeesHyerarchy2.Primary)
+            if (hierarchy == EmployeesHyerarchy2.Main)
             {
                 IsSupervisor = employee.IsSupervisor;
                 IdSubstitute = employee.IdSubstituteWhenResponsible;
@@ -89,7 +89,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
         /// </summary>
         public void ApplyChanges()
         {
-            if (_hierarchy == EmployeesHyerarchy2.Primary)
+            if (_hierarchy == EmployeesHyerarchy2.Main)
             {
                 _employee.IsSupervisor = IsSupervisor;
                 _employee.IdSubstituteWhenResponsible = IdSubstitute;
@@ -134,7 +134,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
         /// </summary>
         private async void ConfirmDialog()
         {
-            bool hasErrors = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            bool hasErrors = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // The changes must be applied before saving, because SaveEntityAsync receives the
                 // source employee itself.
@@ -146,7 +146,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -192,7 +192,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
                 .ToList();
 
             // Necessario per poter riproporre anche un dipendente che potrebbe non essere attivo a causa della data di fine rapporto
-            long? idSubstituteResponsible = hierarchy == EmployeesHyerarchy2.Primary
+            long? idSubstituteResponsible = hierarchy == EmployeesHyerarchy2.Main
                 ? editingEmployee.IdSubstituteWhenResponsible
                 : editingEmployee.IdSubstituteWhenResponsible2;
 

@@ -29,7 +29,7 @@ public partial class EmployeesHierarchyExportDialog
         if (!Validator.Context.Validate())
             return;
 
-        CloseAndNotify(Dialogs.DialogClosedResult.Ok);
+        CloseAndNotify(Dialogs.DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -55,7 +55,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit
             if (!_defaultFocusSet)
             {
                 _defaultFocusSet = true;
-                CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("name")}", skipHandleEvent: false);
+                CommonsJs.FocusInputFromBlazor($"#{IdProvider.GetId("name")}", selectContent: false);
             }
         }
 
@@ -67,7 +67,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit
 
             // A non-null result means the save did not complete cleanly. In that case the dialog
             // stays open with the entered data so the user can retry.
-            var relatedOperations = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Insert, async () =>
+            var relatedOperations = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await DocumentRulesState.SaveEntityAsync(Model.DocumentRule);
             });
@@ -85,11 +85,11 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit
             // An unmodified form closes straight away without asking for confirmation.
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Canceled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmCallback: () => CloseAndNotify(DialogClosedResult.Canceled));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmCallback: () => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         private void CloseAndNotify(DialogClosedResult result)

@@ -13,7 +13,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit
         /// The array holds AssignToDocumentCategory, a value the dialog markup throws on when
         /// selected.
         /// </summary>
-        public IEnumerable<TypedValueLabelItem<DocumentRuleType>> RuleTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels(new[] { DocumentRuleType.AssignToDocumentCategory });
+        public IEnumerable<TypedValueLabelItem<DocumentRuleType>> RuleTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels(new[] { DocumentRuleType.AssignToCategory });
         
         public IEnumerable<TypedValueLabelItem<DocumentToEmployeeAssociationMode>> EmployeeAssociationModes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<DocumentToEmployeeAssociationMode>();
         

@@ -100,7 +100,7 @@ public class DocumentEditDialog : ComponentBase
 
 				_defaultFocusSet = true;
 
-				CommonsJs.FocusInputFromBlazor( $"#{IdProvider.GetId( "name" )}", selectText: true );
+				CommonsJs.FocusInputFromBlazor( $"#{IdProvider.GetId( "name" )}", selectContent: true );
 			}
 
 		#endregion
@@ -146,7 +146,7 @@ public class DocumentEditDialog : ComponentBase
 			// The save runs through RunWaitAndCatchAsync. A non-null result means the operation
 			// did not complete, so the dialog stays open with the user's edits intact. It closes
 			// with Ok only when the result is null.
-			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 			{
 				var assignments = Model.GetAssignments();
 
@@ -167,7 +167,7 @@ public class DocumentEditDialog : ComponentBase
 				});
 			}) is not null) return;
 
-			CloseAndNotify( DialogClosedResult.Ok );
+			CloseAndNotify( DialogClosedResult.Saved );
 		}
 
 

@@ -50,7 +50,7 @@ public partial class EmployeesTimesPlanningExcelReportDialog : ComponentBase
         // downloaded.
         _ticketResult = null;
         await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.RunExportTask,
+            RequestedOperationType.Processing,
             async () => { _ticketResult = await GenerateExcelFileAsync(); });
 
         // The dialog closes with Ok even when no ticket came back, so callers cannot treat Ok as

@@ -466,7 +466,7 @@ public class PayExportComponent : ComponentBase
         PayFileFormatOptions? options = null;
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Reading,
+            RequestedOperationType.LoadingData,
             async() =>
             {
                 options = await PayFileExportRpc.GetPayFileFormatOptionsAsync(AppCommons.AppContext.IdCompany);
@@ -484,7 +484,7 @@ public class PayExportComponent : ComponentBase
             true,
             async(DialogResult result, string value) =>
             {
-                if (result == DialogResult.Confirm)
+                if (result == DialogResult.Ok)
                 {
                     options.Options = value;
 
@@ -588,7 +588,7 @@ public class PayExportComponent : ComponentBase
         // --- Custom configurations --- //
 
         var list = await CustomConfigurationsState.GetByTypeAndOwnerAsync(
-            CustomConfigurationType.PayFileExportFormat,
+            CustomConfigurationType.PayExportFormat,
             AppCommons.AppContext.IdCompaniesGroup,
             AppCommons.AppContext.IdCompany
         );

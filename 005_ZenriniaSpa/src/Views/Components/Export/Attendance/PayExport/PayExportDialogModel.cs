@@ -35,7 +35,7 @@ public class PayExportDialogModel
 
 	public PayExportDialogModel()
 	{
-		PayFileFormats = UtilAppLocalization.GetEnumTranslationLabels(new[] { PayFileFormat.None });
+		PayFileFormats = UtilAppLocalization.GetEnumTranslationLabels(new[] { PayFileFormat.Undefined });
 		SetFileNameFromSelectedFormat();
 	}
 	/// <summary>
@@ -65,7 +65,7 @@ public class PayExportDialogModel
 
 			_payFileFormatSelected = value;
 			// Reset CustomPayFormat if selected PayFileFormatSelected is different from CustomPayFileFormat
-			if ( _payFileFormatSelected != PayFileFormat.CustomPayFileFormat )
+			if ( _payFileFormatSelected != PayFileFormat.Custom )
 			{
 				// A stale id here would otherwise satisfy AtLeastOneCodeOrConfigurationSelected.
 				IdCustomPayFormat = null;
@@ -83,7 +83,7 @@ public class PayExportDialogModel
 	public bool CanSetExportPayCode1 => IdPayExportConfiguration is null or <= 0;
 	public bool CanSetExportPayCode2 => IdPayExportConfiguration is null or <= 0;
 
-	public bool CustomPayFormatSelectionEnabled => PayFileFormatSelected == PayFileFormat.CustomPayFileFormat;
+	public bool CustomPayFormatSelectionEnabled => PayFileFormatSelected == PayFileFormat.Custom;
 
 	/// <summary>
 	/// A null IdCustomPayFormat compares as false here.
@@ -105,19 +105,19 @@ public class PayExportDialogModel
 			// Guess a filename according to selected PayFileFormat
 			switch ( PayFileFormatSelected )
 			{
-				case PayFileFormat.Catering:
+				case PayFileFormat.ZucchettiTrripwXml:
 					Filename = "TRRIPW.xml";
 
 					break;
 
-				case PayFileFormat.CsvAicox:
+				case PayFileFormat.TeamSystemRilPre:
 					Filename = "DATIRIL.TXT";
 
 					break;
 			}
 		}
 
-		if ( _payFileFormatSelected == PayFileFormat.Rlight )
+		if ( _payFileFormatSelected == PayFileFormat.Seac )
 		{
 			// Pay code, then the month and two-digit year of FromDate: pay code "AB" with FromDate
 			// in month 3 of 2024 gives "ABRLIGHT0324.SEQ". Later FromDate changes do not update

@@ -15,7 +15,7 @@ public class PayExportDialogModelValidator : AbstractValidator<PayExportDialogMo
 		RuleFor(data => data.Filename).AddValidateFilename(true);
 
 		RuleFor(data => data.PayFileFormatSelected)
-			.Must(v => v != PayFileFormat.None)
+			.Must(v => v != PayFileFormat.Undefined)
 			.WithMessage(_ => MainStrings.PayExportDialog_ValidationPayFileFormatRequired);
 
 		// Reuses the format-required message, since a custom format without a configuration counts
@@ -35,7 +35,7 @@ public class PayExportDialogModelValidator : AbstractValidator<PayExportDialogMo
 
 	private static bool ValidateCustomPayFormat(PayExportDialogModel model, long? idCustomPayFormat)
 	{
-		if ( model.PayFileFormatSelected == PayFileFormat.CustomPayFileFormat )
+		if ( model.PayFileFormatSelected == PayFileFormat.Custom )
 		{
 			// A null id fails because the lifted comparison is false.
 			return idCustomPayFormat > 0;

@@ -64,7 +64,7 @@ public partial class EmployeeCourseAssignDialog
 		var results = Enumerable.Empty<EmployeeCourse2>();
 
 		var runExceptionHandled = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-			RequestedOperationType.Saving,
+			RequestedOperationType.Processing,
 			async () =>
 			{
 				results = await AssignCoursesAsync();
@@ -73,7 +73,7 @@ public partial class EmployeeCourseAssignDialog
 
 		if (runExceptionHandled != null) { return; }
 
-		CloseAndNotify(DialogClosedResult.Ok, results);
+		CloseAndNotify(DialogClosedResult.Saved, results);
 	}
 
 	private void CancelDialog()

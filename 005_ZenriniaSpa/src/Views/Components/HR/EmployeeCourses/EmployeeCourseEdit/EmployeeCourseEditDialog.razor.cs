@@ -96,7 +96,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit
             // Save data
 
             var saveError = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Save,
+                RequestedOperationType.Processing,
                 async () =>
                     {
                         // Set new detail IDs to 0
@@ -116,7 +116,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit
                 return;
             }
 
-            this.CloseAndNotify(DialogClosedResult.AcceptChanges);
+            this.CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -124,11 +124,11 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit
             if (this.Validator.Context.IsModified())
             {
                 this.AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                    () => this.CloseAndNotify(DialogClosedResult.DiscardChanges));
+                    () => this.CloseAndNotify(DialogClosedResult.Cancel));
             }
             else
             {
-                this.CloseAndNotify(DialogClosedResult.DiscardChanges);
+                this.CloseAndNotify(DialogClosedResult.Cancel);
             }
         }
 
@@ -191,7 +191,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit
                 sourceCourse =
                     await this.CoursesSharedState.GetEntityAsync(employeeCourse.IdSourceCourse.Value, false);
 
-                if (sourceCourse.RenewalMode == CourseRenewalMode.Auto)
+                if (sourceCourse.RenewalMode == CourseRenewalMode.TrainingTime)
                 {
                     // If the course is configured with auto-renewal mode, load employee renewals
 
@@ -219,7 +219,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit
             // Load data
 
             await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.DataLoad,
+                RequestedOperationType.LoadingData,
                 async () =>
                     {
                         await LoadModelDataAsync(employeeCourse, employeeCourseSessions);

@@ -57,7 +57,7 @@ public class EmployeeCourseEditDialogModel
     /// <summary>
     /// Null when the default constructor was used, which hides renewals.
     /// </summary>
-    public bool ShowRenewals => SourceCourse?.RenewalMode == CourseRenewalMode.ONLY_FROM_COURSE;
+    public bool ShowRenewals => SourceCourse?.RenewalMode == CourseRenewalMode.TrainingTime;
 
     #endregion
 
@@ -128,6 +128,6 @@ public class EmployeeCourseEditDialogModel
 
     private void UpdateExpiryDate()
     {
-        EmployeeCourse2.UpdateExpiryDate(EmployeeCourse, Sessions, HasMultipleSessions);
+        EmployeeCourse2.UpdateExpiryDate(EmployeeCourse2, Sessions, HasMultipleSessions);
     }
 }

@@ -79,7 +79,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
 				{
 				_defaultFocusSet = true;
 
-				CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("code"), markAsForceFocusedState: true);
+				CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("code"), selectContent: true);
 				}
 			}
 
@@ -97,7 +97,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
 			// The remote call runs inside the application facade, which reports failure through
 			// its return value. A non-null result means the save failed: the dialog stays open
 			// with the user's input, and no close result is reported.
-			var op_error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Create, async () =>
+			var op_error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 				{
 				// Limitations and prescriptions share one attribute type and go to the service as
 				// one list.
@@ -128,7 +128,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
 			if (op_error != null)
 				return;
 
-			CloseAndNotify(DialogClosedResult.Ok);
+			CloseAndNotify(DialogClosedResult.Saved);
 			}
 
 		private void CancelDialog()

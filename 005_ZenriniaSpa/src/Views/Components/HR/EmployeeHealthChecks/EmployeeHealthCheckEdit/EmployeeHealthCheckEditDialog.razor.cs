@@ -330,7 +330,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
             // Save. If error, return.
             //
 
-            var resultTuple = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async delegate
+            var resultTuple = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async delegate
             {
                 // Limitations and prescriptions are merged into one list for the save call. Both
                 // lists are always sent, even when HasPrescriptions or HasLimitations is unchecked
@@ -370,7 +370,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
             // Close.
             //
 
-            this.CloseAndNotify(DialogClosedResult.Ok);
+            this.CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

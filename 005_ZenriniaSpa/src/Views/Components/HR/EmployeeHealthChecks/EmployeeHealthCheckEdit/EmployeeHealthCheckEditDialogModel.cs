@@ -10,18 +10,18 @@ public class EmployeeHealthCheckEditDialogModel
     /// </summary>
     public EmployeeHealthCheckEditDialogModel()
     {
-        EmployeeHealthCheck = new EmployeeHealthCheck();
-        Prescriptions = Enumerable.Empty<EmployeeHealthCheckAttribute>();
-        Limitations = Enumerable.Empty<EmployeeHealthCheckAttribute>();
+        EmployeeHealthCheck = new EmployeeHealthCheck2();
+        Prescriptions = Enumerable.Empty<EmployeeHealthCheckAttribute2>();
+        Limitations = Enumerable.Empty<EmployeeHealthCheckAttribute2>();
     }
 
-    public EmployeeHealthCheckEditDialogModel(EmployeeHealthCheck employeeHealthCheck,
-        IEnumerable<EmployeeHealthCheckAttribute> employeeHealthCheckAttributes,
-        IEnumerable<SanitaryAttribute> sanitaryAttributes)
+    public EmployeeHealthCheckEditDialogModel(EmployeeHealthCheck2 employeeHealthCheck,
+        IEnumerable<EmployeeHealthCheckAttribute2> employeeHealthCheckAttributes,
+        IEnumerable<SanitaryAttribute2> sanitaryAttributes)
     {
         EmployeeHealthCheck = employeeHealthCheck;
-        var prescriptions = new List<EmployeeHealthCheckAttribute>();
-        var limitations = new List<EmployeeHealthCheckAttribute>();
+        var prescriptions = new List<EmployeeHealthCheckAttribute2>();
+        var limitations = new List<EmployeeHealthCheckAttribute2>();
         
         foreach (var attribute in employeeHealthCheckAttributes)
         {
@@ -47,9 +47,9 @@ public class EmployeeHealthCheckEditDialogModel
     }
 
     public long? IdEmployeeHealthCheckToRenew { get; set; }
-    public EmployeeHealthCheck EmployeeHealthCheck { get; init; }
-    public IEnumerable<EmployeeHealthCheckAttribute> Prescriptions { get; set; }
-    public IEnumerable<EmployeeHealthCheckAttribute> Limitations { get; set; }
+    public EmployeeHealthCheck2 EmployeeHealthCheck { get; init; }
+    public IEnumerable<EmployeeHealthCheckAttribute2> Prescriptions { get; set; }
+    public IEnumerable<EmployeeHealthCheckAttribute2> Limitations { get; set; }
     /// <summary>
     /// An Id of zero marks a check that has not been saved yet, so the dialog creates rather than
     /// edits.

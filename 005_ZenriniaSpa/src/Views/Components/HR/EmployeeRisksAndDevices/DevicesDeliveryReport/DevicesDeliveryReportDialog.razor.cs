@@ -114,7 +114,7 @@ public class DevicesDeliveryReportDialog : ComponentBase
     {
         if (!Validator.Context.Validate()) return;
 
-        await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Transient, async () =>
+        await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             // Null dates are passed as they are, leaving that end of the range open.
             var result = await HRReportRpc.PrintProtectionDevicesDeliveryReportAsync(Commons.AppContext.IdCompany, Model.IdEmployees, Model.FromDeliveryDate, Model.ToDeliveryDate);

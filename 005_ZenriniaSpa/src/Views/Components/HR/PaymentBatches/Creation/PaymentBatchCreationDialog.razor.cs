@@ -79,7 +79,7 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
                 return;
             }
 
-            var operationError = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () => {
+            var operationError = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
                 var paymentBatch = Model.PaymentBatch;
                 var paymentBathItems = Model.PaymentBatchItems;
 
@@ -112,17 +112,17 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Accepted);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog() {
             // Closing without edits skips the confirmation prompt. Otherwise the dialog only
             // closes if the user confirms discarding the changes.
             if (!Validator.Context.IsModified()) {
-                CloseAndNotify(DialogClosedResult.Canceled);
+                CloseAndNotify(DialogClosedResult.Cancel);
             } else {
                 GlobalDialogsState.ShowConfirmUnsavedChanges(() => {
-                    CloseAndNotify(DialogClosedResult.Canceled);
+                    CloseAndNotify(DialogClosedResult.Cancel);
                 });
             }
         }
@@ -178,7 +178,7 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
             // id the focus call uses in OnAfterRender.
             IdProvider.Reset();
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, async () => {
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {
                 await LoadModelDataAsync(idEmployees);
             });
 

@@ -101,7 +101,7 @@ public class PaymentBatchEditDialog : ComponentBase
 		}
 
 		// After a successful save the dialog stays open and the callback is not invoked.
-		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () => { await SaveChangesAsync(); });
+		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => { await SaveChangesAsync(); });
 	}
 
 	private void CancelDialog()
@@ -122,7 +122,7 @@ public class PaymentBatchEditDialog : ComponentBase
 		var        ticket = string.Empty;
 		IEnumerable<string> errors = Array.Empty<string>();
 		
-		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
 		{
 			// Unsaved edits are saved first so the server exports the batch as shown in the
 			// dialog, not the last stored version.
@@ -254,7 +254,7 @@ public class PaymentBatchEditDialog : ComponentBase
 		// The ids are reset before loading so that the description id matches the one asked for in
 		// OnAfterRender.
 		IdProvider.Reset();
-		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Load, async () => {  await LoadModelDataAsync(idPaymentBatch, forCopy); } );
+		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {  await LoadModelDataAsync(idPaymentBatch, forCopy); } );
 
 		// The callback is set and the dialog shown even if loading failed, in which case the
 		// dialog shows the previous or default model.

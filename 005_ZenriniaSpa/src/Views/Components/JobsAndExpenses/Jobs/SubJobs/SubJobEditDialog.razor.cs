@@ -87,7 +87,7 @@ public class SubJobEditDialog : ComponentBase
         {
             return;
         }
-        this.CloseAndNotify(DialogClosedResult.Ok);
+        this.CloseAndNotify(DialogClosedResult.Saved);
     }
     private void CancelDialog()
     {

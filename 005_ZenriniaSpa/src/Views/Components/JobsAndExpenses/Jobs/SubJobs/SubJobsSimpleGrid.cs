@@ -14,10 +14,10 @@ public partial class SubJobsSimpleGrid:ComponentBase {
 
     #region Parameters
     [Parameter]
-    public IEnumerable<Job> Entities { get; set; } = Enumerable.Empty<Job>();
+    public IEnumerable<Job2> Entities { get; set; } = Enumerable.Empty<Job2>();
 
     [Parameter]
-    public EventCallback<IEnumerable<Job>> EntitiesChanged { get; set; }
+    public EventCallback<IEnumerable<Job2>> EntitiesChanged { get; set; }
     #endregion
 
     #region Private Properties
@@ -27,7 +27,7 @@ public partial class SubJobsSimpleGrid:ComponentBase {
     /// ...) that cannot collide with stored positive Ids.
     /// </summary>
     private int _lastNewItemNegativeId;
-    private AsSimpleGrid<Job> Grid { get; set; } = default!;
+    private AsSimpleGrid<Job2> Grid { get; set; } = default!;
     #endregion
 
 
@@ -50,9 +50,9 @@ public partial class SubJobsSimpleGrid:ComponentBase {
         case GridCommandType.Add:
             OpenEditDialog(null);
             return;
-        case GridCommandType.Clone:
+        case GridCommandType.Copy:
             // With no selection the command does nothing.
-            Job? clone = Grid?.SelectedItem;
+            Job2? clone = Grid?.SelectedItem;
             if(clone == null) {
                 break;
             }
@@ -69,7 +69,7 @@ public partial class SubJobsSimpleGrid:ComponentBase {
             DeleteSelectedItem();
             return;
         case GridCommandType.Edit:
-            Job? itemToEdit = Grid?.SelectedItem;
+            Job2? itemToEdit = Grid?.SelectedItem;
             if(itemToEdit != null) {
                 // Edits go to a copy, so cancelling leaves the grid row untouched; accepted values
                 // are copied back in UpdateOrInsertItem.
@@ -80,7 +80,7 @@ public partial class SubJobsSimpleGrid:ComponentBase {
     }
 
     private void DeleteSelectedItem() {
-        Job? item = Grid?.SelectedItem;
+        Job2? item = Grid?.SelectedItem;
         if(item == null) {
             return;
         }
@@ -91,14 +91,14 @@ public partial class SubJobsSimpleGrid:ComponentBase {
 
 
 
-    private void UpdateOrInsertItem(Job item) {
+    private void UpdateOrInsertItem(Job2 item) {
         // SingleOrDefault throws if two items share an Id, so Ids must stay unique.
-        Job? existingItem = Entities.Where(o => o.Id == item.Id)
+        Job2? existingItem = Entities.Where(o => o.Id == item.Id)
             .SingleOrDefault();
         if(existingItem == null) {
             // Builds a new list instead of mutating, so the parent sees a new collection
             // reference.
-            List<Job> copy = Entities.ToList();
+            List<Job2> copy = Entities.ToList();
             copy.Add(item);
             Entities = copy;
         } else {
@@ -107,10 +107,10 @@ public partial class SubJobsSimpleGrid:ComponentBase {
         SortEntities();
     }
 
-    private void OpenEditDialog(Job? entity) {
+    private void OpenEditDialog(Job2? entity) {
         if(entity == null) {
             _lastNewItemNegativeId--;
-            entity = new Job {
+            entity = new Job2 {
                 Id = _lastNewItemNegativeId,
                 IdCompany = AppCommons.AppContext.IdCompany,
                 Level = 1,

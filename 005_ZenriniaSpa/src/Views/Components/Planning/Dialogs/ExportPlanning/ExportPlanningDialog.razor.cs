@@ -53,7 +53,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.Dialogs.ExportPlanning
             // A non-null result means the call failed; the dialog then stays open so the user can
             // retry or cancel.
             var operationApiFailed = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-               RequestedOperationType.Operation, async () =>
+               RequestedOperationType.Processing, async () =>
                {
                    await Task.CompletedTask;
                    var fileResult = await PlannedShiftRpc.ExportPlanningToExcelAsync(AppCommons.AppContext.IdCompany,
@@ -77,7 +77,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.Dialogs.ExportPlanning
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Confirmed);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -86,11 +86,11 @@ namespace Zenrinia.Spa.Views.Components.Planning.Dialogs.ExportPlanning
             // closes at once.
             if (Validator.Context.IsModified())
             {
-                AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => { CloseAndNotify(DialogClosedResult.Cancelled); });
+                AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => { CloseAndNotify(DialogClosedResult.Cancel); });
             }
             else
             {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
             }
         }
 

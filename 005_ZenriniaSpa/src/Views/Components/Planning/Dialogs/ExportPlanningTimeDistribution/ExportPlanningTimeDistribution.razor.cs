@@ -274,7 +274,7 @@ public partial class ExportPlanningTimeDistributionComponent
         
         // Failures in the RPC call are caught and reported by the facade. The method returns true
         // only when no exception was raised.
-        var notifyException = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving, async () =>
+        var notifyException = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             await this.CreateExportFileAsync();
         });

@@ -36,7 +36,7 @@ public partial class ExportPlanningTimeDistributionDialog
 
     private void ConfirmDialog() => ExportPlanningTimeDistributionComponent.ExportFileAsync();
 
-    private void CancelDialog() => CloseAndNotifyAsync(DialogClosedResult.Canceled);
+    private void CancelDialog() => CloseAndNotifyAsync(DialogClosedResult.Cancel);
 
     /// <summary>
     /// Hides first, so the window is already gone when the caller reacts to the result.

@@ -98,7 +98,7 @@ public partial class ExternalEmployeeSelectionDialog : ComponentBase
     {
         _callback = callback;
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Sidebar,
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                      async () =>
                                                                      {
                                                                          await SetupModelAsync(year, month);

@@ -80,7 +80,7 @@ public sealed partial class PlanningConfigurationSelectionDialog : ComponentBase
             Title = title;
         }
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Sidebar,
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                                                                      async () =>
                                                                      {
                                                                          await SetupModelAsync(idDefaultPlanningConfiguration);

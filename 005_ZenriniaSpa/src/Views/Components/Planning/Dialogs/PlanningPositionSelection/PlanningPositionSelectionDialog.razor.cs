@@ -45,7 +45,7 @@ public partial class PlanningPositionSelectionDialog : ComponentBase
         if (!Validator.Context.Validate())
             return;
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -76,7 +76,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
                 return;
 
             var state = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Saving, async () =>
+                RequestedOperationType.Processing, async () =>
                 {
                     // The configuration is saved first because a new one has no server Id yet; the
                     // rules below need that Id as their foreign key.
@@ -136,7 +136,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
         {
             PlanningRuleTypeSelectionDialog?.Show(null, (res, value) =>
             {
-                if (res.Result != DialogResult.OK) return;
+                if (res.Result != DialogResult.Ok) return;
                 
                 // The selection dialog returns an untyped value, cast here to the chosen rule
                 // type.
@@ -253,7 +253,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
             // generated Id.
             IdProvider.Reset();
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Loading, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await LoadModelDataAsync(planningConfiguration);
             });

@@ -106,7 +106,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.PlanningGenerati
                                                                              this.Model.IdSelectedPlanningConfiguration!.Value,
                                                                              this.Model.IdSelectedShiftModel!.Value);
 
-                this.CloseAndNotifyForRealTimePlanning(DialogClosedResult.Yes, taskGenerationResult);
+                this.CloseAndNotifyForRealTimePlanning(DialogClosedResult.Saved, taskGenerationResult);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
                 nameof(AnomalousShiftRow.EmployeeName)
             );
             
-            SetSortOrder(new FieldSort(nameof(AnomalousShiftRow.Day), FieldSortMode.Asc));
+            SetSortOrder(new FieldSort(nameof(AnomalousShiftRow.Day), FieldSortMode.Ascending));
         }
     }
 }

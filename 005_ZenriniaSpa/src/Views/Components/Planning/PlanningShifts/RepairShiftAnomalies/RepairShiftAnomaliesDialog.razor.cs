@@ -87,7 +87,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
         /// </summary>
         private async void HandleAutomaticAssignationButtonClicked()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Actualizacion, () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, () =>
             {
                 ViewModel.AssignAutomaticallyEmployeesToAnomalousShifts();
                 return Task.CompletedTask;
@@ -209,11 +209,11 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
         /// </summary>
         private async void ConfirmDialog()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Actualizacion, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await ViewModel.SaveAssignedShiftsAsync();
 
-                _callback?.Invoke(new(Dialogs.DialogResult.OK));
+                _callback?.Invoke(new(Dialogs.DialogResult.Ok));
                 Hide();
             });
         }
@@ -268,7 +268,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
            // latest caller of Show.
            _callback = callback;
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.CargaVista, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await ViewModel.InitDataAndLoadShiftRepairsData(idPlanningUnit, idPlanningSimulation, periodStart, periodEnd, idPlanningConfiguration);
                 // This is set only when the load completes without throwing. If the load fails,

@@ -46,7 +46,7 @@ public sealed partial class AvailabilityHoursEditDialog : ComponentBase, IDispos
   {
     // Preparamos el resultado para devolverlo al confirmarse el resultado
     var unavailableBandsPerWeekDay = SaveUnavailableHoursToDateTimeRanges();
-    CloseAndNotify(DialogClosedResult.Ok, unavailableBandsPerWeekDay);
+    CloseAndNotify(DialogClosedResult.Saved, unavailableBandsPerWeekDay);
   }
   
   private void CancelDialog()

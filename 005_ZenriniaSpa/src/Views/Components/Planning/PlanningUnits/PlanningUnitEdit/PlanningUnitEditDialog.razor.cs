@@ -504,7 +504,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitEdit
             Model.SaveSettingsToModel();
 
             var isSaveSuccess = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-                RequestedOperationType.Saving, async () =>
+                RequestedOperationType.Processing, async () =>
                 {
                     // Salvar la entidad
                     Model.PlanningUnit = await PlanningUnitsState.SaveEntityAsync(Model.PlanningUnit);
@@ -515,7 +515,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitEdit
                 return;
 
             // Ocultar el diálogo
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

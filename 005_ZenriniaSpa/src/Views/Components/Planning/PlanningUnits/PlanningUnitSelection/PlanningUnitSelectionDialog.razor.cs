@@ -14,7 +14,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitSelec
 
         private void ConfirmDialog()
         {
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -553,7 +553,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitsTree
             
             EditDialog.Show(planningUnit, (DialogClosedResult result, PlanningUnit2 data) =>
             {
-                if (result == DialogClosedResult.Ok)
+                if (result == DialogClosedResult.Saved)
                 {
                     // We just refresh the node
                     AddOrUpdateTreeNode(data);

@@ -210,7 +210,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit
             if (!await Validator.ValidateAsync())
                 return;
 
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Save, async () =>
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 // The saved entity replaces the edited one so the closed callback receives what
                 // the state service returned, for example the identifier assigned to a new model.
@@ -222,7 +222,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit
             if (error != null)
                 return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ public class ShiftModelItemEditDialog : Microsoft.AspNetCore.Components.Componen
         // The dialog stays open while validation fails, and no callback is raised.
         if (!await this.Validator.ValidateAsync()) return;
 
-        this.CloseAndNotify(DialogClosedResult.Added);
+        this.CloseAndNotify(DialogClosedResult.Saved);
     }
 
 
@@ -60,14 +60,14 @@ public class ShiftModelItemEditDialog : Microsoft.AspNetCore.Components.Componen
         // confirms discarding the changes.
         if (!this.Validator.Context.IsModified())
         {
-            this.CloseAndNotify(DialogClosedResult.Cancelled);
+            this.CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
 
         // If the user declines, the dialog stays open and the callback is not invoked.
         this.AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(onOk: () =>
         {
-            this.CloseAndNotify(DialogClosedResult.Cancelled);
+            this.CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 

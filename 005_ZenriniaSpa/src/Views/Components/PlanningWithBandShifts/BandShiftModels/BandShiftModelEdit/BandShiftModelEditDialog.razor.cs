@@ -75,7 +75,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.B
 
             // A save failure is handled by RunWaitAndCatchAsync and returned as error. In that
             // case the dialog stays open so the user can retry.
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Update,
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => await BandShiftModelsState.SaveEntityAsync(Model.BandShiftModel));
 
             if (error != null)
@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.B
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -32,7 +32,7 @@ public class BandShiftModelEditDialogModelValidator : AbstractValidator<BandShif
     /// unchanged name passes.
     /// </summary>
     private async Task<bool> HasNoDuplicatedNameAsync(BandShiftModelEditDialogModel model, string name, CancellationToken _) {
-        IReadOnlyList<BandShiftModel> bandShiftModelsState = await _bandShiftModelsState.GetEntitiesAsync();
+        IReadOnlyList<BandShiftModel2> bandShiftModelsState = await _bandShiftModelsState.GetEntitiesAsync();
 
         return !bandShiftModelsState.Any(o =>
             o.IdPlanningUnit == model.BandShiftModel.IdPlanningUnit

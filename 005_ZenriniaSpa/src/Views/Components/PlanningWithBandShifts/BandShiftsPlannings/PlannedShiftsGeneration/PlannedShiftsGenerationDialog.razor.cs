@@ -100,7 +100,7 @@ public sealed partial class PlannedShiftsGenerationDialog : ComponentBase
         await AppCommons
             .ApplicationStateFacade
             .RunWaitAndCatchAsync(
-                RequestedOperationType.DataModification,
+                RequestedOperationType.Processing,
                 async () =>
                 {
                     // The null-forgiving Value calls rely on the validator having rejected empty
@@ -180,7 +180,7 @@ public sealed partial class PlannedShiftsGenerationDialog : ComponentBase
         await AppCommons
             .ApplicationStateFacade
             .RunWaitAndCatchAsync(
-                RequestedOperationType.DataRead,
+                RequestedOperationType.LoadingData,
                 async () =>
                 {
                     await SetupModelAsync(idPlanningUnit, idPlanningSimulation, year, month);

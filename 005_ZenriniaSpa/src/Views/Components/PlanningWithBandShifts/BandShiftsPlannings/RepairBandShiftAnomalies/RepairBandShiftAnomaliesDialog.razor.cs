@@ -217,7 +217,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         /// </summary>
         private async void HandleAutomaticAssignationButtonClicked()
         {
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.UiProcessing, () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, () =>
             {
                 ViewModel.AssignAutomaticallyEmployeesToAnomalousShifts();
 
@@ -341,7 +341,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         /// throws, the callback is never invoked and the dialog stays open.
         /// </summary>
         private async void ConfirmDialog() => await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.UiProcessing, async () =>
+            RequestedOperationType.Processing, async () =>
             {
                 await ViewModel.SaveAssignedShiftsAsync();
                 _callback?.Invoke(new DialogClosedEventArgs(DialogResult.Ok));
@@ -386,7 +386,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         {
             _callback = callback;
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadSingleItem, async () =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await ViewModel.InitDataAndLoadShiftRepairsData(idPlanningUnit, idPlanningSimulation, periodStart, periodEnd,
                     idPlanningConfiguration);

@@ -57,7 +57,7 @@ public partial class ExportBandShiftsPlanningDialog {
 
         // Failures come back as a return value instead of being thrown. On failure the dialog
         // stays open so the user can retry.
-        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Export, async () => {
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
             FileGenerationResult source = await PlannedBandShiftRpc.ExportPlanningToExcelAsync(AppCommons.AppContext.IdCompany, Model.IdPlanningSimulation, fromDate, toDate, Model.IdPlanningUnits);
             UrlService.DownloadFile(source.Ticket);
         });
@@ -65,19 +65,19 @@ public partial class ExportBandShiftsPlanningDialog {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.AcceptedChanges);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog() {
         // An untouched form closes at once. Edited values close only after the user confirms
         // discarding them.
         if (!Validator.Context.IsModified()) {
-            CloseAndNotify(DialogClosedResult.RejectedChanges);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
         AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
             () => {
-                CloseAndNotify(DialogClosedResult.RejectedChanges);
+                CloseAndNotify(DialogClosedResult.Cancel);
             }
         );
     }

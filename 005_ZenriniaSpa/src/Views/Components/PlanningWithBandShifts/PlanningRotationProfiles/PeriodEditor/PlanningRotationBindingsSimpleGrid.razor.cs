@@ -25,9 +25,9 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
         /// These start empty so that lookups made before OnInitializedAsync finishes return empty
         /// strings instead of failing.
         /// </summary>
-        private Dictionary<long, PlanningUnit> _planningUnitsById = new Dictionary<long, PlanningUnit>();
-        private Dictionary<long, PlanningPosition> _planningPositionsById = new Dictionary<long, PlanningPosition>();
-        private Dictionary<long, BandPlanningUnitPosition> _bandPlanningUnitPositionsById = new Dictionary<long, BandPlanningUnitPosition>();
+        private Dictionary<long, PlanningUnit2> _planningUnitsById = new Dictionary<long, PlanningUnit2>();
+        private Dictionary<long, PlanningPosition2> _planningPositionsById = new Dictionary<long, PlanningPosition2>();
+        private Dictionary<long, BandPlanningUnitPosition2> _bandPlanningUnitPositionsById = new Dictionary<long, BandPlanningUnitPosition2>();
 
         [Inject]
         private PlanningPositionsSharedStateService PlanningPositionsState { get; set; }
@@ -39,12 +39,12 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
         private BandPlanningUnitsPositionsSharedStateService BandPlanningUnitsPositionsState { get; set; }
 
         [Parameter]
-        public IEnumerable<PlanningRotationBinding> Entities { get; set; } = Enumerable.Empty<PlanningRotationBinding>();
+        public IEnumerable<PlanningRotationBinding2> Entities { get; set; } = Enumerable.Empty<PlanningRotationBinding2>();
         [Parameter]
-        public EventCallback<IEnumerable<PlanningRotationBinding>> EntitiesChanged { get; set; }
+        public EventCallback<IEnumerable<PlanningRotationBinding2>> EntitiesChanged { get; set; }
         private IEnumerable<LongValueLabel> Employees { get; set; } = Enumerable.Empty<LongValueLabel>();
 
-        private AsSimpleGrid<PlanningRotationBinding> Grid { get; set; }
+        private AsSimpleGrid<PlanningRotationBinding2> Grid { get; set; }
 
         protected override async Task OnInitializedAsync() {
             // ToDictionary throws if two entities share an Id.
@@ -105,23 +105,23 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
             };
             // Each cell is routed to RenderItemCell, which chooses its content from the column
             // index.
-            RenderFragment<SimpleGridItemContext<PlanningRotationBinding>> itemTemplate = context => cellBuilder => RenderItemCell(cellBuilder, context);
+            RenderFragment<SimpleGridItemContext<PlanningRotationBinding2>> itemTemplate = context => cellBuilder => RenderItemCell(cellBuilder, context);
 
             // Sequence numbers are constants so Blazor's diffing can match this frame between
             // renders.
-            builder.OpenComponent<AsSimpleGrid<PlanningRotationBinding>>(0);
+            builder.OpenComponent<AsSimpleGrid<PlanningRotationBinding2>>(0);
             builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
             builder.AddAttribute(2, "ShowToolbar", false);
             builder.AddAttribute(3, "Title", DataStrings.PlanningRotationBindings);
             builder.AddAttribute(4, "Items", Entities);
             // The grid's changes replace the local list only. EntitiesChanged is not raised here.
-            builder.AddAttribute(5, "ItemsChanged", EventCallback.Factory.Create<IEnumerable<PlanningRotationBinding>>(this, value => Entities = value));
+            builder.AddAttribute(5, "ItemsChanged", EventCallback.Factory.Create<IEnumerable<PlanningRotationBinding2>>(this, value => Entities = value));
             builder.AddAttribute(6, "ItemTemplate", itemTemplate);
-            builder.AddComponentReferenceCapture(7, value => Grid = (AsSimpleGrid<PlanningRotationBinding>)value);
+            builder.AddComponentReferenceCapture(7, value => Grid = (AsSimpleGrid<PlanningRotationBinding2>)value);
             builder.CloseComponent();
         }
 
-        private void RenderItemCell(RenderTreeBuilder builder, SimpleGridItemContext<PlanningRotationBinding> context) {
+        private void RenderItemCell(RenderTreeBuilder builder, SimpleGridItemContext<PlanningRotationBinding2> context) {
             // The case indexes follow the column array order above: unit, position, employee.
             switch (context.ColumnIndex) {
                 case 0:

@@ -222,7 +222,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
 
         // When the save fails, the returned exception is not null, the dialog stays open with the
         // user's edits, and the callback is not invoked.
-        var exceptionConcurrency = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.OperationSave, async () => await PlanningRotationProfileRpc.SavePlanningRotationPeriodAsync(Model.PlanningRotationPeriod, Model.PlanningRotationBindings));
+        var exceptionConcurrency = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => await PlanningRotationProfileRpc.SavePlanningRotationPeriodAsync(Model.PlanningRotationPeriod, Model.PlanningRotationBindings));
 
         if (exceptionConcurrency is not null)
         {
@@ -230,7 +230,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
         }
 
         // Cerramos el diálogo notificando al usuario
-        CloseAndNotify(DialogClosedResult.OK);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>
@@ -420,7 +420,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
         // after reopening gets a new id, and the focus call in OnAfterRender targets the current
         // input rather than the one from a previous opening.
         IdProvider.Reset(); // Especialmente importante!! Evita mostrar el mismo componente de edición con el mismo Id que antes!!
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.WaitingForOperation, async () => await LoadModelDataAsync(planningRotationPeriod, idCopyFromPlanningRotationPeriod));
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => await LoadModelDataAsync(planningRotationPeriod, idCopyFromPlanningRotationPeriod));
         _closedCallback = closedCallback;
         // The dialog is only made visible after loading has finished, so BuildRenderTree never
         // renders a half-filled model. The callback is also set here, after the await, so a

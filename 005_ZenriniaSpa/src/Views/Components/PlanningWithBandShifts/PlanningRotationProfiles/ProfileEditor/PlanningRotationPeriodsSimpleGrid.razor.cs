@@ -30,7 +30,7 @@ public partial class PlanningRotationPeriodsSimpleGrid
     {
         switch (args.CommandType)
         {
-            case Bases.Grid.GridCommandType.New:
+            case Bases.Grid.GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
             case Bases.Grid.GridCommandType.Copy:

@@ -74,7 +74,7 @@ public partial class PlanningRotationProfileEditDialog
             return;
         }
 
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.TryingToSave, async () =>
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             await PlanningRotationProfilesState.SaveEntityAsync(Model.PlanningRotationProfile, Model.PlanningRotationPeriods);
         });
@@ -86,7 +86,7 @@ public partial class PlanningRotationProfileEditDialog
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.OkWhenSaved);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -155,7 +155,7 @@ public partial class PlanningRotationProfileEditDialog
 
         // Errors during loading are caught by the facade; the dialog still becomes visible
         // afterwards.
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Initializing, async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             await LoadModelDataAsync(planningRotationProfile, idCopyFromPlanningRotationProfile);
         });

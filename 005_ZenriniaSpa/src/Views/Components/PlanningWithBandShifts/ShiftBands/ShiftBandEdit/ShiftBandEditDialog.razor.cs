@@ -60,7 +60,7 @@ public partial class ShiftBandEditDialog : ComponentBase
 
         // A non-null state means the save failed and was handled by the facade, so the dialog
         // stays open with the user's edits intact.
-        var state = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Saving,
+        var state = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () =>
             {
                 await ShiftBandsState.SaveEntityAsync(Model.ShiftBand);
@@ -68,7 +68,7 @@ public partial class ShiftBandEditDialog : ComponentBase
 
         if (state != null) return;
 
-        CloseAndNotify(DialogClosedResult.OkButton);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -77,14 +77,14 @@ public partial class ShiftBandEditDialog : ComponentBase
         // the user confirms dropping the changes.
         if (!Validator.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.CancelButton);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
 
         AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
             () =>
             {
-                CloseAndNotify(DialogClosedResult.CancelButton);
+                CloseAndNotify(DialogClosedResult.Cancel);
             });
     }
 

@@ -53,7 +53,7 @@ public class CoursesPerformedReportDialog : ComponentBase
 
         // The report request runs inside the facade's wait-and-catch wrapper as a Print operation.
         var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            RequestedOperationType.Print,
+            RequestedOperationType.Processing,
             async () =>
             {
                 var response = await HRReportRpc.PrintCoursesPerformedReportAsync(
@@ -81,7 +81,7 @@ public class CoursesPerformedReportDialog : ComponentBase
             return;
         }
 
-        await CloseAndNotifyAsync(DialogClosedResult.Ok);
+        await CloseAndNotifyAsync(DialogClosedResult.Saved);
     }
 
     private void CancelDialog() => CloseAndNotifyAsync(DialogClosedResult.Cancel);

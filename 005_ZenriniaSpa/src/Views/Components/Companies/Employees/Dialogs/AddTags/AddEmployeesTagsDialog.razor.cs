@@ -87,7 +87,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.AddTags
             if (!Validator.Context.Validate())
                 return;
 
-            var exceptionMessage = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LongRequest, async () => 
+            var exceptionMessage = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => 
             {
                 // Only ticked tags are sent; unticked ones are neither added nor removed.
                 var tagsToAdd = Model.Tags.Where(o => o.Active).Select(o => o.Label).ToArray();
@@ -105,7 +105,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.AddTags
             if (exceptionMessage != null)
                 return;
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

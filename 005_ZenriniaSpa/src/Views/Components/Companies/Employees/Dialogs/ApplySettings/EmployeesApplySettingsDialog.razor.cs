@@ -95,7 +95,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
             }
 
             // Envia la petición de actualizaciones al servidor
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Update, async () =>
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
                 await EmployeeRpc.AssignEmployeeSettingsAsync(AppCommons.AppContext.IdCompany, _idEmployees, Model.Settings);
             });
@@ -106,7 +106,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
                 // ya se notifica en la infraestructura
                 return;
 
-            CloseAndNotify(DialogClosedResult.Accept);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -44,7 +44,7 @@ public class RemoveEmployeesTagsDialog : ComponentBase
     private async void ConfirmDialog()
     {
         var error = await
-        AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Updating, async () =>
+        AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
             string[] tagsToRemove = Model.Tags
                 .Where(o => o.Active)
@@ -73,7 +73,7 @@ public class RemoveEmployeesTagsDialog : ComponentBase
         if (error != null)
         { return; }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

@@ -78,7 +78,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.OkOrYes);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -87,11 +87,11 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
             // and the callback runs only on that confirmation.
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.CancelOrNo);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.CancelOrNo));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         private void CloseAndNotify(DialogClosedResult result)
@@ -174,7 +174,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
         /// Falls back to Money when no base voice is selected or the Id matches none; a duplicate
         /// base voice Id makes SingleOrDefault throw.
         /// </summary>
-        public VoiceUnitType2 SelectedVoiceUnitType => _baseVoices.Where(o => o.Id == AbsenceAutoCompensationVoice.IdVoiceToGenerate).SingleOrDefault()?.ComputingType ?? VoiceUnitType2.Money;
+        public VoiceUnitType2 SelectedVoiceUnitType => _baseVoices.Where(o => o.Id == AbsenceAutoCompensationVoice.IdVoiceToGenerate).SingleOrDefault()?.ComputingType ?? VoiceUnitType2.Numeric;
 
         public decimal MaxTimeValue
         {

@@ -27,7 +27,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
     #region Properties
 
     [Parameter]
-    public IEnumerable<AbsenceAutoCompensationVoice> Entities { get; set; } = Enumerable.Empty<AbsenceAutoCompensationVoice>();
+    public IEnumerable<AbsenceAutoCompensationVoice2> Entities { get; set; } = Enumerable.Empty<AbsenceAutoCompensationVoice2>();
 
     [Inject]
     private BaseVoicesSharedStateService BaseVoicesState { get; set; } = default!;
@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
     private IEnumerable<LongValueLabel> BaseVoices { get; set; } = Enumerable.Empty<LongValueLabel>();
 
     [Parameter]
-    public EventCallback<IEnumerable<AbsenceAutoCompensationVoice>> EntitiesChanged { get; set; }
+    public EventCallback<IEnumerable<AbsenceAutoCompensationVoice2>> EntitiesChanged { get; set; }
 
     #endregion
     #region Attributes
@@ -46,7 +46,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
     /// </summary>
     private int _lastNewItemNegativeId = 0;
     private AbsenceAutoCompensationVoiceEditDialog EditDialog { get; set; } = default!;
-    private AsSimpleGrid<AbsenceAutoCompensationVoice> Grid { get; set; } = default!;
+    private AsSimpleGrid<AbsenceAutoCompensationVoice2> Grid { get; set; } = default!;
 
     #endregion
     #region On Initialized
@@ -72,7 +72,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
         new AsSimpleColumn(DataStrings.AbsenceAutoCompensationVoices_MaxTime)
       };
 
-      builder.OpenComponent<AsSimpleGrid<AbsenceAutoCompensationVoice>>(0);
+      builder.OpenComponent<AsSimpleGrid<AbsenceAutoCompensationVoice2>>(0);
       builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
       builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
       builder.AddAttribute(3, "Title", DataStrings.AbsenceAutoCompensationVoices);
@@ -80,8 +80,8 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       // The grid can replace the list itself, for example when removing a row, so its new sequence
       // is written back to Entities.
       builder.AddAttribute(5, "ItemsChanged",
-        EventCallback.Factory.Create<IEnumerable<AbsenceAutoCompensationVoice>>(this, value => Entities = value));
-      builder.AddAttribute(6, "ItemTemplate", (RenderFragment<SimpleGridItemContext<AbsenceAutoCompensationVoice>>)(context => itemBuilder =>
+        EventCallback.Factory.Create<IEnumerable<AbsenceAutoCompensationVoice2>>(this, value => Entities = value));
+      builder.AddAttribute(6, "ItemTemplate", (RenderFragment<SimpleGridItemContext<AbsenceAutoCompensationVoice2>>)(context => itemBuilder =>
       {
         switch (context.ColumnIndex)
         {
@@ -96,7 +96,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
             break;
         }
       }));
-      builder.AddComponentReferenceCapture(10, value => Grid = (AsSimpleGrid<AbsenceAutoCompensationVoice>)value);
+      builder.AddComponentReferenceCapture(10, value => Grid = (AsSimpleGrid<AbsenceAutoCompensationVoice2>)value);
       builder.CloseComponent();
       builder.AddMarkupContent(11, "\r\n\r\n");
       builder.OpenComponent<AbsenceAutoCompensationVoiceEditDialog>(12);
@@ -112,13 +112,13 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       switch (args.CommandType)
       {
         //---------- Create Command ---------------------------
-        case GridCommandType.Create:
+        case GridCommandType.Add:
 
           OpenEditDialog(null);
           break;
 
         //---------- Duplicate Command ------------------------
-        case GridCommandType.Duplicate:
+        case GridCommandType.Copy:
           if (Grid?.SelectedItem is { } entity)
           {
             entity = entity.ShallowCopy();
@@ -149,30 +149,30 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       }
     }
 
-    private string GetBaseVoice(AbsenceAutoCompensationVoice entity)
+    private string GetBaseVoice(AbsenceAutoCompensationVoice2 entity)
     {
       var baseVoice = GetSelectedVoice(entity);
       return baseVoice?.Label ?? String.Empty;
     }
-    private LongValueLabel? GetSelectedVoice(AbsenceAutoCompensationVoice entity)
+    private LongValueLabel? GetSelectedVoice(AbsenceAutoCompensationVoice2 entity)
     {
       // SingleOrDefault throws if two base voices share the same value; no match yields null and
       // an empty cell.
       return BaseVoices.Where(o => o.Value == entity.IdVoiceToGenerate).SingleOrDefault();
     }
 
-    private string GetMaxTime(AbsenceAutoCompensationVoice entity)
+    private string GetMaxTime(AbsenceAutoCompensationVoice2 entity)
     {
       var baseVoice = GetSelectedVoice(entity);
       // Formatting depends on the base voice carried in Tag; when it is missing or not a BaseVoice
       // the cell is left blank.
-      var ret = (baseVoice?.Tag as BaseVoice)?.FormatValue(entity.MaxTime) ?? String.Empty;
+      var ret = (baseVoice?.Tag as BaseVoice2)?.FormatValue(entity.MaxTime) ?? String.Empty;
       return ret;
     }
 
     private void DeleteSelectedItem()
     {
-      if (Grid?.SelectedItem is not AbsenceAutoCompensationVoice selectedItem)
+      if (Grid?.SelectedItem is not AbsenceAutoCompensationVoice2 selectedItem)
         return;
       Grid?.RemoveItem(selectedItem);
       // The grid has already removed the row through ItemsChanged, so the parent is handed the
@@ -181,7 +181,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       StateHasChanged();
     }
 
-    private void UpdateOrInsertItem(AbsenceAutoCompensationVoice item)
+    private void UpdateOrInsertItem(AbsenceAutoCompensationVoice2 item)
     {
       var oldItem = Entities.Where(o => o.Id == item.Id).SingleOrDefault();
       if (oldItem == null)
@@ -204,12 +204,12 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
     #endregion
     #region Show dialog
 
-    private void OpenEditDialog(AbsenceAutoCompensationVoice? entity)
+    private void OpenEditDialog(AbsenceAutoCompensationVoice2? entity)
     {
       if (entity == null)
       {
         _lastNewItemNegativeId--;
-        entity = new AbsenceAutoCompensationVoice()
+        entity = new AbsenceAutoCompensationVoice2()
         {
           Id = _lastNewItemNegativeId
         };

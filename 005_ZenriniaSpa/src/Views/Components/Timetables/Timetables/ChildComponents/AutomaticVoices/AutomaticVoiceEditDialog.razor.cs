@@ -59,7 +59,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Au
             }
 
             // Close the dialog and notify who has called us
-            CloseAndNotify (DialogClosedResult.AcceptOrConfirm);
+            CloseAndNotify (DialogClosedResult.Saved);
         }
 
         /// <summary>

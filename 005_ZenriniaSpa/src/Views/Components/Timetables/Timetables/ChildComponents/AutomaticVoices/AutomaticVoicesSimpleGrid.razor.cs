@@ -58,13 +58,13 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Au
 		{
 			switch (args.CommandType)
 			{
-				case GridCommandType.Insert:
+				case GridCommandType.Add:
 				{
 					OpenEditDialog(null);
 					break;
 				}
 
-				case GridCommandType.Duplicate:
+				case GridCommandType.Copy:
 				{
 					var entity = Grid?.SelectedItem;
 
@@ -90,7 +90,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Au
 					break;
 				}
 
-				case GridCommandType.Update:
+				case GridCommandType.Edit:
 				{
 					// Edits a copy with the same Id; on confirm, UpdateOrInsertItem finds the
 					// original by Id and copies the values back onto it.
@@ -183,7 +183,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Au
 
 			EditDialog?.Show(entity, (dlg, result) =>
 			{
-				if (dlg == Dialogs.DialogClosedResult.CancelOrNo)
+				if (dlg == Dialogs.DialogClosedResult.Cancel)
 				{
 					return;
 				}

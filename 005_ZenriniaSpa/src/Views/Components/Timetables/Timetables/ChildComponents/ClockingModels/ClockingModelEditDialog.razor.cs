@@ -49,7 +49,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Cl
             {
                 return;
             }
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()

@@ -20,7 +20,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Cl
         /// argument.
         /// </summary>
         public IEnumerable<TypedValueLabelItem<ClockingDirectionType2>> ClockingDirections {get;set;} =
-            UtilAppLocalization.GetEnumTranslationLabels(new []{ClockingDirectionType2.Both});
+            UtilAppLocalization.GetEnumTranslationLabels(new []{ClockingDirectionType2.Undefined});
 
         public IEnumerable<TypedValueLabelItem<ClockingModelComputationType2>> ClockingModelComputationTypes {get;set;} =
             UtilAppLocalization.GetEnumTranslationLabels<ClockingModelComputationType2>();

@@ -112,10 +112,10 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Cl
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditDialog(null);
                     break;
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                     var entity1 = Grid?.SelectedItem;
                     if (entity1 != null)
                     {

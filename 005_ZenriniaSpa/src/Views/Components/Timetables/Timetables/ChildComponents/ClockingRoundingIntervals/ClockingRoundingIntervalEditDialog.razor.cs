@@ -70,7 +70,7 @@ public partial class ClockingRoundingIntervalEditDialog
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirmed);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>
@@ -81,14 +81,14 @@ public partial class ClockingRoundingIntervalEditDialog
         // Check if cancel or pop-up window
         if (!Validator.Context.IsModified())
         {
-            CloseAndNotify(DialogClosedResult.Cancelled);
+            CloseAndNotify(DialogClosedResult.Cancel);
             return;
         }
 
         // Show confirm cancel
         AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() =>
         {
-            CloseAndNotify(DialogClosedResult.Cancelled);
+            CloseAndNotify(DialogClosedResult.Cancel);
         });
     }
 

@@ -35,11 +35,11 @@ public partial class ClockingRoundingIntervalsSimpleGrid : ComponentBase
     {
         switch (args.CommandType)
         {
-            case GridCommandType.Insert:
+            case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
 
-            case GridCommandType.Duplicate:
+            case GridCommandType.Copy:
                 if (Grid?.SelectedItem is { } entityToDuplicate)
                 {
                     // The copy gets a fresh negative Id, so saving the dialog adds a new row

@@ -24,7 +24,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Co
 
 public class CounterVoiceEditDialog : ComponentBase
 {
-    private Action<DialogClosedResult, DomainModel.Timetables.CounterVoice>? _closedCallback;
+    private Action<DialogClosedResult, DomainModel.Timetables.CounterVoice2>? _closedCallback;
     private bool _defaultFocusSet;
 
     private CounterVoiceEditDialogModel Model { get; set; } = new();
@@ -59,7 +59,7 @@ public class CounterVoiceEditDialog : ComponentBase
             // Show validator issues
             return;
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
@@ -97,8 +97,8 @@ public class CounterVoiceEditDialog : ComponentBase
     /// renders with an empty list. Callers are not awaited; they learn the outcome only through
     /// closedCallback.
     /// </summary>
-    public async void Show(DomainModel.Timetables.CounterVoice counterVoice, 
-        Action<DialogClosedResult, DomainModel.Timetables.CounterVoice>? closedCallback = null)
+    public async void Show(DomainModel.Timetables.CounterVoice2 counterVoice, 
+        Action<DialogClosedResult, DomainModel.Timetables.CounterVoice2>? closedCallback = null)
     {
         // Resetting the flag makes the first render after each opening move focus to the voice
         // combo box. Later re-renders of the same opening leave focus where the user put it.

@@ -13,7 +13,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Co
 
 public class CounterVoiceEditDialogModel
 {
-    public DomainModel.Timetables.CounterVoice CounterVoice { get; set; }
+    public DomainModel.Timetables.CounterVoice2 CounterVoice { get; set; }
 
     public IEnumerable<LongValueLabel> BaseVoices { get; set; } = Enumerable.Empty<LongValueLabel>();
 
@@ -41,7 +41,7 @@ public class CounterVoiceEditDialogModel
     /// The given instance is kept by reference, not copied, so every edit in the dialog writes
     /// straight into it.
     /// </summary>
-    public CounterVoiceEditDialogModel(DomainModel.Timetables.CounterVoice counterVoice)
+    public CounterVoiceEditDialogModel(DomainModel.Timetables.CounterVoice2 counterVoice)
     {
         CounterVoice = counterVoice;
     }

@@ -49,11 +49,11 @@ public partial class CounterVoicesSimpleGrid
     {
         switch (args.CommandType)
         {
-            case GridCommandType.Insert:
+            case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
 
-            case GridCommandType.Duplicate:
+            case GridCommandType.Copy:
                 CounterVoice2? entityToDuplicate = Grid?.SelectedItem;
                 if (entityToDuplicate != null)
                 {

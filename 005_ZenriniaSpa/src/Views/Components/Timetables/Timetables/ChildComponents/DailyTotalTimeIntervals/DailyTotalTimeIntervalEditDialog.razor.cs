@@ -54,7 +54,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Da
                 
                 // The id comes from IdProvider, the same source that gives the picker its Id in
                 // the markup, so the selector finds that input.
-                CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("begin-interval"), selectText: true);
+                CommonsJs.FocusInputFromBlazor("#" + IdProvider.GetId("begin-interval"), selectContent: true);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Da
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -74,11 +74,11 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Da
             // confirm discarding the changes.
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
             
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancelled));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         private void CloseAndNotify(DialogClosedResult result)

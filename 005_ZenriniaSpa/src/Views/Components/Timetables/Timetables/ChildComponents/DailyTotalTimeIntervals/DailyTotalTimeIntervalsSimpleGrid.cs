@@ -88,10 +88,10 @@ public class DailyTotalTimeIntervalsSimpleGrid : ComponentBase
 	{
 		switch (args.CommandType)
 		{
-			case GridCommandType.Create:
+			case GridCommandType.Add:
 				OpenEditDialog();
 				break;
-			case GridCommandType.Clone:
+			case GridCommandType.Copy:
 				var item = Grid?.SelectedItem;
 				if (item is not null)
 				{

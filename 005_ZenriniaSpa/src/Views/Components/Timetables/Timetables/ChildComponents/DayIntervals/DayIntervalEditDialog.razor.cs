@@ -80,7 +80,7 @@ public class DayIntervalEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

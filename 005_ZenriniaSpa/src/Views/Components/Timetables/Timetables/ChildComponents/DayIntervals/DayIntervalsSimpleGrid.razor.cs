@@ -51,11 +51,11 @@ public partial class DayIntervalsSimpleGrid
     {
         switch (args.CommandType)
         {
-            case GridCommandType.New:
+            case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
             
-            case GridCommandType.CopyAndNew:
+            case GridCommandType.Copy:
                 var itemToClone = Grid?.SelectedItem;
                 if (itemToClone != null)
                 {
@@ -150,7 +150,7 @@ public partial class DayIntervalsSimpleGrid
         
         EditDialog?.Show(entity, (dlg, result) =>
         {
-            if (dlg == Dialogs.DialogClosedResult.Cancelled)
+            if (dlg == Dialogs.DialogClosedResult.Cancel)
             {
                 return;
             }

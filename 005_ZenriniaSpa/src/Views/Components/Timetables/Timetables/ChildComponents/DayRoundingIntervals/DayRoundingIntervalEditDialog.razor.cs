@@ -55,7 +55,7 @@ public partial class DayRoundingIntervalEditDialog : ComponentBase {
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     void CancelDialog() {

@@ -50,7 +50,7 @@ public class DayRoundingIntervalsSimpleGrid : ComponentBase
                 OpenEditDialog(null);
                 break;
 
-            case GridCommandType.Clone:
+            case GridCommandType.Copy:
                 var selectedForClone = Grid?.SelectedItem;
                 if (selectedForClone != null)
                 {
@@ -66,7 +66,7 @@ public class DayRoundingIntervalsSimpleGrid : ComponentBase
 
                 break;
 
-            case GridCommandType.Remove:
+            case GridCommandType.Delete:
                 DeleteSelectedItem();
                 break;
 

@@ -186,7 +186,7 @@ public class ElasticityIntervalEditDialog : ComponentBase
             return;
         }
 
-        CloseAndNotify(DialogClosedResult.Confirm);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>

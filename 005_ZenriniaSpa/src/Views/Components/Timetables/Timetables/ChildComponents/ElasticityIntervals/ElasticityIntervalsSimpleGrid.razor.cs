@@ -34,7 +34,7 @@ public partial class ElasticityIntervalsSimpleGrid : ComponentBase {
 
     void HandleGridCommand(GridBaseCommandArgs args) {
         switch (args.CommandType) {
-            case GridCommandType.Insert:
+            case GridCommandType.Add:
                 OpenEditDialog(null);
                 break;
 
@@ -51,7 +51,7 @@ public partial class ElasticityIntervalsSimpleGrid : ComponentBase {
                 }
                 break;
 
-            case GridCommandType.Update: {
+            case GridCommandType.Edit: {
                     var selectedItem = Grid?.SelectedItem;
                     if (selectedItem != null) {
                         // The dialog edits a copy, so cancelling leaves the row in the grid

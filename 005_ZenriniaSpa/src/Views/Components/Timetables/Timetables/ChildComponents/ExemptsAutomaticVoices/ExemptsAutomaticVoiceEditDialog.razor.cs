@@ -250,7 +250,7 @@ public class ExemptsAutomaticVoiceEditDialog : ComponentBase
         }
 
         // Confirma el cierre con los datos del formulario.
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ public class ExemptsAutomaticVoiceEditDialogModel
             // SingleOrDefault throws if more than one base voice shares the selected Id.
             var voice = _baseVoices.Where(o => o.Id == ExemptsAutomaticVoice.IdVoiceToGenerate).SingleOrDefault();
             // With no match, for example when no voice is selected yet, the unit defaults to DAYS.
-            return voice is not null ? voice.ComputingType: VoiceUnitType2.DAYS;
+            return voice is not null ? voice.ComputingType: VoiceUnitType2.AsDays;
         }
     }
 

@@ -101,14 +101,14 @@ public class ExemptsAutomaticVoicesSimpleGrid : ComponentBase
             // Para un nuevo item, como la entidad especificada sea null creará una nueva entidad en edición en el diálogo.
             // El id utilizado es un número negativo sin duplicados, se decrementa al crear cada nueva entidad.
             // De esta forma se permiten insertar varias entidades nuevas sin guardar y no coinciden las ID de nuevas entidades.
-            case GridCommandType.New:
+            case GridCommandType.Add:
 
                 OpenEditDialog(entity: null);
 
                 break;
 
             // Editar un elemento que sea una copia con los datos del original.
-            case GridCommandType.Clone:
+            case GridCommandType.Copy:
 
                 var originalClone = Grid?.SelectedItem;
 

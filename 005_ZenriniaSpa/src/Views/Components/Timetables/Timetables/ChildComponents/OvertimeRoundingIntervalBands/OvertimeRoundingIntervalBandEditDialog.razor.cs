@@ -39,14 +39,14 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
         {
             // A blank entity keeps every wrapper property readable before Show supplies the real
             // one.
-            OvertimeRoundingIntervalBand = new OvertimeRoundingIntervalBand();
+            OvertimeRoundingIntervalBand = new OvertimeRoundingIntervalBand2();
         }
 
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="overtimeRoundingIntervalBand">Entidad</param>
-        public OvertimeRoundingIntervalBandEditDialogModel(OvertimeRoundingIntervalBand overtimeRoundingIntervalBand)
+        public OvertimeRoundingIntervalBandEditDialogModel(OvertimeRoundingIntervalBand2 overtimeRoundingIntervalBand)
         {
             // The entity is wrapped as it is, so edits through the bound properties change the
             // caller's object directly, even if the dialog is later cancelled.
@@ -60,7 +60,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
         /// <summary>
         /// Componente para edición
         /// </summary>
-        public OvertimeRoundingIntervalBand OvertimeRoundingIntervalBand { get; set; }
+        public OvertimeRoundingIntervalBand2 OvertimeRoundingIntervalBand { get; set; }
 
         /// <summary>
         /// valor del date time de la hora de comienzo
@@ -141,7 +141,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
     /// </summary>
     public class OvertimeRoundingIntervalBandEditDialog : ComponentBase
     {
-        private Action<DialogClosedResult, OvertimeRoundingIntervalBand>? _closedCallback;
+        private Action<DialogClosedResult, OvertimeRoundingIntervalBand2>? _closedCallback;
         private bool _defaultFocusSet = false;
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
             // Validation runs against the validator captured when the form was rendered; if it
             // fails the dialog stays open and nothing is notified.
             if (!Validator.Context.Validate()) return;
-            CloseAndNotify(DialogClosedResult.Ok);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
         /// </summary>
         /// <param name="overtimeRoundingIntervalBand">Objeto a editar</param>
         /// <param name="closedCallback">Callback de cierre</param>
-        public void Show(OvertimeRoundingIntervalBand overtimeRoundingIntervalBand, Action<DialogClosedResult, OvertimeRoundingIntervalBand> closedCallback =null)
+        public void Show(OvertimeRoundingIntervalBand2 overtimeRoundingIntervalBand, Action<DialogClosedResult, OvertimeRoundingIntervalBand2> closedCallback =null)
         {
             // The flag is cleared so the next render moves focus to the first field of the newly
             // shown dialog.

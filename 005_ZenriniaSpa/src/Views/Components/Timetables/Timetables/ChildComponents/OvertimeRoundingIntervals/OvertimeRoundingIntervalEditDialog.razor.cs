@@ -245,7 +245,7 @@ public class OvertimeRoundingIntervalEditDialog : ComponentBase
         if (!Validator.Context.Validate())
             return;
 
-        CloseAndNotify(DialogClosedResult.Ok);
+        CloseAndNotify(DialogClosedResult.Saved);
     }
 
     private void CancelDialog()

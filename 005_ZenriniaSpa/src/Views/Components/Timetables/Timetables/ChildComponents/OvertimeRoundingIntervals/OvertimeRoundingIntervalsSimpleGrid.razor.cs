@@ -82,7 +82,7 @@ public partial class OvertimeRoundingIntervalsSimpleGrid
                 OpenEditDialog(null);
                 break;
             }
-            case GridCommandType.CopyAndAdd:
+            case GridCommandType.Copy:
             {
                 // En este caso creamos una nueva instancia
                 var selectedItem = Grid?.SelectedItem;

@@ -280,7 +280,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ti
                 return;
             }
 
-            CloseAndNotify(DialogClosedResult.Accepted);
+            CloseAndNotify(DialogClosedResult.Saved);
         }
 
         private void CancelDialog()
@@ -289,12 +289,12 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ti
             // the dialog open with the edits intact.
             if (!Validator.Context.IsModified())
             {
-                CloseAndNotify(DialogClosedResult.Cancelled);
+                CloseAndNotify(DialogClosedResult.Cancel);
                 return;
             }
 
             // The close happens only inside the confirmation callback.
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancelled));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(() => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         /// <summary>

@@ -65,11 +65,11 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ti
         {
             switch (args.CommandType)
             {
-                case GridCommandType.New:
+                case GridCommandType.Add:
                     OpenEditDialog(null);
                     break;
 
-                case GridCommandType.Duplicate:
+                case GridCommandType.Copy:
                     var pRow = Grid?.SelectedItem;
                     if (pRow is not null)
                     {

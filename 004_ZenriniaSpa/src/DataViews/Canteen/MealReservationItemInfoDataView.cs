@@ -1,0 +1,25 @@
+using Gallerio.Zenrinia.Dto.Canteen;
+using Zenrinia.Commons.Util;
+
+namespace Zenrinia.Spa.DataViews.Canteen;
+
+/// <summary>
+/// Grid row of a meal reservation item: the item's own fields, copied from it.
+/// </summary>
+public class MealReservationItemInfoDataView : MealReservationItemInfo
+{
+    public MealReservationItemInfoDataView()
+    {
+    }
+
+    public MealReservationItemInfoDataView(MealReservationItemInfo item)
+    {
+        UtilReflection.ShallowCopy(item, this);
+    }
+
+    public static Dictionary<long, string> EmployeesLabels { get; set; } = new();
+
+    public static Dictionary<long, string> MealCategoriesLabels { get; set; } = new();
+
+    public static Dictionary<long, string> MealVoicesLabels { get; set; } = new();
+}

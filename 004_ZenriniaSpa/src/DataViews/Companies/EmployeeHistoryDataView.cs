@@ -1,0 +1,21 @@
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Zenrinia.Commons.Util;
+
+namespace Zenrinia.Spa.DataViews.Companies;
+
+/// <summary>
+/// Grid row of an employee's history entry: the entry's own fields, copied from it.
+/// </summary>
+public class EmployeeHistoryDataView : EmployeeHistory2
+{
+    public EmployeeHistoryDataView()
+    {
+    }
+
+    public EmployeeHistoryDataView(EmployeeHistory2 entity)
+    {
+        UtilReflection.ShallowCopy(entity, this);
+    }
+
+    public static Dictionary<long, string> UsersLabels { get; set; } = new();
+}

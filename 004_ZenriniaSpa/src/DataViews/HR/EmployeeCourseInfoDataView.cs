@@ -1,0 +1,29 @@
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Rpc.HR.Data;
+
+namespace Zenrinia.Spa.DataViews.HR;
+
+/// <summary>
+/// Grid row of the employee courses query: one course of one employee, copied from the search
+/// result, with the employee's category beside it.
+/// </summary>
+public class EmployeeCourseInfoDataView : EmployeeCourseInfoData
+{
+    public EmployeeCourseInfoDataView()
+    {
+    }
+
+    public EmployeeCourseInfoDataView(EmployeeCourseInfoData course, Employee2 employee)
+    {
+        UtilReflection.ShallowCopy(course, this);
+
+        IdEmployeeCategory = employee.IdEmployeeCategory;
+    }
+
+    public static Dictionary<long, string> EmployeesLabels { get; set; } = new();
+
+    public static Dictionary<long, string> EmployeeCategoriesLabels { get; set; } = new();
+
+    public long IdEmployeeCategory { get; set; }
+}
