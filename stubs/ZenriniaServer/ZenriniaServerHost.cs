@@ -39,6 +39,8 @@ public static class ZenriniaServerHost
             .Singleton<IServiceMethodProvider<DynamicGrpcService>, DynamicServiceMethodProvider>());
 
         var app = builder.Build();
+        // Loaded now, so that the seed's warnings show at start.
+        app.Services.GetRequiredService<DataStore>();
         app.Logger.LogInformation("Serving {Methods} gRPC methods of {Services} services", catalogue.Methods.Count,
             catalogue.Methods.Select(o => o.ServiceName).Distinct().Count());
         app.UseBlazorFrameworkFiles();

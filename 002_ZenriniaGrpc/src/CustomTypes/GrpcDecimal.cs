@@ -14,6 +14,8 @@ namespace Zenrinia.Grpc.CustomTypes
             Nanos = nanos;
         }
 
+        public decimal ToDecimal() => this;
+
         /// <summary>An unset (null) GrpcDecimal reads as zero.</summary>
         public static implicit operator decimal(GrpcDecimal grpcDecimal)
             => grpcDecimal == null ? 0m : grpcDecimal.Units + grpcDecimal.Nanos / NanoFactor;

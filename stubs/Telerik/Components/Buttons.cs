@@ -41,12 +41,10 @@ public class TelerikButton : ComponentBase
     /// <summary>Accepted and ignored: only colours and sizes the button.</summary>
     [Parameter] public string? ThemeColor { get; set; }
     [Parameter] public string? Size { get; set; }
-    [Parameter(CaptureUnmatchedValues = true)] public IReadOnlyDictionary<string, object>? AdditionalAttributes { get; set; }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "button");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", ButtonType.ToString().ToLowerInvariant());
         builder.AddAttribute(3, "id", Id);
         builder.AddAttribute(4, "class", $"k-button{(string.IsNullOrEmpty(ThemeColor) ? "" : " k-button-" + ThemeColor)} {Class}".Trim());
@@ -72,21 +70,16 @@ public class TelerikButton : ComponentBase
 /// <summary>A button that stays pressed (Selected) until clicked again.</summary>
 public class TelerikToggleButton : ComponentBase
 {
-    [Parameter] public RenderFragment? ChildContent { get; set; }
     [Parameter] public bool Selected { get; set; }
     [Parameter] public EventCallback<bool> SelectedChanged { get; set; }
-    [Parameter] public EventCallback<MouseEventArgs> OnClick { get; set; }
-    [Parameter] public bool Enabled { get; set; } = true;
     [Parameter] public string? Class { get; set; }
     [Parameter] public string? Title { get; set; }
     [Parameter] public string? Icon { get; set; }
-    [Parameter] public string? IconClass { get; set; }
 
     private async Task ToggleAsync(MouseEventArgs e)
     {
         Selected = !Selected;
         await SelectedChanged.InvokeAsync(Selected);
-        await OnClick.InvokeAsync(e);
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -96,12 +89,10 @@ public class TelerikToggleButton : ComponentBase
         builder.AddAttribute(2, "class", $"k-button k-toggle-button{(Selected ? " k-selected" : "")} {Class}".Trim());
         builder.AddAttribute(3, "aria-pressed", Selected ? "true" : "false");
         builder.AddAttribute(4, "title", Title);
-        builder.AddAttribute(5, "disabled", !Enabled);
-        builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleAsync));
-        builder.OpenRegion(7);
-        IconMarkup.Render(builder, Icon, IconClass);
+        builder.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleAsync));
+        builder.OpenRegion(6);
+        IconMarkup.Render(builder, Icon, null);
         builder.CloseRegion();
-        builder.AddContent(8, ChildContent);
         builder.CloseElement();
     }
 }
@@ -213,12 +204,11 @@ public class ProgressBarLabel : ComponentBase
 public class TelerikRootComponent : ComponentBase
 {
     [Parameter] public RenderFragment? ChildContent { get; set; }
-    [Parameter] public string? Class { get; set; }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "div");
-        builder.AddAttribute(1, "class", $"k-root-component {Class}".Trim());
+        builder.AddAttribute(1, "class", "k-root-component");
         builder.AddContent(2, ChildContent);
         builder.CloseElement();
     }

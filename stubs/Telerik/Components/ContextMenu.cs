@@ -18,9 +18,11 @@ public class TelerikContextMenu<TItem> : ComponentBase
     [Parameter] public string SeparatorField { get; set; } = "Separator";
     [Parameter] public string DisabledField { get; set; } = "Disabled";
     [Parameter] public string HasChildrenField { get; set; } = "HasChildren";
-    [Parameter] public string ItemsField { get; set; } = "Items";
     [Parameter] public string? Class { get; set; }
     [Parameter] public EventCallback<TItem> OnClick { get; set; }
+
+    /// <summary>The items read their submenu from this field.</summary>
+    private const string ItemsField = "Items";
 
     private bool _visible;
     private double _x;

@@ -38,7 +38,6 @@ public abstract class TelerikDateInputBase<TValue> : TelerikInputBase<TValue>
         var current = Value is DateTime date ? date : (DateTime?)null;
         builder.AddContent(0, ChildContent);
         builder.OpenElement(1, "input");
-        builder.AddMultipleAttributes(2, AdditionalAttributes);
         builder.AddAttribute(3, "type", InputType);
         builder.AddAttribute(4, "id", Id);
         builder.AddAttribute(5, "class", CssClass("k-datepicker k-input"));
@@ -103,6 +102,9 @@ public class TelerikDateInput<TValue> : TelerikDateInputBase<TValue>
 
 public class TelerikTimePicker<TValue> : TelerikDateInputBase<TValue>
 {
+    /// <summary>Accepted and ignored: only sets the rendered size.</summary>
+    [Parameter] public string? Size { get; set; }
+
     protected override string InputType => "time";
 }
 

@@ -19,9 +19,6 @@ public abstract class TelerikInputBase<TValue> : ComponentBase
     [Parameter] public string? Class { get; set; }
     [Parameter] public string? Width { get; set; }
     [Parameter] public bool Enabled { get; set; } = true;
-    /// <summary>Accepted and ignored: only sets the rendered size.</summary>
-    [Parameter] public string? Size { get; set; }
-    [Parameter(CaptureUnmatchedValues = true)] public IReadOnlyDictionary<string, object>? AdditionalAttributes { get; set; }
 
     protected EditContext? EditContext => CascadedEditContext;
 

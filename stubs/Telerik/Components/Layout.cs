@@ -14,7 +14,7 @@ public class TelerikTabStrip : ComponentBase
     [Parameter] public string? Class { get; set; }
     /// <summary>Keeps the inactive tabs rendered (hidden), so their state survives switching.</summary>
     [Parameter] public bool PersistTabContent { get; set; }
-    [Parameter] public int ActiveTabIndex { get; set; }
+    private int ActiveTabIndex { get; set; }
     [Parameter] public EventCallback<int> ActiveTabIndexChanged { get; set; }
 
     private readonly List<TabStripTab> _tabs = new();

@@ -125,7 +125,6 @@ public class TelerikDropDownList<TItem, TValue> : TelerikListBase<TItem, TValue>
         var selected = SelectedItem;
         var hasSelected = selected != null && Items.Any(item => EqualityComparer<TValue>.Default.Equals(ValueOf(item), Value));
         builder.OpenElement(0, "span");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "class", CssClass("k-dropdownlist k-picker"));
         builder.AddAttribute(3, "style", $"position:relative;display:inline-block;{WidthStyle}");
         builder.OpenElement(4, "button");
@@ -176,6 +175,8 @@ public class TelerikComboBox<TItem, TValue> : TelerikListBase<TItem, TValue>
     [Parameter] public EventCallback<ComboBoxReadEventArgs> OnRead { get; set; }
     [Parameter] public string? Placeholder { get; set; }
     [Parameter] public bool ClearButton { get; set; } = true;
+    /// <summary>Accepted and ignored: only sets the rendered size.</summary>
+    [Parameter] public string? Size { get; set; }
 
     private List<TItem> _readItems = new();
     private bool _readOnce;
@@ -226,7 +227,6 @@ public class TelerikComboBox<TItem, TValue> : TelerikListBase<TItem, TValue>
         var selected = SelectedItem;
         var hasSelected = selected != null && Items.Any(item => EqualityComparer<TValue>.Default.Equals(ValueOf(item), Value));
         builder.OpenElement(0, "span");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "class", CssClass("k-combobox k-input"));
         builder.AddAttribute(3, "style", $"position:relative;display:inline-flex;{WidthStyle}");
         builder.OpenElement(4, "input");
@@ -305,7 +305,6 @@ public class TelerikMultiSelect<TItem, TValue> : TelerikInputBase<List<TValue>>
     {
         var items = Data ?? Enumerable.Empty<TItem>();
         builder.OpenElement(0, "div");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "id", Id);
         builder.AddAttribute(3, "class", CssClass("k-multiselect k-input"));
         builder.AddAttribute(4, "style", $"position:relative;display:inline-flex;flex-wrap:wrap;gap:2px;min-height:1.8em;{WidthStyle}");
@@ -393,7 +392,6 @@ public class TelerikRadioGroup<TItem, TValue> : TelerikInputBase<TValue>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "ul");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "id", Id);
         builder.AddAttribute(3, "class", CssClass(Layout == RadioGroupLayout.Horizontal ? "k-radio-list k-list-horizontal" : "k-radio-list"));
         builder.AddAttribute(4, "style", Layout == RadioGroupLayout.Horizontal ? "display:flex;gap:1em;list-style:none;padding:0;" : "list-style:none;padding:0;");

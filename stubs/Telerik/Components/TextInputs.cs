@@ -16,7 +16,6 @@ public class TelerikTextBox : TelerikInputBase<string>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "input");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", Password ? "password" : "text");
         builder.AddAttribute(3, "id", Id);
         builder.AddAttribute(4, "class", CssClass("k-textbox k-input"));
@@ -40,7 +39,6 @@ public class TelerikTextArea : TelerikInputBase<string>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "textarea");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "id", Id);
         builder.AddAttribute(3, "class", CssClass("k-textarea k-input"));
         builder.AddAttribute(4, "style", WidthStyle);
@@ -67,7 +65,6 @@ public class TelerikMaskedTextBox : TelerikInputBase<string>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "input");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", "text");
         builder.AddAttribute(3, "id", Id);
         builder.AddAttribute(4, "class", CssClass("k-maskedtextbox k-input"));
@@ -145,7 +142,6 @@ public class TelerikNumericTextBox<TValue> : TelerikInputBase<TValue>
             ? formattable.ToString(Format, CultureInfo.CurrentCulture)
             : Convert.ToString(Value, CultureInfo.InvariantCulture);
         builder.OpenElement(0, "input");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", Arrows && _editing ? "number" : "text");
         builder.AddAttribute(3, "inputmode", "decimal");
         builder.AddAttribute(4, "id", Id);

@@ -12,7 +12,6 @@ public class TelerikCheckBox<TValue> : TelerikInputBase<TValue>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenElement(0, "input");
-        builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", "checkbox");
         builder.AddAttribute(3, "id", Id);
         builder.AddAttribute(4, "class", CssClass("k-checkbox" + (Indeterminate ? " k-checkbox-indeterminate" : "")));
@@ -42,7 +41,6 @@ public class TelerikSwitch<TValue> : TelerikInputBase<TValue>
         builder.AddAttribute(1, "class", CssClass("k-switch" + (on ? " k-switch-on" : " k-switch-off")));
         builder.AddAttribute(2, "style", WidthStyle);
         builder.OpenElement(3, "input");
-        builder.AddMultipleAttributes(4, AdditionalAttributes);
         builder.AddAttribute(5, "type", "checkbox");
         builder.AddAttribute(6, "role", "switch");
         builder.AddAttribute(7, "id", Id);

@@ -24,7 +24,6 @@ public class TelerikWindow : ComponentBase
     [Parameter] public RenderFragment? WindowTitle { get; set; }
     [Parameter] public RenderFragment? WindowContent { get; set; }
     [Parameter] public RenderFragment? WindowActions { get; set; }
-    [Parameter(CaptureUnmatchedValues = true)] public IReadOnlyDictionary<string, object>? AdditionalAttributes { get; set; }
 
     private int _zIndex;
     private bool _shown;
@@ -66,7 +65,6 @@ public class TelerikWindow : ComponentBase
         builder.AddAttribute(4, "class", "k-window-wrapper");
         builder.AddAttribute(5, "style", $"position:fixed;inset:0;display:flex;align-items:center;justify-content:center;pointer-events:none;z-index:{_zIndex + 1};");
         builder.OpenElement(6, "div");
-        builder.AddMultipleAttributes(7, AdditionalAttributes);
         builder.AddAttribute(8, "class", $"k-window {Class}".Trim());
         builder.AddAttribute(9, "role", "dialog");
         builder.AddAttribute(10, "style", maximized

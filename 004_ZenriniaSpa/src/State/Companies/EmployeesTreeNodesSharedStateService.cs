@@ -45,7 +45,7 @@ public class EmployeesTreeNodesSharedStateService : SharedStateServiceBase {
     /// Patches whichever trees are already cached instead of reloading them; keys with nothing
     /// cached are skipped. Listeners are notified only when some node actually changed.
     /// </summary>
-    public async Task AddOrUpdateEmployeesInCacheAsync(IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee> employees) {
+    public async Task AddOrUpdateEmployeesInCacheAsync(IEnumerable<Gallerio.Zenrinia.DomainModel.Companies.Employee2> employees) {
         var cacheKeys = new string[] { _storeKeyEmployeeTree, _storeKeyEmployeeTreeForJobs, _storeKeyFullTree };
         var hasChanged = false;
 

@@ -62,6 +62,14 @@ public class CompanyJobsConfigurationSharedStateService : EntitySharedStateServi
 	}
 
 
+	/// <summary>
+	/// A company's jobs configuration is never deleted, only saved.
+	/// </summary>
+	public override Task DeleteEntityAsync(long id)
+	{
+		throw new NotImplementedException();
+	}
+
 	public override async Task<CompanyJobsConfiguration2> SaveEntityAsync(CompanyJobsConfiguration2 entity)
 	{
 		// Read before saving, because the entity variable is then replaced by the instance the

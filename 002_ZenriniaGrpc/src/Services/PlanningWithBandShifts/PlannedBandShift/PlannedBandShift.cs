@@ -288,7 +288,7 @@ public sealed partial class DeletePlannedBandShiftsRequest : pb::IMessage<Delete
   /// IdPlanningSimulation uses the same wrapper.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -338,7 +338,7 @@ public sealed partial class ExportPlanningToExcelRequest : pb::IMessage<ExportPl
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -427,7 +427,7 @@ public sealed partial class GeneratePlannedBandShiftsRequest : pb::IMessage<Gene
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -508,7 +508,7 @@ public sealed partial class GetAnomalousShiftRepairDataRequest : pb::IMessage<Ge
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -629,7 +629,7 @@ public sealed partial class GetAnomalousShiftRepairDataResponse : pb::IMessage<G
   /// Anomalies reuse PlannedBandShiftDto, so they can be handled like any other planned band shift.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> Anomalies {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> Anomalies {
     get { return anomalies_; }
   }
 
@@ -750,7 +750,7 @@ public sealed partial class GetEmployeePlannedBandShiftsRequest : pb::IMessage<G
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -792,12 +792,12 @@ public sealed partial class GetEmployeePlannedBandShiftsResponse : pb::IMessage<
   /// them apart, not the element type.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> PlannedBandShifts {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> PlannedBandShifts {
     get { return plannedBandShifts_; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> PlannedExternalBandShifts {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> PlannedExternalBandShifts {
     get { return plannedExternalBandShifts_; }
   }
 
@@ -844,7 +844,7 @@ public sealed partial class GetPlannedBandShiftsRequest : pb::IMessage<GetPlanne
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -886,12 +886,12 @@ public sealed partial class GetPlannedBandShiftsResponse : pb::IMessage<GetPlann
   /// for sending.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> PlannedBandShifts {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> PlannedBandShifts {
     get { return plannedBandShifts_; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> PlannedExternalBandShifts {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> PlannedExternalBandShifts {
     get { return plannedExternalBandShifts_; }
   }
 
@@ -918,7 +918,7 @@ public sealed partial class SavePlannedBandShiftRequest : pb::IMessage<SavePlann
   /// A message field, so it is null when the sender omits it.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto PlannedBandShift {
+  public global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto PlannedBandShift {
     // The getter returns the stored instance itself, so changes through it alter this request.
     get { return plannedBandShift_; }
     set {
@@ -944,7 +944,7 @@ public sealed partial class SavePlannedBandShiftResponse : pb::IMessage<SavePlan
   /// A message field, so it is null when the response omits it.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto PlannedBandShift {
+  public global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto PlannedBandShift {
     // The getter returns the stored instance itself, so changes through it alter this response.
     get { return plannedBandShift_; }
     set {
@@ -979,7 +979,7 @@ public sealed partial class SavePlannedBandShiftsForPeriodRequest : pb::IMessage
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Google.Protobuf.WellKnownTypes.Int64Value IdPlanningSimulation {
+  public long? IdPlanningSimulation {
     get { return idPlanningSimulation_; }
     set {
       idPlanningSimulation_ = value;
@@ -1007,7 +1007,7 @@ public sealed partial class SavePlannedBandShiftsForPeriodRequest : pb::IMessage
   /// list is sent as no elements at all.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public pbc::RepeatedField<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift.PlannedBandShiftDto> PlannedBandShifts {
+  public pbc::RepeatedField<global::Zenrinia.Grpc.Model.PlanningWithBandShifts.PlannedBandShiftDto> PlannedBandShifts {
     get { return plannedBandShifts_; }
   }
 }

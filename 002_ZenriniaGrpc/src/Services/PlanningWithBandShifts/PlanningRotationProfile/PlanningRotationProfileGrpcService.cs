@@ -44,50 +44,35 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
       return parser.ParseFrom(context.PayloadAsNewBuffer());
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileRequest> __Marshaller_GetPlanningRotationProfileRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileResponse> __Marshaller_GetPlanningRotationProfileResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileResponse.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesRequest> __Marshaller_GetPlanningRotationProfilesRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesResponse> __Marshaller_GetPlanningRotationProfilesResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesResponse.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsRequest> __Marshaller_GetPlanningRotationPeriodsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsResponse> __Marshaller_GetPlanningRotationPeriodsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsResponse.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsRequest> __Marshaller_GetPlanningRotationBindingsRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsResponse> __Marshaller_GetPlanningRotationBindingsResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsResponse.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.DeletePlanningRotationProfileRequest> __Marshaller_DeletePlanningRotationProfileRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.DeletePlanningRotationProfileRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Google.Protobuf.WellKnownTypes.Empty> __Marshaller_google_protobuf_Empty = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Google.Protobuf.WellKnownTypes.Empty.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileRequest> __Marshaller_SavePlanningRotationProfileRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileResponse> __Marshaller_SavePlanningRotationProfileResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileResponse.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodRequest> __Marshaller_SavePlanningRotationPeriodRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodResponse> __Marshaller_SavePlanningRotationPeriodResponse = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodResponse.Parser));
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileResponse> __Method_GetPlanningRotationProfile = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfileResponse>(
         grpc::MethodType.Unary,
@@ -96,7 +81,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_GetPlanningRotationProfileRequest,
         __Marshaller_GetPlanningRotationProfileResponse);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesResponse> __Method_GetPlanningRotationProfiles = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationProfilesResponse>(
         grpc::MethodType.Unary,
@@ -105,7 +89,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_GetPlanningRotationProfilesRequest,
         __Marshaller_GetPlanningRotationProfilesResponse);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsResponse> __Method_GetPlanningRotationPeriods = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationPeriodsResponse>(
         grpc::MethodType.Unary,
@@ -114,7 +97,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_GetPlanningRotationPeriodsRequest,
         __Marshaller_GetPlanningRotationPeriodsResponse);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsResponse> __Method_GetPlanningRotationBindings = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.GetPlanningRotationBindingsResponse>(
         grpc::MethodType.Unary,
@@ -123,7 +105,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_GetPlanningRotationBindingsRequest,
         __Marshaller_GetPlanningRotationBindingsResponse);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.DeletePlanningRotationProfileRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_DeletePlanningRotationProfile = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.DeletePlanningRotationProfileRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
         grpc::MethodType.Unary,
@@ -132,7 +113,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_DeletePlanningRotationProfileRequest,
         __Marshaller_google_protobuf_Empty);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileResponse> __Method_SavePlanningRotationProfile = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationProfileResponse>(
         grpc::MethodType.Unary,
@@ -141,7 +121,6 @@ namespace Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile 
         __Marshaller_SavePlanningRotationProfileRequest,
         __Marshaller_SavePlanningRotationProfileResponse);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodResponse> __Method_SavePlanningRotationPeriod = new grpc::Method<global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodRequest, global::Zenrinia.Grpc.Services.PlanningWithBandShifts.PlanningRotationProfile.SavePlanningRotationPeriodResponse>(
         grpc::MethodType.Unary,

@@ -1,3 +1,4 @@
+using Zenrinia.Spa.Model.Application.DataGrid;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Zenrinia.Spa.State.Application;
 

@@ -16,7 +16,7 @@ public static class ComputedVoiceItemExtensions
             IdBaseVoice = dto.IdBaseVoice,
             Formula = dto.Formula,
             IdComputedVoice = dto.IdComputedVoice,
-            ComputationType = dto.ComputationType
+            ComputationType = (global::Gallerio.Zenrinia.DomainModel.Attendance.ComputationVoiceType2)dto.ComputationType
         };
 
     public static ComputedVoiceItemDto ToDto(this ComputedVoiceItem2 entity)
@@ -25,7 +25,7 @@ public static class ComputedVoiceItemExtensions
             Id = entity.Id,
             IdComputedVoice = entity.IdComputedVoice,
             IdBaseVoice = entity.IdBaseVoice,
-            ComputationType = entity.ComputationType,
+            ComputationType = (global::Zenrinia.Grpc.Model.Attendance.ComputationVoiceType)entity.ComputationType,
             Formula = entity.Formula
         };
 

@@ -16,8 +16,8 @@ public static class EmployeeRequestExtensions
             Id = dto.Id,
             ApprovalComment = dto.ApprovalComment,
             ApprovalDate = dto.ApprovalDateUtc.ToNullableTimestamp()?.AsLocalTime(),
-            ApprovalState = dto.ApprovalState,
-            ClockingDirection = dto.ClockingDirection,
+            ApprovalState = (global::Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequestApprovalState2)dto.ApprovalState,
+            ClockingDirection = (global::Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2)dto.ClockingDirection,
             DateCreated = dto.DateCreated.ToDateTime(),
             DateTime1 = dto.DateTime1Utc.AsLocalTimeNotNull(),
             DateTime2 = dto.DateTime2Utc.AsLocalTimeNotNull(),
@@ -37,8 +37,8 @@ public static class EmployeeRequestExtensions
             OverwritePreceding = dto.OverwritePreceding,
             ParentalLeaveRef = dto.ParentalLeaveRef,
             RequestSubtype = dto.RequestSubtype,
-            RequestType = dto.RequestType,
-            State = dto.State
+            RequestType = (global::Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequestType2)dto.RequestType,
+            State = (global::Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequestState2)dto.State
         };
 
     /// <summary>
@@ -51,8 +51,8 @@ public static class EmployeeRequestExtensions
             Id = entity.Id,
             ApprovalComment = entity.ApprovalComment,
             ApprovalDateUtc = entity.ApprovalDate.AsTimestampUtc(),
-            ApprovalState = entity.ApprovalState,
-            ClockingDirection = entity.ClockingDirection,
+            ApprovalState = (global::Zenrinia.Grpc.Model.Attendance.EmployeeRequestApprovalState)entity.ApprovalState,
+            ClockingDirection = (global::Zenrinia.Grpc.Model.Attendance.ClockingDirectionType)entity.ClockingDirection,
             DateCreated = entity.DateCreated.AsTimestampNoUtc(),
             DateTime1Utc = entity.DateTime1.AsTimestampUtc(),
             DateTime2Utc = entity.DateTime2.AsTimestampUtc(),
@@ -72,8 +72,8 @@ public static class EmployeeRequestExtensions
             OverwritePreceding = entity.OverwritePreceding,
             ParentalLeaveRef = entity.ParentalLeaveRef,
             RequestSubtype = entity.RequestSubtype,
-            RequestType = entity.RequestType,
-            State = entity.State
+            RequestType = (global::Zenrinia.Grpc.Model.Attendance.EmployeeRequestType)entity.RequestType,
+            State = (global::Zenrinia.Grpc.Model.Attendance.EmployeeRequestState)entity.State
         };
 
     /// <summary>

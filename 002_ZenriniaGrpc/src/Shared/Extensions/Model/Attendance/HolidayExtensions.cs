@@ -20,7 +20,7 @@ public static class HolidayExtensions
             HolidayDate = dto.HolidayDate.AsDateNoUtcNotNull(),
             IsRecurrent = dto.IsRecurrent,
             IsWorkedHoliday = dto.IsWorkedHoliday,
-            MobileHoliday = dto.MobileHoliday,
+            MobileHoliday = (global::Zenrinia.Commons.Util.MobileHolidayType)dto.MobileHoliday,
             MobileHolidayOffset = dto.MobileHolidayOffset,
             ComputeAsWeekDay = dto.ComputeAsWeekDay
         };
@@ -38,7 +38,7 @@ public static class HolidayExtensions
             IsRecurrent = entity.IsRecurrent,
             IsWorkedHoliday = entity.IsWorkedHoliday,
             MobileHolidayOffset = entity.MobileHolidayOffset,
-            MobileHoliday = entity.MobileHoliday
+            MobileHoliday = (global::Zenrinia.Grpc.Model.Attendance.MobileHolidayType)entity.MobileHoliday
         };
 
     /// <summary>

@@ -20,7 +20,7 @@ public static class PlannedTimeExtensions
             IdEmployee = dto.IdEmployee,
             IdEmployeeRequest = dto.IdEmployeeRequest,
             Notes = dto.Notes,
-            PlanningType = dto.PlanningType
+            PlanningType = (global::Gallerio.Zenrinia.DomainModel.Attendance.PlanningType)dto.PlanningType
         };
 
     public static PlannedTimeDto ToDto(this PlannedTime2 entity)
@@ -34,7 +34,7 @@ public static class PlannedTimeExtensions
             IdEmployee = entity.IdEmployee,
             IdEmployeeRequest = entity.IdEmployeeRequest,
             Notes = entity.Notes ?? string.Empty,
-            PlanningType = entity.PlanningType
+            PlanningType = (global::Zenrinia.Grpc.Model.Attendance.PlanningType)entity.PlanningType
         };
 
     public static IEnumerable<PlannedTimeDto> ToDtos(this IEnumerable<PlannedTime2> entities)

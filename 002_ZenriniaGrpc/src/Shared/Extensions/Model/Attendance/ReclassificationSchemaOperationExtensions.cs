@@ -19,7 +19,7 @@ public static class ReclassificationSchemaOperationExtensions
             IdReclassificationSchema = dto.IdReclassificationSchema,
             IdVoiceSource = dto.IdVoiceSource,
             IdVoiceTarget = dto.IdVoiceTarget,
-            OperationType = dto.OperationType,
+            OperationType = (global::Gallerio.Zenrinia.DomainModel.Attendance.ReclassificationSchemaOperationType2)dto.OperationType,
             Condition = dto.Condition
         };
 
@@ -30,7 +30,7 @@ public static class ReclassificationSchemaOperationExtensions
             IdReclassificationSchema = entity.IdReclassificationSchema,
             IdVoiceSource = entity.IdVoiceSource,
             IdVoiceTarget = entity.IdVoiceTarget,
-            OperationType = entity.OperationType,
+            OperationType = (global::Zenrinia.Grpc.Model.Attendance.ReclassificationSchemaOperationType)entity.OperationType,
             Condition = entity.Condition
         };
 

@@ -14,13 +14,13 @@ public static class TotalizerDefinitionExtensions
         => new TotalizerDefinition2()
         {
             Id = dto.Id,
-            AccruedComputationMode = dto.AccruedComputationMode,
+            AccruedComputationMode = (global::Gallerio.Zenrinia.DomainModel.Attendance.TotalizerAccruedComputationMode2)dto.AccruedComputationMode,
             Code = dto.Code,
-            ComputationMode = dto.ComputationMode,
+            ComputationMode = (global::Gallerio.Zenrinia.DomainModel.Attendance.TotalizerComputationMode2)dto.ComputationMode,
             Description = dto.Description,
             ForceHalfDay = dto.ForceHalfDay,
             IdCompaniesGroup = dto.IdCompaniesGroup,
-            ProportionMode = dto.ProportionMode,
+            ProportionMode = (global::Gallerio.Zenrinia.DomainModel.Attendance.TotalizerProportionMode)dto.ProportionMode,
             PayCodeComputedValue1 = dto.PayCodeComputedValue1,
             PayCodeComputedValue2 = dto.PayCodeComputedValue2,
             PayCodeExpectedValue1 = dto.PayCodeExpectedValue1,
@@ -32,7 +32,7 @@ public static class TotalizerDefinitionExtensions
             PayCodeRemainingValue1 = dto.PayCodeRemainingValue1,
             PayCodeRemainingValue2 = dto.PayCodeRemainingValue2,
             PrintOnTimesheet = dto.PrintOnTimeSheet,
-            UnitType = dto.UnitType
+            UnitType = (global::Gallerio.Zenrinia.DomainModel.Attendance.VoiceUnitType2)dto.UnitType
         };
 
     /// <summary>
@@ -42,14 +42,14 @@ public static class TotalizerDefinitionExtensions
     public static TotalizerDefinitionDto ToDto(this TotalizerDefinition2 entity)
         => new TotalizerDefinitionDto()
         {
-            AccruedComputationMode = entity.AccruedComputationMode,
+            AccruedComputationMode = (global::Zenrinia.Grpc.Model.Attendance.TotalizerAccruedComputationMode)entity.AccruedComputationMode,
             Code = entity.Code,
-            ComputationMode = entity.ComputationMode,
+            ComputationMode = (global::Zenrinia.Grpc.Model.Attendance.TotalizerComputationMode)entity.ComputationMode,
             Description = entity.Description,
             ForceHalfDay = entity.ForceHalfDay,
             Id = entity.Id,
             IdCompaniesGroup = entity.IdCompaniesGroup,
-            ProportionMode = entity.ProportionMode,
+            ProportionMode = (global::Zenrinia.Grpc.Model.Attendance.TotalizerProportionMode)entity.ProportionMode,
             PayCodeComputedValue1 = entity.PayCodeComputedValue1,
             PayCodeComputedValue2 = entity.PayCodeComputedValue2,
             PayCodeExpectedValue1 = entity.PayCodeExpectedValue1,
@@ -61,7 +61,7 @@ public static class TotalizerDefinitionExtensions
             PayCodeRemainingValue1 = entity.PayCodeRemainingValue1,
             PayCodeRemainingValue2 = entity.PayCodeRemainingValue2,
             PrintOnTimeSheet = entity.PrintOnTimesheet,
-            UnitType = entity.UnitType
+            UnitType = (global::Zenrinia.Grpc.Model.Attendance.VoiceUnitType)entity.UnitType
         };
 
     /// <summary>

@@ -13,7 +13,7 @@ public static class TotalizerVoiceExtensions {
 		return new TotalizerVoice2 {
 			Id = dto.Id,
 			IdTotalizerDefinition = dto.IdTotalizerDefinition,
-			AggregationMode = dto.AggregationMode,
+			AggregationMode = (global::Gallerio.Zenrinia.DomainModel.Attendance.VoiceAggregationMode2)dto.AggregationMode,
 			IdVoice = dto.IdVoice
 		};
 	}
@@ -23,7 +23,7 @@ public static class TotalizerVoiceExtensions {
 			Id = entity.Id,
 			IdTotalizerDefinition = entity.IdTotalizerDefinition,
 			IdVoice = entity.IdVoice,
-			AggregationMode = entity.AggregationMode
+			AggregationMode = (global::Zenrinia.Grpc.Model.Attendance.VoiceAggregationMode)entity.AggregationMode
 		};
 	}
 	

@@ -7,8 +7,8 @@ public static class WorkingDayAnomalyExtensions {
 	public static WorkingDayAnomaly2 ToEntity(this WorkingDayAnomalyDto dto) {
 		return new WorkingDayAnomaly2 {
 			AnomalyData = dto.AnomalyData,
-			AnomalyLevel = dto.AnomalyLevel,
-			AnomalyType = dto.AnomalyType,
+			AnomalyLevel = (global::Gallerio.Zenrinia.DomainModel.Attendance.WorkingDayAnomalyLevel2)dto.AnomalyLevel,
+			AnomalyType = (global::Gallerio.Zenrinia.DomainModel.Attendance.WorkingDayAnomalyType2)dto.AnomalyType,
 			Id = dto.Id,
 			IdWorkingDay = dto.IdWorkingDay
 		};
@@ -17,8 +17,8 @@ public static class WorkingDayAnomalyExtensions {
 	public static WorkingDayAnomalyDto ToDto(this WorkingDayAnomaly2 entity) {
 		return new WorkingDayAnomalyDto() {
 			AnomalyData = entity.AnomalyData ?? string.Empty,
-			AnomalyLevel = entity.AnomalyLevel,
-			AnomalyType = entity.AnomalyType,
+			AnomalyLevel = (global::Zenrinia.Grpc.Model.Attendance.WorkingDayAnomalyLevel)entity.AnomalyLevel,
+			AnomalyType = (global::Zenrinia.Grpc.Model.Attendance.WorkingDayAnomalyType)entity.AnomalyType,
 			Id = entity.Id,
 			IdWorkingDay = entity.IdWorkingDay
 		};

@@ -11,7 +11,7 @@ public static class WorkingDayExtensions {
 	public static WorkingDay2 ToEntity(this WorkingDayDto dto) {
 		return new WorkingDay2 {
 			DayDate = dto.DayDate.AsDateNoUtcNotNull(),
-			DayState = dto.DayState,
+			DayState = (global::Gallerio.Zenrinia.DomainModel.Attendance.WorkingDayState2)dto.DayState,
 			Id = dto.Id,
 			IdEmployee = dto.IdEmployee,
 			IdTimetable = dto.IdTimetable,
@@ -30,7 +30,7 @@ public static class WorkingDayExtensions {
 	public static WorkingDayDto ToDto(this WorkingDay2 entity) {
 		return new WorkingDayDto() {
 			DayDate = entity.DayDate.AsTimestampNoUtc(),
-			DayState = entity.DayState,
+			DayState = (global::Zenrinia.Grpc.Model.Attendance.WorkingDayState)entity.DayState,
 			Id = entity.Id,
 			IdEmployee = entity.IdEmployee,
 			IdTimetable = entity.IdTimetable,

@@ -266,6 +266,9 @@ public class UploadAttachmentsDialog : ComponentBase
 
 	#region rendering
 
+	// Show reads the categories synchronously, so they are loaded when the dialog is created.
+	protected override async Task OnInitializedAsync() => await AttachmentCategoriesState.LoadAttachmentCategoriesAsync();
+
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
 		// Rendering nothing while hidden removes the window and uploader, so each Show starts with

@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Jobs;

@@ -40,7 +40,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
 using Microsoft.Extensions.DependencyInjection;
 using Telerik.Blazor.Components;
-using static Zenrinia.Spa.ZenriniaSpaCommons;
+using static Zenrinia.Spa.Util.ZenriniaSpaCommons;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 

@@ -94,10 +94,6 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
         private ContextMenuItemModel EmployeesOptionsMenuItem_OrderByQualification;
         private ContextMenuItemModel EmployeesOptionsMenuItem_ShowOnlyWithAnomaliesInPeriod;
         private ContextMenuItemModel EmployeesOptionsMenuItem_ShowAll;
-        /// <summary>
-        /// Prepared list assigned to EmployeesOptionsMenuItems each time the options menu opens.
-        /// </summary>
-        private IEnumerable<ContextMenuItemModel> _employeesOptionsMenuItems;
         #endregion
 
         #region Dependency Injected

@@ -12,7 +12,6 @@ using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 
 using Zenrinia.Commons.Collections;
-using Zenrinia.Spa.Contracts.Views;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;

@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Services.Application;

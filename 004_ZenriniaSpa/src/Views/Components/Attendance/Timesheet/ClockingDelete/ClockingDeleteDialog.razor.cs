@@ -58,7 +58,7 @@ public class ClockingDeleteDialog : ComponentBase
         StateHasChanged();
     }
 
-    public void Show(DomainModel.Attendance.Clocking2 clocking, Action<DialogSaveComputeResult>? closeCallback = null)
+    public void Show(Gallerio.Zenrinia.DomainModel.Attendance.Clocking2 clocking, Action<DialogSaveComputeResult>? closeCallback = null)
     {
         Logger.LogInformation("Showing Clocking delete dialog.");
         // Each Show replaces the previous callback, message and labels.
@@ -66,7 +66,7 @@ public class ClockingDeleteDialog : ComponentBase
 
         var clockingData = UtilAppLocalization.BuildClockingDescription(clocking);
         // Only Web clockings get delete wording. Every other source gets hide wording.
-        if (clocking.Source == DomainModel.Attendance.ClockingSourceType2.Web)
+        if (clocking.Source == Gallerio.Zenrinia.DomainModel.Attendance.ClockingSourceType2.Web)
         {
             ConfirmationMessage = string.Format(AppStrings.ClockingDeleteDialog_DeleteClockingMessage, clockingData);
             SaveButtonLabel = AppStrings.Commons_Delete;

@@ -36,14 +36,14 @@ public class ClockingEditDialog : ComponentBase
     [Inject]
     private IJobNamingService JobNamingService { get; set; } = null!;
 
-    private Func<DialogSaveComputeResult, DomainModel.Attendance.Clocking2, Task>? _closeCallback;
+    private Func<DialogSaveComputeResult, Gallerio.Zenrinia.DomainModel.Attendance.Clocking2, Task>? _closeCallback;
 
     private IEnumerable<ValueLabelItem> ClockingCausals { get; set; } = Array.Empty<ValueLabelItem>();
     private IEnumerable<ValueLabelItem> Jobs { get; set; } = Array.Empty<ValueLabelItem>();
 
     private bool IsVisible { get; set; }
     private AsFluentValidator Validator { get; set; } = null!;
-    private ClockingEditDialogModel Model { get; set; } = new(new DomainModel.Attendance.Clocking2());
+    private ClockingEditDialogModel Model { get; set; } = new(new Gallerio.Zenrinia.DomainModel.Attendance.Clocking2());
 
     /// <summary>
     /// Focus goes to the time picker once after each Show. Without this flag every later render
@@ -69,10 +69,10 @@ public class ClockingEditDialog : ComponentBase
     /// </summary>
     private bool ClockingDirectionEnter
     {
-        get => Model.Direction == DomainModel.Attendance.ClockingDirectionType2.In;
+        get => Model.Direction == Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2.In;
         set => Model.Direction = value
-            ? DomainModel.Attendance.ClockingDirectionType2.In
-            : DomainModel.Attendance.ClockingDirectionType2.Out;
+            ? Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2.In
+            : Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2.Out;
     }
 
     private async Task ConfirmDialog(bool compute)
@@ -107,10 +107,10 @@ public class ClockingEditDialog : ComponentBase
 
     public async void Show
     (
-        DomainModel.Attendance.Clocking2 clocking,
-        IEnumerable<DomainModel.Attendance.ClockingCausal2> clockingCausals,
-        IEnumerable<DomainModel.Jobs.Job2> jobs,
-        Func<DialogSaveComputeResult, DomainModel.Attendance.Clocking2, Task>? closeCallback = null
+        Gallerio.Zenrinia.DomainModel.Attendance.Clocking2 clocking,
+        IEnumerable<Gallerio.Zenrinia.DomainModel.Attendance.ClockingCausal2> clockingCausals,
+        IEnumerable<Gallerio.Zenrinia.DomainModel.Jobs.Job2> jobs,
+        Func<DialogSaveComputeResult, Gallerio.Zenrinia.DomainModel.Attendance.Clocking2, Task>? closeCallback = null
     )
     {
         // Reset before the await, so focus is applied on the first render after this Show.
@@ -122,7 +122,7 @@ public class ClockingEditDialog : ComponentBase
         // whose parent is not level 0, are left out. Everything after the root ToArray is deferred
         // and runs again on each enumeration (Any and the combo).
         Jobs = jobs.Where(o => o.Level == 0).OrderBy(o => jobsNamesById[o.Id]).ToArray()
-            .Select(rootJob => new List<DomainModel.Jobs.Job2> { rootJob }
+            .Select(rootJob => new List<Gallerio.Zenrinia.DomainModel.Jobs.Job2> { rootJob }
                 .Concat(jobs.Where(o => o.IdParent == rootJob.Id).OrderBy(o => jobsNamesById[o.Id]).ToArray())).SelectMany(x => x)
             .Select(o => new ValueLabelItem(o.Id, jobsNamesById[o.Id]));
 
@@ -156,7 +156,7 @@ public class ClockingEditDialog : ComponentBase
     private void BuildTitle(RenderTreeBuilder builder)
     {
         // The add title is used for new clockings and for any clocking whose source is not Web.
-        builder.AddContent(0, Model.NewClocking || Model.Clocking.Source != DomainModel.Attendance.ClockingSourceType2.Web
+        builder.AddContent(0, Model.NewClocking || Model.Clocking.Source != Gallerio.Zenrinia.DomainModel.Attendance.ClockingSourceType2.Web
             ? AppStrings.ClockingEditDialog_TitleAdd
             : AppStrings.ClockingEditDialog_TitleEdit);
     }

@@ -6,13 +6,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet.ClockingEdit;
 
 public class ClockingEditDialogModel
 {
-    private readonly DomainModel.Attendance.Clocking2 _clocking;
+    private readonly Gallerio.Zenrinia.DomainModel.Attendance.Clocking2 _clocking;
 
 
     /// <summary>
     /// Edits go to a copy of the clocking.
     /// </summary>
-    public ClockingEditDialogModel(DomainModel.Attendance.Clocking2 clocking)
+    public ClockingEditDialogModel(Gallerio.Zenrinia.DomainModel.Attendance.Clocking2 clocking)
     {
         _clocking = clocking.ShallowCopy();
         // Data gets its own copy because the IdJob setter writes into it.
@@ -20,7 +20,7 @@ public class ClockingEditDialogModel
             _clocking.Data = clocking.Data.ShallowCopy();
     }
 
-    public DomainModel.Attendance.Clocking2 Clocking => _clocking;
+    public Gallerio.Zenrinia.DomainModel.Attendance.Clocking2 Clocking => _clocking;
     public bool NewClocking => _clocking.Id == 0L;
 
     public DateTime ClockingTime
@@ -35,7 +35,7 @@ public class ClockingEditDialogModel
         }
     }
 
-    public DomainModel.Attendance.ClockingDirectionType2 Direction
+    public Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2 Direction
     {
         get => _clocking.SourceDirection;
         set
@@ -60,7 +60,7 @@ public class ClockingEditDialogModel
             // Clearing the job when there is no Data keeps Data null instead of creating an empty
             // record.
             if (value == null && _clocking.Data == null) return;
-            _clocking.Data ??= new DomainModel.Attendance.ClockingData2();
+            _clocking.Data ??= new Gallerio.Zenrinia.DomainModel.Attendance.ClockingData2();
             _clocking.Data.IdJob = value;
         }
     }
