@@ -4,7 +4,6 @@ using Blazored.LocalStorage;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 using Sentry;
-using Zenrinia.Spa.Commons.Extensions;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Module;
 using Zenrinia.Spa.Resources;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using Gallerio.Zenrinia.Localization;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Spa.Helpers;

@@ -1,3 +1,4 @@
+using Gallerio.Zenrinia.Data.HR;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Rpc.HR.Data;

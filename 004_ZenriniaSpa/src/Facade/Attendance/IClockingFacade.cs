@@ -5,10 +5,7 @@ using Zenrinia.Grpc.Model.Attendance;
 using Zenrinia.Grpc.Services.Application.User;
 using Zenrinia.Grpc.Services.Attendance.Clocking;
 using Zenrinia.Spa.Facade.Attendance.Data;
-using Zenrinia.Spa.Model.Application.Users;
-using Zenrinia.Spa.Model.Attendance.Clockings;
 using Zenrinia.Spa.Rpc.Attendance.Clocking;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Facade.Attendance
 {

@@ -4,21 +4,13 @@ using System.Threading.Tasks;
 using Grpc.Core;
 using Telerik.Blazor.Components;
 using Zenrinia.DomainModel.Metadata;
-using Zenrinia.DomainModel.Metadata.Extensions;
 using Zenrinia.Grpc.Model.Attendance;
 using Zenrinia.Grpc.Services.Attendance.Timesheet;
 using Zenrinia.Spa.Facade.Attendance.Data;
-using Zenrinia.Spa.Model.Application.Employees;
 using Zenrinia.Spa.Model.Attendance.Timesheet;
-using Zenrinia.Spa.Model.Base;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Zenrinia.Spa.Rpc.Attendance.Clocking;
-using Zenrinia.Spa.Rpc.Attendance.ManualResult;
-using Zenrinia.Spa.Rpc.Attendance.Overtime;
 using Zenrinia.Spa.Rpc.Attendance.Timesheet;
-using Zenrinia.Spa.Rpc.Attendance.WorkingDay;
-using Zenrinia.Spa.State.Application.Dto;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Facade.Attendance
 {

@@ -1,7 +1,6 @@
 using FluentValidation;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Gallerio.Zenrinia.Localization;
 using Telerik.Blazor.Services;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Grpc.Services.Application.ApiApplication;
@@ -19,8 +18,6 @@ using Zenrinia.Grpc.Services.Application.UserAssignedCompany;
 using Zenrinia.Grpc.Services.Application.UserAuthorization;
 using Zenrinia.Grpc.Services.Application.UserNotification;
 using Zenrinia.Grpc.Services.Application.Variable;
-using Zenrinia.Spa.Components;
-using Zenrinia.Spa.Components.Bases;
 using Zenrinia.Spa.Facade.Application;
 using Zenrinia.Spa.Facade.Notifications;
 using Zenrinia.Spa.Helpers;

@@ -7,7 +7,6 @@ using Zenrinia.Grpc.Services.Timetables.CustomComputationProfile;
 using Zenrinia.Grpc.Services.Timetables.TimeProfile;
 using Zenrinia.Grpc.Services.Timetables.Timetable;
 using Zenrinia.Grpc.Services.Timetables.TimetablesGroup;
-using Zenrinia.Spa.DataManagement.EntityController.Schedules;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Rpc.Timetables.BandCausals;
 using Zenrinia.Spa.Rpc.Timetables.BandCausalsVoices;

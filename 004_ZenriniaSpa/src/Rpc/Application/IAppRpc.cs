@@ -5,15 +5,8 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.Dto.Application;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.DomainModel.Core;
-using Gallerio.Zenrinia.Dto.Attendance.Employees;
-using Gallerio.Zenrinia.Dto.Application.Quimental;
-using Gallerio.Zenrinia.Dto.Attendance.Clockings;
-using Zenrinia.Spa.Exceptions;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.State.Application.Dto;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Zenrinia.DomainModel.Metadata;
 using Zenrinia.Grpc.Shared;
-using Zenrinia.Spa.Model.Base;
 
 namespace Zenrinia.Spa.Rpc.Application
 {

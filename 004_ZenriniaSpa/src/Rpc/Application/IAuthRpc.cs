@@ -1,7 +1,6 @@
 #nullable enable
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
-using Gallerio.Zenrinia.Dto.Application.Quimental;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Services.Application;
 

@@ -1,10 +1,7 @@
 using System.Threading.Tasks;
 using Zenrinia.Grpc.Services.Application.Domain;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Zenrinia.Spa.Exceptions;
 using Zenrinia.Spa.Rpc.Application.Data;
-using Zenrinia.Spa.State.Application.Dto;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application
 {

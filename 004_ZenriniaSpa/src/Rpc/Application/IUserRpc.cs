@@ -5,8 +5,6 @@ using Gallerio.Zenrinia.Dto.Application;
 using Zenrinia.Grpc.Services.Application.User;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.State.Application.Dto;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application
 {

@@ -33,8 +33,8 @@ public class UserRpc : IUserRpc
         // request is made.
         var accessType = portalScope switch
         {
-            Services.Application.PortalScope.EmployeePortal => Grpc.Model.Application.EmployeeUserAccessType.EmployeesPortal,
-            Services.Application.PortalScope.CompanyPortal => Grpc.Model.Application.EmployeeUserAccessType.CompanyPortal,
+            Services.Application.PortalScope.DomainPortal => Grpc.Model.Application.EmployeeUserAccessType.DomainWebPortal,
+            Services.Application.PortalScope.CompanyPortal => Grpc.Model.Application.EmployeeUserAccessType.CompanyWebPortal,
             _ => throw new ArgumentOutOfRangeException(nameof(portalScope))
         };
 

@@ -91,7 +91,7 @@ internal class ApplicationModule : IDependencyInjectionModule
         // This runs after AdministrationModule, so if the service types are identical, this
         // registration wins for a single IValidator resolution. IEnumerable resolution would
         // return both.
-        services.AddTransient<IValidator<UserEditDialogModel>, UserEditDialogModelValidator>();
+        services.AddTransient<IValidator<Views.Components.Administration.Users.UserEditDialogModel>, UserEditDialogModelValidator>();
         
         services.AddTransient<IValidator<UserChangePasswordModel>, UserChangePasswordModelValidator>();
         

@@ -1,6 +1,5 @@
 #nullable disable
 using Gallerio.Zenrinia.DomainModel.AccessesTmc;
-using Gallerio.Zenrinia.DomainModel.Common;
 using Zenrinia.Spa.Rpc.AccessesTmc.TmcAccessProfile;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Cache;

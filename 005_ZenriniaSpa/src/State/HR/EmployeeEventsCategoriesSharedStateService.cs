@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Zenrinia.Spa.Rpc.HR.EmployeeEventsCategories;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Cache;
-using Zenrinia.Spa.Services.Session;
 
 namespace Zenrinia.Spa.State.HR
 {

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Cache;
-using Zenrinia.Spa.Services.Session;
 using System.Linq;
 using System;
 

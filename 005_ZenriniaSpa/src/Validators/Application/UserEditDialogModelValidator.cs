@@ -6,6 +6,7 @@ using Zenrinia.Commons.Util.Validation;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Model.Application.Dialogs;
 using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.Views.Components.Administration.Users;
 
 namespace Zenrinia.Spa.Validators.Application
 {

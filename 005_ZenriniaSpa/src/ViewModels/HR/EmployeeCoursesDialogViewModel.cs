@@ -25,7 +25,7 @@ public class EmployeeCoursesDialogViewModel : BaseSharedStateGridViewModel<Emplo
         _employeeCourseRpc = employeeCourseRpc;
     }
 
-    public Gallerio.Zenrinia.DomainModel.Companies.Employee? Employee { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Companies.Employee2? Employee { get; set; }
 
     /// <summary>
     /// With no Employee set, returns an empty list and makes no RPC call. Otherwise, courses are

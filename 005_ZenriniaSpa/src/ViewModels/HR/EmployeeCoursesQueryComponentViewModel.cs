@@ -143,7 +143,7 @@ public class EmployeeCoursesQueryComponentViewModel : BaseViewModel
     /// <summary>
     /// Served from the shared employee state rather than through an RPC call.
     /// </summary>
-    public Task<Gallerio.Zenrinia.DomainModel.Companies.Employee> GetEmployeeAsync(long id)
+    public Task<Gallerio.Zenrinia.DomainModel.Companies.Employee2> GetEmployeeAsync(long id)
     {
         return _employeesState.GetEntityAsync(id);
     }

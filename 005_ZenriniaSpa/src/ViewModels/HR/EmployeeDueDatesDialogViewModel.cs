@@ -25,7 +25,7 @@ public class EmployeeDueDatesDialogViewModel : BaseSharedStateGridViewModel<DueD
         _dueDatesState = dueDatesState;
     }
 
-    public Gallerio.Zenrinia.DomainModel.Companies.Employee? Employee { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Companies.Employee2? Employee { get; set; }
 
     /// <summary>
     /// New items are targeted at Employee so they pass the filter in GetEntitiesFromStateAsync and

@@ -24,7 +24,7 @@ public class EmployeeEventsDialogViewModel : BaseSharedStateGridViewModel<Employ
         _eventsState = eventsState;
     }
 
-    public Gallerio.Zenrinia.DomainModel.Companies.Employee? Employee { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Companies.Employee2? Employee { get; set; }
 
     /// <summary>
     /// With no Employee set, returns an empty list. Otherwise, events come from the shared state

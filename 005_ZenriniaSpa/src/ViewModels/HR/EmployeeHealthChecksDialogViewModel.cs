@@ -28,7 +28,7 @@ public class EmployeeHealthChecksDialogViewModel : BaseSharedStateGridViewModel<
         _healthChecksState = healthChecksState;
     }
 
-    public Gallerio.Zenrinia.DomainModel.Companies.Employee? Employee { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Companies.Employee2? Employee { get; set; }
 
     /// <summary>
     /// With no Employee set, returns an empty list. Otherwise, health checks come from the shared

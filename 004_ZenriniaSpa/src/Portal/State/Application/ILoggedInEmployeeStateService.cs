@@ -3,22 +3,15 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.Dto.Application;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.DomainModel.Core;
-using Gallerio.Zenrinia.Dto.Application.Quimental;
 using Zenrinia.Spa.Services.Application;
 using Gallerio.Zenrinia.DomainModel.Accesses;
-using Gallerio.Zenrinia.DomainModel.Accesses.AccessProfile;
 using Grpc.Core;
 using Grpc.Net.Client;
 using Zenrinia.Spa.State.Application.Data;
-using Zenrinia.Spa.Utils.Rpc;
 using Zenrinia.Grpc.Services.Application;
 using Zenrinia.Spa.Rpc.Application;
 using Zenrinia.Grpc.Services.Application.Domain;
-using Zenrinia.Spa.Services.Attendance.Overtime.Data;
-using Zenrinia.Spa.Rpc.Attendance.UserRestrictionsV1;
 using Zenrinia.Grpc.Model.Application;
-using Zenrinia.Spa.Rpc.Attendance.Overtime;
 using Microsoft.Extensions.Configuration;
 using Zenrinia.Spa.Rpc.Application.ApiApplications;
 using Zenrinia.Spa.Model.Application;
@@ -29,14 +22,8 @@ using Zenrinia.Spa.State.Application;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Gallerio.Zenrinia.DomainModel.Attendance;
-using Zenrinia.Spa.Utils.Mapping;
-using Zenrinia.Spa.Rpc.Application.Employees;
-using Gallerio.Zenrinia.Dto.Shared;
-using Zenrinia.Spa.Services.Application.Employees;
-using Zenrinia.Spa.Model.Application.Companies;
 using Blazored.LocalStorage;
 using Microsoft.JSInterop;
-using Zenrinia.Commons.Culture;
 
 namespace Zenrinia.Spa.Portal.State.Application
 {

@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Accesses;
-using Gallerio.Zenrinia.DomainModel.Accesses.AccessProfile;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -41,7 +41,7 @@ namespace Zenrinia.Spa.Rpc.Application.Attachments
          {
             IdCompany = idCompany,
             StoreKey = storeKey,
-            TargetType = targetType
+            TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)targetType
          };
 
          var response = await _attachmentClient.GetAttachmentDownloadUrlByStoreKeyAsync(request);
@@ -54,7 +54,7 @@ namespace Zenrinia.Spa.Rpc.Application.Attachments
          {
             IdCompany = idCompany,
             StoreKey = storeKey,
-            TargetType = targetType
+            TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)targetType
          };
 
          var response = await _attachmentClient.GetAttachmentsByStoreKeyAndTargetTypeAsync(request);
@@ -81,7 +81,7 @@ namespace Zenrinia.Spa.Rpc.Application.Attachments
             AttachmentStoreKey = args.AttachmentStoreKey,
             IdAttachmentCategory = args.IdAttachmentCategory,
             IdCompany = args.IdCompany,
-            TargetType = args.TargetType
+            TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)args.TargetType
          };
 
          // Only each file's name and size go into this request, never its contents.
@@ -126,7 +126,7 @@ namespace Zenrinia.Spa.Rpc.Application.Attachments
          {
             IdCompany = idCompany,
             StoreKey = storeKey,
-            TargetType = targetType
+            TargetType = (Zenrinia.Grpc.Model.Application.AttachmentTargetType)targetType
          };
 
          await _attachmentClient.DeleteSingleAttachmentByStoreKeyAndTargetTypeAsync(request);

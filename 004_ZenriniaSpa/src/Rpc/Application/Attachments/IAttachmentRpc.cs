@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Zenrinia.Spa.Rpc.Attendance.Data;
-using Zenrinia.Spa.Rpc.Employees.Employee.Data;
 
 namespace Zenrinia.Spa.Rpc.Application.Attachments;
 

@@ -5,5 +5,5 @@ namespace Zenrinia.Spa.Rpc.Application.Data
     /// <summary>
     /// Positional record, so two instances with the same state and description compare equal.
     /// </summary>
-    public record TaskStateDto(TaskState State, string Description);
+    public record TaskStateDto(TaskState2 State, string Description);
 }

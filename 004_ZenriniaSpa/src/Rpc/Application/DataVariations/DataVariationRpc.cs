@@ -34,16 +34,16 @@ namespace Zenrinia.Spa.Rpc.Application.DataVariations
          // The request takes lists, but at most one object type and one variation type are sent;
          // an unset filter leaves its list empty.
          if (args.SelectObjectType.HasValue)
-            request.SelectObjectTypes.Add(args.SelectObjectType.Value);
+            request.SelectObjectTypes.Add((Zenrinia.Grpc.Model.Application.AuditObjectType)args.SelectObjectType.Value);
          if (args.VariationType.HasValue)
-            request.VariationTypes.Add(args.VariationType.Value);
+            request.VariationTypes.Add((Zenrinia.Grpc.Model.Application.AuditVariationType)args.VariationType.Value);
          
          var response = await _dataVariationClient.SearchDataVariationsAsync(request);
          
          var result = new SearchDataVariationsResult()
          {
             DataVariations = response.DataVariations.ToEntities(),
-            ObjectDescriptionByTypeAndVariation = response.ObjectsDescriptions.GroupBy(o => o.ObjectType)
+            ObjectDescriptionByTypeAndVariation = response.ObjectsDescriptions.GroupBy(o => (AuditObjectType)o.ObjectType)
                .ToDictionary(o => o.Key, o => o.ToDictionary(desc => desc.IdObject, desc => desc.Description))
          };
 

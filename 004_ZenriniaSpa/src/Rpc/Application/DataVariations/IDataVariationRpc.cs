@@ -1,10 +1,6 @@
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Gallerio.Zenrinia.DomainModel.Data;
-using Gallerio.Zenrinia.Core.ConfigDataExtensions;
 using Zenrinia.Spa.Rpc.Application.Data;
-using Zenrinia.Spa.Exceptions;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application.DataVariations
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.Dto.Application;
-using Zenrinia.Commons.Vectors;
-using Zenrinia.Grpc.Services.Application.Tasks;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Rpc.Attendance.Data;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application.Tasks
 {

@@ -32,7 +32,7 @@ namespace Zenrinia.Spa.Rpc.Application.Tasks
             var response = await _taskClient.GetTaskStateAsync(request);
             // Copies state and description into a local record so callers do not handle the gRPC
             // response type.
-            var res = new TaskStateDto(response.State, response.Description);
+            var res = new TaskStateDto((Gallerio.Zenrinia.DomainModel.Application.TaskState2)response.State, response.Description);
             return res;
         }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Zenrinia.Spa.Model.Application.UserNotifications;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application.UserNotifications
 {

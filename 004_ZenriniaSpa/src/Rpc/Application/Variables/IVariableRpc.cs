@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenrinia.Grpc.Services.Application.Variables;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.Core.ConfigDataExtensions;
-using Zenrinia.Spa.Exceptions;
 using Zenrinia.Spa.Rpc.Application.Data;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Application.Variables
 {

@@ -1,7 +1,5 @@
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Gallerio.Zenrinia.DomainModel.Common.Attendance.Absences;
-using Zenrinia.Spa.Exceptions;
 using Zenrinia.Spa.Rpc.Attendance.Data;
 
 namespace Zenrinia.Spa.Rpc.Attendance.Absence;

@@ -1,16 +1,9 @@
 using System.Net.Http;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Gallerio.Zenrinia.DomainModel.Metadata;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.DomainModel.Metadata;
-using Gallerio.Zenrinia.Core.ConfigDataExtensions;
-using Zenrinia.Commons.Culture;
 using Zenrinia.Spa.Rpc.Attendance.Data;
-using Zenrinia.Spa.Exceptions;
-using Zenrinia.Spa.Model.Base;
-using Zenrinia.Spa.State.Application.Cache;
-using Zenrinia.Spa.Utils.Mapping;
 
 namespace Zenrinia.Spa.Rpc.Attendance.Clocking
 {

@@ -1,4 +1,3 @@
-using Gallerio.Zenrinia.Data.DailyBalanceCalc;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.FacadeServices.Attendance.Data;
 using Gallerio.Zenrinia.Dto.Attendance;

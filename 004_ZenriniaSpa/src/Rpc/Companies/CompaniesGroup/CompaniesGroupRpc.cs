@@ -1,7 +1,6 @@
 using Google.Protobuf.WellKnownTypes;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Grpc.Services.Companies.CompaniesGroup;
-using Zenrinia.Grpc.Services.Companies.CompaniesGroup.Model;
 using Zenrinia.Grpc.Shared.Extensions.Model.Companies;
 
 namespace Zenrinia.Spa.Rpc.Companies.CompaniesGroup;

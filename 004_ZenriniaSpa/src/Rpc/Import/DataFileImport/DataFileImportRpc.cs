@@ -27,7 +27,7 @@ public class DataFileImportRpc : IDataFileImportRpc
         {
             FileContent = ByteString.CopyFrom(data),
             IdCompany = idCompany,
-            ImportType = dataFileImportType
+            ImportType = (int)dataFileImportType
         };
         
         var response = await _dataFileImportClient.ImportDataFileAsync(request);

@@ -13,7 +13,6 @@ using Zenrinia.Grpc.Shared.Extensions.Model.Attendance;
 using Zenrinia.Grpc.Shared.Extensions.Model.Planning;
 using Zenrinia.Spa.Rpc.Data;
 using Zenrinia.Spa.Rpc.Planning.Data;
-using Timestamp2 = Zenrinia.Grpc.CustomTypes.Timestamp;
 
 using Int64List = Zenrinia.Grpc.CustomTypes.Int64List;
 using Int32List = Zenrinia.Grpc.CustomTypes.Int32List;
@@ -79,7 +78,7 @@ namespace Zenrinia.Spa.Rpc.Planning.PlannedShift
             return createAsExportTask ? null : new FileGenerationResult(response.Ticket);    
         }
 
-        public async Task<FileGenerationResult?> ExportPlanningTimeDistributionAsync(long idCompany, string fileName, DateTime fromDate, DateTime toDate, IEnumerable<long> idEmployees, PlannedTimeForAttendanceProportionCriteria proportionCriteria, bool createAsExportTask)
+        public async Task<FileGenerationResult?> ExportPlanningTimeDistributionAsync(long idCompany, string fileName, DateTime fromDate, DateTime toDate, IEnumerable<long> idEmployees, Gallerio.Zenrinia.Data.Planning.PlannedTimeForAttendanceProportionCriteria proportionCriteria, bool createAsExportTask)
         {
             var request = new ExportPlanningTimeDistributionRequest() {
                 IdCompany = idCompany,
@@ -87,7 +86,7 @@ namespace Zenrinia.Spa.Rpc.Planning.PlannedShift
                 FromDate = fromDate.AsTimestampNoUtc(),
                 ToDate = toDate.AsTimestampNoUtc(),
                 IdEmployees = { idEmployees },
-                ProportionCriteria = proportionCriteria,
+                ProportionCriteria = (global::Zenrinia.Grpc.Model.Planning.PlannedTimeForAttendanceProportionCriteria)(int)proportionCriteria,
 
                 CreateAsProcessTask = createAsExportTask
             };
@@ -176,9 +175,9 @@ namespace Zenrinia.Spa.Rpc.Planning.PlannedShift
            
             return new PlannedShiftsDataDto()
             {
-                Shifts = response.Shifts.ToEntities(),
-                ExternalShifts = response.ExternalShifts.ToEntities(),
-                AbsenceProofs = response.AbsenceProofs.ToEntities()
+                Shifts = response.Shifts.ToEntities().ToArray(),
+                ExternalShifts = response.ExternalShifts.ToEntities().ToArray(),
+                AbsenceProofs = response.AbsenceProofs.ToEntities().ToArray()
             };
         }
 

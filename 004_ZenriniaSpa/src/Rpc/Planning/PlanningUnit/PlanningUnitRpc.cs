@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Planning;
-using Gallerio.Zenrinia.DomainModel.Too;
 using Zenrinia.Grpc.Services.Planning.PlanningUnit;
 using Zenrinia.Grpc.Shared.Extensions.Model;
 using Zenrinia.Grpc.Shared.Extensions.Model.Planning;

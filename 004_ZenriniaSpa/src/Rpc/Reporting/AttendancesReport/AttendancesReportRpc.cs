@@ -62,7 +62,7 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport {
         HighlightManualClockings = args.HighlightManualClockings,
         IdCompany = args.IdCompany,
         TaskExportFormat = (Zenrinia.Grpc.Model.Application.TaskExportFormat) args.ExportFormat,
-        Order = args.Order
+        Order = (global::Zenrinia.Grpc.Services.Reporting.AttendancesReport.TimesheetReportOrder)args.Order
       };
       request.IdEmployees.AddRange(args.IdEmployees);
       var response = await _attendancesReportClient.PrintDailyTimesheetReportAsync(request);
@@ -80,7 +80,7 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport {
         HighlightManualClockings = args.HighlightManualClockings,
         HideWeekTotals = args.HideWeekTotals,
         IdCompany = args.IdCompany,
-        Order = args.Order,
+        Order = (global::Zenrinia.Grpc.Services.Reporting.AttendancesReport.TimesheetReportOrder)args.Order,
         PrintClockedJobs = args.PrintClockedJobs,
         PrintJobsSummary = args.PrintJobsTotals,
         PrintRemarks = args.PrintRemarks,
@@ -100,7 +100,7 @@ namespace Zenrinia.Spa.Rpc.Reporting.AttendancesReport {
         HighlightManualClockings = args.HighlightManualClockings,
         IdCompany = args.IdCompany,
         InWeekDate = args.InWeekDate.AsTimestampNoUtc(),
-        Order = args.Order,
+        Order = (global::Zenrinia.Grpc.Services.Reporting.AttendancesReport.TimesheetReportOrder)args.Order,
         PrintRemarks = args.PrintRemarks,
         TaskExportFormat = (Zenrinia.Grpc.Model.Application.TaskExportFormat) args.ExportFormat
       };

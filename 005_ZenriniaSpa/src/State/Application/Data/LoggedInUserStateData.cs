@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.DomainModel.Metadata;
 
 namespace Zenrinia.Spa.State.Application.Data;
 

@@ -12,6 +12,9 @@ namespace Zenrinia.Grpc.Shared.Extensions.Dto.Companies
         {
             var entity = new CompanySettingsDTO();
 
+            entity.GenerateOvertimeRequestOnFullJustification = dto.GenerateOvertimeRequestOnFullJustification;
+            entity.HideTimesheetTotalizersExpectedValue = dto.HideTimesheetTotalizersExpectedValue;
+            entity.EnablePortalDashboard = dto.EnablePortalDashboard;
 
             return entity;
         }
@@ -21,6 +24,9 @@ namespace Zenrinia.Grpc.Shared.Extensions.Dto.Companies
         {
             var dto = new CompanySettingsDto();
 
+            dto.GenerateOvertimeRequestOnFullJustification = entity.GenerateOvertimeRequestOnFullJustification;
+            dto.HideTimesheetTotalizersExpectedValue = entity.HideTimesheetTotalizersExpectedValue;
+            dto.EnablePortalDashboard = entity.EnablePortalDashboard;
 
             return dto;
         }

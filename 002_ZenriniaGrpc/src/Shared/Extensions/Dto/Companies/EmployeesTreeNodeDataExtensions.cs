@@ -12,6 +12,14 @@ namespace Zenrinia.Grpc.Shared.Extensions.Dto.Companies
         {
             var entity = new EmployeesTreeNodeData();
 
+            entity.Id = dto.Id;
+            entity.IdNode = dto.IdNode;
+            entity.IdParentNode = dto.IdParentNode;
+            entity.IsCategory = dto.IsCategory;
+            entity.IdParentCategory = dto.IdParentCategory;
+            entity.Description = dto.Description;
+            entity.Selected = dto.Selected;
+            entity.IsEmployeeActive = dto.IsEmployeeActive;
 
             return entity;
         }

@@ -12,6 +12,11 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Docs
         {
             var entity = new DocumentAssigned2();
 
+            entity.Id = dto.Id;
+            entity.IdDocument = dto.IdDocument;
+            entity.IdEmployee = dto.IdEmployee;
+            entity.Created = dto.Created.AsLocalTimeNotNull();
+            entity.Viewed = dto.Viewed.AsLocalTime();
 
             return entity;
         }
@@ -21,6 +26,11 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Docs
         {
             var dto = new DocumentAssignedDto();
 
+            dto.Id = entity.Id;
+            dto.IdDocument = entity.IdDocument;
+            dto.IdEmployee = entity.IdEmployee;
+            dto.Created = entity.Created.AsTimestampUtc();
+            dto.Viewed = entity.Viewed.AsTimestampUtc();
 
             return dto;
         }

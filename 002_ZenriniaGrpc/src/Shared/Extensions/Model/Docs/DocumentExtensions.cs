@@ -12,6 +12,12 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Docs
         {
             var entity = new Document2();
 
+            entity.Id = dto.Id;
+            entity.IdCompany = dto.IdCompany;
+            entity.IdDocumentCategory = dto.IdDocumentCategory;
+            entity.Year = dto.Year;
+            entity.Month = dto.Month;
+            entity.State = (Gallerio.Zenrinia.DomainModel.Docs.DocumentState2)dto.State;
 
             return entity;
         }
@@ -21,6 +27,12 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Docs
         {
             var dto = new DocumentDto();
 
+            dto.Id = entity.Id;
+            dto.IdCompany = entity.IdCompany;
+            dto.IdDocumentCategory = entity.IdDocumentCategory;
+            dto.Year = entity.Year;
+            dto.Month = entity.Month;
+            dto.State = (Zenrinia.Grpc.Model.Docs.DocumentState)entity.State;
 
             return dto;
         }

@@ -12,6 +12,20 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
         {
             var entity = new ExpenseEntry2();
 
+            entity.Id = dto.Id;
+            entity.IdEmployee = dto.IdEmployee;
+            entity.IdCustomer = dto.IdCustomer;
+            entity.IdExpenseCausal = dto.IdExpenseCausal;
+            entity.Description = dto.Description;
+            entity.Quantity = dto.Quantity;
+            entity.Amount = dto.Amount;
+            entity.EntryDate = dto.EntryDate.AsDateNoUtcNotNull();
+            entity.ApprovalState = (Gallerio.Zenrinia.DomainModel.Jobs.ExpenseApprovalState2)dto.ApprovalState;
+            entity.IdUserCreated = dto.IdUserCreated;
+            entity.IdUserUpdated = dto.IdUserUpdated;
+            entity.Created = dto.Created.AsLocalTime();
+            entity.Updated = dto.Updated.AsLocalTime();
+            entity.ApprovalDateTime = dto.ApprovalDateTime.AsLocalTime();
 
             return entity;
         }
@@ -21,6 +35,20 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
         {
             var dto = new ExpenseEntryDto();
 
+            dto.Id = entity.Id;
+            dto.IdEmployee = entity.IdEmployee;
+            dto.IdCustomer = entity.IdCustomer;
+            dto.IdExpenseCausal = entity.IdExpenseCausal;
+            dto.Description = entity.Description ?? string.Empty;
+            dto.Quantity = entity.Quantity;
+            dto.Amount = entity.Amount;
+            dto.EntryDate = entity.EntryDate.AsTimestampNoUtc();
+            dto.ApprovalState = (Zenrinia.Grpc.Model.Jobs.ExpenseApprovalState)entity.ApprovalState;
+            dto.IdUserCreated = entity.IdUserCreated;
+            dto.IdUserUpdated = entity.IdUserUpdated;
+            dto.Created = entity.Created.AsTimestampUtc();
+            dto.Updated = entity.Updated.AsTimestampUtc();
+            dto.ApprovalDateTime = entity.ApprovalDateTime.AsTimestampUtc();
 
             return dto;
         }

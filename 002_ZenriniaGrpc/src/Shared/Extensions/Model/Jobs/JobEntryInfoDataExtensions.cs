@@ -15,8 +15,8 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             // from HourlyCost or Minutes.
             return new JobEntryInfoData
             {
-                ApprovalActor = dto.ApprovalActor,
-                ApprovalState = dto.ApprovalState,
+                ApprovalActor = (Gallerio.Zenrinia.DomainModel.Jobs.JobApprovalActor)dto.ApprovalActor,
+                ApprovalState = (Gallerio.Zenrinia.DomainModel.Jobs.JobApprovalState2)dto.ApprovalState,
                 EntryDate = dto.EntryDate.ToDateTime(),
                 HourlyCost = dto.HourlyCost,
                 Id = dto.Id,
@@ -45,8 +45,8 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             // Change both directions together when altering how this date is converted.
             return new Zenrinia.Grpc.Model.Jobs.JobEntryInfoDto
             {
-                ApprovalActor = entity.ApprovalActor,
-                ApprovalState = entity.ApprovalState,
+                ApprovalActor = (int)entity.ApprovalActor,
+                ApprovalState = (int)entity.ApprovalState,
                 EntryDate = entity.EntryDate.AsTimestampNoUtc(),
                 HourlyCost = entity.HourlyCost,
                 Id = entity.Id,

@@ -55,7 +55,7 @@ public sealed class AccessConfigurationsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
 
         // Setting the flag here lets the render that follows the load push the data into the grid.
         _loadDataInGrid = true;

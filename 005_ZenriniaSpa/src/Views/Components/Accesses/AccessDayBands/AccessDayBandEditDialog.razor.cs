@@ -20,6 +20,7 @@ using Zenrinia.Spa.Views.Components.Dialogs;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Accesses;
 using Gallerio.Zenrinia.Model;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands;
 

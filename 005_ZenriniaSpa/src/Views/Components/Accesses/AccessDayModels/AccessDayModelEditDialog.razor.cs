@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Accesses;
 using Gallerio.Zenrinia.Util;

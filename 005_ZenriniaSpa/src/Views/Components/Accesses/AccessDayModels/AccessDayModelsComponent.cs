@@ -10,7 +10,6 @@ using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Gallerio.Zenrinia.DomainModel.Accesses;
 using Gallerio.Zenrinia.Metadata;
-using Zenrinia.Spa.DataViews.Common;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.ViewModels;

@@ -1,7 +1,5 @@
-using Zenrinia.Spa.Commands.Common;
 using Zenrinia.Spa.DataViews.Accesses;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Logging;
 using Zenrinia.Spa.State.Accesses;
 using Zenrinia.Spa.ViewModels;
 using Gallerio.Zenrinia.DomainModel.Accesses;

@@ -1,3 +1,4 @@
+using FluentValidation;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.State.Accesses;
 

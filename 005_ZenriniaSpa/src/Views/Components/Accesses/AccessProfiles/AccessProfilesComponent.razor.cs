@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Components;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Gallerio.Zenrinia.Metadata;
@@ -47,11 +48,11 @@ public sealed partial class AccessProfilesComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        // Forces a reload instead of using cached data, then triggers a render so that
+        // Loads from the shared state, then triggers a render so that
         // OnAfterRenderAsync fills the grid.
-        await ApplicationStateFacade.RunWaitAndCatchAsync(async () =>
+        await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
-            await ViewModel.UpdateDataWithForceAsync();
+            await ViewModel.LoadDataFromStateAsync();
 
             _loadDataInGrid = true;
             StateHasChanged();

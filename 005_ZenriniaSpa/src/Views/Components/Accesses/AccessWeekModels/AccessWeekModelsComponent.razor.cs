@@ -59,7 +59,7 @@ public sealed class AccessWeekModelsComponent : ComponentBase, IDisposable
     {
         // Errors are handled by the application state facade, so a failed load leaves the grid
         // empty instead of breaking initialisation.
-        await ApplicationStateFacade.RunAndCatchAsync(async () => await ViewModel.LoadAsync());
+        await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
     }
 
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)

@@ -20,7 +20,6 @@ using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Components.Dialogs.AsConfirmButtonDialog;
 
 namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups;
 

@@ -66,7 +66,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
             var dataViewItem = Data.DataItems.Where(o => o.Id == id).Single();
 
             // Note: copy properties because of changes during entity edition
-            entity.Items = dataViewItem.GetSource().Items.Select(o => o.ShallowCopy()).ToList();
+            entity.Items = dataViewItem.Items.Select(o => o.ShallowCopy()).ToList();
             
             return entity;
         }

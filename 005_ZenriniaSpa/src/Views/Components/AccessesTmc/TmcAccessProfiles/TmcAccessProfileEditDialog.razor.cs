@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.AccessesTmc;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;

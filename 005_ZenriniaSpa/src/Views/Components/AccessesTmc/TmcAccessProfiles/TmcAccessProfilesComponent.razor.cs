@@ -1,10 +1,8 @@
 using JetBrains.Annotations;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Gallerio.Zenrinia.DataViews;
 using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Metadata.FilterModels;
 using Zenrinia.Spa.DataViews.AccessesTmc;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;

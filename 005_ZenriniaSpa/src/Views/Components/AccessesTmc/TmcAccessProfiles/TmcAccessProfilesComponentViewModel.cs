@@ -8,7 +8,6 @@ using Zenrinia.Spa.State.AccessesTmc;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Grids;
 
 namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessProfiles;
 
@@ -25,7 +24,7 @@ public class TmcAccessProfilesComponentViewModel : BaseSharedStateGridViewModel<
         var clone = GetItemAsCopy(id);
         var dataView = GetEntityView(id);
         // Se agregan los items de la agrupacion del HC de origen
-        clone.Items = dataView.GetSource().Items.Select(o => UtilReflection.ShallowCopy(o, false)).ToList();
+        clone.Items = dataView.Items.Select(o => UtilReflection.ShallowCopy(o, false)).ToList();
         // Se ajustan los 'ids' de todos los items
         foreach (var item in clone.Items)
         {
@@ -42,7 +41,7 @@ public class TmcAccessProfilesComponentViewModel : BaseSharedStateGridViewModel<
         var model = GetItemForEdit(id);
         var dataView = GetEntityView(id);
         // Se agregan los items de la agrupacion del HC de origen
-        model.Items = dataView.GetSource().Items.Select(o => UtilReflection.ShallowCopy(o, false)).ToList();
+        model.Items = dataView.Items.Select(o => UtilReflection.ShallowCopy(o, false)).ToList();
         return model;
     }
 }

@@ -29,7 +29,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels
             // Session üzerindeki data view'daki entity'ler sadece okunmuş elemanlar.
             // Tüm detay elemanları okunmamıştır. Tümünü okuyalım.
 
-            tmcAccessWeekModel.Items = dataView.GetSource().Items.Select(o => o.ShallowCopy()).ToList();
+            tmcAccessWeekModel.Items = dataView.Items.Select(o => o.ShallowCopy()).ToList();
 
             return tmcAccessWeekModel;
         }

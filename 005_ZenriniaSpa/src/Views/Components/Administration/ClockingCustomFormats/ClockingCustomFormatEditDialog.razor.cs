@@ -15,7 +15,6 @@ using Zenrinia.Spa.Services;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Views.Bases.ViewMetadata;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Grpc.Shared.Extensions;
@@ -109,9 +108,9 @@ namespace Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats {
           AppStrings.Commons_DateTime, 
           currentElement.FinalDateTimeClockingUtc.AsLocalTime())
           .Append("<br/>").AppendLine();
-        if (currentElement.FinalDirection == ClockingDirectionType.Enter) {
+        if (currentElement.FinalDirection == ClockingDirectionType.ClockingDirectionIn) {
           stringBuilder.Append($"{AppStrings.Commons_Direction}: {AppStrings.Commons_EnterDirection}").Append("<br/>").AppendLine();
-        } else if (currentElement.FinalDirection == ClockingDirectionType.Exit) {
+        } else if (currentElement.FinalDirection == ClockingDirectionType.ClockingDirectionOut) {
           stringBuilder.Append($"{AppStrings.Commons_Direction}: {AppStrings.Commons_ExitDirection}").Append("<br/>").AppendLine();
         } else {
           stringBuilder.Append($"{MainStrings.ClockingCustomFormatTest_DirectionNotRecognized}").Append("<br/>").AppendLine();

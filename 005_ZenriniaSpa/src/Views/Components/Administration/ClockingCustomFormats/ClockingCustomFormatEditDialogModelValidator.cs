@@ -4,7 +4,6 @@ using Zenrinia.Commons.Util.Validation;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.State.Attendance;
-using Zenrinia.Spa.Validation;
 
 namespace Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats;
 
@@ -16,7 +15,7 @@ public class ClockingCustomFormatEditDialogModelValidator
         _clockingCustomFormatsState = clockingCustomFormatsState;
 
         RuleFor(data => data.ClockingCustomFormat.Description)
-            .ValidateString(TempoStringLengths.Length100, isRequired: true)
+            .AddValidateString(true, 100)
             .MustAsync(HasNoDuplicatedDescriptionAsync)
             .WithMessage(AppStrings.Validation_NameAlreadyInUse)
             ;

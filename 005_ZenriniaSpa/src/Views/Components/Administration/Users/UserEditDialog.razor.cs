@@ -677,7 +677,7 @@ public class UserEditDialog : ComponentBase
         var companies = await CompaniesState.GetEntitiesAsync();
         // Companies are loaded before the user settings because LoadUserSettingsAsync filters
         // Model.Companies to build the grid items.
-        Model.Companies = ((IEnumerable<Company>)companies).ToValueLabels();
+        Model.Companies = ((IEnumerable<Company2>)companies).ToValueLabels();
 
         if (idCopyFromUser.HasValue)
         {

@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.DomainModel.Application.Mappers;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;

@@ -1,6 +1,5 @@
 using FluentValidation;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Views.Models.User;
 
 namespace Zenrinia.Spa.Views.Components.Application.Dialogs;
 

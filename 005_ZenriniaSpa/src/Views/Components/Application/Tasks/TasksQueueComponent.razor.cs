@@ -163,7 +163,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
       var entries = ViewModel.DataItems.Where(o => idsForDownloaded.Contains(o.Id)).ToArray();
       // Generic tasks produce no downloadable file, so they are dropped before one entry is
       // chosen.
-      var filteredEntries = entries.Where(o => o.Type != TaskType.Generic).ToArray();
+      var filteredEntries = entries.Where(o => o.Type != TaskType2.Computation).ToArray();
 
       if (!filteredEntries.Any()) {
         AppCommons.ApplicationStateFacade.ShowToastInfo("Questo tipo di elaborazione non genera file scaricabili");

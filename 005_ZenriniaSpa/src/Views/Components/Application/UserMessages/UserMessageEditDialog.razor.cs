@@ -6,25 +6,18 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.Grpc.DomainServices;
-using Gallerio.Zenrinia.Grpc.Services;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Application.UserNotifications;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Application.UserNotifications;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Forms;
-using Zenrinia.Spa.Views.Bases.Grids;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Components.Filters.Range;
-using Zenrinia.Spa.Views.Components.Grids;
-using Zenrinia.Spa.Views.Utils;
 
 namespace Zenrinia.Spa.Views.Components.Application.UserMessages
 {

@@ -1,7 +1,5 @@
 using FluentValidation;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Validation;
 
 namespace Zenrinia.Spa.Views.Components.Application.UserMessages
 {

@@ -4,7 +4,6 @@ using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.ApplicationState;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 

@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Application;
-using Zenrinia.Localization;
 using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Application;

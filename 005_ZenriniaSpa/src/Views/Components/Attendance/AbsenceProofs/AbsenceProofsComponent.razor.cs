@@ -5,7 +5,6 @@ using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.ViewModels.Components.Attendance.AbsenceProofs;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;

@@ -9,7 +9,6 @@ using Zenrinia.Spa.ViewModels.Attendance.BaseVoicesComponent;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit;
 using Zenrinia.Spa.Views.Bases.Grid;
-using Zenrinia.Spa.Views.Components.Attendance.BaseVoices.Grid;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Util;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.ClockingCausals;
@@ -44,7 +43,7 @@ public class ClockingCausalEditDialogModel
     public VoiceUnitType BaseVoiceType =>
         BaseVoices.Where(o => o.Value == ClockingCausal.IdBaseVoice)
             .Select(o => (BaseVoice2)o.Tag)
-            .SingleOrDefault()?.ComputingType ?? VoiceUnitType.Amount;
+            .SingleOrDefault()?.ComputingType ?? VoiceUnitType2.Numeric;
 
     public IEnumerable<LongValueLabel> BaseVoices { get; set; }
 

@@ -80,7 +80,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
             // Apply changes to company
             Model.ApplyChangesToCompany();
 
-            Company entity = Model.GetCompany();
+            Company2 entity = Model.GetCompany();
 
             // Any failure of the save is caught and returned instead of thrown; because this
             // method is async void, an uncaught exception here could not be observed by the
@@ -153,7 +153,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
             IdProvider.Reset();
 
             // Get actual closing dates
-            Company company = await CompaniesState.GetEntityAsync(AppCommons.AppContext.IdCompany, preferSharedEntity: true);
+            Company2 company = await CompaniesState.GetEntityAsync(AppCommons.AppContext.IdCompany, forceReload: false);
             // A new model is built on every showing, which drops the entered dates and checkboxes
             // from any earlier showing.
             Model = new ClosingDatesEditDialogModel(company);

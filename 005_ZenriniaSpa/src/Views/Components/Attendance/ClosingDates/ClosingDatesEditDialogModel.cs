@@ -11,7 +11,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
     /// </summary>
     public class ClosingDatesEditDialogModel
     {
-        private readonly Company _company;
+        private readonly Company2 _company;
 
         /// <summary>
         /// Modelo para el diálogo de edición de las fechas de cierre.
@@ -20,13 +20,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
         {
             // The parameterless constructor gives the dialog a placeholder model that can be used
             // before Show loads the real company.
-            _company = new Company();
+            _company = new Company2();
         }
 
         /// <summary>
         /// Modelo para el diálogo de edición de las fechas de cierre de la empresa indicada.
         /// </summary>
-        public ClosingDatesEditDialogModel(Company company)
+        public ClosingDatesEditDialogModel(Company2 company)
         {
             _company = company;
         }
@@ -112,7 +112,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
 
         // ---------------------------------------------------------------------
 
-        public Company GetCompany()
+        public Company2 GetCompany()
         {
             return _company;
         }

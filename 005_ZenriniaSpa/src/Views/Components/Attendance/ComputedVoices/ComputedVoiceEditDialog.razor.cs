@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Commons.Util.Validation;
-using Zenrinia.Spa.Data.Descriptors;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Attendance.ComputedVoice;
@@ -26,7 +25,6 @@ using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Dialogs;
 
-using static Gallerio.Zenrinia.Data.DataModelHelper;
 using static Gallerio.Zenrinia.Data.DataStrings;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoices

@@ -1,6 +1,5 @@
 namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoices
 {
-    using Gallerio.Zenrinia.Data.Permissions;
     using Gallerio.Zenrinia.DomainModel.Attendance;
     using Zenrinia.Spa.DataViews.Attendance;
     using Zenrinia.Spa.Services.Application;

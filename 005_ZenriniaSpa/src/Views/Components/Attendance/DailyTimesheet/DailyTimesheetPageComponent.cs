@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Components.Timetables.Timetables;
-using Zenrinia.Spa.Views.Interfaces;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.DailyTimesheet;
 

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Gallerio.Zenrinia.Commons.ValueTypes;
 using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
@@ -11,9 +10,7 @@ using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
-using Zenrinia.Spa.Models.Attendance.EmployeeRequests;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.ValueTypes;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
@@ -26,7 +23,6 @@ using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
 using Zenrinia.Spa.Views.Bases.Buttons;
-using Gallerio.Zenrinia.DomainModel.Attendance.Calculations;
 using System.Linq.Expressions;
 using Blazored.Toast.Services;
 using Microsoft.Extensions.Logging;
@@ -301,13 +297,13 @@ public sealed partial class
         foreach (var selectedRequest in selectedRequests)
         {
             {
-                if (selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType.Absence) &&
+                if (selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType2.AbsenceProof) &&
                     selectedRequest.DateTime2 < UtilDateTime.Today)
                 {
                     return true;
                 }
 
-                if (!selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType.Absence) &&
+                if (!selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType2.AbsenceProof) &&
                     selectedRequest.DateTime1 < UtilDateTime.Today)
                 {
                     return true;
@@ -329,7 +325,7 @@ public sealed partial class
     /// dialog fails.
     /// </summary>
     private async Task EmployeeRequestTypeSelectionDialogClosed(
-        Views.Components.Dialogs.DialogClosedEventArgs<EmployeeRequestType?> args)
+        Views.Components.Dialogs.DialogClosedEventArgs<EmployeeRequestType2?> args)
     {
         if (args.DialogResult != DialogResult.Ok || !args.Result.HasValue)
         {
@@ -483,7 +479,7 @@ public sealed partial class
     /// <summary>
     /// Abre el diálogo de la solicitud según su tipo.
     /// </summary>
-    private async Task OpenDialogForRequestType(EmployeeRequestType requestType)
+    private async Task OpenDialogForRequestType(EmployeeRequestType2 requestType)
     {
         var idCompany = AppCommons.AppContext.IdCompany;
         // When the tree has no highlighted employee, 0 is passed. AddNewRequest normally blocks
@@ -494,23 +490,23 @@ public sealed partial class
         // Cancellation has no case here. Choosing it opens no dialog.
         switch (requestType)
         {
-            case EmployeeRequestType.Absence:
+            case EmployeeRequestType2.AbsenceProof:
                 await AbsenceRequestDialog!.ShowAsync(idCompany, idEmployee);
                 break;
 
-            case EmployeeRequestType.Clocking:
+            case EmployeeRequestType2.Clocking:
                 await ClockingRequestDialog!.ShowAsync(idCompany, idCompaniesGroup, idEmployee);
                 break;
 
-            case EmployeeRequestType.Free:
+            case EmployeeRequestType2.FreeRequest:
                 FreeRequestDialog!.Show(idEmployee);
                 break;
 
-            case EmployeeRequestType.Overtime:
+            case EmployeeRequestType2.Overtime:
                 await OvertimeRequestDialog!.ShowAsync(idCompany, idEmployee);
                 break;
 
-            case EmployeeRequestType.Availability:
+            case EmployeeRequestType2.Availability:
                 AvailabilityRequestDialog?.Show(idEmployee);
                 break;
         }
@@ -575,24 +571,24 @@ public sealed partial class
         var idCompaniesGroup = AppCommons.AppContext.IdCompaniesGroup;
         switch (request.RequestType)
         {
-            case EmployeeRequestType.Absence:
+            case EmployeeRequestType2.AbsenceProof:
                 return AbsenceRequestDialog!
                     .ShowAsync(idCompany, idEmployee, request, EmployeeRequestDialog_Callback, readOnly);
-            case EmployeeRequestType.Clocking:
+            case EmployeeRequestType2.Clocking:
                 return ClockingRequestDialog!
                     .ShowAsync(idCompany, idCompaniesGroup, idEmployee, request, EmployeeRequestDialog_Callback, readOnly);
-            case EmployeeRequestType.Free:
+            case EmployeeRequestType2.FreeRequest:
                 FreeRequestDialog!.Show(idEmployee, request, EmployeeRequestDialog_Callback, readOnly);
                 break;
-            case EmployeeRequestType.Overtime:
+            case EmployeeRequestType2.Overtime:
                 return OvertimeRequestDialog!
                     .ShowAsync(idCompany, idEmployee, request, EmployeeRequestDialog_Callback, readOnly);
-            case EmployeeRequestType.Availability:
+            case EmployeeRequestType2.Availability:
                 AvailabilityRequestDialog?.Show(idEmployee, request, EmployeeRequestDialog_Callback, readOnly);
                 break;
             // A Cancellation dialog can ask to show the request it cancels. That request opens
             // read-only through CancellationRequestDialog_OpenOriginalRequest.
-            case EmployeeRequestType.Cancellation:
+            case EmployeeRequestType2.Cancellation:
                 return CancellationRequestDialog!
                     .ShowAsync(
                         idCompany, 

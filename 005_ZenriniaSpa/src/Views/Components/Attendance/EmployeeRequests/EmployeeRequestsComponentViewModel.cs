@@ -1,4 +1,3 @@
-using Microsoft.Extensions.Localization;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,6 @@ using Zenrinia.Spa.Util;
 using Zenrinia.Spa.ViewModels.Attendance.EmployeesTotalizersComponent;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Grid;
-using Zenrinia.Spa.Views.Bases.Inputs;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Dialogs.ConfirmWithTextPhrase;

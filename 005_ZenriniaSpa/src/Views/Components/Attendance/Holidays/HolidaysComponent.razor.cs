@@ -1,13 +1,11 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Gallerio.Zenrinia.DomainModel.Attendance;
-using Gallerio.Zenrinia.DomainModel.Extensions;
 using Gallerio.Zenrinia.Metadata;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Zenrinia.Spa.DataViews.Attendance;
-using Zenrinia.Spa.DataViews.Metadata;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
 using Zenrinia.Spa.Views.Bases.Grid;

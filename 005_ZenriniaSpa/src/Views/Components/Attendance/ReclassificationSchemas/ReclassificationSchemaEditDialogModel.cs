@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
         public IEnumerable<ReclassificationSchemaOperation2> ReclassificationSchemaOperations { get; set; }
 
 
-        public IEnumerable<TypedValueLabelItem<ReclassificationSchemaOperationType>> OperationTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<ReclassificationSchemaOperationType>();
+        public IEnumerable<TypedValueLabelItem<ReclassificationSchemaOperationType2>> OperationTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<ReclassificationSchemaOperationType2>();
 
         /// <summary>
         /// Only Id 0 counts as new; copied operations use negative IDs, but the profile itself

@@ -26,7 +26,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
             // failing.
             RuleFor(data => data.ReclassificationSchema.Description)
                 .Cascade(CascadeMode.Stop)
-                .AddValidateString(maxLength: ReclassificationSchema.MaxLengthDescription)
+                .AddValidateString(maxLength: 100)
                 .MustAsync(HasNoDuplicatedDescriptionAsync)
                 .WithMessage(_ => AppStrings.Validation_NameAlreadyInUse);
         }

@@ -9,7 +9,6 @@ using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
 
 using Zenrinia.Commons.Collections;
-using Zenrinia.DomainModel.Extensions;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Metadata.Attendance;
 using Zenrinia.Spa.Model.Application.ComponentsMessageArgs;
@@ -18,7 +17,6 @@ using Zenrinia.Spa.Model.Application.ComponentsMessageArgs.Commons;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Application.ComponentsMessaging;
-using Zenrinia.Spa.Services.Rest;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Buttons;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Zenrinia.Commons.Util;
-using Zenrinia.DomainModel.Extensions;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Rpc.Attendance.WorkingDayAnomaly;
@@ -103,11 +102,11 @@ namespace Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies {
             // The selection is cleared because the rows it referred to are about to be replaced.
             SelectedItems = Array.Empty<WorkingDayAnomalyDataView>();
 
-            // Only the Nonconformity choice filters by level, and it also includes minor
+            // Only the AllWarnings choice filters by level, and it also includes minor
             // deviations. Any other choice sends null levels.
             WorkingDayAnomalyLevel2[] levels = null;
-            if (SearchFormModel.AnomalyLevelToSearch == WorkingDayAnomaliesLevelSearch.Nonconformity) {
-                levels = new WorkingDayAnomalyLevel2[] { WorkingDayAnomalyLevel2.Blocking, WorkingDayAnomalyLevel2.NonBlocking };
+            if (SearchFormModel.AnomalyLevelToSearch == WorkingDayAnomaliesLevelSearch.AllWarnings) {
+                levels = new WorkingDayAnomalyLevel2[] { WorkingDayAnomalyLevel2.NonBlocking, WorkingDayAnomalyLevel2.Informational };
             }
 
             IEnumerable<WorkingDayAnomalyData> items = await _workingDayAnomalyRpc.SearchWorkingDayAnomaliesAsync(

@@ -8,7 +8,6 @@ using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Authentication;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;

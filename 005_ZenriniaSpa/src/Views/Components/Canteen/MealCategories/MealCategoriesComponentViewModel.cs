@@ -1,7 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Canteen;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.Authentication;
 using Zenrinia.Spa.State.Canteen;
 using Zenrinia.Spa.ViewModels;
 

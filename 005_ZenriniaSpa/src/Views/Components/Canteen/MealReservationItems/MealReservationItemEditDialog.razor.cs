@@ -20,6 +20,7 @@ using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Window;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
 {

@@ -11,7 +11,6 @@ using Zenrinia.Spa.ViewModels;
 using Ude = Gallerio.Zenrinia.DomainModel.Canteen;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
-using Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.Dto.Canteen;
 
 namespace Zenrinia.Spa.Views.Components.Canteen.MealReservations

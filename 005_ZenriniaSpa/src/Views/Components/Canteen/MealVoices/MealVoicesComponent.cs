@@ -6,7 +6,6 @@ using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
-using Zenrinia.Spa.Views.Bases.Utils;
 
 namespace Zenrinia.Spa.Views.Components.Canteen.MealVoices;
 

@@ -4,13 +4,10 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Canteen;
 using Gallerio.Zenrinia.Dto.Canteen;
-using Gallerio.Zenrinia.Metadata.Canteen;
 using Telerik.DataSource;
 using Telerik.DataSource.Extensions;
 using Zenrinia.Commons;
-using Zenrinia.Commons.Linq;
 using Zenrinia.Commons.Util;
-using Zenrinia.Grpc.Extensions;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
@@ -19,8 +16,6 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Canteen;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Components.Companies;
-using Zenrinia.Spa.Views.Components.Grids;
-using Zenrinia.Spa.Views.Components.MealCategories;
 
 namespace Zenrinia.Spa.Views.Components.Canteen.MealVoices
 {

@@ -43,7 +43,7 @@ public class ClockingTerminalsComponentViewModel : BaseSharedStateGridViewModel<
     {
         base.OnLoadData(args);
         // Filtering runs after the base load, so terminals of any other type never reach the grid.
-        args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType.Standard);
+        args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType2.Attendance);
     }
 
     private Task HandleClockingCausalsStateChanged(StateChangedEventArgs args)

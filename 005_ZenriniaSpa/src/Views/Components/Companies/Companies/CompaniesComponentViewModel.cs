@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.DomainModel.Commons;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.ViewModels;
@@ -9,7 +8,7 @@ using Zenrinia.Spa.Resources;
 
 namespace Zenrinia.Spa.Views.Components.Companies.Companies;
 
-public class CompaniesComponentViewModel : BaseSharedStateGridViewModel<CompanyDataView, Company>
+public class CompaniesComponentViewModel : BaseSharedStateGridViewModel<CompanyDataView, Company2>
 {
     private readonly CompaniesGroupsSharedStateService _companiesGroupsState;
 
@@ -20,7 +19,7 @@ public class CompaniesComponentViewModel : BaseSharedStateGridViewModel<CompanyD
 
     public bool ShowClosedCompanies { get; set; }
 
-    protected override void OnCustomFilterData(OnCustomFilterDataEventArgs<Company> args)
+    protected override void OnCustomFilterData(OnCustomFilterDataEventArgs<Company2> args)
     {
         if (!ShowClosedCompanies)
         {
@@ -35,9 +34,9 @@ public class CompaniesComponentViewModel : BaseSharedStateGridViewModel<CompanyD
         _companiesGroupsState.Subscribe(HandleCompaniesGroupsStateChanged);
     }
 
-    protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<Company> args)
+    protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<Company2> args)
     {
-        Company companyCopy = args.Entity;
+        Company2 companyCopy = args.Entity;
         companyCopy.Name = $"{companyCopy.Name} {AppStrings.Commons_CopyMark}";
     }
 

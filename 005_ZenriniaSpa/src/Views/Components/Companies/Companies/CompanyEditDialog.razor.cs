@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Model.Selection;
 using System;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Services.Application;
@@ -63,7 +62,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
         /// </summary>
         private AsFluentValidator Validator { get; set; }
 
-        private Action<DialogClosedResult, Company> _closedCallback;
+        private Action<DialogClosedResult, Company2> _closedCallback;
 
         private bool _defaultFocusSet;
 
@@ -164,7 +163,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
         /// Must be called before anything renders, and it can be called again for another company.
         /// Each call resets the focus flag, the ids and the model.
         /// </summary>
-        public async void Show(Company company, Action<DialogClosedResult, Company> closedCallback = null)
+        public async void Show(Company2 company, Action<DialogClosedResult, Company2> closedCallback = null)
         {
             _defaultFocusSet = false;
 

@@ -17,7 +17,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
     {
         private readonly string _domainGuid;
         private readonly string _portalRootUrl;
-        private readonly Company _company;
+        private readonly Company2 _company;
         private readonly CompanySettingsDTO _companySettings;
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Formatos de fichero de fichajes
         /// </summary>
-        public IEnumerable<TypedValueLabelItem<ClockingsFileFormat>> ClockingsFileFormats { get; } = UtilAppLocalization.GetEnumTranslationLabels<ClockingsFileFormat>();
+        public IEnumerable<TypedValueLabelItem<ClockingsFileFormat2>> ClockingsFileFormats { get; } = UtilAppLocalization.GetEnumTranslationLabels<ClockingsFileFormat2>();
 
         /// <summary>
         /// Modos de autenticación del portal del empleado
@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Listado de modos de aprobación de solicitudes de ausencias/horas extra
         /// </summary>
-        public IEnumerable<TypedValueLabelItem<EmployeeRequestApprovalMode>> EmployeeRequestsApprovalModes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<EmployeeRequestApprovalMode>();
+        public IEnumerable<TypedValueLabelItem<EmployeeRequestApprovalMode2>> EmployeeRequestsApprovalModes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<EmployeeRequestApprovalMode2>();
 
         /// <summary>
         /// Constructor
@@ -95,7 +95,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
             // never dereference null.
             _domainGuid = string.Empty;
             _portalRootUrl = string.Empty;
-            _company = new Company();
+            _company = new Company2();
             _companySettings = new CompanySettingsDTO();
         }
 
@@ -106,7 +106,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <param name="domainGuid">ID del dominio</param>
         /// <param name="company">Empresa origen</param>
         /// <param name="companySettings">Opciones de empresa</param>
-        public CompanySettingsEditDialogModel(string portalRootUrl, string domainGuid, Company company, CompanySettingsDTO companySettings)
+        public CompanySettingsEditDialogModel(string portalRootUrl, string domainGuid, Company2 company, CompanySettingsDTO companySettings)
         {
             // The Company instance is kept by reference, not copied, so every setter on this model
             // writes straight into the object the caller passed in.
@@ -119,7 +119,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Empresa origen, para editar
         /// </summary>
-        public Company Company => _company;
+        public Company2 Company => _company;
 
         /// <summary>
         /// Opciones de empresa
@@ -171,7 +171,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Formato de fichaje 1 de UI
         /// </summary>
-        public ClockingsFileFormat ClockingsFileFormat1
+        public ClockingsFileFormat2 ClockingsFileFormat1
         {
             get => Company.ClockingsFileFormat;
             set
@@ -179,7 +179,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
                 Company.ClockingsFileFormat = value;
                 // Zero, not null, marks "no custom format" on Company.IdClockingCustomFormat;
                 // IdClockingCustomFormat1 maps that zero to null for the UI.
-                if (value != ClockingsFileFormat.Custom)
+                if (value != ClockingsFileFormat2.Custom)
                 {
                     // limpiar formato personalizado 1
                     Company.IdClockingCustomFormat = 0;
@@ -203,7 +203,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Formato de fichaje 2 de UI
         /// </summary>
-        public ClockingsFileFormat ClockingsFileFormat2
+        public ClockingsFileFormat2 ClockingsFileFormat2
         {
             get => Company.ClockingsFileFormat2;
             set
@@ -211,7 +211,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
                 Company.ClockingsFileFormat2 = value;
                 // Same reset as format 1: any non-custom choice sets the second custom format ID
                 // back to zero.
-                if (value != ClockingsFileFormat.Custom)
+                if (value != ClockingsFileFormat2.Custom)
                 {
                     // limpiar formato personalizado 2
                     Company.IdClockingCustomFormat2 = 0;
@@ -367,12 +367,12 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// Indicador, formato de fichero de fichajes personalizado seleccionado
         /// </summary>
-        public bool ClockingsCustomFileFormat1Enabled => ClockingsFileFormat1 == ClockingsFileFormat.Custom;
+        public bool ClockingsCustomFileFormat1Enabled => ClockingsFileFormat1 == ClockingsFileFormat2.Custom;
 
         /// <summary>
         /// Indicador, formato de fichero de fichajes personalizado seleccionado
         /// </summary>
-        public bool ClockingsCustomFileFormat2Enabled => ClockingsFileFormat2 == ClockingsFileFormat.Custom;
+        public bool ClockingsCustomFileFormat2Enabled => ClockingsFileFormat2 == ClockingsFileFormat2.Custom;
         #endregion
     }
 }

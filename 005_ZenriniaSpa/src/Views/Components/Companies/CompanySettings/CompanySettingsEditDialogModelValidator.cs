@@ -22,14 +22,14 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
             RuleFor(data => data.IdClockingCustomFormat1)
                 .NotNull()
                 .WithMessage(MainStrings.CompanySettingsEdiDialog_Validation_SelectCustomFormat)
-                .When(data => data.Company.ClockingsFileFormat == ClockingsFileFormat.Custom);
+                .When(data => data.Company.ClockingsFileFormat == ClockingsFileFormat2.Custom);
 
             // Applies only when clock format 2 is Custom; otherwise the setter has already reset
             // the ID to zero.
             RuleFor(data => data.IdClockingCustomFormat2)
                 .NotNull()
                 .WithMessage(MainStrings.CompanySettingsEdiDialog_Validation_SelectCustomFormat)
-                .When(data => data.Company.ClockingsFileFormat2 == ClockingsFileFormat.Custom);
+                .When(data => data.Company.ClockingsFileFormat2 == ClockingsFileFormat2.Custom);
         }
     }
 }

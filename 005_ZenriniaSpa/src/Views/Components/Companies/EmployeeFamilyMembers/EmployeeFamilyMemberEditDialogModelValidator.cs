@@ -16,13 +16,13 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers
             // These limits of 100, 100 and 16 match the MaxLength values on the dialog's text
             // boxes. Keep both in sync.
             RuleFor(data => data.EmployeeFamilyMember.FirstName)
-                .ValidateString(true, 100);
+                .AddValidateString(true, 100);
             
             RuleFor(data => data.EmployeeFamilyMember.LastName)
-                .ValidateString(true, 100);
+                .AddValidateString(true, 100);
             
             RuleFor(data => data.EmployeeFamilyMember.LegalIdentificationCode)
-                .ValidateString(true, 16);
+                .AddValidateString(true, 16);
         }
     }
 }

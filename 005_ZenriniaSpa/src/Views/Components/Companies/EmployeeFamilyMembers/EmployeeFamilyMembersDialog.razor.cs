@@ -11,7 +11,6 @@ using Zenrinia.Spa.Views.Bases;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Helpers;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Services.Application;
 using System;

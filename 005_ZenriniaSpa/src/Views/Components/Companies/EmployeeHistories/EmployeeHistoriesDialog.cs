@@ -13,7 +13,6 @@ using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.Window;
-using Zenrinia.Spa.Views.Extensions;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeHistories;
 

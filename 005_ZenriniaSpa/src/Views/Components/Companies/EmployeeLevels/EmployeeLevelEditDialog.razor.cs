@@ -12,7 +12,6 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Util.Forms;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Validation;

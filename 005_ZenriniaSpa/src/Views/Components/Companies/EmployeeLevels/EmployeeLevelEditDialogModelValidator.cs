@@ -19,7 +19,7 @@ public class EmployeeLevelEditDialogModelValidator : AbstractValidator<EmployeeL
         // empty or over-long name never triggers the async lookup.
         RuleFor(data => data.EmployeeLevel.Name)
             .Cascade(CascadeMode.Stop)
-            .AddValidateString(100, length : true)
+            .AddValidateString(true, 100)
             .MustAsync(HasNoDuplicatedNameAsync).WithMessage(AppStrings.Validation_NameAlreadyInUse);
     }
 

@@ -3,7 +3,6 @@ using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Companies;
-using Zenrinia.Spa.State.Common;
 using Zenrinia.Spa.ViewModels;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeTasks

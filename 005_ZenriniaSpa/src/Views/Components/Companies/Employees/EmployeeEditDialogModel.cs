@@ -1,8 +1,6 @@
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Helpers;
-using Gallerio.Zenrinia.Helpers.Communications;
-using Gallerio.Zenrinia.Helpers.Companies;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Util;

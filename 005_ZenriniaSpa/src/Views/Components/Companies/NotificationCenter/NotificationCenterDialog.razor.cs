@@ -307,7 +307,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.NotificationCenter
 
         async Task LoadModelDataAsync()
         {
-            Company company = await CompaniesState.GetEntityAsync(AppCommons.AppContext.IdCompany, true);
+            Company2 company = await CompaniesState.GetEntityAsync(AppCommons.AppContext.IdCompany, true);
             Model = new NotificationCenterDialogModel(UtilReflection.ShallowCopy(company, false));
 
             IEnumerable<UserAssignedCompany2> userAssignedCompanies = await UserAssignedCompanyState

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Localization;
 
 namespace Zenrinia.Spa.Views.Components.Companies.PortalSettings;
 

@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.DomainModel.Locations;
-using Zenrinia.Spa.DataViews.Locations;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
@@ -17,7 +15,6 @@ using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
-using Zenrinia.Spa.Views.Bases.Widgets;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
 

@@ -27,7 +27,6 @@ using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Commons.Standard.Priority;
 
 namespace Zenrinia.Spa.Views.Components.Computation.Formulas
 {

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Recalculations;
-using Gallerio.Zenrinia.DomainModel.ValueConversions;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
@@ -122,7 +121,7 @@ public partial class RecalculationActionEditDialog
     {
         // The operand is edited as a formula returning a double; a canceled formula dialog leaves
         // the operand unchanged.
-        this.FormulaEditDialog?.Show(Model.RecalculationAction.Operand, RecalculationFormulaResultType.Double, default(FormulaVariableCategory?), (dlg, result) =>
+        this.FormulaEditDialog?.Show(Model.RecalculationAction.Operand, RecalculationFormulaResultType.NumericResult, default(FormulaVariableCategory?), (dlg, result) =>
         {
             if (dlg == DialogClosedResult.Saved)
             {

@@ -8,7 +8,6 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Forms;
-using Zenrinia.Spa.Views.Bases.Forms.Context;
 using Zenrinia.Spa.Views.Components.Computation.Formulas;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Services.Application;

@@ -72,7 +72,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles {
             // mandatory string check.
             RuleFor(data => data.RecalculationProfile.Description)
                 .Cascade(CascadeMode.Stop)
-                .AddValidateString(mandatory: true)
+                .AddValidateString(required: true)
                 .MustAsync(HasNoDuplicatedDescriptionAsync)
                 .WithMessage(Validation_NameAlreadyInUse);
         }

@@ -13,7 +13,6 @@ using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
-using Zenrinia.Spa.Views.Common;
 using Zenrinia.Spa.Views.Components.Dialogs;
 
 namespace Zenrinia.Spa.Views.Components.Computation.Recalculations {

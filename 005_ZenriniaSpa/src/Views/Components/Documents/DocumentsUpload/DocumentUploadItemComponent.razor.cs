@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.JsInterop.Util.Upload;
-using Zenrinia.Spa.Services.JsInterop.Util.Upload.Documents;
 using Zenrinia.Spa.Views.Bases.Buttons;
 
 namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload

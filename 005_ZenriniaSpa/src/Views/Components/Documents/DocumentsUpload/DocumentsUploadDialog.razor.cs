@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.Dto.Docs;
 using Gallerio.Zenrinia.DomainModel.Docs;
-using Gallerio.Zenrinia.Grpc.Rpc.Docs;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Extensions;
@@ -21,7 +20,6 @@ using Zenrinia.Spa.Services.JsInterop.Util.Upload;
 using Zenrinia.Spa.State.Docs;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
-using Zenrinia.Spa.Views.Bases.DropDownLists;
 using Zenrinia.Spa.Views.Bases.Window;
 
 namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload

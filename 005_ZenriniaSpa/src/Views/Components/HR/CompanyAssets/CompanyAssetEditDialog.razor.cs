@@ -11,7 +11,6 @@ using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
-using Zenrinia.Spa.Views.Bases.EditFormLayouts;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;

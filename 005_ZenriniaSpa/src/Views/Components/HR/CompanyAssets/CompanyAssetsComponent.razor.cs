@@ -1,6 +1,4 @@
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Util.Entities;
-using Gallerio.Zenrinia.Util.Messages;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.ViewModels;

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Gallerio.Zenrinia.Commons.Standard.Collections;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
@@ -8,7 +7,6 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.HR;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.HR;

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Metadata;
@@ -11,9 +12,6 @@ using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.HR.DueDates;
-using Zenrinia.Spa.Views.Models;
-using Zenrinia.Spa.Views.Models.Application;
-using Zenrinia.Spa.Views.Models.HR;
 
 namespace Zenrinia.Spa.Views.Components.HR.DueDateTypes;
 

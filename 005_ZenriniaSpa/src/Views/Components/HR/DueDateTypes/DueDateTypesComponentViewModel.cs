@@ -3,7 +3,6 @@ using Gallerio.Zenrinia.DomainModel.HR;
 using Zenrinia.Commons.Collections;
 using Zenrinia.DomainModel;
 using Zenrinia.Spa.DataViews.HR;
-using Zenrinia.Spa.LocalRepository.ModifiedEntitiesLocalRepository;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.ViewModels;

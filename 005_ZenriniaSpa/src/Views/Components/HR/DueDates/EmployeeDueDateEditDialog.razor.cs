@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Components;
 using Blazored.LocalStorage;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel;
@@ -8,19 +9,14 @@ using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
-using Zenrinia.Spa.Services.HR;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.ViewModels.References.HR;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Application.Dialogs;
 using Zenrinia.Spa.Views.Components.Controls;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Models;
-using Zenrinia.Spa.Views.Models.Application;
-using Zenrinia.Spa.Views.Models.HR;
 
 namespace Zenrinia.Spa.Views.Components.HR.DueDates;
 

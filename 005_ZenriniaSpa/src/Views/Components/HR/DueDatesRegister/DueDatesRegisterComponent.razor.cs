@@ -7,7 +7,6 @@ using Gallerio.Zenrinia.Data.HR;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Model.Metadata;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Extensions;
 using Zenrinia.Commons.Util;
@@ -21,27 +20,17 @@ using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Grid;
-using Zenrinia.Spa.Views.Bases.Grid.Cells;
-using Zenrinia.Spa.Views.Bases.Grid.Cells.Linq;
-using Zenrinia.Spa.Views.Bases.Grid.Columns;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Companies;
 using Zenrinia.Spa.Views.Components.Companies.Employees;
-using Zenrinia.Spa.Views.Components.Companies.EmployeeStatesHistory;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Components.HR.Common.RelatedRecords;
 using Zenrinia.Spa.Views.Components.HR.DueDates;
 using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseAssign;
 using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseEdit;
-using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseLog;
-using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCoursesSelection;
 using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign;
 using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit;
-using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthChecksSelection;
-using Zenrinia.Spa.Views.Components.HR.EmployeeNotes;
 using Zenrinia.Spa.Views.Components.Layout.TabPages;
-using Zenrinia.Spa.Views.Util;
 
 namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
 {

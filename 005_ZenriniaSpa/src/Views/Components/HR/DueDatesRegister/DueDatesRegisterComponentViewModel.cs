@@ -31,9 +31,9 @@ public class DueDatesRegisterComponentViewModel : BaseViewModel
 
     public IEnumerable<DataViews.HR.DueDateResultDataView> SelectedItems { get; set; } = Array.Empty<DataViews.HR.DueDateResultDataView>();
 
-    public List<Commons.Collections.IntValueLabel> DueDateStatesForSelection { get; set; } = new();
+    public List<Zenrinia.Commons.Collections.IntValueLabel> DueDateStatesForSelection { get; set; } = new();
 
-    public List<Commons.Collections.IntValueLabel> DueDateTypesForSelection { get; set; } = new();
+    public List<Zenrinia.Commons.Collections.IntValueLabel> DueDateTypesForSelection { get; set; } = new();
 
     public DueDatesFormModel FormModel { get; set; } = new();
     public bool ShowArchivedDueDates { get; set; }
@@ -100,27 +100,27 @@ public class DueDatesRegisterComponentViewModel : BaseViewModel
         };
 
         var dueDateTypes = Util.UtilAppLocalization.GetEnumTranslations<Gallerio.Zenrinia.DomainModel.HR.DueDateTypeForSearch>()
-            .Select(o => new Commons.Collections.IntValueLabel((int)o.Key, o.Value))
+            .Select(o => new Zenrinia.Commons.Collections.IntValueLabel((int)o.Key, o.Value))
             .OrderBy(o => o.Label)
             .ToList();
 
-        dueDateTypes.Insert(0, new Commons.Collections.IntValueLabel(-1, Resources.MainStrings.DueDatesRegister_DueDateTypesAll));
+        dueDateTypes.Insert(0, new Zenrinia.Commons.Collections.IntValueLabel(-1, Resources.MainStrings.DueDatesRegister_DueDateTypesAll));
         DueDateTypesForSelection = dueDateTypes;
         FormModel.DueDateType = -1;
 
         var dueDateStates = Util.UtilAppLocalization.GetEnumTranslations<Gallerio.Zenrinia.Data.HR.DueDateState>()
-            .Select(o => new Commons.Collections.IntValueLabel((int)o.Key, o.Value))
+            .Select(o => new Zenrinia.Commons.Collections.IntValueLabel((int)o.Key, o.Value))
             .OrderBy(o => o.Label)
             .ToList();
 
         // Inserted at 0 before the -1 entry, so the final order is "all", then the combined pair,
         // then the sorted states.
-        dueDateStates.Insert(0, new Commons.Collections.IntValueLabel(
+        dueDateStates.Insert(0, new Zenrinia.Commons.Collections.IntValueLabel(
             -2,
             Gallerio.Zenrinia.ApplicationStrings.DueDateState_NextExpiry + " " +
             Resources.AppStrings.Commons_And + " " + Gallerio.Zenrinia.ApplicationStrings.DueDateState_Future));
 
-        dueDateStates.Insert(0, new Commons.Collections.IntValueLabel(-1, Resources.MainStrings.DueDatesRegister_DueDateStatesAll));
+        dueDateStates.Insert(0, new Zenrinia.Commons.Collections.IntValueLabel(-1, Resources.MainStrings.DueDatesRegister_DueDateStatesAll));
         DueDateStatesForSelection = dueDateStates;
         FormModel.DueDateState = -1;
     }

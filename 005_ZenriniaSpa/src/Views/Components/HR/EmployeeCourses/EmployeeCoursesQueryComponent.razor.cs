@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.HR;
-using Gallerio.Zenrinia.DomainModel.Metadata;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.Metadata.HR;

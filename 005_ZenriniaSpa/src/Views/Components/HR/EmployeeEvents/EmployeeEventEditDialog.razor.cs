@@ -12,7 +12,6 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Views.Bases.Common;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;

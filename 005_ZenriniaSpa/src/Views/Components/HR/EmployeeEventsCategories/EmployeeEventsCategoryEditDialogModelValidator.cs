@@ -2,8 +2,6 @@ using FluentValidation;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.Extensions;
-using Zenrinia.Spa.Services.Localization;
-using Zenrinia.Spa.Util.Localization;
 using Resources = Zenrinia.Spa.Resources;
 
 namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
@@ -22,7 +20,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
             // Rules.
             RuleFor(data => data.EmployeeEventsCategory.Name)
                 .Cascade(CascadeMode.Stop)
-                .AddValidateString(100)
+                .AddValidateString(maxLength: 100)
                 .MustAsync(HasNoDuplicatedNameAsync)
                     .WithMessage(Resources.AppStrings.Validation_NameAlreadyInUse);
         }

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
-using Microsoft.Extensions.Localization;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.HR;
 using System.Linq.Expressions;

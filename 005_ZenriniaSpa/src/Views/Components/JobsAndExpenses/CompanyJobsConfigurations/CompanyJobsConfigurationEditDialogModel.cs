@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Timetables;
-using Gallerio.Zenrinia.DomainModel.Timetables.Presences;
 using Zenrinia.Commons.Collections;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;

@@ -4,8 +4,6 @@ using Gallerio.Zenrinia.DomainModel.Jobs;
 using Gallerio.Zenrinia.Metadata;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util.Validation;
-using Zenrinia.Localization;
-using Zenrinia.Spa.Exceptions;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;

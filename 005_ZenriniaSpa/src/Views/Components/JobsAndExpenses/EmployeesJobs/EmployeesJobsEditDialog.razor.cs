@@ -10,7 +10,6 @@ using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Model.Commons;
 using Zenrinia.Spa.Model.JsInterop;
-using Zenrinia.Spa.Model.Util;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Jobs.Job;
 using Zenrinia.Spa.Services;

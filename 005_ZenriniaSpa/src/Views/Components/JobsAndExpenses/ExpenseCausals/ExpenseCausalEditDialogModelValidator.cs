@@ -24,7 +24,7 @@ public class ExpenseCausalEditDialogModelValidator : AbstractValidator<ExpenseCa
         // basic string and length checks.
         RuleFor(data => data.ExpenseCausal.Name)
             .Cascade(CascadeMode.Stop)
-            .AddValidateString(length: 100)
+            .AddValidateString(maxLength: 100)
             .MustAsync(HasNoDuplicatedNameAsync)
                 .WithMessage(AppStrings.Validation_NameAlreadyInUse);
     }

@@ -16,7 +16,7 @@ public class JobAreaEditDialogModelValidator:AbstractValidator<JobAreaEditDialog
         _jobAreasState = jobAreasState;
         RuleFor(data => data.JobArea.Name)
             .Cascade(CascadeMode.Stop)
-            .AddValidateString(true, DataStrings.JobAreas_Name_MaxLength)
+            .AddValidateString(true, 100)
             .MustAsync(HasNoDuplicatedNameAsync)
             .WithMessage(data => Resources.AppStrings.Validation_NameAlreadyInUse);
     }

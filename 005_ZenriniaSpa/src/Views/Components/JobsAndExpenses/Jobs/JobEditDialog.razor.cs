@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.Jobs;
-using Gallerio.Zenrinia.Localization;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Extensions;

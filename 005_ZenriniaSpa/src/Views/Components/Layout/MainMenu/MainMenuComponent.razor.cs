@@ -1,8 +1,6 @@
 using System;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Gallerio.Zenrinia.DomainModel.Commons.Authorizations;
-using Gallerio.Zenrinia.DomainModel.Commons.Lists;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application.Authorizations;
 using Zenrinia.Spa.State.Application;

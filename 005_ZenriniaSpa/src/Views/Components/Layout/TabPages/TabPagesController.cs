@@ -1,4 +1,3 @@
-using Zenrinia.Spa.Services.Router;
 
 namespace Zenrinia.Spa.Views.Components.Layout.TabPages;
 

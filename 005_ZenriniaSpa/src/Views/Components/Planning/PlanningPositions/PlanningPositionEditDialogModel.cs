@@ -2,7 +2,6 @@ using Gallerio.Zenrinia.DomainModel.Planning;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Views.Bases.SimpleGrid;
 using Gallerio.Zenrinia.Data;
-using Zenrinia.Spa.Services.Api;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Spa.Services.Application;
 

@@ -16,13 +16,11 @@ using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
-using Zenrinia.Spa.Views.Bases.DropDownList;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.SimpleGrid;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Components.Planning.PlanningRules.Models;
 using Zenrinia.Spa.Views.Components.Planning.PlanningRules.RulePanels;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules {

@@ -10,7 +10,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules
         {
             // Name may be null; when present it is limited to 100 characters.
             RuleFor(data => data.PlanningRule.Name)
-                .AddValidateString(nullable: true, maxLength: 100);
+                .AddValidateString(required: false, maxLength: 100);
         }
     }
 }

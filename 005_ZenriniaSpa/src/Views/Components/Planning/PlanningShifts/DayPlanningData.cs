@@ -1,5 +1,4 @@
 using Gallerio.Zenrinia.DomainModel.Planning;
-using Gallerio.Zenrinia.DomainModel.Util;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Util;
 

@@ -1,6 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Gallerio.Zenrinia.DomainModel.CalendarioLaboral.Dto;
-using Gallerio.Zenrinia.DomainModel.Util;
 using Zenrinia.Spa.Resources;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts

@@ -13,7 +13,6 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
-using Zenrinia.Spa.Views.Components.Base;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
 

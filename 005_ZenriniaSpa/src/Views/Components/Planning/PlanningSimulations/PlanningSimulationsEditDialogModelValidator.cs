@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using FluentValidation;
 using Zenrinia.Commons.Util.Validation;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State.Planning;
 

@@ -18,7 +18,6 @@ using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Buttons;
-using Zenrinia.Spa.Views.Components.Common;
 using Zenrinia.Spa.Views.Components.Companies.Employees;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Planning.PlanningUnits.AvailabilityHours;

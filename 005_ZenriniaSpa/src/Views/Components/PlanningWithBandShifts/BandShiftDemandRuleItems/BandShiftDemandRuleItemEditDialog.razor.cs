@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Extensions;
-using Zenrinia.Grpc.Model.Core;
 using Zenrinia.Grpc.Model.PlanningWithBandShifts;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;

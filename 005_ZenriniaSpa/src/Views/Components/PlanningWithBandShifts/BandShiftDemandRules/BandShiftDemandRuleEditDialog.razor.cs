@@ -22,6 +22,7 @@ using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRuleItems;
+using Zenrinia.Spa.Views.Bases.Controls;
 using static Gallerio.Zenrinia.Data.DataStrings;
 using static Zenrinia.Spa.Helpers.DataModelHelper;
 using static Zenrinia.Spa.Resources.MainStrings;

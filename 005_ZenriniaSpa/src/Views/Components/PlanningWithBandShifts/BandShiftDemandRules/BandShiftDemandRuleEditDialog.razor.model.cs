@@ -4,7 +4,6 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Util.Validation;
 using static Gallerio.Zenrinia.Data.DataStrings;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRules

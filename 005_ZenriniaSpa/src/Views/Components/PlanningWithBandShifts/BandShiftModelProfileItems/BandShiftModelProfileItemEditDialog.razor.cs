@@ -7,7 +7,6 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Gallerio.Zenrinia.Model;
 using Services;
 using Services.Application;
-using Services.Localization;
 using State.Planning;
 using State.PlanningWithBandShifts;
 using Zenrinia.Spa.Extensions;

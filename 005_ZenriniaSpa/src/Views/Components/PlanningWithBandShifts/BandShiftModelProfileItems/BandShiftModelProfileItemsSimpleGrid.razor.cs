@@ -6,7 +6,6 @@ using Gallerio.Zenrinia.Model;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Util.Model;
-using Zenrinia.Spa.Util.SimpleGrid;
 using Zenrinia.Spa.Views;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.SimpleGrid;

@@ -1,4 +1,3 @@
-using AsNotification.NetStd.Entities;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Gallerio.Zenrinia.DomainModel.Planning;

@@ -25,7 +25,7 @@ public class BandShiftModelProfileEditDialogModelValidator : AbstractValidator<B
 
         // start date ------------------------------------------------------------------------------
         RuleFor(data => data.BandShiftModelProfile.StartDate)
-            .AddValidateDateDefault<BandShiftModelProfileEditDialogModel>(isNullable: false);
+            .AddValidateDateDefault<BandShiftModelProfileEditDialogModel>(required: true);
 
         // planning unit ---------------------------------------------------------------------------
         RuleFor(data => data.BandShiftModelProfile.IdPlanningUnit)

@@ -5,10 +5,8 @@ using Microsoft.Extensions.Logging;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Gallerio.Zenrinia.Metadata;
 using Services.Application;
-using Services.Localization;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 using Zenrinia.Spa.Util;
-using Zenrinia.Spa.Views.Bases.JsGrid.Models;
 using Views.Bases.Grid;
 using Views.Bases.JsGrid;
 

@@ -4,6 +4,7 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using System;
 using System.Linq;
 using Zenrinia.Commons.Collections;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels;
 

@@ -2,7 +2,6 @@ using Blazored.Toast.Services;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Spa.Exceptions.Entities;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.PlanningWithBandShifts.BandShiftModel;

@@ -12,7 +12,6 @@ using Zenrinia.Spa.Views.Components.Controls;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Zenrinia.Spa.Constants;
 using Zenrinia.Spa.Helpers;
 using Telerik.Blazor.Components;
 using Zenrinia.Spa.Views.Components.Planning.Controls;

@@ -7,20 +7,8 @@ using Microsoft.AspNetCore.Components.Web;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
-using Zenrinia.Spa.Commons.Localization;
-using Zenrinia.Spa.Controllers;
-using Zenrinia.Spa.Controllers.Attendance.MarkedRaw;
-using Zenrinia.Spa.Controllers.Attendance.Tecnois;
-using Zenrinia.Spa.Controllers.PlanningWithBandShifts;
-using Zenrinia.Spa.Shared;
-using Zenrinia.Spa.Views.Components.Filters;
-using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.BandShiftEditDialogs;
-using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.Filters;
-using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.MassiveBandActions;
 using Telerik.Blazor.Components;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.Filters.BandShiftBandsForQueries;
-using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.EmployeeBandShifts;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings
 {

@@ -5,7 +5,6 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
-using Zenrinia.Spa.Business.Enums;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Reporting.AccessesReport;

@@ -12,7 +12,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
-using Zenrinia.Spa.Commons.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Reporting.AttendancesReport;
 using Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data;

@@ -9,8 +9,6 @@ using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
-using Zenrinia.Commons.Util.Extensions;
-using Zenrinia.Localization.Localizations;
 
 using Zenrinia.Spa.DataViews.Stats;
 using Zenrinia.Spa.Helpers;
@@ -23,12 +21,11 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Metadata.Catalogues;
-using Zenrinia.Spa.Model.Common.MetadataDefinition;
 using Zenrinia.Spa.Views.Components.Companies;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Stats.Results
 {

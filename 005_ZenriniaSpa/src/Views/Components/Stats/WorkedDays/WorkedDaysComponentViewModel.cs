@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components;
 
 using Gallerio.Zenrinia.Data.Stats.WorkedDays;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Services;
 using Gallerio.Zenrinia.Util;
 
 using Zenrinia.Commons.Collections;

@@ -4,7 +4,6 @@ using FluentValidation;
 using Microsoft.AspNetCore.Components.Rendering;
 using Telerik.Blazor.Components;
 using Zenrinia.Spa.Resources;
-using Sti = Gallerio.Zenrinia.DomainModel.SharedTypes;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Util;
@@ -244,7 +243,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.BandCausals
         {
             // The name must meet the string rule set by AddValidateString with required set to
             // true, within the shared maximum name length.
-            RuleFor(data => data.BandCausal.Name).AddValidateString(true, Sti.BandCausal.MAX_LENGTH_NAME);
+            RuleFor(data => data.BandCausal.Name).AddValidateString(true, 100);
         }
     }
  

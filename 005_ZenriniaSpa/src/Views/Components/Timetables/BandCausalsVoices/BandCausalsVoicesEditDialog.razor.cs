@@ -1,3 +1,4 @@
+using Zenrinia.Spa.Views.Bases.Controls;
   using System;
   using System.Collections.Generic;
   using System.Linq;
@@ -7,22 +8,17 @@
   using Microsoft.AspNetCore.Components.Rendering;
   using Gallerio.Zenrinia.Data;
   using Gallerio.Zenrinia.DomainModel.Attendance;
-  using Gallerio.Zenrinia.DomainModel.Commons.Filters;
   using Gallerio.Zenrinia.DomainModel.Timetables;
-  using Gallerio.Zenrinia.DomainModel.Timetables.Filters;
-  using Gallerio.Zenrinia.Model.Permissions;
   using Telerik.Blazor.Components;
   using Zenrinia.Commons.Collections;
   using Zenrinia.Commons.Extensions;
   using Zenrinia.Commons.Util;
-  using Zenrinia.DomainModel.Metadata.Permissions.Attendance;
   using Zenrinia.Spa.Extensions;
   using Zenrinia.Spa.Services.Application;
   using Zenrinia.Spa.State;
   using Zenrinia.Spa.State.Attendance;
   using Zenrinia.Spa.State.Timetables;
   using Zenrinia.Spa.Views.Bases.Buttons;
-  using Zenrinia.Spa.Views.Bases.Inputs;
   using Zenrinia.Spa.Views.Bases.Window;
   using Zenrinia.Spa.Views.Components.Dialogs;
   using Telerik.DataSource;

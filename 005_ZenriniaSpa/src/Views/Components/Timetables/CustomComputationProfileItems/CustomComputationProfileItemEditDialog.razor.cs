@@ -21,7 +21,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System;
-using Zenrinia.Spa.Views.Components.Timetables.Goals;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
 {

@@ -1,6 +1,5 @@
 using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.Timetables;
-using Gallerio.Zenrinia.DomainModel.Timetables.Enums;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -51,7 +50,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
             // e.g. an empty name or one over 100 characters.
             RuleFor(data => data.CustomComputationProfile.Name)
                 .Cascade(CascadeMode.Stop)
-                .AddValidateString(maximumLength: 100)
+                .AddValidateString(maxLength: 100)
                 .MustAsync(HasNoDuplicatedNameAsync)
                 .WithMessage(AppStrings.Validation_NameAlreadyInUse);
         }

@@ -195,7 +195,7 @@ public partial class TimeProfileEditDialog
 
         if (timeProfile.Id == 0)
         {
-            Model.TimeProfile.NightTimeDetectionMode = NightTimeDetectionMode.None;
+            Model.TimeProfile.NightTimeDetectionMode = NightTimeDetectionMode2.DoNotDetect;
             Model.UpdateProfileRowItemsByTurnDays();
         }
     }

@@ -20,11 +20,11 @@ public class TimeProfileEditDialogModel
     public List<ProfileItemDataRow>
         ProfileItemsDataRows { get; set; } = new();
 
-    public IEnumerable<TypedValueLabelItem<TimeProfileType>> TimeProfileTypes =
-        UtilAppLocalization.GetEnumTranslationLabels<TimeProfileType>();
+    public IEnumerable<TypedValueLabelItem<TimeProfileType2>> TimeProfileTypes =
+        UtilAppLocalization.GetEnumTranslationLabels<TimeProfileType2>();
 
-    public IEnumerable<TypedValueLabelItem<NightTimeDetectionMode>> NightTimeDetectionModes =
-        UtilAppLocalization.GetEnumTranslationLabels<NightTimeDetectionMode>();
+    public IEnumerable<TypedValueLabelItem<NightTimeDetectionMode2>> NightTimeDetectionModes =
+        UtilAppLocalization.GetEnumTranslationLabels<NightTimeDetectionMode2>();
 
     public TimeProfileEditDialogModel()
     {
@@ -51,7 +51,7 @@ public class TimeProfileEditDialogModel
     /// </summary>
     public int ValidateNightTimesSequence { get; set; }
 
-    public TimeProfileType ProfileType
+    public TimeProfileType2 ProfileType
     {
         get => TimeProfile.ProfileType;
         set
@@ -65,7 +65,7 @@ public class TimeProfileEditDialogModel
 
             // Switching to weekly stores 0 turn days; the row count is then forced to seven by the
             // row update that TurnDays triggers.
-            if (value == TimeProfileType.Weekly)
+            if (value == TimeProfileType2.Weekly)
             {
                 TurnDays = 0;
                 return;
@@ -98,7 +98,7 @@ public class TimeProfileEditDialogModel
     {
         // Weekly profiles always need exactly seven rows whatever TurnDays holds; other types use
         // TurnDays, so a TurnDays of 0 clears every row.
-        var requiredRows = TimeProfile.ProfileType == TimeProfileType.Weekly ? 7 : TurnDays;
+        var requiredRows = TimeProfile.ProfileType == TimeProfileType2.Weekly ? 7 : TurnDays;
 
         // Rows are trimmed from the end, so day numbers stay contiguous from 1 and the entered
         // schedules of the first days are kept.

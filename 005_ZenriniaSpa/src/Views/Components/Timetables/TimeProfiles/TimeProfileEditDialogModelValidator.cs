@@ -28,7 +28,7 @@ public class TimeProfileEditDialogModelValidator : AbstractValidator<TimeProfile
         #region "Comprobar fechas y horas nocturnidad dependiendo de la configuración"
 
         When(
-            data => data.TimeProfile.NightTimeDetectionMode == NightTimeDetectionMode.ByTimeProfileTimes,
+            data => data.TimeProfile.NightTimeDetectionMode == NightTimeDetectionMode2.ByClockingsTime,
             () =>
             {
                 // Only checked when night time comes from the profile's own times. Only the time

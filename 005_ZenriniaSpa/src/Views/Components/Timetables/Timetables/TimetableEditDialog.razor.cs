@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.Data.Timetables;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Timetables;
-using Gallerio.Zenrinia.DomainModel.Timetables.Validators;
 using Zenrinia.Grpc.Shared.Extensions.Dto.Timetables;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;

@@ -45,6 +45,6 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
     /// Public field, not a property, so it is built once per model instance with the labels of that
     /// moment.
     /// </summary>
-    public IEnumerable<TypedValueLabelItem<TimetableType>> TimetableTypes = UtilAppLocalization.GetEnumTranslationLabels<TimetableType>(null);
+    public IEnumerable<TypedValueLabelItem<TimetableType2>> TimetableTypes = UtilAppLocalization.GetEnumTranslationLabels<TimetableType2>(null);
   }
 }

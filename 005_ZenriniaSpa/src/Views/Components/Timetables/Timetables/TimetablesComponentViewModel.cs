@@ -24,7 +24,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
     private readonly CustomComputationProfilesSharedStateService _customComputationProfileState;
     private readonly ITimetableRpc _timetableRpc;
 
-    public IEnumerable<TypedValueLabelItem<TimetableType>> TimetableTypes = UtilAppLocalization.GetEnumTranslationLabels<TimetableType>(null);
+    public IEnumerable<TypedValueLabelItem<TimetableType2>> TimetableTypes = UtilAppLocalization.GetEnumTranslationLabels<TimetableType2>(null);
 
 
     public TimetablesComponentViewModel

@@ -17,12 +17,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit
 
             // Stop cascade keeps the duplicate check from running on an empty or too-long code.
             RuleFor(data => data.BaseVoice.Code).Cascade(CascadeMode.Stop)
-                .AddValidateString(required: true, maxLength: EntityDefTraits<BaseVoice2>.CodeMaximumLength)
+                .AddValidateString(required: true, maxLength: 30)
                 .MustAsync(HasNoDuplicatedCodeAsync).WithMessage(_ => AppStrings.Validation_CodeAlreadyInUse)
                 ;
 
             RuleFor(data => data.BaseVoice.Description).Cascade(CascadeMode.Stop)
-                .AddValidateString(required: true, maxLength: EntityDefTraits<BaseVoice2>.DescriptionMaximumLength)
+                .AddValidateString(required: true, maxLength: 100)
                 .MustAsync(HasNoDuplicatedDescriptionAsync).WithMessage(_ => AppStrings.Validation_DescriptionAlreadyInUse)
                 ;
         }

@@ -35,7 +35,7 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
             {
                 new ValueLabelItem(PlannedTimeAssignMode.Add, MainStrings.PlannedTimeCreationDialog_CreationModeAdd),
                 new ValueLabelItem(PlannedTimeAssignMode.Replace, MainStrings.PlannedTimeCreationDialog_CreationModeReplace),
-                new ValueLabelItem(PlannedTimeAssignMode.AddIfNotExists, MainStrings.PlannedTimeCreationDialog_CreationModeAddIfNotExists)
+                new ValueLabelItem(PlannedTimeAssignMode.AssignIfMissing, MainStrings.PlannedTimeCreationDialog_CreationModeAddIfNotExists)
             }
             .OrderBy(o => o.Label);
     }

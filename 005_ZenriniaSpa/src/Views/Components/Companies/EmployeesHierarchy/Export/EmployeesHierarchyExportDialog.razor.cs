@@ -17,7 +17,7 @@ public partial class EmployeesHierarchyExportDialog
 
     private bool IsVisible { get; set; }
 
-    private Action<Dialogs.DialogClosedResult, EmployeesHierarchyExportDialogModel> _closeCallback;
+    private Action<Components.Dialogs.DialogClosedResult, EmployeesHierarchyExportDialogModel> _closeCallback;
 
     #endregion
 
@@ -29,20 +29,20 @@ public partial class EmployeesHierarchyExportDialog
         if (!Validator.Context.Validate())
             return;
 
-        CloseAndNotify(Dialogs.DialogClosedResult.Saved);
+        CloseAndNotify(Components.Dialogs.DialogClosedResult.Saved);
     }
 
     private void CancelDialog()
     {
         Validator.Context.IsModified();
-        CloseAndNotify(Dialogs.DialogClosedResult.Cancel);
+        CloseAndNotify(Components.Dialogs.DialogClosedResult.Cancel);
     }
 
     /// <summary>
     /// Hides the dialog before invoking the callback, so the callback can reopen it with Show
     /// without the visibility being reset afterwards.
     /// </summary>
-    private void CloseAndNotify(Dialogs.DialogClosedResult result)
+    private void CloseAndNotify(Components.Dialogs.DialogClosedResult result)
     {
         Hide();
         _closeCallback?.Invoke(result, Model);
@@ -58,7 +58,7 @@ public partial class EmployeesHierarchyExportDialog
     /// Each opening starts from a fresh model with both options off, so choices from the previous
     /// opening are not kept. The callback is replaced on each call.
     /// </summary>
-    public void Show(Action<Dialogs.DialogClosedResult, EmployeesHierarchyExportDialogModel> closeCallback = null)
+    public void Show(Action<Components.Dialogs.DialogClosedResult, EmployeesHierarchyExportDialogModel> closeCallback = null)
     {
         // Reset before the form renders again, so the ids given out come from a fresh start on
         // every opening.

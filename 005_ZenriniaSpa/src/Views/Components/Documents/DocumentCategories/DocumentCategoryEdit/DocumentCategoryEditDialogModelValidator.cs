@@ -15,7 +15,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentCategories.DocumentCat
 
             // MustAsync makes this rule async-only; FluentValidation throws if the validator is
             // run synchronously.
-            RuleFor(data => data.DocumentCategory.Name).AddValidateString(100).MustAsync(HasNoDuplicatedNameAsync).WithMessage(AppStrings.Validation_NameAlreadyInUse);
+            RuleFor(data => data.DocumentCategory.Name).AddValidateString(maxLength: 100).MustAsync(HasNoDuplicatedNameAsync).WithMessage(AppStrings.Validation_NameAlreadyInUse);
         }
 
         /// <summary>

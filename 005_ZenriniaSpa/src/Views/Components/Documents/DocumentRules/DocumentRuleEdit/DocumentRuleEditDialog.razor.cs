@@ -8,18 +8,11 @@ using Zenrinia.Spa.State.Docs;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Util.Validation.Api;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.DomainModel.Metadata;
-using Zenrinia.Localization;
-using Gallerio.Zenrinia.Data.Service;
-using Gallerio.Zenrinia.Data.Service.Sorting;
-using Gallerio.Zenrinia.Data.Filter;
-using Gallerio.Zenrinia.Data.Filter.Predicates;
 using Gallerio.Zenrinia.DomainModel.Docs;
 using Zenrinia.Commons.Util.Validation;
 using Gallerio.Zenrinia.Data;
-using Zenrinia.Grpc.Shared.Response;
 using Zenrinia.Spa.Views.Bases.Validation;
 
 namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit

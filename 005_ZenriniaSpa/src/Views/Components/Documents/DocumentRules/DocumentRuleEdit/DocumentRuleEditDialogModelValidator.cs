@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Zenrinia.Commons.Util.Validation;
-using Zenrinia.Commons.Util.Validation.Api;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.State.Docs;

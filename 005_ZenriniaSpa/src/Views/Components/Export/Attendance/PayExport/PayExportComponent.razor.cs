@@ -12,10 +12,8 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Gallerio.Zenrinia.Data.Export.PayFileExport;
-using Gallerio.Zenrinia.DataAccess.Queries.Attendance;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
-using Gallerio.Zenrinia.DomainModel.Logs;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Extensions;
@@ -40,14 +38,9 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.State.Companies.Data;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Data;
-using Gallerio.Zenrinia.DataAccess.Input;
-using Gallerio.Zenrinia.Data.Input.Lists;
 using Zenrinia.Grpc.Shared;
-using Gallerio.Zenrinia.Data.Configuration;
-using Zenrinia.Spa.Util.Cache;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Commons.Util;
-using Zenrinia.Spa.Util.Cache.Attributes;
 
 namespace Zenrinia.Spa.Views.Components.Export.Attendance.PayExport;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Location;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;

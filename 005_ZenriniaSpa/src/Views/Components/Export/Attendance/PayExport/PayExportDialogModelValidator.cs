@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.Application;
-using Zenrinia.Commons.Location;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 

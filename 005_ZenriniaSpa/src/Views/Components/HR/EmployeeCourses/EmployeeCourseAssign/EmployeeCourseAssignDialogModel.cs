@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Util.Entities;
 using Zenrinia.Spa.Extensions;
 
 namespace Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseAssign

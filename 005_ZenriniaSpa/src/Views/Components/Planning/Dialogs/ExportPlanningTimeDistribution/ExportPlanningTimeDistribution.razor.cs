@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Metadata;
-using Gallerio.Zenrinia.Model.Exceptions;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Resources;

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Util;

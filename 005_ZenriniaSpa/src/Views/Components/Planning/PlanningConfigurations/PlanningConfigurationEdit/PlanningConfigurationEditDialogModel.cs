@@ -13,7 +13,7 @@ public class PlanningConfigurationEditDialogModel
     {
         new(Gallerio.Zenrinia.Data.DataStrings.PlanningRules)
     };
-    public IEnumerable<Commons.Collections.TypedValueLabelItem<PlanningRuleType>> PlanningRuleTypes { get; set; } = 
+    public IEnumerable<Zenrinia.Commons.Collections.TypedValueLabelItem<PlanningRuleType>> PlanningRuleTypes { get; set; } = 
         UtilAppLocalization.GetEnumTranslationLabels<PlanningRuleType>();
 
     

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Commons.Util;
-using Zenrinia.Spa.Utils;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules.RulePanels;
 

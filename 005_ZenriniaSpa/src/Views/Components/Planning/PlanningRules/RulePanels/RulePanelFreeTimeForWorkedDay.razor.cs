@@ -4,6 +4,7 @@ using Gallerio.Zenrinia.Util;
 using Zenrinia.Spa.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules.RulePanels
 {

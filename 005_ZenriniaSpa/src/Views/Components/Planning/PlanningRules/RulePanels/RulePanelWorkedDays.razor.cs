@@ -1,9 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Commons.Util;
-using Zenrinia.CoreLayer.WSF.DataModel;
-using Zenrinia.Grpc.Client;
-using Zenrinia.Telerik;
-using Zenrinia.WebApi.Client.Domain.PlanningAlgorithm.Configuration; 
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules.RulePanels
 {

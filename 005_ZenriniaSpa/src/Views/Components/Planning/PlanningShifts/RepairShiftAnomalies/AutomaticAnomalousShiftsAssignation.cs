@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.Dto.PlanningWithBandShifts;
-using Zenrinia.DomainModel.AppCustomerModel.Master;
 using Zenrinia.Spa.Rpc.Planning.Data;
-using Zenrinia.Spa.Rpc.Planning.Rows;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnomalies {
 	/// <summary>

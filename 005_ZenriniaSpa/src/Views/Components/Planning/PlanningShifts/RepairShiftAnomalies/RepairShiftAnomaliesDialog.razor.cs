@@ -213,7 +213,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
             {
                 await ViewModel.SaveAssignedShiftsAsync();
 
-                _callback?.Invoke(new(Dialogs.DialogResult.Ok));
+                _callback?.Invoke(new(DialogResult.Ok));
                 Hide();
             });
         }
@@ -224,7 +224,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
         /// </summary>
         private void CancelDialog()
         {
-            _callback?.Invoke(new(Dialogs.DialogResult.Cancel));
+            _callback?.Invoke(new(DialogResult.Cancel));
             Hide();
         }
         #endregion

@@ -10,7 +10,6 @@ using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.ViewModels;
 using System.Linq;
-using Zenrinia.Spa.Commons.Extensions;
 using Zenrinia.Spa.Services.Application;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnomalies

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zenrinia.Spa.Rpc.Planning.Data;
-using Zenrinia.Spa.ViewModels.Grid;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Metadata;
 using System.Numerics;

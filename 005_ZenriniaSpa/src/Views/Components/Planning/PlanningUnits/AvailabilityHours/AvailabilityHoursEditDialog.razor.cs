@@ -3,7 +3,6 @@ using Microsoft.JSInterop;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Utils;
 using Zenrinia.Spa.Views.Components.Dialogs;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.AvailabilityHours;

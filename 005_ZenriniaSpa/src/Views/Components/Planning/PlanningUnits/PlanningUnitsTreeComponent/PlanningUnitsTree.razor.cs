@@ -530,7 +530,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitsTree
             // be edited.
             if (idPlanningUnit > 0)
             {
-                planningUnit = await PlanningUnitsState.GetEntityAsync(idPlanningUnit.Value, resetIfFilterChanged: false);
+                planningUnit = await PlanningUnitsState.GetEntityAsync(idPlanningUnit.Value, forceReload: false);
             }
             else
             {
@@ -544,7 +544,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitsTree
                 if (idParentPlanningUnit > 0)
                 {
                     // Get parent level
-                    var parentPlanningUnit = await PlanningUnitsState.GetEntityAsync(idParentPlanningUnit.Value, resetIfFilterChanged: false);
+                    var parentPlanningUnit = await PlanningUnitsState.GetEntityAsync(idParentPlanningUnit.Value, forceReload: false);
                     // A new child is one level below its parent. A top-level unit keeps the
                     // default Level of PlanningUnit2.
                     planningUnit.Level = parentPlanningUnit.Level + 1;

@@ -141,7 +141,7 @@ public sealed partial class PlannedShiftsGenerationDialog : ComponentBase
 
         // Search planning unit configuration by default
         var planningUnit = await PlanningUnitsState
-            .GetEntityAsync(idPlanningUnit, asReadOnlyMode: false);
+            .GetEntityAsync(idPlanningUnit, forceReload: false);
 
         // The planning unit's default configuration is preselected only when one exists; otherwise
         // the combo stays empty and validation requires a choice.

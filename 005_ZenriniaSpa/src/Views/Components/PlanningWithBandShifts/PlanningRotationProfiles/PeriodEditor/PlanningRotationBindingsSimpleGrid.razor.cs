@@ -8,13 +8,12 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Zenrinia.Commons.Collections;
-using Zenrinia.Commons.Collections.Extensions;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
 using Zenrinia.Spa.Views.Bases.SimpleGrid;
-using Zenrinia.Spa.Views.Components.Buttons;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.PeriodEditor {
     /// <summary>

@@ -15,7 +15,6 @@ using Microsoft.AspNetCore.Components.Web;
 using static Gallerio.Zenrinia.Util.UtilModel;
 using Gallerio.Zenrinia.Data;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Options;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Rpc.PlanningWithBandShifts.PlanningRotationProfile;
@@ -26,11 +25,9 @@ using Zenrinia.Spa.Util.Model;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
-using Zenrinia.Spa.Views.Bases.Toast;
 using Zenrinia.Spa.Views.Bases.Buttons;
-using Zenrinia.Spa.Views.Bases.Tabs;
-using Zenrinia.Spa.Views.Bases.Label;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.PeriodEditor;
 

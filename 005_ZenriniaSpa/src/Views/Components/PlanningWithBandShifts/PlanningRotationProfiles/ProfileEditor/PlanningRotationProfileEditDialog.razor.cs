@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
-using Gallerio.Zenrinia.Resources;
 using Gallerio.Zenrinia.Util;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Resources;

@@ -14,6 +14,7 @@ using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Reporting.HR.CoursesPerformed;
 

@@ -91,7 +91,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.AddTags
             {
                 // Only ticked tags are sent; unticked ones are neither added nor removed.
                 var tagsToAdd = Model.Tags.Where(o => o.Active).Select(o => o.Label).ToArray();
-                await EmployeeRpc.AlterEmployeesTagsAsync(Model.IdEmployees, tagsToAdd, AlterTagOperation.Add);
+                await EmployeeRpc.AlterEmployeesTagsAsync(Model.IdEmployees, tagsToAdd, AlterTagOperation.AlterTagOpeartionAdd);
 
                 // After the remote call succeeds, the cached employees are updated locally so the
                 // list reflects the new tags without reloading.

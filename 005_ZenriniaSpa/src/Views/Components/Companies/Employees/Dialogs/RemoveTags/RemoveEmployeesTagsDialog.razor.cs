@@ -6,10 +6,8 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Grpc.Services.Companies.Employee;
-using Zenrinia.Localization.RpcClient.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Companies.Employee;
-using Zenrinia.Spa.Security.Application;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Companies;
@@ -55,7 +53,7 @@ public class RemoveEmployeesTagsDialog : ComponentBase
             EmployeeRpc.AlterEmployeesTagsAsync(
                 Model.IdEmployees,
                 tagsToRemove,
-                AlterTagOperation.RemoveTags);
+                AlterTagOperation.AlterTagOpeartionRemove);
 
             Employee2[] employees = (await EmployeesState.GetEntitiesAsync())
                 .Where(o => Model.IdEmployees.Contains(o.Id))

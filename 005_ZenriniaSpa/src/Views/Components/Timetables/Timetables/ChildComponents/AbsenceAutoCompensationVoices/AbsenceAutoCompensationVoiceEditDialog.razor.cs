@@ -171,7 +171,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
         public IEnumerable<LongValueLabel> BaseVoices { get; set; } = Enumerable.Empty<LongValueLabel>();
 
         /// <summary>
-        /// Falls back to Money when no base voice is selected or the Id matches none; a duplicate
+        /// Falls back to Numeric when no base voice is selected or the Id matches none; a duplicate
         /// base voice Id makes SingleOrDefault throw.
         /// </summary>
         public VoiceUnitType2 SelectedVoiceUnitType => _baseVoices.Where(o => o.Id == AbsenceAutoCompensationVoice.IdVoiceToGenerate).SingleOrDefault()?.ComputingType ?? VoiceUnitType2.Numeric;

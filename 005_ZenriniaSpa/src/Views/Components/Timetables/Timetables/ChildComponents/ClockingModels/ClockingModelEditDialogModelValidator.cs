@@ -1,5 +1,4 @@
 using FluentValidation;
-using Zenrinia.Commons.Resources;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.ClockingModels
 {

@@ -2,7 +2,6 @@ using FluentValidation;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Timetables;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;

@@ -24,7 +24,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Co
 
 public class CounterVoiceEditDialog : ComponentBase
 {
-    private Action<DialogClosedResult, DomainModel.Timetables.CounterVoice2>? _closedCallback;
+    private Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.Timetables.CounterVoice2>? _closedCallback;
     private bool _defaultFocusSet;
 
     private CounterVoiceEditDialogModel Model { get; set; } = new();
@@ -97,8 +97,8 @@ public class CounterVoiceEditDialog : ComponentBase
     /// renders with an empty list. Callers are not awaited; they learn the outcome only through
     /// closedCallback.
     /// </summary>
-    public async void Show(DomainModel.Timetables.CounterVoice2 counterVoice, 
-        Action<DialogClosedResult, DomainModel.Timetables.CounterVoice2>? closedCallback = null)
+    public async void Show(Gallerio.Zenrinia.DomainModel.Timetables.CounterVoice2 counterVoice, 
+        Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.Timetables.CounterVoice2>? closedCallback = null)
     {
         // Resetting the flag makes the first render after each opening move focus to the voice
         // combo box. Later re-renders of the same opening leave focus where the user put it.
@@ -192,13 +192,13 @@ public class CounterVoiceEditDialog : ComponentBase
 
         builder.OpenElement(27, "div");
         builder.AddAttribute(28, "class", "as-counter-voice-edit-dialog__counter-voice-type");
-        builder.OpenComponent<AsDropDownList<TypedValueLabelItem<CounterVoiceType>, CounterVoiceType>>(29);
+        builder.OpenComponent<AsDropDownList<TypedValueLabelItem<CounterVoiceType2>, CounterVoiceType2>>(29);
         builder.AddAttribute(30, "Id", IdProvider.GetId("counter-voice-type"));
         builder.AddAttribute(31, "Data", Model.CounterVoiceTypes);
         builder.AddAttribute(32, "Label", DataStrings.CounterVoices_CounterVoiceType);
-        builder.AddAttribute(33, "Validate", (Expression<Func<CounterVoiceType>>)(() => Model.CounterVoice.CounterVoiceType));
+        builder.AddAttribute(33, "Validate", (Expression<Func<CounterVoiceType2>>)(() => Model.CounterVoice.CounterVoiceType));
         builder.AddAttribute(34, "Value", Model.CounterVoice.CounterVoiceType);
-        builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.Create<CounterVoiceType>(this, value => Model.CounterVoice.CounterVoiceType = value));
+        builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.Create<CounterVoiceType2>(this, value => Model.CounterVoice.CounterVoiceType = value));
         builder.CloseComponent();
         builder.CloseElement();
 
@@ -229,13 +229,13 @@ public class CounterVoiceEditDialog : ComponentBase
 
         builder.OpenElement(55, "div");
         builder.AddAttribute(56, "class", "as-counter-voice-edit-dialog__interval-type");
-        builder.OpenComponent<AsDropDownList<TypedValueLabelItem<CounterVoiceIntervalType>, CounterVoiceIntervalType>>(57);
+        builder.OpenComponent<AsDropDownList<TypedValueLabelItem<CounterVoiceIntervalType2>, CounterVoiceIntervalType2>>(57);
         builder.AddAttribute(58, "Id", IdProvider.GetId("interval-type"));
         builder.AddAttribute(59, "Data", Model.CounterVoiceIntervalTypes);
         builder.AddAttribute(60, "Label", DataStrings.CounterVoices_IntervalType);
-        builder.AddAttribute(61, "Validate", (Expression<Func<CounterVoiceIntervalType>>)(() => Model.CounterVoice.IntervalType));
+        builder.AddAttribute(61, "Validate", (Expression<Func<CounterVoiceIntervalType2>>)(() => Model.CounterVoice.IntervalType));
         builder.AddAttribute(62, "Value", Model.CounterVoice.IntervalType);
-        builder.AddAttribute(63, "ValueChanged", EventCallback.Factory.Create<CounterVoiceIntervalType>(this, value => Model.CounterVoice.IntervalType = value));
+        builder.AddAttribute(63, "ValueChanged", EventCallback.Factory.Create<CounterVoiceIntervalType2>(this, value => Model.CounterVoice.IntervalType = value));
         builder.CloseComponent();
         builder.CloseElement();
 

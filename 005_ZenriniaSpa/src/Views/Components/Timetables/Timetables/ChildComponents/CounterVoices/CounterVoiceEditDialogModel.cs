@@ -13,18 +13,18 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Co
 
 public class CounterVoiceEditDialogModel
 {
-    public DomainModel.Timetables.CounterVoice2 CounterVoice { get; set; }
+    public Gallerio.Zenrinia.DomainModel.Timetables.CounterVoice2 CounterVoice { get; set; }
 
     public IEnumerable<LongValueLabel> BaseVoices { get; set; } = Enumerable.Empty<LongValueLabel>();
 
     /// <summary>
     /// Each model instance computes its own localized label list when it is constructed.
     /// </summary>
-    public IEnumerable<TypedValueLabelItem<CounterVoiceType>> CounterVoiceTypes { get; set; } =
-        UtilAppLocalization.GetEnumTranslationLabels<CounterVoiceType>();
+    public IEnumerable<TypedValueLabelItem<CounterVoiceType2>> CounterVoiceTypes { get; set; } =
+        UtilAppLocalization.GetEnumTranslationLabels<CounterVoiceType2>();
         
-    public IEnumerable<TypedValueLabelItem<CounterVoiceIntervalType>> CounterVoiceIntervalTypes { get; set; } =
-        UtilAppLocalization.GetEnumTranslationLabels<CounterVoiceIntervalType>();
+    public IEnumerable<TypedValueLabelItem<CounterVoiceIntervalType2>> CounterVoiceIntervalTypes { get; set; } =
+        UtilAppLocalization.GetEnumTranslationLabels<CounterVoiceIntervalType2>();
         
     /// <summary>
     /// A zero or negative Id counts as not yet saved, so the default instance from the
@@ -41,7 +41,7 @@ public class CounterVoiceEditDialogModel
     /// The given instance is kept by reference, not copied, so every edit in the dialog writes
     /// straight into it.
     /// </summary>
-    public CounterVoiceEditDialogModel(DomainModel.Timetables.CounterVoice2 counterVoice)
+    public CounterVoiceEditDialogModel(Gallerio.Zenrinia.DomainModel.Timetables.CounterVoice2 counterVoice)
     {
         CounterVoice = counterVoice;
     }

@@ -10,7 +10,6 @@ using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Timetables;
-using Zenrinia.Spa.State.Timetables.TimetablesEdit;
 using Zenrinia.Spa.Util;
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Spa.Extensions;

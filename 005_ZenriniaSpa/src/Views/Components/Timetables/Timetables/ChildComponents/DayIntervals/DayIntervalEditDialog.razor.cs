@@ -1,3 +1,4 @@
+using Zenrinia.Spa.Views.Bases.Controls;
 #nullable disable
 namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.DayIntervals;
 
@@ -19,7 +20,6 @@ using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
-using Zenrinia.Spa.Views.Generics;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Util;
 using Gallerio.Zenrinia.DomainModel.Timetables;

@@ -8,7 +8,6 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State.Timetables;
-using Zenrinia.Spa.State.Timetables.TimetablesEdit;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.SimpleGrid;

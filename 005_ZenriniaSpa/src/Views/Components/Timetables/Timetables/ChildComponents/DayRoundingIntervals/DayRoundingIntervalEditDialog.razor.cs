@@ -9,8 +9,6 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Dialogs;
-using Zenrinia.Spa.Views.Components.Pages.Common.MainLayouts;
-using Zenrinia.Spa.Views.Components.Pages.Configuration;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.DayRoundingIntervals;
 

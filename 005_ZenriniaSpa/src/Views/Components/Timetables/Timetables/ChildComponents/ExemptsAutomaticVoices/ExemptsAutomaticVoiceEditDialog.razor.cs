@@ -6,7 +6,6 @@ using Gallerio.Zenrinia.DomainModel.Timetables;
 using Gallerio.Zenrinia.Model;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
-using Zenrinia.Spa.Models;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;

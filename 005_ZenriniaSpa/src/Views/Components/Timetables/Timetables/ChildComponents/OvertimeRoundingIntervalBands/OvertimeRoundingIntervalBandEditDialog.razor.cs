@@ -30,7 +30,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
         /// <summary>
         /// Tipos enumerados disponibles
         /// </summary>
-        public IEnumerable<Commons.Collections.TypedValueLabelItem<ClockingRoundingType>> RoundingTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<ClockingRoundingType>();
+        public IEnumerable<Zenrinia.Commons.Collections.TypedValueLabelItem<ClockingRoundingType2>> RoundingTypes { get; set; } = UtilAppLocalization.GetEnumTranslationLabels<ClockingRoundingType2>();
 
         /// <summary>
         /// Constructor
@@ -72,7 +72,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
             get => DataModelHelper.GetDateForTimeEdit(OvertimeRoundingIntervalBand.BeginInterval);
             // Only the time of day is kept: the picked date is dropped and the time is added to
             // the zero date, so 14:30 on any day is stored as the zero date plus 14:30.
-            set => OvertimeRoundingIntervalBand.BeginInterval = Commons.Util.UtilDateTime.ZeroDateTime.Add(value.TimeOfDay);
+            set => OvertimeRoundingIntervalBand.BeginInterval = Zenrinia.Commons.Util.UtilDateTime.ZeroDateTime.Add(value.TimeOfDay);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
             get => DataModelHelper.GetDateForTimeEdit(OvertimeRoundingIntervalBand.EndInterval);
             // Same rule as the begin interval: the date part of the picked value is discarded and
             // only its time of day is added to the zero date.
-            set => OvertimeRoundingIntervalBand.EndInterval = Commons.Util.UtilDateTime.ZeroDateTime.Add(value.TimeOfDay);
+            set => OvertimeRoundingIntervalBand.EndInterval = Zenrinia.Commons.Util.UtilDateTime.ZeroDateTime.Add(value.TimeOfDay);
         }
 
         /// <summary>
@@ -387,15 +387,15 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
 
             builder.OpenElement(53, "div");
             builder.AddAttribute(54, "class", "as-overtime-rounding-interval-band-edit-dialog__rounding-type");
-            builder.OpenComponent<AsDropDownList<Commons.Collections.TypedValueLabelItem<ClockingRoundingType>, ClockingRoundingType>>(55);
+            builder.OpenComponent<AsDropDownList<Zenrinia.Commons.Collections.TypedValueLabelItem<ClockingRoundingType2>, ClockingRoundingType2>>(55);
             builder.AddAttribute(56, "Id", IdProvider.GetId("rounding-type"));
             builder.AddAttribute(57, "Data", Model.RoundingTypes);
             builder.AddAttribute(58, "Label", DataStrings.OvertimeRoundingIntervalBands_RoundingType);
-            builder.AddAttribute(59, "Validate", (Expression<Func<ClockingRoundingType>>)(() => Model.OvertimeRoundingIntervalBand.RoundingType));
+            builder.AddAttribute(59, "Validate", (Expression<Func<ClockingRoundingType2>>)(() => Model.OvertimeRoundingIntervalBand.RoundingType));
             builder.AddAttribute(60, "Value", Model.OvertimeRoundingIntervalBand.RoundingType);
             // A change here re-renders the form, which enables or disables the time-to-be-assigned
             // input.
-            builder.AddAttribute(61, "ValueChanged", EventCallback.Factory.Create<ClockingRoundingType>(this, value => Model.OvertimeRoundingIntervalBand.RoundingType = value));
+            builder.AddAttribute(61, "ValueChanged", EventCallback.Factory.Create<ClockingRoundingType2>(this, value => Model.OvertimeRoundingIntervalBand.RoundingType = value));
             builder.CloseComponent();
             builder.CloseElement();
 
@@ -429,7 +429,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
             builder.AddAttribute(86, "Id", IdProvider.GetId("time-to-be-assigned"));
             // Time to be assigned can only be edited when the rounding type is AssignTime; for
             // other types the stored value is kept but the input is disabled.
-            builder.AddAttribute(87, "IsEnabled", Model.OvertimeRoundingIntervalBand.RoundingType == ClockingRoundingType.AssignTime);
+            builder.AddAttribute(87, "IsEnabled", Model.OvertimeRoundingIntervalBand.RoundingType == ClockingRoundingType2.AssignTime);
             builder.AddAttribute(88, "Label", DataStrings.OvertimeRoundingIntervalBands_TimeToBeAssigned);
             builder.AddAttribute(89, "Validate", (Expression<Func<int>>)(() => Model.TimeToBeAssignedValue));
             builder.AddAttribute(90, "Minutes", Model.TimeToBeAssignedValue);

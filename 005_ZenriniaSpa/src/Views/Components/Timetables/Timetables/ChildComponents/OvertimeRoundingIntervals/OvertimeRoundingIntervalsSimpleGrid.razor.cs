@@ -29,7 +29,7 @@ public partial class OvertimeRoundingIntervalsSimpleGrid
     /// <summary>
     /// Tipos de causa del día para seleccionar en las columnas.
     /// </summary>
-    private IEnumerable<Commons.Collections.LongValueLabel> DailyBandCausals { get; set; } = Enumerable.Empty<Commons.Collections.LongValueLabel>();
+    private IEnumerable<Zenrinia.Commons.Collections.LongValueLabel> DailyBandCausals { get; set; } = Enumerable.Empty<Zenrinia.Commons.Collections.LongValueLabel>();
     
     /// <summary>
     /// Servicio de estado de los tipos de causa de franja.

@@ -8,7 +8,6 @@ using Gallerio.Zenrinia.DomainModel.Timetables;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Grpc.Shared.Extensions;
-using Zenrinia.Localization;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.State.Attendance;

@@ -1,0 +1,18 @@
+using Microsoft.AspNetCore.Components;
+using Zenrinia.Spa.Util;
+
+namespace Zenrinia.Spa.Extensions;
+
+/// <summary>
+/// Renders resource texts that hold markup, such as the ribbon labels broken over two lines.
+/// </summary>
+public static class StringExtensions
+{
+    /// <summary>
+    /// The text as markup; line breaks in it become &lt;br/&gt;.
+    /// </summary>
+    public static MarkupString Html(this string text)
+    {
+        return HtmlHelper.ToHtml((text ?? string.Empty).Replace("\r\n", "<br/>").Replace("\n", "<br/>"));
+    }
+}

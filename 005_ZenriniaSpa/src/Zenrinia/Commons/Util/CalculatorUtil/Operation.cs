@@ -1,0 +1,15 @@
+namespace Zenrinia.Commons.Util.CalculatorUtil;
+
+/// <summary>
+/// The arithmetic operations of the calculator.
+/// </summary>
+public enum Operation
+{
+    Addition,
+
+    Subtraction,
+
+    Multiplication,
+
+    Division
+}
