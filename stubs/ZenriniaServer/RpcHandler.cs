@@ -94,7 +94,10 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             WriteMessages(response, field, store.Query(field.MessageType, request));
     }
 
-    /// <summary>The token's user for UserDto fields; other DTOs by the user's id field of their name (idDomain...).</summary>
+    /// <summary>
+    /// The token's user for UserDto fields; other DTOs by the user's id field of their name (idDomain...); a repeated
+    /// field gets the stored DTOs of its type in the user's domain (GetCurrentUserCompanies...).
+    /// </summary>
     private void AnswerCurrentUser(IMessage response, Session session)
     {
         var user = tokens.UserOf(session)
@@ -113,9 +116,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
         if (IsStoredDto(response.Descriptor) && Related(response.Descriptor) is { } itself)
             response.MergeFrom(itself.ToByteString());
-        foreach (var field in MessageFieldsOf(response.Descriptor).Where(o => !o.IsRepeated))
-            if (Related(field.MessageType) is { } related)
+        foreach (var field in MessageFieldsOf(response.Descriptor))
+            if (!field.IsRepeated && Related(field.MessageType) is { } related)
                 WriteMessages(response, field, [related]);
+            else if (field.IsRepeated && DataStore.IsStorable(field.MessageType))
+                WriteMessages(response, field, store.Query(field.MessageType, null).Where(o =>
+                    Find(o.Descriptor, "idDomain") is null || ReadId(o, "idDomain") == session.IdDomain));
     }
 
     private void AnswerStore(IMessage? request, IMessage response)

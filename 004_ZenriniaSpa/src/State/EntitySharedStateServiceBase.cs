@@ -19,7 +19,9 @@ namespace Zenrinia.Spa.State
 
         public abstract Task<IReadOnlyList<TEntity>> GetEntitiesAsync();
 
-        public abstract Task<TEntity> GetEntityAsync(long id, bool forceReload = false);
+        public abstract Task<TEntity> GetEntityAsync(long id, bool forceReload);
+
+        public Task<TEntity> GetEntityAsync(long id) => GetEntityAsync(id, false);
 
         public abstract Task DeleteEntityAsync(long id);
 
@@ -127,8 +129,8 @@ namespace Zenrinia.Spa.State
         /// Sets the entity changes in the cached entities.
         /// </summary>
         /// <param name="entity">Referenced entity.</param>
-        /// <param name="isNewEntity">Indicates whether the entity is new or not. When the entity is new, there is a reason code Added on the event.</param>
-        protected async Task SetEntityAsync(TEntity entity, bool isNewEntity)
+        /// <param name="isNew">Indicates whether the entity is new or not. When the entity is new, there is a reason code Added on the event.</param>
+        protected async Task SetEntityAsync(TEntity entity, bool isNew = false)
         {
             var data = GetDataEntitiesList();
             if (data is not null)
@@ -142,9 +144,9 @@ namespace Zenrinia.Spa.State
 
                 data.Add(entity);
 
-                // isNewEntity only chooses the reason reported. The add-or-replace step is the
+                // isNew only chooses the reason reported. The add-or-replace step is the
                 // same either way.
-                StateChangeReason state = isNewEntity
+                StateChangeReason state = isNew
                     ? StateChangeReason.Added
                     : StateChangeReason.Changed;
 

@@ -24,7 +24,12 @@ public interface IEntitySharedStateServiceBase<TEntity> : ISharedStateService wh
     /// <param name="id">El id de la entidad a recuperar.</param>
     /// <param name="forceReload">Flag que indica se tiene que ignorar la caché y volver a cargar desde el backend. True para no usar caché.</param>
     /// <returns>La entidad que se recupera</returns>
-    Task<TEntity> GetEntityAsync(long id, bool forceReload = false);
+    Task<TEntity> GetEntityAsync(long id, bool forceReload);
+
+    /// <summary>
+    /// Devuelve de forma asíncrona la entidad con id dado, usando la caché.
+    /// </summary>
+    Task<TEntity> GetEntityAsync(long id);
 
     /// <summary>
     /// Guarda de forma asíncrona la entidad dada.

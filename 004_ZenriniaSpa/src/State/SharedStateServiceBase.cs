@@ -47,6 +47,8 @@ namespace Zenrinia.Spa.State
             _stateChangedHandlers.Remove(handler);
         }
 
+        protected Task NotifyStateChangedAsync() => NotifyStateChangedAsync(new StateChangedEventArgs());
+
         protected async Task NotifyStateChangedAsync(StateChangedEventArgs args)
         {
             // A notification raised while handlers are still running, for example from inside a

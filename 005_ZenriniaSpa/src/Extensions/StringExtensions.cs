@@ -15,4 +15,22 @@ public static class StringExtensions
     {
         return HtmlHelper.ToHtml((text ?? string.Empty).Replace("\r\n", "<br/>").Replace("\n", "<br/>"));
     }
+
+    /// <summary>
+    /// The text as markup, as it is.
+    /// </summary>
+    public static MarkupString ToHtml(this string text)
+    {
+        return HtmlHelper.ToHtml(text ?? string.Empty);
+    }
+
+    /// <summary>
+    /// The first characters of the text on one line, with "..." when it is longer.
+    /// </summary>
+    public static string GetStringPreview(this string text, int maxLength)
+    {
+        var line = (text ?? string.Empty).Replace("\r", " ").Replace("\n", " ");
+
+        return line.Length <= maxLength ? line : line[..maxLength] + "...";
+    }
 }

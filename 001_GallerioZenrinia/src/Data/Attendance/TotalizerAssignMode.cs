@@ -18,6 +18,9 @@ namespace Gallerio.Zenrinia.Data.Attendance
         /// <summary>
         /// The totalizer result will not be affected. If an entry does not exists in the totalizer it not be commputed or created. 
         /// </summary>
-        Ignore        
+        Ignore,
+        Assigned,
+        Reassigned,
+        Reevaluated
     }
 }

@@ -11,6 +11,8 @@ namespace Gallerio.Zenrinia.DomainModel.Application
         System,
         UpdatesNotification,
         UserMessage,
-        UserNotification
+        UserNotification,
+        ClosingDay,
+        OpeningDayReminder
     }
 }

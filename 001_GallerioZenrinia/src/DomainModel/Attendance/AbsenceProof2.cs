@@ -22,6 +22,10 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
         public virtual BaseVoice2 Voice { get; set; }
         public DateTime BeginTime { get; set; }
         public DateTime EndTime { get; set; }
+        /// <summary>
+        /// The day of the proof: BeginTime carries the day as well as the start time.
+        /// </summary>
+        public DateTime Date => BeginTime.Date;
         public int MaxDuration { get; set; }
         public AbsenceProofType2 ProofType { get; set; }
         public long IdSourceEmployeeRequest { get; set; }

@@ -41,6 +41,23 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
         /// Otherwise (the worker works with a rigid schedule), the proof of absence of this type will be used as a reference in the 
         /// clocking checks.
         /// </summary>
-        CompleteFlexible = 6
+        CompleteFlexible = 6,
+        // The kinds below are offered by the absence proofs creation dialog; they have no number of
+        // their own in the gRPC AbsenceProofType and travel as these values.
+        JustificationProof = 7,
+        Leave = 8,
+        StaffSpecificTime = 9,
+        LicenceWithBilContribution = 10,
+        /// <summary>
+        /// Medical certificate for a portion of the day; needs a maximum time.
+        /// </summary>
+        MedicalCertificatePortionOfTheDay = 11,
+        /// <summary>
+        /// Medical certificate for reduced activity; needs a maximum time.
+        /// </summary>
+        MedicalCertificateReducedActivity = 12,
+        NoPresence = 13,
+        ParentalLeave = 14,
+        ParentalLeaveWithContribution = 15
     }
 }

@@ -12,7 +12,15 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
         /// <summary>
         /// Based on the relation of the type of totalizer
         /// </summary>
-        OnTotalizerTimelifeRatio = 1
+        OnTotalizerTimelifeRatio = 1,
+        /// <summary>
+        /// Accrued per month; a maximum value can be set.
+        /// </summary>
+        Month = 2,
+        /// <summary>
+        /// Accrued from the assignment date; a minimum remaining value can be set.
+        /// </summary>
+        DateAssigment = 3
     }
 
 }

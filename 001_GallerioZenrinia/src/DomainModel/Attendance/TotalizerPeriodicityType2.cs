@@ -26,6 +26,13 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
         /// Time interval periodicity. The totalizer period is defined by the DueDateMonths fields in months.
         /// </summary>
         TimeInterval = 4,
+        // The periodicities below are the ones the assigned totalizer dialog offers; they have no
+        // number of their own in the gRPC TotalizerPeriodicityType and travel as these values.
+        AccordingToAccruedComputation = 5,
+        Fixed = 6,
+        InitialDateYear = 7,
+        YearsPeriod = 8,
+        YearsPeriodRepeated = 9,
     }
 
     /// <summary>

@@ -24,6 +24,11 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
         /// <summary>
         /// Manual working day, for which there remains only the literals and not the base voices
         /// </summary>
-        Manual = 4
+        Manual = 4,
+        /// <summary>
+        /// Rejected working day; its unauthorized overtime is not flagged in the timesheet. The gRPC
+        /// WorkingDayState has no number for it and carries it as this value.
+        /// </summary>
+        Rejected = 5
     }
 }

@@ -28,7 +28,7 @@ public class AttachmentS3FacadeService : IAttachmentFacadeService
         {
             IdCompany = idCompany,
             AttachmentStoreKey = Attachment.CreateStoreKeyForCompanyLogo(idCompany),
-            TargetType = AttachmentTargetType.COMPANY_LOGO
+            TargetType = AttachmentTargetType.CompanyConfiguration
         };
         args.Files.Add(new UploadFileDto { FileName = fileName, FileSize = imageData.Length });
 

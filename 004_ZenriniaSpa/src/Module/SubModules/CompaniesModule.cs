@@ -19,7 +19,6 @@ using Zenrinia.Spa.Rpc.Companies.EmployeeFamilyMember;
 using Zenrinia.Spa.Rpc.Companies.PayExportConfiguration;
 using Zenrinia.Spa.Services.Companies;
 using Zenrinia.Spa.State.Companies;
-using Zenrinia.Spa.Validators.Companies.EmployeeCategories.Dialogs;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Companies.CompaniesGroup;
 using static Zenrinia.Grpc.Services.Companies.CompaniesGroup.CompaniesGroupGrpcService;

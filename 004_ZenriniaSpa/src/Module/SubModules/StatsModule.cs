@@ -1,7 +1,7 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.DependencyInjection;
-using static Zenrinia.Grpc.Services.Stats.StatsGrpcService;
+using Zenrinia.Grpc.Services.Stats;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Rpc.Stats;
 

@@ -82,16 +82,16 @@ public class ResultTotalsService : IResultTotalsService
         // Obtenemos las voces disponibles que se usaron en el resultado, y las ponmemos en la cabeceras de las columnas en el orden correcto
         // NOTA: SE UTILIZARAN PARA FILTRAR POR CAMPOS / COLUMNAS QUE QUEREMOS QUE NOS PERMITA SELECCIONAR PARA LA GENERACION DEL EXCEL POR EJEMPLO
         Dictionary<int, string> fieldNameByVoiceIndex = resp.ResultVoicesIndex.ToDictionary(o => o.Index,
-            o => o.VoiceType == ResultVoiceType.VoiceComputed ? $"CV{o.Id}" : $"BV{o.Id}");
+            o => (ResultVoiceType)o.VoiceType == ResultVoiceType.ComputedVoice ? $"CV{o.Id}" : $"BV{o.Id}");
 
         foreach (var resultVoice in resp.ResultVoicesIndex.OrderBy(o => o.Index))
         {
             // The indexers throw KeyNotFoundException when the response names a voice that the
             // shared state lacks.
-            var code = resultVoice.VoiceType switch
+            var code = (ResultVoiceType)resultVoice.VoiceType switch
             {
-                ResultVoiceType.VoiceBase => voicesIdsCounts[resultVoice.Id].Code,
-                ResultVoiceType.VoiceComputed => voicesExtrasCounts[resultVoice.Id].Code,
+                ResultVoiceType.BaseVoice => voicesIdsCounts[resultVoice.Id].Code,
+                ResultVoiceType.ComputedVoice => voicesExtrasCounts[resultVoice.Id].Code,
                 _ => throw new IndexOutOfRangeException("Unsupported voice type.")
             };
 

@@ -112,7 +112,7 @@ public class EmployeesTreeNodesSharedStateService : SharedStateServiceBase {
 
     public async Task<IEnumerable<EmployeesTreeNodeData>> GetTreeDataForEmployeeAsync(long idForEmployee, EmployeesTreeViewMode treeViewMode) {
         // Administrative mode has its own key; every other mode shares the jobs key.
-        var cacheKey = treeViewMode == EmployeesTreeViewMode.Administrative ? _storeKeyEmployeeTree : _storeKeyEmployeeTreeForJobs;
+        var cacheKey = treeViewMode == EmployeesTreeViewMode.Default ? _storeKeyEmployeeTree : _storeKeyEmployeeTreeForJobs;
         var data = _cache.GetData<Data.TreeNodesForEmployeeData>(cacheKey);
         // Each key holds one employee's tree at a time. Asking for a different employee replaces
         // it and notifies listeners.

@@ -61,13 +61,13 @@ public sealed class MainApplicationContextProvider : IApplicationContextProvider
 	public bool IsEmployeeUser => false;
 	public bool IsEmployeeResponsible => false;
 
-	public async Task<IEnumerable<Employee>> GetAccessibleEmployeesAsync()
+	public async Task<IEnumerable<Employee2>> GetAccessibleEmployeesAsync()
 	{
 		// Requires a current company; throws InvalidOperationException when IdCurrentCompany is
 		// null.
 		await _employeesState.LoadEmployeesAsync(_loggedInUserState.State!.IdCurrentCompany!.Value);
 
-		return _employeesState.State.Employees.Values.ToArray() ?? Array.Empty<Employee>();
+		return _employeesState.State.Employees.Values.ToArray() ?? Array.Empty<Employee2>();
 	}
 
 	public License2 License => _loggedInUserState.State.License;

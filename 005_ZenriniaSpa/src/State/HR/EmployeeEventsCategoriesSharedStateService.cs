@@ -97,10 +97,10 @@ namespace Zenrinia.Spa.State.HR
 		/// </summary>
 		private Task<List<EmployeeEventsCategory2>> GetOrLoadCachedEntitiesAsync()
 			=> Cache.GetOrAddAsync(
-				storeKey: StoreKey,
-				data: LoadEmployeeEventsCategoriesAsync,
-				absoluteExpirationRelativeToNow: BaseCacheExpiry,
-				storedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
+				key: StoreKey,
+				addItemFactory: LoadEmployeeEventsCategoriesAsync,
+				expiry: BaseCacheExpiry,
+				cacheUpdatedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
 
 		#endregion
 	}

@@ -51,8 +51,8 @@ namespace Zenrinia.Spa.State.HR
 
 			// Only the batch header is cached. The items are returned to the caller but never
 			// stored.
-			if (result.Entity != null)
-				await SetEntityAsync(result.Entity);
+			if (result.paymentBatch != null)
+				await SetEntityAsync(result.paymentBatch);
 
 			return result;
 		}
@@ -93,10 +93,10 @@ namespace Zenrinia.Spa.State.HR
 
 		private Task<List<PaymentBatch>> GetOrLoadCachedEntitiesAsync()
 			=> Cache.GetOrAddAsync(
-				storeKey: StoreKey,
-				data: LoadPaymentBatchesAsync,
-				absoluteExpirationRelativeToNow: BaseCacheExpiry,
-				storedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
+				key: StoreKey,
+				addItemFactory: LoadPaymentBatchesAsync,
+				expiry: BaseCacheExpiry,
+				cacheUpdatedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
 
 		#endregion
 	}

@@ -92,10 +92,10 @@ namespace Zenrinia.Spa.State.HR
 
 		private Task<List<ProtectionDevice2>> GetOrLoadCachedEntitiesAsync()
 			=> Cache.GetOrAddAsync(
-				storeKey: StoreKey,
-				data: LoadProtectionDevicesAsync,
-				absoluteExpirationRelativeToNow: BaseCacheExpiry,
-				storedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
+				key: StoreKey,
+				addItemFactory: LoadProtectionDevicesAsync,
+				expiry: BaseCacheExpiry,
+				cacheUpdatedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
 
 		#endregion
 	}

@@ -90,10 +90,10 @@ namespace Zenrinia.Spa.State.HR
 
 		private Task<List<SanitaryAttribute2>> GetOrLoadCachedEntitiesAsync()
 			=> Cache.GetOrAddAsync(
-				storeKey: StoreKey,
-				data: LoadSanitaryAttributesAsync,
-				absoluteExpirationRelativeToNow: BaseCacheExpiry,
-				storedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
+				key: StoreKey,
+				addItemFactory: LoadSanitaryAttributesAsync,
+				expiry: BaseCacheExpiry,
+				cacheUpdatedCallback: async () => await NotifyStateChangedAsync(new StateChangedEventArgs()));
 
 		#endregion
 	}

@@ -29,8 +29,8 @@ public class DataVariationsQueryComponentViewModel : BaseViewModel
     public DataVariationDataView[] DataItems { get; set; } = [];
     public IEnumerable<DataVariationDataView> SelectedItems { get; set; } = [];
     public DataVariationsSearchModel SearchFormModel { get; set; } = new();
-    public IEnumerable<ValueLabelItem> ApprovalStates { get; } = UtilAppLocalization.GetEnumTranslationLabels<ExpenseApprovalState>().ToValueLabels().ToList();
-    public List<ExpenseApprovalState> SelectedApprovalStates { get; set; } = new();
+    public IEnumerable<ValueLabelItem> ApprovalStates { get; } = UtilAppLocalization.GetEnumTranslationLabels<ExpenseApprovalState2>().ToValueLabels().ToList();
+    public List<ExpenseApprovalState2> SelectedApprovalStates { get; set; } = new();
     public IEnumerable<LongValueLabel> Customers { get; set; } = [];
     public List<long> SelectedIdCustomers { get; set; } = new();
     public IEnumerable<LongValueLabel> ExpenseCausals { get; set; } = [];

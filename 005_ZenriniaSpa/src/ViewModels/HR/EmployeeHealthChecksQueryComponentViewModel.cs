@@ -119,7 +119,7 @@ public class EmployeeHealthChecksQueryComponentViewModel : BaseViewModel
         // why.
         if (!reports.Any())
         {
-            _commons.ApplicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow);
+            _commons.ApplicationStateFacade.ShowToastInfo(AppStrings.Commons_NoDataToShow);
         }
     }
 

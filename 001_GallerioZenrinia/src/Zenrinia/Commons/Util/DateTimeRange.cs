@@ -39,6 +39,11 @@ namespace Zenrinia.Commons.Util
 
         public DateTime End { get; set; }
 
+        /// <summary>
+        /// The length of the range, End minus Start.
+        /// </summary>
+        public TimeSpan Time => End - Start;
+
         public override string ToString()
         {
             return Start.ToString("g") + " - " + End.ToString("g");

@@ -22,17 +22,27 @@ namespace Zenrinia.Commons.Util
         /// <summary>
         /// True when the value falls on the zero date, whatever its time of day.
         /// </summary>
-        public static bool IsZeroDate(DateTime? value)
+        public static bool IsZeroDate(this DateTime? value)
         {
             return value.HasValue && value.Value.Date == ZeroDateTime.Date;
+        }
+
+        public static bool IsZeroDate(this DateTime value)
+        {
+            return IsZeroDate((DateTime?)value);
         }
 
         /// <summary>
         /// True for null, DateTime.MinValue and the zero date.
         /// </summary>
-        public static bool IsEmptyDate(DateTime? value)
+        public static bool IsEmptyDate(this DateTime? value)
         {
             return value == null || value.Value == DateTime.MinValue || IsZeroDate(value);
+        }
+
+        public static bool IsEmptyDate(this DateTime value)
+        {
+            return IsEmptyDate((DateTime?)value);
         }
 
         /// <summary>
@@ -49,12 +59,12 @@ namespace Zenrinia.Commons.Util
             return value?.Date;
         }
 
-        public static DateTime GetStartOfMonth(DateTime date)
+        public static DateTime GetStartOfMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, 1);
         }
 
-        public static DateTime GetEndOfMonth(DateTime date)
+        public static DateTime GetEndOfMonth(this DateTime date)
         {
             return GetEndOfMonth(date.Year, date.Month);
         }
@@ -72,7 +82,7 @@ namespace Zenrinia.Commons.Util
             return date.Date.AddDays(1 - DayOfWeekToMondayDayNumber(date.DayOfWeek));
         }
 
-        public static DateTime GetEndOfWeek(DateTime date)
+        public static DateTime GetEndOfWeek(this DateTime date)
         {
             return GetStartOfWeek(date).AddDays(6);
         }

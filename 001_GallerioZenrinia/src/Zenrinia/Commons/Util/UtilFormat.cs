@@ -18,7 +18,7 @@ namespace Zenrinia.Commons.Util
         /// <summary>
         /// Hours and minutes with two-digit hours, counted past 24: 01:05, 26:30.
         /// </summary>
-        public static string TimeFull(TimeSpan time)
+        public static string TimeFull(this TimeSpan time)
         {
             return FormatTime(time, "00");
         }
@@ -90,7 +90,7 @@ namespace Zenrinia.Commons.Util
             return DateTime.ParseExact(value, "yyyyMMdd", CultureInfo.InvariantCulture);
         }
 
-        public static string ToUpperFirst(string text)
+        public static string ToUpperFirst(this string text)
         {
             if (string.IsNullOrEmpty(text))
                 return text;

@@ -36,7 +36,7 @@ namespace Zenrinia.Commons.Util
         /// The value of the named public property (case ignored), or null when the item has no such
         /// property.
         /// </summary>
-        public static object? GetPublicPropertyValue(object item, string propertyName)
+        public static object? GetPublicPropertyValue(this object item, string propertyName)
         {
             PropertyInfo? property = GetPublicProperties(item).FirstOrDefault(o => string.Equals(o.Name, propertyName, StringComparison.OrdinalIgnoreCase));
             return property?.GetValue(item);
@@ -55,7 +55,7 @@ namespace Zenrinia.Commons.Util
         /// has a writable property of the same name and a compatible type. Without copyNullValues a
         /// null source value leaves the target value as it is.
         /// </summary>
-        public static void ShallowCopy(object source, object target, bool copyNullValues = true)
+        public static void ShallowCopy(this object source, object target, bool copyNullValues = true)
         {
             if (source == null || target == null)
                 return;
@@ -83,7 +83,7 @@ namespace Zenrinia.Commons.Util
         /// <summary>
         /// A new object of the same type holding the same property values.
         /// </summary>
-        public static T ShallowCopy<T>(T source, bool copyNullValues = true)
+        public static T ShallowCopy<T>(this T source, bool copyNullValues = true)
         {
             if (source == null)
                 return default!;
@@ -93,7 +93,7 @@ namespace Zenrinia.Commons.Util
             return (T)copy;
         }
 
-        public static List<T> ShallowCopyCollection<T>(IEnumerable<T> source)
+        public static List<T> ShallowCopyCollection<T>(this IEnumerable<T> source)
         {
             return source.Select(o => ShallowCopy(o)).ToList();
         }

@@ -18,7 +18,7 @@ namespace Zenrinia.Commons.Util
         /// <summary>
         /// "1;2;3" for the values 1, 2 and 3. Null values give null.
         /// </summary>
-        public static string? ValuesToSequence2<T>(IEnumerable<T>? values, Func<T, string>? converter = null)
+        public static string? ValuesToSequence2<T>(this IEnumerable<T>? values, Func<T, string>? converter = null)
         {
             if (values == null)
                 return null;
@@ -30,7 +30,7 @@ namespace Zenrinia.Commons.Util
         /// <summary>
         /// Reads a sequence written by ValuesToSequence2. Null or blank text gives an empty list.
         /// </summary>
-        public static List<T> ValuesFromSequence2<T>(string? sequence, Func<string, T> parser, bool removeEmptyEntries = true)
+        public static List<T> ValuesFromSequence2<T>(this string? sequence, Func<string, T> parser, bool removeEmptyEntries = true)
         {
             if (string.IsNullOrWhiteSpace(sequence))
                 return new List<T>();

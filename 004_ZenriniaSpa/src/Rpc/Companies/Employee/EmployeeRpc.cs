@@ -107,7 +107,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 			var request = new GetAbsentsPresentsRequest
 			{
 				Absent = args.Absent,
-				ClockingSourceType = args.ClockingSourceType.GetValueOrDefault(),
+				ClockingSourceType = (Zenrinia.Grpc.Model.Attendance.ClockingSourceType)args.ClockingSourceType.GetValueOrDefault(),
 				FilterByClockingSourceType = args.ClockingSourceType != null,
 				ClockingTerminalCode = args.ClockingTerminalCode,
 				DateTimeEnd = args.DateTimeStart.Date.Add(args.TimeEnd ?? TimeSpan.Zero).AsTimestampUtc(),
@@ -175,7 +175,7 @@ namespace Zenrinia.Spa.Rpc.Companies.Employee
 		/// <inheritdoc />
 		public async Task<IEnumerable<EmployeesTreeNodeData>> GetTreeNodesForResponsibleAsync(long idResponsible, bool includeResponsible, EmployeesTreeViewMode treeViewMode)
 		{
-			var req = new GetTreeNodesForResponsibleRequest { IdResponsible = idResponsible, IncludeResponsible = includeResponsible, TreeViewMode = treeViewMode };
+			var req = new GetTreeNodesForResponsibleRequest { IdResponsible = idResponsible, IncludeResponsible = includeResponsible, TreeViewMode = (Zenrinia.Grpc.Model.Companies.EmployeesTreeViewMode)treeViewMode };
 			var result = await _employeeClient.GetTreeNodesForResponsibleAsync(req);
 			return result.Nodes.ToEntities();
 		}

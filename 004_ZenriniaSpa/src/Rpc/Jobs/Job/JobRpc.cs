@@ -139,7 +139,7 @@ namespace Zenrinia.Spa.Rpc.Jobs.Job {
                 FromDate = args.FromDate.AsTimestampNoUtc(),
                 IdCompany = args.IdCompany,
                 IncludeClosedJobs = args.IncludeClosedJobs,
-                TimeFormat = args.TimeFormat,
+                TimeFormat = (Zenrinia.Grpc.Shared.TimeFormat)args.TimeFormat,
                 ToDate = args.ToDate.AsTimestampNoUtc(),
                 WithGeneratedValue = args.WithGeneratedValue
             };

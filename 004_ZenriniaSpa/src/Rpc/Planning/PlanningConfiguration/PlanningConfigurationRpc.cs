@@ -25,7 +25,7 @@ public class PlanningConfigurationRpc : IPlanningConfigurationRpc
 
     public async Task<Gallerio.Zenrinia.DomainModel.Planning.PlanningConfiguration2?> GetPlanningConfigurationAsync(long id)
     {
-        var r = (await _planningConfigurationClient.GetPlanningConfigurationAsync(new GetPlanningConfigurationRequest() {IdCompany = id})).PlanningConfiguration;
+        var r = (await _planningConfigurationClient.GetPlanningConfigurationAsync(new GetPlanningConfigurationRequest() {Id = id})).PlanningConfiguration;
         // Returns null when the response has no configuration, because an unset message field is
         // null.
         return r?.ToEntity();

@@ -44,6 +44,12 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         }
 
         /// <summary>
+        /// The same items, under the name most callers give them.
+        /// </summary>
+        [Parameter]
+        public IEnumerable<TItem> Data { get => Items; set => Items = value; }
+
+        /// <summary>
         /// Отображение шаблона значения
         /// </summary>
         [Parameter]

@@ -55,6 +55,10 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         public EventCallback<TValue> ValueChanged { get; set; }
 
         [Parameter] public bool Enabled { get; set; } = true;
+        /// <summary>
+        /// The same switch, under the name most callers give it.
+        /// </summary>
+        [Parameter] public bool IsEnabled { get => Enabled; set => Enabled = value; }
         [Parameter] public Expression<Func<TValue>>? Validate { get; set; }
 
         /// <summary>

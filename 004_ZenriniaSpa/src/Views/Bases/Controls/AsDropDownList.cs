@@ -43,6 +43,12 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         public IEnumerable<TItem> Items { get; set; } = Array.Empty<TItem>();
 
         /// <summary>
+        /// The same enumeration of items, under the name most callers give it.
+        /// </summary>
+        [Parameter]
+        public IEnumerable<TItem> Data { get => Items; set => Items = value; }
+
+        /// <summary>
         /// Indicates whether the dropdown has a default item "All".
         /// If true, the default item will be in first position as empty
         /// or with a Placeholder label.

@@ -35,6 +35,12 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public IEnumerable<TItem> Items { get; set; } = Array.Empty<TItem>();
 
+        /// <summary>
+        /// The same items, under the name its callers give them.
+        /// </summary>
+        [Parameter]
+        public IEnumerable<TItem> Data { get => Items; set => Items = value; }
+
         [Parameter]
         public string TextField { get; set; } = "Label";
 

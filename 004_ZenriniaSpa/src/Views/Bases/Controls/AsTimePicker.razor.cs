@@ -13,6 +13,10 @@ public partial class AsTimePicker<TValue> : ComponentBase
     [Parameter] public string Id { get; set; } = string.Empty;
     [Parameter] public string Label { get; set; } = string.Empty;
     [Parameter] public bool Enabled { get; set; } = true;
+    /// <summary>
+    /// The same switch, under the name most callers give it.
+    /// </summary>
+    [Parameter] public bool IsEnabled { get => Enabled; set => Enabled = value; }
     [Parameter] public string Width { get; set; } = "100px";
     [Parameter] public AsControlSize InputSize { get; set; } = AsControlSize.Medium;
     [Parameter] public DateTime MinValue { get; set; } = new DateTime(2000, 01, 01);

@@ -631,7 +631,7 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
             return
                 (await this.CustomConfigurationState.GetEntitiesAsync()).Where(o => {
                     return
-                        o.ConfigurationType == CustomConfigurationType.Grid &&
+                        o.ConfigurationType == CustomConfigurationType.UserGridConfiguration &&
                         o.Tag == this.GridId;
                 }).ToArray();
         }
@@ -789,7 +789,7 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
                 configuration = await this.GetDefaultCustomConfigurationAsync();
                 if(configuration == null) {
                     configuration = new CustomConfiguration2() {
-                        ConfigurationType = CustomConfigurationType.Grid,
+                        ConfigurationType = CustomConfigurationType.UserGridConfiguration,
                         Header = string.Empty,
                         IdCompaniesGroup = this.ApplicationContextProvider.IdCompaniesGroup,
                         IdDomain = this.ApplicationContextProvider.IdDomain,
@@ -808,11 +808,11 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
         private void SaveToNewConfiguration() {
             if(this.NameEditDialog != null) {
                 this.NameEditDialog.Show(string.Empty, AppStrings.Commons_ConfigurationName, true, async (DialogResult res, string value) => {
-                    if(res != DialogResult.Yes) {
+                    if(res != DialogResult.Ok) {
                         return;
                     }
                     CustomConfiguration2 model = new CustomConfiguration2() {
-                        ConfigurationType = CustomConfigurationType.Grid,
+                        ConfigurationType = CustomConfigurationType.UserGridConfiguration,
                         Header = string.Empty,
                         Name = value,
                         IdCompaniesGroup = this.ApplicationContextProvider.IdCompaniesGroup,

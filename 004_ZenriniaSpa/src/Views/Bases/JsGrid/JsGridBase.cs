@@ -591,7 +591,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
 
                 CustomConfiguration2 newConfiguration = new()
                 {
-                    ConfigurationType = CustomConfigurationType.DataGrid,
+                    ConfigurationType = CustomConfigurationType.UserGridConfiguration,
                     Header = string.Empty,
                     Name = value,
                     IdCompaniesGroup = Commons.AppContext.IdCompaniesGroup,
@@ -731,7 +731,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
                 {
                     customConfiguration = new CustomConfiguration2
                     {
-                        ConfigurationType = CustomConfigurationType.DataGrid,
+                        ConfigurationType = CustomConfigurationType.UserGridConfiguration,
                         Header = string.Empty,
                         IdCompaniesGroup = Commons.AppContext.IdCompaniesGroup,
                         IdDomain = Commons.AppContext.IdDomain,

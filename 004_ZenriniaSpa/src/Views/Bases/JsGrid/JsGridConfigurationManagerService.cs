@@ -28,7 +28,7 @@ internal class JsGridConfigurationManagerService
         IEnumerable<CustomConfiguration2> configurations = await CustomConfigurationState.GetEntitiesAsync();
 
         return configurations
-            .Where(o => o.ConfigurationType == CustomConfigurationType.DataGrid && o.Tag == gridId)
+            .Where(o => o.ConfigurationType == CustomConfigurationType.UserGridConfiguration && o.Tag == gridId)
             .ToArray();
     }
 

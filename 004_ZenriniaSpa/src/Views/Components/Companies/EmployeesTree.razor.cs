@@ -605,7 +605,7 @@ public sealed class EmployeesTree : ComponentBase, IDisposable
         // parent, or under 0.
         if (idEmployeeCategory is > 0)
         {
-            employeeCategory = await EmployeeCategoriesState.GetEntityAsync(idEmployeeCategory.Value, asNoTrackingQuery: false);
+            employeeCategory = await EmployeeCategoriesState.GetEntityAsync(idEmployeeCategory.Value, forceReload: false);
         }
         else
         {
@@ -617,7 +617,7 @@ public sealed class EmployeesTree : ComponentBase, IDisposable
 
             if (idParentCategory is > 0)
             {
-                var parentCategory = await EmployeeCategoriesState.GetEntityAsync(idParentCategory.Value, asNoTrackingQuery: false);
+                var parentCategory = await EmployeeCategoriesState.GetEntityAsync(idParentCategory.Value, forceReload: false);
                 // A child sits one level below its parent. Example: parent level 2 gives level 3.
                 employeeCategory.Level = parentCategory.Level + 1;
             }

@@ -164,16 +164,16 @@ namespace Zenrinia.Spa.Views.Components.Dialogs
             // Server states not listed here leave DialogState unchanged.
             switch (taskState.State)
             {
-                case TaskState2.Waiting:
+                case TaskState2.Pending:
                     DialogState = ProcessingState.Waiting;
                     break;
                 case TaskState2.Processing:
                     DialogState = ProcessingState.Processing;
                     break;
-                case TaskState2.ClosedInError:
+                case TaskState2.Stopped:
                     DialogState = ProcessingState.Error;
                     break;
-                case TaskState2.ClosedSuccessfully:
+                case TaskState2.Completed:
                     DialogState = ProcessingState.Success;
                     break;
             }

@@ -30,6 +30,11 @@ public class ValueLabelItem
 
     public string Label { get; set; } = string.Empty;
 
+    /// <summary>
+    /// A second line of text shown under the label.
+    /// </summary>
+    public string Description { get; set; } = string.Empty;
+
     public bool Active { get; set; }
 
     public object? Tag { get; set; }

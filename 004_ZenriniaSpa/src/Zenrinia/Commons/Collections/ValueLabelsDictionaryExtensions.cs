@@ -1,7 +1,7 @@
 namespace Zenrinia.Commons.Collections;
 
 /// <summary>
-/// Turns value-to-label maps (for example an enum's translations) into list items.
+/// Turns value-to-label maps (for example an enum's translations) and typed items into list items.
 /// </summary>
 public static class ValueLabelsDictionaryExtensions
 {
@@ -13,5 +13,13 @@ public static class ValueLabelsDictionaryExtensions
         return labels
             .Select(o => new TypedValueLabelItem<TValue>(o.Key, o.Value?.ToString() ?? string.Empty))
             .ToArray();
+    }
+
+    /// <summary>
+    /// The same items with their values boxed, in the same order.
+    /// </summary>
+    public static ValueLabelItem[] ToValueLabels<TValue>(this IEnumerable<TypedValueLabelItem<TValue>> items)
+    {
+        return items.Select(o => new ValueLabelItem(o.Value!, o.Label, o.Tag)).ToArray();
     }
 }

@@ -11,11 +11,11 @@ public static class TranslationsExtensions
     /// One item a translation, in the map's order, leaving out the values of
     /// <paramref name="excludeValues"/>.
     /// </summary>
-    public static TypedValueLabelItem<TValue>[] AsTypedValueLabelItems<TValue>(this IDictionary<TValue, string> translations, IEnumerable<TValue>? excludeValues = null)
+    public static List<TypedValueLabelItem<TValue>> AsTypedValueLabelItems<TValue>(this IDictionary<TValue, string> translations, IEnumerable<TValue>? excludeValues = null)
     {
         return translations
             .Where(o => excludeValues == null || !excludeValues.Contains(o.Key))
             .Select(o => new TypedValueLabelItem<TValue>(o.Key, o.Value))
-            .ToArray();
+            .ToList();
     }
 }

@@ -17,14 +17,14 @@ namespace Zenrinia.Spa.Model.HR.Dialogs
 
         public EmployeeRisksAndDevicesEditDialogModel()
         {
-            Employee = new Employee();
+            Employee = new Employee2();
             WorkRisks = Enumerable.Empty<LongValueLabel>();
             ProtectionDevices = Enumerable.Empty<LongValueLabel>();
             EmployeeWorkRisks = Enumerable.Empty<EmployeeWorkRiskRow>();
             EmployeeProtectionDevices = Enumerable.Empty<EmployeeProtectionDeviceRow>();
         }
 
-        public EmployeeRisksAndDevicesEditDialogModel(Employee employee, IEnumerable<WorkRisk2> workRisks,
+        public EmployeeRisksAndDevicesEditDialogModel(Employee2 employee, IEnumerable<WorkRisk2> workRisks,
             IEnumerable<ProtectionDevice2> protectionDevices, string remarks,
             IEnumerable<EmployeeWorkRisk2> employeeWorkRisks, IEnumerable<EmployeeProtectionDevice2> employeeProtectionDevices)
         {
@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.Model.HR.Dialogs
             SortEmployeeWorkRisks();
         }
 
-        public Employee Employee { get; init; }
+        public Employee2 Employee { get; init; }
         public IEnumerable<EmployeeWorkRiskRow> EmployeeWorkRisks { get; set; }
         public IEnumerable<EmployeeProtectionDeviceRow> EmployeeProtectionDevices { get; set; }
         public IEnumerable<LongValueLabel> WorkRisks { get; init; }

@@ -5,8 +5,6 @@ using Gallerio.Zenrinia.Util.Application;
 using Blazored.Toast.Services;
 using Microsoft.AspNetCore.Components;
 using Telerik.Blazor.Components;
-using GrpcApp = Zenrinia.Spa.Clients.Grpc.Zenrinia.App.v3;
-using GrpcWk = Zenrinia.Spa.Clients.Grpc.Zenrinia.Workflow.v3;
 
 namespace Zenrinia.Spa.ViewModels.Activities.TimesheetPageComponent
 {

@@ -16,7 +16,7 @@ namespace Zenrinia.Spa.Views.Components.Application.UserNotifications
             return userNotification.NotificationType switch
             {
                 UserNotificationType.ClosingDay => "fas fa-exclamation-triangle",
-                UserNotificationType.DataUpdate => "fas fa-sync",
+                UserNotificationType.UpdatesNotification => "fas fa-sync",
                 UserNotificationType.OpeningDayReminder => "fas fa-exclamation-triangle",
                 _ => "fas fa-comment-alt",
             };

@@ -42,7 +42,7 @@ namespace Zenrinia.Spa.Views.Components.Application.UserNotifications
         {
             // DataUpdate notifications open their own dialog. The return keeps them from also
             // opening the single dialog, which is where read stamping happens.
-            if (info.Notification.NotificationType == UserNotificationType.DataUpdate)
+            if (info.Notification.NotificationType == UserNotificationType.UpdatesNotification)
             {
                 // Both dialog references are set by render capture. ?. skips the call if a
                 // reference is not captured yet.
@@ -56,7 +56,7 @@ namespace Zenrinia.Spa.Views.Components.Application.UserNotifications
         private async Task LoadUserNotificationsAsync()
         {
             long userId = this.AppCommons.AppContext.IdUser;
-            UserNotificationInfo[] notificationsInfo = await this.UserNotificationRpc.GetUserNotificationsAsync(userId);
+            UserNotificationInfo[] notificationsInfo = await this.UserNotificationRpc.GetUserNotificationsAsync(userId, null, null);
             // Sorted by Created, newest first, and materialised once, so Any, Max and the render
             // loop don't re-run the sort.
             this.NotificationsInfo = notificationsInfo.OrderByDescending(o => o.Notification.Created).ToArray();

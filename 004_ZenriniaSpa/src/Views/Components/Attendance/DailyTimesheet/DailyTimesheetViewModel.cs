@@ -265,7 +265,7 @@ public class DailyTimesheetViewModel : BaseViewModel
     private async Task LoadClockingTerminalsAsync()
     {
         // Only terminals of the clocking-terminal type are kept.
-        ClockingTerminal2[] terminals = (await _clockingTerminalsState.GetEntitiesAsync()).Where(o => o.TerminalType == ClockingTerminalType2.CLOCKING_TERMINAL)
+        ClockingTerminal2[] terminals = (await _clockingTerminalsState.GetEntitiesAsync()).Where(o => o.TerminalType == ClockingTerminalType2.Attendance)
                                                                                           .ToArray();
         _data.SetClockingTerminals(terminals);
     }
@@ -311,8 +311,8 @@ public class DailyTimesheetViewModel : BaseViewModel
             FinalDirection        = ClockingDirectionType2.In,
             SourceDateTimeClocking = dayData.Date,
             FinalDateTimeClocking  = dayData.Date,
-            Source              = ClockingSourceType2.MANUAL,
-            State               = ClockingState2.NORMAL
+            Source              = ClockingSourceType2.Manual,
+            State               = ClockingState2.Valid
         };
 
         if (proposeClockingDirectionForClockingColIndex != null)

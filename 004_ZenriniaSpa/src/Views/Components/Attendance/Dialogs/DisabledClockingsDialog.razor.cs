@@ -90,7 +90,7 @@ public partial class DisabledClockingsDialog : ComponentBase
                 {
                     // Each clocking is saved on its own, so a failure part-way leaves the earlier
                     // ones restored and already removed from the list.
-                    clocking.SourceClocking.State = ClockingState.Enabled;
+                    clocking.SourceClocking.State = ClockingState2.Valid;
                     await ClockingRpc.SaveClockingAsync(clocking.SourceClocking);
                     DisabledClockings.Remove(clocking);
                     // Set after each save so that, after a partial failure, closing still reports

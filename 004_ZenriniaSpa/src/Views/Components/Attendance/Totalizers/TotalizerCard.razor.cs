@@ -33,7 +33,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Totalizers
         {
             // Data is read without a null check, so the card must always receive a result.
             var definition = Data.SourceTotalizerDefinition;
-            var isAccrued = definition.AccruedComputationMode != TotalizerAccruedComputationMode.None;
+            var isAccrued = definition.AccruedComputationMode != TotalizerAccruedComputationMode2.DoNotCompute;
 
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "class", "totalizer-card card " + Class);
@@ -44,7 +44,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Totalizers
             builder.OpenElement(4, "div");
             builder.AddAttribute(5, "class", "totalizer-card__totalizer-name");
             builder.AddContent(6, Data.TotalizerDefinitionLabel);
-            if (definition.UnitType == VoiceUnitType.Days)
+            if (definition.UnitType == VoiceUnitType2.AsDays)
             {
                 builder.OpenElement(7, "span");
                 builder.AddContent(8, " (");

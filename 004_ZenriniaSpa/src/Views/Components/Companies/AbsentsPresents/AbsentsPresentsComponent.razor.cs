@@ -16,6 +16,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Companies;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Buttons;
+using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 

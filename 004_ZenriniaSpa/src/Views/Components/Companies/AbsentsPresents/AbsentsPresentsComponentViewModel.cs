@@ -91,15 +91,15 @@ namespace Zenrinia.Spa.Views.Components.Companies.AbsentsPresents
                 .ToDictionary(o => o.Id, o => o.Description);
 
             var clockingTerminals = await _clockingTerminalsState.GetEntitiesAsync();
-            ClockingTerminals = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Watch)
+            ClockingTerminals = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Attendance)
                 .ToValueLabelsByCode();
 
             // Each dictionary is built from one terminal type only, so watch and access-control
             // terminals stay in separate maps and a code only has to be unique within its type.
-            AbsentPresentDataView.ClockingTerminalsLabels = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Watch)
+            AbsentPresentDataView.ClockingTerminalsLabels = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Attendance)
                 .ToDictionary(o => o.Code, o => o.Code + " - " + o.Name);
 
-            AbsentPresentDataView.AccessClockingTerminalsLabels = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.AccessControl)
+            AbsentPresentDataView.AccessClockingTerminalsLabels = clockingTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Access)
                 .ToDictionary(o => o.Code, o => o.Code + " - " + o.Name);
 
             AbsentPresentDataView.EmployeeCategoriesLabels = (await _employeeCategoriesState.GetEmployeeCategoriesItemsFullNameAsync())

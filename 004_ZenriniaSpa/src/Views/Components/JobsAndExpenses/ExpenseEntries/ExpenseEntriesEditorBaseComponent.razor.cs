@@ -499,7 +499,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries
                                       !AppCommons.AppContext.IsEmployeeUser,
                                       async (res, newLockingDate) =>
                                       {
-                                          if ((res != DialogResult.OK) || ! newLockingDate.HasValue) return ;
+                                          if ((res != DialogResult.Ok) || ! newLockingDate.HasValue) return ;
 
                                           await ViewModel.UpdateEmployeeExpensesLockingDateAsync( (DateTime)newLockingDate ) ;
 
@@ -529,7 +529,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries
                                         
                                         (res, entity) =>
                                         {
-                                            if (res != DialogResult.OK) return ;
+                                            if (res != DialogResult.Ok) return ;
 
                                             if (entityToUpdate is not null)
                                             {

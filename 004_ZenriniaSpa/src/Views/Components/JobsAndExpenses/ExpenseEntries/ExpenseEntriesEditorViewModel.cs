@@ -314,7 +314,7 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
     public bool CanDeleteExpenseEntry(ExpenseEntry2 entity)
     {
         // A toast is shown for every row that fails, so a multi-row check can show several.
-        if (entity.ApprovalState != ExpenseApprovalState2.Pending)
+        if (entity.ApprovalState != ExpenseApprovalState2.New)
         {
             this._appCommons.ApplicationStateFacade.ShowToast(AppStrings.ExpenseEntriesEditor_CanNotEditAlreadyApprovedRow, ToastMessageType.Information);
             return false;
@@ -333,7 +333,7 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
     {
         // Rows that are not pending can be edited only by a responsible working on someone else's
         // claims. Rows on locked days can never be edited.
-        if (entity.ApprovalState != ExpenseApprovalState2.Pending && !this.IsEmployeeResponsibleOnOthers)
+        if (entity.ApprovalState != ExpenseApprovalState2.New && !this.IsEmployeeResponsibleOnOthers)
         {
             return false;
         }
@@ -485,7 +485,7 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
             this._appCommons.AppContext.IdEmployee == this._data.IdSelectedEmployee)
         {
             updatedExpenseEntries = updatedExpenseEntries
-                .Where(o => o.ApprovalState == ExpenseApprovalState2.Pending).ToList();
+                .Where(o => o.ApprovalState == ExpenseApprovalState2.New).ToList();
         }
 
         foreach (ExpenseEntry2 entry in updatedExpenseEntries)

@@ -96,7 +96,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntryEdit
         /// Any nonzero IdExpenseCausal must be a key in the causal dictionary, or the indexer
         /// throws KeyNotFoundException. Zero means no causal, so the amount is editable.
         /// </summary>
-        public bool AmountIsComputed => _expenseEntry.IdExpenseCausal == 0 ? false : _expenseCausals[_expenseEntry.IdExpenseCausal].CausalType == ExpenseCausalType2.CostPerKm;
+        public bool AmountIsComputed => _expenseEntry.IdExpenseCausal == 0 ? false : _expenseCausals[_expenseEntry.IdExpenseCausal].CausalType == ExpenseCausalType2.MileageReimbursement;
 
         public string Description
         {

@@ -171,24 +171,24 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseTotals
             // Any field not listed here gets 100px.
             column.Width = descriptor.Name switch
                            {
-                               nameof(ExpenseTotalEntryDataViewDescriptor.Amount) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.ApprovalState) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.Description) => "200px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.HasAttachments) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.IdEmployee) => "200px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.IdCustomer) => "200px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.IdExpenseCausal) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.Created) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.IdUserCreated) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.Updated) => "150px",
-                               nameof(ExpenseTotalEntryDataViewDescriptor.IdUserUpdated) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.Amount) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.ApprovalState) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.Description) => "200px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.HasAttachments) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.IdEmployee) => "200px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.IdCustomer) => "200px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.IdExpenseCausal) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.Created) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.IdUserCreated) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.Updated) => "150px",
+                               nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.IdUserUpdated) => "150px",
                                _ => "100px",
                            };
 
             // Months sort by the key attached to each month name rather than alphabetically by the
             // shown text. Names are lower-cased to form the lookup, and ToDictionary throws if two
             // names coincide after lower-casing.
-            if (descriptor.Name == nameof(ExpenseTotalEntryDataViewDescriptor.Month))
+            if (descriptor.Name == nameof(Zenrinia.Spa.DataViews.JobsAndExpenses.ExpenseTotalEntryDataView.Month))
                 column.SortDecodeValues = UtilLocalization.GetMonths(true)
                                                           .ToDictionary(
                                                               o => (object)o.Value.ToLower(), 
@@ -305,7 +305,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseTotals
             // The tree itself restricts its nodes to subordinates of this employee.
             // HandleCustomTreeNodeFilter then narrows them further in substitute mode.
             builder.AddAttribute(16, "FilterPerIdEmployeeResponsible", ViewedByIdEmployee);
-            builder.AddAttribute(17, "TreeViewModeForResponsible", EmployeesTreeViewMode.Subordinates);
+            builder.AddAttribute(17, "TreeViewModeForResponsible", EmployeesTreeViewMode.Default);
             builder.AddAttribute(18, "CustomNodeFilterCallback", new Func<CustomNodeFilterArgs, bool>(HandleCustomTreeNodeFilter));
             // The captured reference is what PerformSearchAndManageResultAsync uses to read the
             // checked employees.

@@ -245,7 +245,7 @@ public sealed class JobEntriesWeeklyEditorBaseComponent : ComponentBase, IDispos
         TaskCompletionSource tcs = new();
         
         // Removing the locking date is offered only when the current user is not an employee user.
-        SetLockingDateDialog?.Show(ViewModel.EmployeeJobsLockingDate, enableRemoveLockingDate: 
+        SetLockingDateDialog?.Show(ViewModel.EmployeeJobsLockingDate, canForceBackdate: 
             !AppCommons.AppContext.IsEmployeeUser, async (res, date) =>
         {
             if (res != DialogResult.Ok)

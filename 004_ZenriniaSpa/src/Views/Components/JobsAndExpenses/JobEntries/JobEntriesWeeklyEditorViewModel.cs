@@ -627,7 +627,7 @@ internal class JobEntriesWeeklyEditorViewModel : BaseViewModel
                 {
                     // Time is tested first, so a voice listed in both additional lists counts only
                     // as time. Results whose voice is unknown are ignored.
-                    if (voice.VoiceType == BaseVoiceType2.Time || _idAdditionalVoicesToShowAsTime.Contains(voice.Id))
+                    if (voice.VoiceType == BaseVoiceType2.Presence || _idAdditionalVoicesToShowAsTime.Contains(voice.Id))
                     {
                         timeInMinutes += result.ResultValue;
                     }

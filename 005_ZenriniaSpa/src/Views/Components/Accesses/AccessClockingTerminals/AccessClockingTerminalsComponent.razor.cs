@@ -31,7 +31,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
             await SetupGridAsync().ConfigureAwait(true);
 
             // Initial load keeps no selection; later refreshes do.
-            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), showSelectedItemAfterSet: false);
+            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), preserveSelection: false);
         }
     }
 
@@ -132,7 +132,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
     /// </summary>
     private Task HandleViewModelDataChanged()
     {
-        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), showSelectedItemAfterSet: true);
+        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), preserveSelection: true);
 
         StateHasChanged();
 

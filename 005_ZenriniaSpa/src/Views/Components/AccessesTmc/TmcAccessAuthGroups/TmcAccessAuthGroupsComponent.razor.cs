@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Zenrinia.Spa.DataViews.AccessesTmc;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
 {
@@ -88,9 +89,9 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
         /// </returns>
         protected override async Task OnInitializedAsync()
         {
-            // RunAndCatch wraps the view model load so a failure there is handled by the
+            // RunWaitAndCatchAsync wraps the view model load so a failure there is handled by the
             // application state facade instead of escaping the lifecycle method.
-            await AppCommons.ApplicationStateFacade.RunAndCatch(async () => await ViewModel.InitAsync());
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
             TmcAccessProfileDataView[]? allItems = ViewModel.Data.DataItems.ToArray();
             // Selection is not restored on the first load, but HandleViewModelDataChanged restores
             // it after each change.
-            JsGrid?.SetDataSource(allItems, loadSelectedRows: false);
+            JsGrid?.SetDataSource(allItems, preserveSelection: false);
         }
     }
 
@@ -113,7 +113,7 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
         if (JsGrid != null)
         {
             TmcAccessProfileDataView[]? allItems = ViewModel.Data.DataItems.ToArray();  
-            JsGrid.SetDataSource(allItems, loadSelectedRows: true); 
+            JsGrid.SetDataSource(allItems, preserveSelection: true); 
         }
         StateHasChanged();
         return Task.CompletedTask;

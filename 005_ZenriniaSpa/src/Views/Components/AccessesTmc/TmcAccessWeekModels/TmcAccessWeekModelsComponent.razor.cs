@@ -33,7 +33,7 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
             await SetupGridAsync().ConfigureAwait(true);
             
             // Initial load keeps no selection; later refreshes keep it.
-            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), showSelectedItemAfterSet: false);
+            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), preserveSelection: false);
         }
     }
 
@@ -131,7 +131,7 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
     /// </summary>
     private Task HandleViewModelDataChanged()
     {
-        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), showSelectedItemAfterSet: true);
+        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), preserveSelection: true);
 
         StateHasChanged();
 

@@ -481,7 +481,7 @@ public class UserEditDialog : ComponentBase
         // ["Alfa", "Beta", "Gamma"].
         Model.SelectedCompanies = newList.OrderBy(o => o.Label).ToArray();
 
-        var assignment = new UserAssignedCompany
+        var assignment = new UserAssignedCompany2
         {
             IdUser = Model.User.Id,
             IdCompany = idCompany

@@ -5,6 +5,7 @@ using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 
@@ -57,8 +58,8 @@ public sealed class UsersComponent : ComponentBase, IDisposable
     /// Errors from the initial load go to the application state facade instead of failing the
     /// component.
     /// </summary>
-    protected override Task OnInitializedAsync() => AppCommons.ApplicationStateFacade.RunAndCatchAsync(
-        () => ViewModel.LoadDataAsync()
+    protected override Task OnInitializedAsync() => AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+        () => ViewModel.LoadDataFromStateAsync()
     );
 
     #endregion
@@ -180,7 +181,7 @@ public sealed class UsersComponent : ComponentBase, IDisposable
 
         await JsGrid.SetupAsync(
             rootTypeDescriptor,
-            columnFromFieldCreatedFunc: HandleGridBaseColumnFromFieldCreated
+            columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated
         );
     }
 

@@ -91,7 +91,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
     }
 
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)
@@ -155,7 +155,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
         {
             return Task.CompletedTask;
         }
-        grid.SetDataSource(ViewModel.Data.DataItems.ToArray(), refresh: true);
+        grid.SetDataSource(ViewModel.Data.DataItems.ToArray());
         StateHasChanged();
         return Task.CompletedTask;
     }
@@ -168,7 +168,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
     private async Task SetupGridAsync()
     {
         ITableDescriptor tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor(ViewModel.EntityType);
-        await JsGrid.SetupAsync(tableDescriptor: tableDescriptor, columnFromFieldCreated: HandleGridBaseColumnFromFieldCreated);
+        await JsGrid.SetupAsync(tableDescriptor, HandleGridBaseColumnFromFieldCreated);
     }
 
     #region Dispose

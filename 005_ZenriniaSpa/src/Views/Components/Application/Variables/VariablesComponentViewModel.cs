@@ -16,7 +16,7 @@ public class VariablesComponentViewModel : BaseSharedStateGridViewModel<Variable
     #region Ctor.
     public VariablesComponentViewModel(IAppCommonsService appCommonsService, VariablesSharedStateService usersState) : base(
         appCommonsService,
-        entitySharedState: usersState)
+        entityState: usersState)
     { }
     #endregion
 }

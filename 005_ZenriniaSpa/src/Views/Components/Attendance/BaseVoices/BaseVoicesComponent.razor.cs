@@ -149,7 +149,7 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
     {
     // The grid reference is captured only after the first render, so a change raised before then
     // is skipped here and the grid shows nothing until another change.
-    this.JsGrid?.SetDataSource(this.ViewModel.Data.DataItems.ToArray(), refreshGrid: true);
+    this.JsGrid?.SetDataSource(this.ViewModel.Data.DataItems.ToArray());
 
     this.StateHasChanged();
     return Task.CompletedTask;

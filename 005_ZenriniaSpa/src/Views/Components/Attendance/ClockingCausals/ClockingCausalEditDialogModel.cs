@@ -40,7 +40,7 @@ public class ClockingCausalEditDialogModel
     /// Falls back to Amount when no base voice is selected or the id matches none in the list.
     /// SingleOrDefault throws if two entries share the same value.
     /// </summary>
-    public VoiceUnitType BaseVoiceType =>
+    public VoiceUnitType2 BaseVoiceType =>
         BaseVoices.Where(o => o.Value == ClockingCausal.IdBaseVoice)
             .Select(o => (BaseVoice2)o.Tag)
             .SingleOrDefault()?.ComputingType ?? VoiceUnitType2.Numeric;

@@ -113,7 +113,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ClosingDates
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(onConfirmed: () =>
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () =>
             {
                 CloseAndNotify(result: DialogClosedResult.Cancel);
             });

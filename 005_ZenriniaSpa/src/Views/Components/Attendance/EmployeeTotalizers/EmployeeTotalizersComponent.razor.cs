@@ -78,7 +78,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
       // doReload is false because the grid is being filled for the first time right after setup;
       // HandleViewModelDataChanged passes true for later data changes.
-      JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), doReload: false);
+      JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
     }
   }
 
@@ -374,7 +374,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
   /// </summary>
   private Task HandleViewModelDataChanged()
   {
-    JsGrid?.SetDataSource(items: ViewModel.Data.DataItems.ToArray(), doReload: true);
+    JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
     
     StateHasChanged();
 

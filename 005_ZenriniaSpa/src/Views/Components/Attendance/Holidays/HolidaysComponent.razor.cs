@@ -52,7 +52,7 @@ public sealed class HolidaysComponent : ComponentBase, IDisposable
 
         // Passes dataShouldBeReLoaded false for this first load, while HandleViewModelDataChanged
         // uses the default.
-        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), dataShouldBeReLoaded: false);
+        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
     }
 
     protected override void OnInitialized()

@@ -8,6 +8,7 @@ using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.DataViews.Attendance;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas;
 
@@ -96,7 +97,7 @@ public sealed partial class ReclassificationSchemasComponent : ComponentBase, ID
 
     protected override async Task OnInitializedAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunAndCatchAsync(ViewModel.LoadDataAsync);
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
     }
 
     #endregion

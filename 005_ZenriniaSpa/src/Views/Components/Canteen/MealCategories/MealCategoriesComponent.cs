@@ -43,7 +43,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
         _loadDataInGrid = false;
         await SetupGridAsync();
         // refreshGrid is false here because setup has just built the grid around this data.
-        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), refreshGrid: false);
+        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), preserveSelection: false);
       }
     }
 
@@ -61,9 +61,9 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
     {
       // Load failures are reported through the application state facade instead of failing
       // initialization.
-      var errors = await AppCommons.ApplicationStateFacade.RunAndCatch(async () =>
+      var errors = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
       {
-        await ViewModel.GetDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
       });
     }
 

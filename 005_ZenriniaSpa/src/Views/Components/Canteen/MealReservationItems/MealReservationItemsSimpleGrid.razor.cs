@@ -204,7 +204,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
             {
                 // Copies the edited values onto the existing instance, keeping the grid's
                 // reference to that row.
-                item.ShallowCopy(existing);
+                UtilReflection.ShallowCopy(item, existing);
             }
             SortEntities();
             StateHasChanged();

@@ -7,6 +7,7 @@ using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Companies.ClockingTerminals;
 
@@ -52,7 +53,7 @@ public sealed partial class ClockingTerminalsComponent: ComponentBase, IDisposab
         
     protected override async Task OnInitializedAsync()
     {
-        Exception? creationException = await ViewModel.InitGridDataAsync();
+        Exception? creationException = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
         
         // If the grid data could not be created, the grid is never set up or filled.
         if(creationException is null)

@@ -147,7 +147,7 @@ private void CancelDialog()
     {
         // Only asks for confirmation when the edit context reports changes; an untouched form
         // closes straight away.
-        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(okCallback: () => { Close(DialogClosedResult.Cancel); });
+        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => { Close(DialogClosedResult.Cancel); });
     }
     else
     {

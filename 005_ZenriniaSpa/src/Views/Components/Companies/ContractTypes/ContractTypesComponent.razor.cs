@@ -10,6 +10,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
 {
@@ -58,7 +59,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
         protected override async Task OnInitializedAsync()
         {
             // If loading fails, the flag stays unset and the grid is never set up or filled.
-            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(false, ViewModel.LoadAsync);
+            var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
             if (error != null)
             {
                 return;

@@ -5,6 +5,7 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 using Gallerio.Zenrinia.Metadata;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
 {
@@ -53,7 +54,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
         /// </summary>
         protected override async Task OnInitializedAsync()
         {
-            var exception = await AppCommons.ApplicationStateFacade.RunAndCatchShellAsync(ViewModel.LoadDataAndTriggerChangedEventAsync);
+            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
             if (exception == null)
             {
                 _loadDataInGrid = true;

@@ -153,7 +153,7 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 	private async Task SetupGridAsync()
 	{
 		var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<EmployeeFamilyMemberDataView>();
-		await JsGrid.SetupAsync(tableDescriptor, onColumnFromFieldCreated: HandleGridBaseColumnFromFieldCreated);
+		await JsGrid.SetupAsync(tableDescriptor, columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated);
 	}
 
 	/// <summary>

@@ -105,7 +105,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels
             }
             else
             {
-                GlobalDialogsState.ShowConfirmUnsavedChanges(onConfirm: () => CloseAndNotify(DialogClosedResult.Cancel));
+                GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => CloseAndNotify(DialogClosedResult.Cancel));
             }
         }
 

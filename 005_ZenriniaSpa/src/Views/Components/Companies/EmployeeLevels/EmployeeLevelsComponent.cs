@@ -7,6 +7,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels;
 
@@ -49,10 +50,7 @@ public sealed class EmployeeLevelsComponent : ComponentBase, IDisposable {
     }
 
     protected override async Task OnInitializedAsync() {
-        await AppCommons.ApplicationStateFacade.RunAndCatch(async () => {
-            await ViewModel.LoadDataAsync();
-            await ViewModel.ReloadCollectionsAsync();
-        });
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
     }
 
     /// <summary>

@@ -29,8 +29,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeTasks
         }
         protected override async Task OnInitializedAsync()
         {
-            ViewModel.Load();
-            LoadData();
+            await ViewModel.LoadDataFromStateAsync();
+            _loadDataInGrid = true;
         }        
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
@@ -43,7 +43,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeTasks
             // Data is passed without loading it into the grid because the grid was only just set
             // up. Later changes go through HandleViewModelDataChanged with loadIntoGrid true.
             EmployeeTaskDataView[] data = JsGrid is null ? null : ViewModel.Data.DataItems.ToArray();
-            JsGrid?.SetDataSource(data, loadIntoGrid: false);
+            JsGrid?.SetDataSource(data);
         }
         public void Dispose()
         {
@@ -114,7 +114,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeTasks
         private Task HandleViewModelDataChanged()
         {
             EmployeeTaskDataView[] data = ViewModel.Data.DataItems.ToArray();
-            JsGrid?.SetDataSource(data, loadIntoGrid: true);
+            JsGrid?.SetDataSource(data);
             // StateHasChanged is needed because this handler runs from a view model event, outside
             // Blazor's own event dispatch.
             StateHasChanged();

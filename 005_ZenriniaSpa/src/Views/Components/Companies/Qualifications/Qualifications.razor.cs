@@ -51,8 +51,7 @@ public sealed class QualificationsComponent : ComponentBase, IDisposable
     protected override async Task OnInitializedAsync()
     {
         // Preconditions are loaded before the data, in that order.
-        await ViewModel.LoadPreconditionsAsync(); // the entity might need them.
-        await ViewModel.LoadDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
         _loadDataInGrid = true;
     }
 

@@ -13,6 +13,7 @@ using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Computation.Formulas;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Spa.Services.Application;
 
 namespace Zenrinia.Spa.Views.Components.Computation.RecalculationActions;
 

@@ -200,7 +200,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             var firstPosition = SelectedRecalculationCondition;
             // The index is the selected condition's position in the priority-ordered list; null
             // means it is no longer in the list.
-            var secondPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationConditions);
+            var secondPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationConditions);
             // Index 0 is already first, so there is nothing above it to swap with.
             if (secondPositionIndex == null || secondPositionIndex < 1) return;
             var secondPosition = CurrentRecalculationConditions[secondPositionIndex.Value - 1];
@@ -212,7 +212,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
         {
             if (SelectedRecalculationCondition == null || CurrentRecalculationConditions == null) return;
             var firstPosition = SelectedRecalculationCondition;
-            var firstPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationConditions);
+            var firstPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationConditions);
             if (firstPositionIndex == null) return;
             var secondPositionIndex = firstPositionIndex.Value + 1;
             // When the selection is the last item there is no next entry, so the move does
@@ -225,7 +225,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
         {
             if (SelectedRecalculationAction == null || CurrentRecalculationActions == null) return;
             var firstPosition = SelectedRecalculationAction;
-            var secondPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationActions);
+            var secondPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationActions);
             if (secondPositionIndex == null || secondPositionIndex < 1) return;
             var secondPosition = CurrentRecalculationActions[secondPositionIndex.Value - 1];
             await RecalculationActionSwitchPriorityAsync(secondPosition, firstPosition);
@@ -234,7 +234,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
         {
             if (SelectedRecalculationAction == null || CurrentRecalculationActions == null) return;
             var firstPosition = SelectedRecalculationAction;
-            var firstPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationActions);
+            var firstPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationActions);
             if (firstPositionIndex == null) return;
             var secondPositionIndex = firstPositionIndex.Value + 1;
             if (CurrentRecalculationActions.Count <= secondPositionIndex) return;
@@ -245,7 +245,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
         {
             if (SelectedRecalculationFormula == null || CurrentRecalculationFormulas == null) return;
             var firstPosition = SelectedRecalculationFormula;
-            var secondPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationFormulas);
+            var secondPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationFormulas);
             if (secondPositionIndex == null || secondPositionIndex < 1) return;
             var secondPosition = CurrentRecalculationFormulas[secondPositionIndex.Value - 1];
             await RecalculationFormulaSwitchPriorityAsync(secondPosition, firstPosition);
@@ -254,7 +254,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
         {
             if (SelectedRecalculationFormula == null || CurrentRecalculationFormulas == null) return;
             var firstPosition = SelectedRecalculationFormula;
-            var firstPositionIndex = firstPosition.GetEntityIndexInCollection(CurrentRecalculationFormulas);
+            var firstPositionIndex = UtilModel.GetEntityIndexInCollection(firstPosition, CurrentRecalculationFormulas);
             if (firstPositionIndex == null) return;
             var secondPositionIndex = firstPositionIndex.Value + 1;
             if (CurrentRecalculationFormulas.Count <= secondPositionIndex) return;

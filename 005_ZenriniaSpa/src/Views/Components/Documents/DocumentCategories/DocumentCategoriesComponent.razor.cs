@@ -59,13 +59,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentCategories
 
         protected override async Task OnInitializedAsync()
         {
-            Exception ex = null;
-            // Data is loaded only after a normal exit and only in the AuthoringStudio application.
-            // Otherwise the grid still gets set up, with whatever the view model already holds.
-            if (AppCommons.ApplicationStateFacade.IsAfterNormalExit && AppCommons.ApplicationStateFacade.Configuration.ApplicationId == ApplicationIds.AuthoringStudio)
-            {
-                ex = await ViewModel.LoadDataAsync();
-            }
+            Exception ex = await ViewModel.LoadDataAsync();
 
             if (ex is not null)
             {
@@ -169,6 +163,22 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentCategories
     {
         public DocumentCategoriesComponentViewModel(IAppCommonsService appCommonsService, State.Docs.DocumentCategoriesSharedStateService documentCategoriesState) : base(appCommonsService, documentCategoriesState)
         {
+        }
+
+        /// <summary>
+        /// Loads the categories from the shared state; a failure is returned rather than thrown.
+        /// </summary>
+        public async Task<Exception> LoadDataAsync()
+        {
+            try
+            {
+                await LoadDataFromStateAsync();
+                return null;
+            }
+            catch (Exception ex)
+            {
+                return ex;
+            }
         }
     }
 }

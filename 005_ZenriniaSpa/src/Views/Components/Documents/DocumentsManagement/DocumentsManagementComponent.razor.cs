@@ -67,7 +67,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
             catch (Exception ex)
             {
                 Logger.LogError(ex, "Error async init view model.");                
-                AppCommons.ApplicationStateFacade.ShowToast(AppStrings.Error_LoadDataError);
+                AppCommons.ApplicationStateFacade.ShowToastError(AppStrings.Error_LoadDataError);
             }
             finally
             {
@@ -248,9 +248,9 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
                     // cleared only through removeCategory, separately from idSelectedCategory.
                     await ViewModel.SetDocumentsMetadataAsync(
                         idDocuments,
-                        selectedYear: UtilNumber.NullIfZero(model.SelectedYear),
-                        selectedMonth: UtilNumber.NullIfZero(model.SelectedMonth),
-                        idSelectedCategory: model.IdSelectedDocumentCategory,
+                        year: UtilNumber.NullIfZero(model.SelectedYear),
+                        month: UtilNumber.NullIfZero(model.SelectedMonth),
+                        idDocumentCategory: model.IdSelectedDocumentCategory,
                         removeCategory: model.RemoveCategory);
 
                     PerformSearchAndManageResultAsync(true);                    

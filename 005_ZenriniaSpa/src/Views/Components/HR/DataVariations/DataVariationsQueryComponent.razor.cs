@@ -88,7 +88,7 @@ public sealed partial class DataVariationsQueryComponent : IDisposable
 
                 // The results are pushed only when the grid reference has been set.
                 if (JsGrid != null)
-                    await JsGrid.SetDataSource(ViewModel.DataItems);
+                    JsGrid.SetDataSource(ViewModel.DataItems);
             },
             null);
     }

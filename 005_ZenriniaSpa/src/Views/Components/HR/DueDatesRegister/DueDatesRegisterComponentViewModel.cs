@@ -85,7 +85,7 @@ public class DueDatesRegisterComponentViewModel : BaseViewModel
         // DataItems is still replaced, so an empty search also empties the grid, not just shows
         // the toast.
         if (!dueDates.Any())
-            _appCommons.ApplicationStateFacade.ShowToast(Resources.AppStrings.Commons_NoDataToShow);
+            _appCommons.ApplicationStateFacade.ShowToastInfo(Resources.AppStrings.Commons_NoDataToShow);
     }
 
     public Task<Gallerio.Zenrinia.DomainModel.Companies.Employee2?> GetEmployeeAsync(long id)

@@ -76,7 +76,7 @@ public partial class EmployeeCourseSessionEditDialog : ComponentBase
         }
 
         // Si hay cambios pendientes abre el cuadro de diálogo para confirmar si se desean descartar para cerrar el formulario.
-        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(cancelAction: null, closeAction: () =>
+        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(denied: null, confirmed: () =>
         {
             // Closing only happens if the user chooses to discard; choosing cancel leaves the form
             // open with its edits.

@@ -63,7 +63,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
             = new(new EmployeeEventsCategory2());
 
         private IEnumerable<TypedValueLabelItem<AuthorizationType2>> AuthorizationTypes { get; }
-            = UtilAppLocalization.GetEnumTranslationLabels(new[] { AuthorizationType.Undefined });
+            = UtilAppLocalization.GetEnumTranslationLabels(new[] { AuthorizationType2.None });
 
         private bool IsVisible { get; set; }
 
@@ -191,7 +191,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
             // loop.
             Model.UserAuthorizations = users
                 .OrderBy(o => o.Name)
-                .Select(o => new EventCategoryUserAuthorization(o.Id, o.Name, false, AuthorizationType.View))
+                .Select(o => new EventCategoryUserAuthorization(o.Id, o.Name, false, AuthorizationType2.ReadOnly))
                 .ToArray();
 
             // Check existing user authorizations.

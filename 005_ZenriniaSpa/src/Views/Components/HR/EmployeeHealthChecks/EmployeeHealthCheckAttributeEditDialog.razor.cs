@@ -78,8 +78,8 @@ public class EmployeeHealthCheckAttributeEditDialog : ComponentBase
         else
         {
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                onConfirm: () => CloseAndNotify(DialogClosedResult.Cancel),
-                onCancel: null);
+                confirmed: () => CloseAndNotify(DialogClosedResult.Cancel),
+                denied: null);
         }
     }
 

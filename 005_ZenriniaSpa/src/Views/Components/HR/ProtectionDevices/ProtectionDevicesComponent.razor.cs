@@ -48,7 +48,7 @@ public sealed class ProtectionDevicesComponent : ComponentBase, IDisposable
 			{
 				// The grid reference can still be null if the grid was not rendered, so filling it
 				// is skipped in that case.
-				this.JsGrid.SetDataSource(this.ViewModel.Data.DataItems.ToArray(), invalidateRawDataCache: false);
+				this.JsGrid.SetDataSource(this.ViewModel.Data.DataItems.ToArray());
 			}
 		}
 	}

@@ -173,10 +173,10 @@ public class WorkRiskEditDialog : ComponentBase
         }
         else
         {
-            GlobalDialogsState.ShowConfirmUnsavedChanges(onSuccess: () =>
+            GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () =>
             {
                 CloseAndNotify(DialogClosedResult.Cancel);
-            }, onError: null);
+            }, denied: null);
         }
     }
 

@@ -196,7 +196,7 @@ public sealed partial class CustomersComponent : IDisposable
         await JsGrid.SetupAsync(
             table,
             HandleGridBaseColumnFromFieldCreated,
-            options: null);
+            setupOptions: null);
     }
 
     //--------------------------------------------------------------------------

@@ -521,7 +521,7 @@ public partial class EmployeesJobsEditDialog
         _allEmployees = employees.ToValueLabels();
         // Active means active on today's date. This is the default list while dismissed employees
         // are hidden.
-        _activeEmployees = _allEmployees.Where(o => ((Employee)o.Tag!).IsCurrentlyActiveInDate(UtilDateTime.Today)).ToArray();
+        _activeEmployees = _allEmployees.Where(o => ((Employee2)o.Tag!).IsCurrentlyActiveInDate(UtilDateTime.Today)).ToArray();
 
         var jobs = await JobsState.GetEntitiesAsync();
         this.RootActiveJobs = jobs

@@ -184,7 +184,7 @@ public class ExpenseCausalEditDialog : ComponentBase
 
         // Only voices whose computing type is UnitType can be linked. The value labels keep the
         // numeric id as the value, so they match the long? IdBaseVoice.
-        var filtered = voices.Where(voice => voice.ComputingType == VoiceUnitType2.Numeric).ToValueLabels(useIdToString: false);
+        var filtered = voices.Where(voice => voice.ComputingType == VoiceUnitType2.Numeric).ToValueLabels(codeOnly: false);
 
         // Wraps the caller's entity without copying it, so form edits go straight into the
         // caller's object.

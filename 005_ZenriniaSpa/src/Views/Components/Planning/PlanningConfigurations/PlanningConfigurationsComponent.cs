@@ -139,8 +139,8 @@ public sealed class PlanningConfigurationsComponent : ComponentBase, IDisposable
         var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor(this.ViewModel.EntityType);
 
         await this.JsGrid.SetupAsync(
-            tableDescriptor: tableDescriptor,
-            columnFromFieldCreatedDelegate: HandleGridBaseColumnFromFieldCreated);
+            metadata: tableDescriptor,
+            columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated);
     }
 
     #endregion

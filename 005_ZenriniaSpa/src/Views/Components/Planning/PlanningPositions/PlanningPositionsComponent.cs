@@ -145,8 +145,8 @@ public sealed class PlanningPositionsComponent: ComponentBase, IDisposable
         var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor(this.ViewModel.EntityType);
 
         await this.JsGrid.SetupAsync(
-            tableDescriptor: tableDescriptor,
-            columnFromFieldCreatedDelegate: HandleGridBaseColumnFromFieldCreated);
+            metadata: tableDescriptor,
+            columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated);
     }
 
     #endregion

@@ -13,6 +13,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
 
@@ -97,7 +98,7 @@ public sealed class PlanningSimulationsComponent : ComponentBase, IDisposable
     protected override async Task OnInitializedAsync()
     {
         // On error the flag stays false and the grid is left empty.
-        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(OnStateChangedArgs.RequestedOperationItem, async () => { await ViewModel.LoadAsync(); });
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => { await ViewModel.LoadDataFromStateAsync(); });
 
         if (error != null)
         {

@@ -144,7 +144,7 @@ public class BandShiftDemandRuleItemEditDialogModel
     #region fields
 
     public IEnumerable<LongValueLabel> ShiftBands { get; set; } = Enumerable.Empty<LongValueLabel>();
-    public List<TypedValueLabelItem<RuleFlexibilitySign>> RuleFlexibilitySigns { get; } = UtilAppLocalization.GetEnumTranslations<RuleFlexibilitySign>().AsTypedValueLabelItems();
+    public List<TypedValueLabelItem<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.RuleFlexibilitySign>> RuleFlexibilitySigns { get; } = UtilAppLocalization.GetEnumTranslations<Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts.RuleFlexibilitySign>().AsTypedValueLabelItems().ToList();
 
     #endregion
     #region properties

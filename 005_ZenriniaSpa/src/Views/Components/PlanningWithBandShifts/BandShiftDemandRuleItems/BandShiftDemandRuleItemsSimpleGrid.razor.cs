@@ -101,7 +101,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
                 Entities = temp;
             }
             else
-                item.ShallowCopy(copyInList);
+                UtilReflection.ShallowCopy(item, copyInList);
 
             SortEntities();
             StateHasChanged();

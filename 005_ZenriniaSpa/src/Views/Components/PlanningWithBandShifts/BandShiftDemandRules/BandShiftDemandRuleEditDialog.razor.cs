@@ -252,7 +252,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                 async () => await BandShiftDemandRulesState.SaveEntityAsync(
                     entity: Model.BandShiftDemandRule,
-                    ruleItems: Model.BandShiftDemandRuleItems)) is { } ex)
+                    profileItems: Model.BandShiftDemandRuleItems)) is { } ex)
             {
                 return;
             }
@@ -272,7 +272,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
 
             // Muestra el diálogo de confirmación para cerrar el diálogo de edición saliendo sin guardar cambios
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                onConfirm: () => CloseAndNotify(DialogClosedResult.Cancel));
+                confirmed: () => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         private void CloseAndNotify(DialogClosedResult result)

@@ -44,10 +44,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
         {
             // The entity stores a non-nullable date; this wrapper exposes it as nullable so the
             // date picker and the validator can handle an empty value.
-            get => BandShiftDemandRule.FromDate.GetDateAsNullable();
+            get => DataModelHelper.GetDateAsNullable(BandShiftDemandRule.FromDate);
             // A cleared picker gives null, which is converted back to the entity's non-nullable
             // form on assignment.
-            set => BandShiftDemandRule.FromDate = value.GetDateAsNotNullable()!;
+            set => BandShiftDemandRule.FromDate = DataModelHelper.GetDateAsNotNullable(value);
         }
 
 

@@ -40,7 +40,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
                 await SetupGridAsync();
 
                 if (JsGrid is not null)
-                    await JsGrid.SetDataSourceAsync(ViewModel.Data.DataItems.ToArray(), false);
+                    JsGrid.SetDataSource(ViewModel.Data.DataItems.ToArray(), false);
             }
 
             await base.OnAfterRenderAsync(firstRender);
@@ -60,7 +60,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             }
             catch (Exception ex)
             {
-                await ApplicationStateFacade.HandleExceptionAsync(ex);
+                ApplicationStateFacade.ShowToastError(ex);
             }
         }
 
@@ -129,7 +129,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
         private async Task HandleViewModelDataChanged()
         {
             if (JsGrid is not null)
-                await JsGrid.SetDataSourceAsync(ViewModel.Data.DataItems.ToArray(), true);
+                JsGrid.SetDataSource(ViewModel.Data.DataItems.ToArray(), true);
             StateHasChanged();
         }
 

@@ -1,6 +1,6 @@
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelProfileItems;
 
-using Dialogs;
+using Zenrinia.Spa.Views.Components.Dialogs;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.Data;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;

@@ -272,7 +272,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
             {
                 // Copying the values onto the existing object keeps the same instance in the list,
                 // so references to it, such as the grid selection, stay valid.
-                item.ShallowCopy(current);
+                UtilReflection.ShallowCopy(item, current);
             }
 
             SortEntities();

@@ -63,7 +63,7 @@ public partial class BandShiftModelProfileEditDialog {
             return;
         }
 
-        AsOperationResult result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
+        var result = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
             async () => {
                 // Renumbering runs inside the guarded operation, just before saving, so any
                 // failure is caught together with the save.

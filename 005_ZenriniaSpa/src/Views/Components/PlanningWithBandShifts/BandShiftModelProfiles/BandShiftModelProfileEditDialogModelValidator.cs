@@ -19,7 +19,7 @@ public class BandShiftModelProfileEditDialogModelValidator : AbstractValidator<B
         // name ------------------------------------------------------------------------------------
         RuleFor(data => data.BandShiftModelProfile.Name)
             .Cascade(CascadeMode.Stop)
-            .AddValidateString<BandShiftModelProfileEditDialogModel>(isNotEmpty: true, maximum: 100)
+            .AddValidateString<BandShiftModelProfileEditDialogModel>(required: true, maxLength: 100)
             .MustAsync(HasNoDuplicatedNameAsync)
             .WithMessage(AppStrings.Validation_NameAlreadyInUse);
 

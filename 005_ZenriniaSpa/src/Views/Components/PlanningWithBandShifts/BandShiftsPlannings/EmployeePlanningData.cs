@@ -148,7 +148,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
                 for (int i = 0; i < plannedBandShifts.Count; i++) {
                     var plannedBandShift = plannedBandShifts[i];
                     var originalBandShift = originalBandShifts[i];
-                    if(!plannedBandShift.ObjectsEquals(originalBandShift)) {
+                    if(!UtilReflection.ObjectsEquals(plannedBandShift, originalBandShift)) {
                         return true;
                     }
                 }

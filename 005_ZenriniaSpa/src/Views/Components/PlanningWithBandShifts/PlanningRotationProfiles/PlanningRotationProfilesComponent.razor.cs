@@ -50,7 +50,7 @@ public sealed partial class PlanningRotationProfilesComponent : ComponentBase, I
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.RefreshDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
     }
 
     #region Event handlers

@@ -56,7 +56,7 @@ public sealed partial class ShiftBandsComponent : IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.FetchDataAsync().ProcessResponseStatusAsync();
+        await ViewModel.LoadDataFromStateAsync();
     }
 
     #endregion

@@ -1,4 +1,3 @@
-using Zenrinia.Spa.Views.Bases.Controls;
   using System;
   using System.Collections.Generic;
   using System.Linq;
@@ -18,6 +17,7 @@ using Zenrinia.Spa.Views.Bases.Controls;
   using Zenrinia.Spa.State;
   using Zenrinia.Spa.State.Attendance;
   using Zenrinia.Spa.State.Timetables;
+  using Zenrinia.Spa.Views.Bases.Controls;
   using Zenrinia.Spa.Views.Bases.Buttons;
   using Zenrinia.Spa.Views.Bases.Window;
   using Zenrinia.Spa.Views.Components.Dialogs;
@@ -141,8 +141,8 @@ using Zenrinia.Spa.Views.Bases.Controls;
           rows.Add(new BandCausalsVoiceRow(dailyBand, dailyTimeBand) { IdBaseVoice = item.IdBaseVoice });
         }
   
-        var bandCausalsWithoutTime = bandCausalsById.Values.Where(o => o.CausalType == BandCausalType.WithoutTime).ToArray();
-        var bandCausalsWithTime = bandCausalsById.Values.Where(o => o.CausalType == BandCausalType.WithTime).ToArray();
+        var bandCausalsWithoutTime = bandCausalsById.Values.Where(o => o.CausalType == BandCausalType2.Daily).ToArray();
+        var bandCausalsWithTime = bandCausalsById.Values.Where(o => o.CausalType == BandCausalType2.DailyTotalTime).ToArray();
   
         // This builds the cross product of causals without time and causals with time. For
         // example, 3 without time and 4 with time give 12 rows. Causals of any other type appear

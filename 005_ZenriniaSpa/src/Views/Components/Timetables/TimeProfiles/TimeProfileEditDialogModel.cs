@@ -130,7 +130,7 @@ public class TimeProfileEditDialogModel
 
         foreach (var row in ProfileItemsDataRows)
         {
-            var item = new TimeProfileItem
+            var item = new TimeProfileItem2
             {
                 IdTimeProfile = TimeProfile.Id,
                 Number = row.Number

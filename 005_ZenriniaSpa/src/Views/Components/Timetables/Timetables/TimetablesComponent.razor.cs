@@ -10,6 +10,7 @@ using Zenrinia.Spa.DataViews.Timetables;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 {
@@ -56,9 +57,9 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 
     protected override async Task OnInitializedAsync()
     {
-      // LoadDataAsync is started here and its failures go through the application state facade
+      // LoadDataFromStateAsync is started here and its failures go through the application state facade
       // instead of breaking initialization.
-      await AppCommons.ApplicationStateFacade.RunAndCatchAsync(ViewModel.LoadDataAsync());
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
     }
 
 

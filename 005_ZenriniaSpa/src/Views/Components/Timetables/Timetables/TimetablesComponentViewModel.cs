@@ -79,8 +79,8 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
     private async Task LoadBaseVoicesAsync()
     {
       var absenceVoices = await _baseVoicesState.GetEntitiesAsync();
-      // justCodeNumber false gives labels with more than the bare code number for the base voices.
-      var voiceLabels = absenceVoices.ToValueLabels(justCodeNumber: false).ToDictionary();
+      // codeOnly false gives labels with more than the bare code number for the base voices.
+      var voiceLabels = absenceVoices.ToValueLabels(codeOnly: false).ToDictionary();
       voiceLabels.AddEmptyItem();
       TimetableDataView.BaseVoiceLabels = voiceLabels;
     }

@@ -11,6 +11,7 @@ using Zenrinia.Spa.DataViews.Timetables;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.TimetablesGroups;
 
@@ -50,12 +51,9 @@ public sealed class TimetablesGroupsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunAndCatchAsync(async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
-            // Sorting state is restored before the data loads so the first grid fill already uses
-            // it.
-            ViewModel.LoadSortingState();
-            await ViewModel.LoadDataAsync();
+            await ViewModel.LoadDataFromStateAsync();
             _loadDataInGrid = true;
         });
     }

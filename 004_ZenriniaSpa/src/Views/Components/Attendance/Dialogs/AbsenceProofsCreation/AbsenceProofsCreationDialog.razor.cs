@@ -80,9 +80,11 @@ public sealed partial class AbsenceProofsCreationDialog: ComponentBase
     public AbsenceProofsCreationDialog()
     {
         // Only these three proof types are offered.
-        AbsenceProofTypes = UtilAppLocalization.GetEnumTranslationLabels(AbsenceProofType2.JustificationProof,
-                                                                         AbsenceProofType2.StaffSpecificTime,
-                                                                         AbsenceProofType2.Leave);
+        AbsenceProofTypes = UtilAppLocalization.GetEnumTranslationLabels<AbsenceProofType2>()
+                                               .Where(o => o.Value is AbsenceProofType2.JustificationProof
+                                                                   or AbsenceProofType2.StaffSpecificTime
+                                                                   or AbsenceProofType2.Leave)
+                                               .ToArray();
         
         // Enqueue is the default mode. The list is sorted by translated label, so its order
         // depends on the language.
@@ -339,7 +341,7 @@ public sealed partial class AbsenceProofsCreationDialog: ComponentBase
 
         var baseVoices = await BaseVoicesState.GetEntitiesAsync();
         // Only non-computable voices are offered as causes.
-        Model.BaseVoices = baseVoices.Where(o => o.VoiceType == BaseVoiceType2.NoComputable).ToValueLabels();
+        Model.BaseVoices = baseVoices.Where(o => o.VoiceType == BaseVoiceType2.Absence).ToValueLabels();
 
         // Family members are loaded only for a single employee; otherwise the parental leave list
         // keeps its default.
@@ -382,7 +384,7 @@ public sealed partial class AbsenceProofsCreationDialog: ComponentBase
     /// <summary>
     /// Mètode per obrir el diàleg per crear justificants d'absències per a una categoria de treballadors
     /// </summary>
-    public Task ShowAsync(long idCompany, long idEmployeesCategory, DateTime? date)
+    public Task ShowAsync(long idCompany, long idEmployeesCategory, DateTime? date = null)
     {
         // Passing 0 as the category selects all employees. A null date presets nothing.
         return ShowAsync(idCompany, null, idEmployeesCategory, date == null ? Enumerable.Empty<DateTime>() : new[] { date.Value });
@@ -391,7 +393,7 @@ public sealed partial class AbsenceProofsCreationDialog: ComponentBase
     /// <summary>
     /// Mètode per obrir el diàleg per crear justificants d'absències per als treballadors especificats
     /// </summary>
-    public Task ShowAsync(long idCompany, IEnumerable<long> idTargetEmployees, DateTime? date)
+    public Task ShowAsync(long idCompany, IEnumerable<long> idTargetEmployees, DateTime? date = null)
     {
         // default is a null category, so only the given employees are targeted.
         return ShowAsync(idCompany, idTargetEmployees, default, date == null ? Enumerable.Empty<DateTime>() : new[] { date.Value });

@@ -186,7 +186,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceReque
             // from it; a new request gets the target employee and the Absence type.
             EmployeeRequest2 employeeRequest = this.Model.SourceRequest is not null
                 ? UtilReflection.ShallowCopy(this.Model.SourceRequest, false)
-                : new EmployeeRequest2 { IdEmployee = this._idTargetEmployee, RequestType = EmployeeRequestType2.Absence };
+                : new EmployeeRequest2 { IdEmployee = this._idTargetEmployee, RequestType = EmployeeRequestType2.AbsenceProof };
 
             // DateStart must not be null here, because Value throws otherwise; ConfirmDialog only
             // calls this after validation passes.

@@ -18,6 +18,7 @@ using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Company = Gallerio.Zenrinia.DomainModel.Companies.Company2;
+using EmployeeRequestType = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequestType2;
 using EmployeeRequest = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequest2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;

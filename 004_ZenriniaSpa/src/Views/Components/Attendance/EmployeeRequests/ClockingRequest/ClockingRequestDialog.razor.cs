@@ -16,6 +16,7 @@ using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Bases.Validation;
 using ClockingDirectionType = Gallerio.Zenrinia.DomainModel.Attendance.ClockingDirectionType2;
+using EmployeeRequestType = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequestType2;
 using EmployeeRequest = Gallerio.Zenrinia.DomainModel.Attendance.EmployeeRequest2;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
@@ -70,8 +71,8 @@ public sealed partial class ClockingRequestDialog : ComponentBase
 
         ClockingDirections = new List<ClockingDirectionItem>
         {
-        new ClockingDirectionItem(ClockingDirectionType.Enter, AppStrings.Commons_EnterDirection),
-        new ClockingDirectionItem(ClockingDirectionType.Exit, AppStrings.Commons_ExitDirection),
+        new ClockingDirectionItem(ClockingDirectionType.In, AppStrings.Commons_EnterDirection),
+        new ClockingDirectionItem(ClockingDirectionType.Out, AppStrings.Commons_ExitDirection),
 };
     }
 

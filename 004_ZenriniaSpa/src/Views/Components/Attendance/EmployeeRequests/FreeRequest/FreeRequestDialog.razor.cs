@@ -141,7 +141,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest
             // Editing starts from a ShallowCopy of an existing request, so fields set below are
             // not written onto the SourceRequest that the State tab shows. A new request starts
             // with only the employee and Free type set.
-            var request = Model.SourceRequest == null ? new EmployeeRequest2 { IdEmployee = _idTargetEmployee, RequestType = EmployeeRequestType2.Free } : Model.SourceRequest.ShallowCopy();
+            var request = Model.SourceRequest == null ? new EmployeeRequest2 { IdEmployee = _idTargetEmployee, RequestType = EmployeeRequestType2.FreeRequest } : Model.SourceRequest.ShallowCopy();
             request.IdEmployee = _idTargetEmployee;
             // Value throws when DateStart is null. This relies on ConfirmDialog having passed
             // validation before saving.
@@ -150,7 +150,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest
             // still added to it.
             request.DateTime2 = Model.DateEnd ?? UtilDateTime.ZeroDateTime;
             request.Notes = Model.Notes;
-            request.RequestType = EmployeeRequestType2.Free;
+            request.RequestType = EmployeeRequestType2.FreeRequest;
 
             // The time pickers carry a full DateTime, but only their time of day is used. A start
             // day at midnight plus a 08:30 start time gives 08:30 on that day. If the picked date
@@ -163,7 +163,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest
             // old pay item and amount.
             request.IdVoice = 0;
             request.Minutes = 0;
-            if (Model.RequestSubtype == FreeRequestSubtype.Voice)
+            if (Model.RequestSubtype == FreeRequestSubtype.GenerateAttendanceResult)
             {
                 request.IdVoice = UtilNumber.ZeroIfNull(Model.IdVoice);
                 // ToInt32 truncates toward zero, so 90.75 becomes 90. Values outside the int range
@@ -383,7 +383,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest
 
                 // The voice and amount fields are shown only for the Voice subtype. This matches
                 // CreateEmployeeRequestToSave, which sends IdVoice and Minutes only in that case.
-                if (Model.RequestSubtype == FreeRequestSubtype.Voice)
+                if (Model.RequestSubtype == FreeRequestSubtype.GenerateAttendanceResult)
                 {
                     builder.OpenElement(58, "div");
                     builder.AddAttribute(59, "class", "free-request-dialog__id-voice");

@@ -161,7 +161,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
         {
             _callback = callback;
 
-            var company = await CompaniesState.GetEntityAsync(idCompany, loadFromDatasource: false);
+            var company = await CompaniesState.GetEntityAsync(idCompany, forceReload: false);
             await ShowAsync(idEmployee, new OvertimeRequestModel(company), false, operatingAsIdEmployeeResponsible);
         }
 
@@ -169,7 +169,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
         {
             _callback = callback;
 
-            var company = await CompaniesState.GetEntityAsync(idCompany, loadFromDatasource: false);
+            var company = await CompaniesState.GetEntityAsync(idCompany, forceReload: false);
             // Existing requests are always saved without a responsible employee acting for the
             // target.
             await ShowAsync(idEmployee, new OvertimeRequestModel(company, request), readOnly, null);

@@ -36,7 +36,7 @@ public class ClockingDeleteDialog : ComponentBase
 
     private void ConfirmDialog(bool compute)
     {
-        var result = compute ? DialogSaveComputeResult.SaveAndCompute : DialogSaveComputeResult.SaveOnly;
+        var result = compute ? DialogSaveComputeResult.SaveAndCompute : DialogSaveComputeResult.Save;
         CloseAndNotifyAsync(result);
     }
 

@@ -79,7 +79,7 @@ public class ClockingEditDialog : ComponentBase
     {
         // Nothing closes while validation fails.
         if (!Validator.Context.Validate()) return;
-        var result = compute ? DialogSaveComputeResult.SaveAndCompute : DialogSaveComputeResult.SaveOnly;
+        var result = compute ? DialogSaveComputeResult.SaveAndCompute : DialogSaveComputeResult.Save;
         await CloseAndNotifyAsync(result);
     }
 

@@ -128,7 +128,7 @@ public sealed partial class MealReservationEditDialog : ComponentBase
     {
         // Closing without a prompt requires both no item changes against the snapshot and no
         // modified form fields.
-        var justVerifyModelEquals = !_originalMealReservationItems.DetectCollectionUpdateOperations(Model.MealReservationItems).HasChanges && !Validator.Context.IsModified();
+        var justVerifyModelEquals = !UtilModel.DetectCollectionUpdateOperations(_originalMealReservationItems, Model.MealReservationItems).HasChanges && !Validator.Context.IsModified();
 
         if (justVerifyModelEquals)
         {

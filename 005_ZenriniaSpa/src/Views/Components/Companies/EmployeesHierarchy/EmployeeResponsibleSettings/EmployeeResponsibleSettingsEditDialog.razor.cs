@@ -158,7 +158,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
             }
             else
             {
-                GlobalDialogsState.ShowConfirmUnsavedChanges(onConfirm: () => CloseAndNotify(DialogClosedResult.Cancel));
+                GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => CloseAndNotify(DialogClosedResult.Cancel));
             }
         }
 

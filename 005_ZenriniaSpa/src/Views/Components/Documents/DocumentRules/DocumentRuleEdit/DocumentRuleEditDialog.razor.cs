@@ -82,7 +82,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit
                 return;
             }
 
-            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmCallback: () => CloseAndNotify(DialogClosedResult.Cancel));
+            AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => CloseAndNotify(DialogClosedResult.Cancel));
         }
 
         private void CloseAndNotify(DialogClosedResult result)

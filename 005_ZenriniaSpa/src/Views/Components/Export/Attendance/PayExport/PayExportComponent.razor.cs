@@ -931,7 +931,7 @@ public class PayExportComponent : ComponentBase
         // nothing is selected but rows exist, CreateExportFileAsync exports every listed employee.
         if ((idGridSelectedEmployees == null || !idGridSelectedEmployees.Any()) && !DataItems.Any())
         {
-            AppCommons.ApplicationStateFacade.ShowToast(AppStrings.Alert_Employees_SelectAtLeastOneEmployee);
+            AppCommons.ApplicationStateFacade.ShowToastInfo(AppStrings.Alert_Employees_SelectAtLeastOneEmployee);
 
             return false;
         }

@@ -22,6 +22,7 @@ using Zenrinia.Spa.Views.Bases.Forms;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Editing;
 

@@ -14,13 +14,13 @@ public class SubJobEditDialogModelValidator:AbstractValidator<SubJobEditDialogMo
         // Cascade Stop skips the duplicate check once the length or required check fails.
         RuleFor(data => data.Job.Code).Cascade(CascadeMode.Stop)
             .AddValidateString(true,
-                DataStrings.Jobs_Code_MaxLength)
+                30)
             .Must(HasNoDuplicatedCode)
             .WithMessage(data => Resources.AppStrings.Validation_CodeAlreadyInUse);
 
         RuleFor(data => data.Job.Name).Cascade(CascadeMode.Stop)
             .AddValidateString(true,
-                DataStrings.Jobs_Name_MaxLength)
+                100)
             .Must(HasNoDuplicatedName)
             .WithMessage(data => Resources.AppStrings.Validation_NameAlreadyInUse);
     }

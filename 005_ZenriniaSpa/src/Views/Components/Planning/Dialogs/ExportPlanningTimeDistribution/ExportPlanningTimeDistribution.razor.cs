@@ -147,7 +147,8 @@ public partial class ExportPlanningTimeDistributionComponent
                 this.Model.FromDate,
                 this.Model.ToDate,
                 idEmployees,
-                Model.ProportionCriteriaSelected); 
+                Model.ProportionCriteriaSelected,
+                createAsExportTask: false); 
 
         // A null result starts no download.
         if (result != null)

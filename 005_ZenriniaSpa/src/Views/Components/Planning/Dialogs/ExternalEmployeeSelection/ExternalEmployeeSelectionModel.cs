@@ -83,4 +83,26 @@ public partial class ExternalEmployeeSelectionModel
     }
 
     #endregion FiltersAndComboSelections
+
+    /// <summary>
+    /// Shows the employees active in the period whose name contains the search text and, when a
+    /// planning unit is chosen, that belong to it. A selection no longer shown is cleared.
+    /// </summary>
+    private void UpdateVisibleEmployees()
+    {
+        VisibleEmployees = _allEmployees
+            .Where(o => o.Tag is not Gallerio.Zenrinia.DomainModel.Companies.Employee2 employee
+                        || employee.IsCurrentlyActiveInPeriod(_startPeriod, _endPeriod))
+            .Where(o => string.IsNullOrWhiteSpace(_searchFilter)
+                        || o.Label.Contains(_searchFilter.Trim(), StringComparison.CurrentCultureIgnoreCase))
+            .Where(o => !_idSelectedPlanningUnit.HasValue
+                        || o.Tag is Gallerio.Zenrinia.DomainModel.Companies.Employee2 { IdPlanningUnit: { } idPlanningUnit }
+                        && idPlanningUnit == _idSelectedPlanningUnit.Value)
+            .ToArray();
+
+        if (SelectedEmployeeItem is not null && !VisibleEmployees.Contains(SelectedEmployeeItem))
+        {
+            SelectedEmployeeItem = null;
+        }
+    }
 }

@@ -56,7 +56,7 @@ public partial class PlanningPositionSelectionDialog : ComponentBase
         {
             // Pregunta a l'usuari si vol perdre els canvis.
             AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(
-                confirmCallback: () =>  
+                confirmed: () =>  
                     CloseAndNotify(DialogClosedResult.Cancel));
         }
         else

@@ -90,7 +90,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
 
                     await PlanningRuleRpc.SavePlanningConfigurationRulesAsync(
                         idPlanningConfiguration: planningConfiguration.Id,
-                        planningRules: Model.PlanningRules);
+                        rules: Model.PlanningRules);
                 });
 
             // A non-null state means the save failed and was handled by the facade; the dialog
@@ -189,7 +189,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
                 }
                 else
                 {
-                    entity.ShallowCopy(local, false);
+                    UtilReflection.ShallowCopy(entity, local, false);
                 }
 
                 StateHasChanged();

@@ -70,10 +70,10 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
                 // The null checks cover a render in which the grids were not captured, for example
                 // when IsVisible was turned off through IsVisibleChanged.
                 if (JsGridShifts is not null)
-                    JsGridShifts.SetDataSource(ViewModel.PlannedShiftsData.AnomalousShiftsDataSource.ToArray(), manualRefresh: false);
+                    JsGridShifts.SetDataSource(ViewModel.PlannedShiftsData.AnomalousShiftsDataSource.ToArray(), preserveSelection: false);
 
                 if (JsGridEmployees is not null)
-                    JsGridEmployees.SetDataSource(ViewModel.VisibleCandidateEmployeesDataSource.ToArray(), manualRefresh: false);
+                    JsGridEmployees.SetDataSource(ViewModel.VisibleCandidateEmployeesDataSource.ToArray(), preserveSelection: false);
             }
         }
         #endregion

@@ -191,7 +191,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitsTree
             _expandNodesTimerHelper = new TimerHelper(TimeSpan.FromMilliseconds(500), false, false);
             _expandNodesTimerHelper.Elapsed += HandleExpandNodesTimerHelperElapsed;
 
-            _timerHelper = new TimerHelper(TimeSpan.FromMilliseconds(500), runOnce: true);
+            _timerHelper = new TimerHelper(TimeSpan.FromMilliseconds(500), repeat: false);
             _timerHelper.Elapsed += HandleTimerHelperElapsed;
 
             _shouldRenderHelper.OnComputeParametersKey += HandleShouldRenderOnComputeParametersKey;

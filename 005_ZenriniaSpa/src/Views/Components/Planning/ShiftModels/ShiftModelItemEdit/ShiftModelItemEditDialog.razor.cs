@@ -65,7 +65,7 @@ public class ShiftModelItemEditDialog : Microsoft.AspNetCore.Components.Componen
         }
 
         // If the user declines, the dialog stays open and the callback is not invoked.
-        this.AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(onOk: () =>
+        this.AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () =>
         {
             this.CloseAndNotify(DialogClosedResult.Cancel);
         });

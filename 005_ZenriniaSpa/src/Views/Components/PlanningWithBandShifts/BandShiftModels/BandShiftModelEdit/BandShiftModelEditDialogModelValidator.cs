@@ -22,7 +22,7 @@ public class BandShiftModelEditDialogModelValidator : AbstractValidator<BandShif
         // empty or otherwise invalid.
         this.RuleFor(data => data.BandShiftModel.Name)
             .Cascade(CascadeMode.Stop)
-            .AddValidateString<BandShiftModelEditDialogModel>(isNotEmpty: true)
+            .AddValidateString<BandShiftModelEditDialogModel>(required: true)
             .MustAsync(HasNoDuplicatedNameAsync)
             .WithMessage(AppStrings.Validation_NameAlreadyInUse);
     }

@@ -28,6 +28,7 @@ using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Bases.Controls;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.PeriodEditor;
 
@@ -347,7 +348,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
 
         // The snapshot is taken after the positions are added, so bindings the dialog completed by
         // itself on load do not count as unsaved changes when the user cancels.
-        _originalPlanningRotationBindings = Model.PlanningRotationBindings.ShallowCopyCollection(false); // No los ordenamos...
+        _originalPlanningRotationBindings = UtilReflection.ShallowCopyCollection(Model.PlanningRotationBindings); // No los ordenamos...
     }
 
     /// <summary>

@@ -194,7 +194,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       {
         // Copies the edited values onto the instance already in the list, so the grid keeps the
         // same object reference.
-        item.ShallowCopy(oldItem);
+        UtilReflection.ShallowCopy(item, oldItem);
       }
       // A changed priority can move the row, so the list is re-sorted and pushed to the parent
       // after every insert or edit.

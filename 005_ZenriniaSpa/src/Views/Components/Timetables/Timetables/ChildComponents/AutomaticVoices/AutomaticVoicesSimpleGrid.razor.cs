@@ -167,7 +167,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Au
 			}
 			else
 			{
-				item.ShallowCopy(local);
+				UtilReflection.ShallowCopy(item, local);
 			}
 
 			SortEntities();

@@ -143,7 +143,7 @@ public partial class CounterVoicesSimpleGrid
         {
             // Copies the dialog result onto the existing instance, so the item keeps its place in
             // the collection and only its values change.
-            item.ShallowCopy(existingItem);
+            UtilReflection.ShallowCopy(item, existingItem);
         }
         // Re-sorts after every insert or edit, because the begin time may have changed. This also
         // notifies the parent through SortEntities.

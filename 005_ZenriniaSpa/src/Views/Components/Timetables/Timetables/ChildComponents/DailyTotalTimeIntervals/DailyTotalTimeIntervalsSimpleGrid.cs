@@ -166,7 +166,7 @@ public class DailyTotalTimeIntervalsSimpleGrid : ComponentBase
 		}
 		else
 		{
-			item.ShallowCopy(local, false);
+			UtilReflection.ShallowCopy(item, local, false);
 		}
 
 		SortEntities();

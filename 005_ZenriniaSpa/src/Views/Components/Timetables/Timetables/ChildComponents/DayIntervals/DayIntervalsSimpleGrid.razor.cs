@@ -133,7 +133,7 @@ public partial class DayIntervalsSimpleGrid
         {
             // Copies the edited values into the existing instance so the grid keeps the same
             // object reference.
-            item.ShallowCopy(itemToUpdate);
+            UtilReflection.ShallowCopy(item, itemToUpdate);
         }
         
         SortEntities();

@@ -64,7 +64,7 @@ public partial class DayRoundingIntervalEditDialog : ComponentBase {
             return;
         }
 
-        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(onYesCallback: () => {
+        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => {
             CloseAndNotify(DialogClosedResult.Cancel);
         });
     }

@@ -150,7 +150,7 @@ public class DayRoundingIntervalsSimpleGrid : ComponentBase
         {
             // Copies the edited values into the existing instance rather than replacing it, so the
             // entity keeps its reference in the list.
-            item.ShallowCopy(existingItem, false);
+            UtilReflection.ShallowCopy(item, existingItem, false);
         }
 
         // Sorting runs after both insert and update, because either one can change BeginInterval

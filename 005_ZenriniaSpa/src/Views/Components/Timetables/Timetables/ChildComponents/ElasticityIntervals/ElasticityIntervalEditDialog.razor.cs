@@ -206,7 +206,7 @@ public class ElasticityIntervalEditDialog : ComponentBase
         }
 
         // Mostrar confirmación de que se pierden los cambios no realizados.
-        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(onConfirm: () => CloseAndNotify(DialogClosedResult.Cancel));
+        AppCommons.GlobalDialogsState.ShowConfirmUnsavedChanges(confirmed: () => CloseAndNotify(DialogClosedResult.Cancel));
     }
 
     /// <summary>

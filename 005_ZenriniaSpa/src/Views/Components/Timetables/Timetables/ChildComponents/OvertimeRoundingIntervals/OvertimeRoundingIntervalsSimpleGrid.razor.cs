@@ -183,7 +183,7 @@ public partial class OvertimeRoundingIntervalsSimpleGrid
         else
         {
             // Actualizamos los datos del elemento existente
-            item.ShallowCopy(existingEntity);
+            UtilReflection.ShallowCopy(item, existingEntity);
         }
         
         SortEntities();
@@ -207,7 +207,7 @@ public partial class OvertimeRoundingIntervalsSimpleGrid
 
         // If the dialog reference is not yet set, nothing opens, but the negative id counter has
         // already moved down.
-        EditDialog?.Show(entity, dlgResult: (dlg, result) =>
+        EditDialog?.Show(entity, closedCallback: (dlg, result) =>
         {
             // A cancelled dialog discards the edited copy, so the grid and the parent stay
             // unchanged.

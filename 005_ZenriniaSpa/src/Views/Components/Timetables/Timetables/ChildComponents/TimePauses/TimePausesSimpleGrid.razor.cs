@@ -169,7 +169,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ti
             {
                 // Copies into the existing instance rather than replacing it, so the object
                 // reference held in the list stays the same.
-                item.ShallowCopy(pToUpdate);
+                UtilReflection.ShallowCopy(item, pToUpdate);
             }
             // Re-sorted after every insert or edit, because a changed BeginTime can move the
             // break.

@@ -1,14 +1,14 @@
 using FluentValidation;
-using Zenrinia.Spa;
+using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Resources;
 
-namespace Zenrinia.Commons.Util.Validation;
+namespace Zenrinia.Spa.Extensions;
 
 /// <summary>
 /// Common rules of the edit dialogs' validators: text length, dates within the application's
 /// default period, and file names.
 /// </summary>
-public static class RuleBuilderExtensions
+public static class DialogModelRuleBuilderExtensions
 {
     public static IRuleBuilderOptions<T, string> AddStringMaxLength<T>(this IRuleBuilder<T, string> ruleBuilder, int maxLength)
     {
