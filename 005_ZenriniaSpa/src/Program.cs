@@ -28,8 +28,9 @@ public class Program
             builder = Program.CreateHostBuilder(args);
 
             // Registers Sentry as a logging provider only; the SDK itself is started by
-            // InitSentrySdk, so both calls are needed for log events to be sent.
-            builder.Logging.AddSentry(o => o.InitializeSdk = false);
+            // InitSentrySdk, so both calls are needed for log events to be sent. (This Sentry
+            // version's logging integration never initializes the SDK, so no option is needed.)
+            builder.Logging.AddSentry();
         }
         catch (Exception e)
         {

@@ -56,5 +56,13 @@ namespace Zenrinia.Grpc.Shared.Extensions
                 ExpenseApprovalState2.Rejected => ExpenseApprovalState.Rejected,
                 _ => ExpenseApprovalState.Undefined
             };
+
+        public static ExpenseApprovalState2 AsExpenseApprovalState2(this ExpenseApprovalState value)
+            => value switch
+            {
+                ExpenseApprovalState.Approved => ExpenseApprovalState2.Approved,
+                ExpenseApprovalState.Rejected => ExpenseApprovalState2.Rejected,
+                _ => ExpenseApprovalState2.New
+            };
     }
 }

@@ -27,7 +27,7 @@ public class AuthRpc : IAuthRpc
     public Task<GetTokenResult> GetEmployeeTokenAsync(GetTokenArgs args)
         => GetTokenAsync(args, "employee");
 
-    public async Task<GetTokenResult> GetFastTokenAsync(string domain, long idCompanyRestriction, string token, string scope)
+    public async Task<GetTokenResult> GetFastTokenAsync(string domain, long idCompanyRestriction, string scope, string token)
     {
         var request = new GetFastTokenRequest { Domain = domain, IdCompanyRestriction = idCompanyRestriction, FastToken = token, Scope = scope };
         var response = await _authClient.GetFastTokenAsync(request);

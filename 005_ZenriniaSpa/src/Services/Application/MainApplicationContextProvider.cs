@@ -80,7 +80,7 @@ public sealed class MainApplicationContextProvider : IApplicationContextProvider
 	{
 		if (_toggleRouter is null)
 		{
-			Domain domain = await _domainState.GetEntityAsync(this.IdDomain, false);
+			Domain2 domain = await _domainState.GetEntityAsync(this.IdDomain, false);
 
 			_toggleRouter = new ToggleRouter(domain.FeatureToggles);
 		}

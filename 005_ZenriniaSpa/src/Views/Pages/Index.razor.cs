@@ -41,7 +41,7 @@ using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.Dialogs.ExportBandShi
 using Zenrinia.Spa.Views.Components.Reporting.Accesses;
 using Zenrinia.Spa.Views.Components.Reporting.Attendance;
 using Gallerio.Zenrinia;
-using Gallerio.Zenrinia.Data.Import;
+using Gallerio.Zenrinia.Data.Import.DataFileImport;
 using Zenrinia.Spa.Views.Components.Timetables.BandCausals;
 using Zenrinia.Spa.Views.Components.Timetables.BandCausalsVoices;
 using Zenrinia.Spa.Views.Shared;
@@ -365,15 +365,15 @@ namespace Zenrinia.Spa.Views.Pages
             switch ((ImportMenuItemType)item.CommandType)
             {
                 case ImportMenuItemType.ImportEmployeesTimesExcel:
-                    AttendanceDataImportDialog?.Show(DataFileImport.DataFileImportType.EmployeesTimesPlanningExcel);
+                    AttendanceDataImportDialog?.Show(DataFileImportType.EmployeesTimesPlanningExcel);
                     break;
 
                 case ImportMenuItemType.ImportIllnessCertificates:
-                    AttendanceDataImportDialog?.Show(DataFileImport.DataFileImportType.IllnessCertificates);
+                    AttendanceDataImportDialog?.Show(DataFileImportType.IllnessCertificates);
                     break;
 
                 case ImportMenuItemType.ImportXmlData:
-                    AttendanceDataImportDialog?.Show(DataFileImport.DataFileImportType.UnitifiedXmlData);
+                    AttendanceDataImportDialog?.Show(DataFileImportType.UnitifiedXmlData);
                     break;
             }
         }
@@ -679,7 +679,7 @@ namespace Zenrinia.Spa.Views.Pages
 
         private void ExportPlanning(IEnumerable<long> idPlanningUnits)
         {
-            this.ExportPlanningDialog?.Show(idPlanningUnits);
+            this.ExportPlanningDialog?.Show(idPlanningUnits, null);
         }
 
         private void ExportPlanning2(IEnumerable<long> idPlanningUnits)

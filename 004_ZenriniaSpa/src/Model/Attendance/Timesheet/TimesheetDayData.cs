@@ -33,6 +33,22 @@ public class TimesheetDayData
 
     public bool Selected { get; set; }
 
+    /// <summary>
+    /// True when the day has a working day in manual state. A day without working day is not manual.
+    /// </summary>
+    public bool IsManualWorkingDay => WorkingDay?.DayState == WorkingDayState2.Manual;
+
+    /// <summary>
+    /// True when the working day has not been recalculated since its last change.
+    /// </summary>
+    public bool RecalculationPending => WorkingDay is not null && !WorkingDay.IsRecalculated;
+
+    /// <summary>
+    /// True when the day has clockings besides the valid ones used by the computation (disabled or
+    /// replaced clockings), so its movements differ from what the working day was computed on.
+    /// </summary>
+    public bool MovementsAreDifferent => OtherClockings.Any();
+
 
     /// <summary>
     /// A missing WorkingDay counts as no overtime to authorize.

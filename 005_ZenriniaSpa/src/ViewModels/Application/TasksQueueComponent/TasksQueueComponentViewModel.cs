@@ -93,7 +93,7 @@ namespace Zenrinia.Spa.ViewModels.Application.TasksQueueComponent
 
             // The confirmation lists the items by creation time, each shown as "subtype [date
             // time]". It is built lazily and is evaluated when the dialog enumerates it.
-            var itemsToDelete = DataItems.Where(o => idItemsToDelete.Contains(o.Id)).OrderBy(o => o.CreationTime).Select(o => o.SubTypeLabel + " [" + UtilFormat.DateWithTime(o.CreationTime) + "]");
+            var itemsToDelete = DataItems.Where(o => idItemsToDelete.Contains(o.Id)).OrderBy(o => o.CreationTime).Select(o => o.Description + " [" + UtilFormat.DateWithTime(o.CreationTime) + "]");
 
             _commons.GlobalDialogsState.ShowConfirmDelete(itemsToDelete, result => {
                 if (result) {

@@ -2,6 +2,7 @@ using Gallerio.Zenrinia.Data.Jobs;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using System.Collections.Generic;
 using System.Linq;
+using Zenrinia.Grpc.Shared.Extensions;
 
 namespace Zenrinia.Grpc.Shared.Extensions.Model.Expenses
 {
@@ -25,7 +26,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Expenses
                 Amount = dto.Amount,
                 Description = dto.Description,
                 IdCustomer = dto.IdCustomer,
-                ApprovalState = (ExpenseApprovalState2)dto.ApprovalState,
+                ApprovalState = dto.ApprovalState.AsExpenseApprovalState2(),
                 ApprovalDateTime = dto.ApprovalDateTime.AsLocalTime(),
                 Created = dto.Created.AsLocalTime(),
                 Updated = dto.Updated.AsLocalTime(),

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Zenrinia.Grpc.Model.Jobs;
+using Zenrinia.Grpc.Shared.Extensions;
 
 namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
 {
@@ -20,7 +21,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             entity.Quantity = dto.Quantity;
             entity.Amount = dto.Amount;
             entity.EntryDate = dto.EntryDate.AsDateNoUtcNotNull();
-            entity.ApprovalState = (Gallerio.Zenrinia.DomainModel.Jobs.ExpenseApprovalState2)dto.ApprovalState;
+            entity.ApprovalState = dto.ApprovalState.AsExpenseApprovalState2();
             entity.IdUserCreated = dto.IdUserCreated;
             entity.IdUserUpdated = dto.IdUserUpdated;
             entity.Created = dto.Created.AsLocalTime();
@@ -43,7 +44,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             dto.Quantity = entity.Quantity;
             dto.Amount = entity.Amount;
             dto.EntryDate = entity.EntryDate.AsTimestampNoUtc();
-            dto.ApprovalState = (Zenrinia.Grpc.Model.Jobs.ExpenseApprovalState)entity.ApprovalState;
+            dto.ApprovalState = entity.ApprovalState.AsExpenseApprovalState();
             dto.IdUserCreated = entity.IdUserCreated;
             dto.IdUserUpdated = entity.IdUserUpdated;
             dto.Created = entity.Created.AsTimestampUtc();

@@ -108,7 +108,7 @@ public sealed partial class EmployeeRequestTypeSelectionDialog
                 new ItemData(
                     CommonsImages.Clock32,
                     Resources.AppStrings.Commons_ClockingRequest,
-                    EmployeeRequestType2.ManualClocking));
+                    EmployeeRequestType2.Clocking));
 
         if (portalSettings?.PortalDisableAvailabilityRequest != true)
             res.Add(
@@ -122,7 +122,7 @@ public sealed partial class EmployeeRequestTypeSelectionDialog
                 new ItemData(
                     CommonsImages.FreeRequest32,
                     Resources.AppStrings.Commons_FreeRequest,
-                    EmployeeRequestType2.Free));
+                    EmployeeRequestType2.FreeRequest));
 
         // The order of the adds above sets the button order.
         ListItems = res;

@@ -320,7 +320,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
             // GetFieldsToShowAndHideFromResults also relies on.
             foreach (var baseVoice in baseVoices)
             {
-                if (baseVoice.ComputingType != VoiceUnitType2.Undefined)
+                if (Enum.IsDefined(baseVoice.ComputingType))
                 {
                     _defaultFormatColumnFieldNames.Add($"BV{baseVoice.Id}");
                 }
@@ -328,7 +328,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
 
             foreach (var computedVoice in computedVoices)
             {
-                if (computedVoice.ComputingType != ComputedVoiceUnitType2.Undefined)
+                if (Enum.IsDefined(computedVoice.ComputingType))
                 {
                     _defaultFormatColumnFieldNames.Add($"CV{computedVoice.Id}");
                 }

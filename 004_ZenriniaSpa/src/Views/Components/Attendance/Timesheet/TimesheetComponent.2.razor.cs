@@ -46,8 +46,8 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 				return;
 			}
 			ReplaceResultsInSelectionDialog?.Show(
-				identifiers: currentVoiceIds,
-				callback: ReplaceResultsInSelectionCallback
+				replaceableIdBaseVoices: currentVoiceIds,
+				closeCallback: ReplaceResultsInSelectionCallback
 			);
 		}
 
@@ -56,7 +56,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 		/// </summary>
 		private async Task ReplaceResultsInSelectionCallback (DialogResult dialogResult, ReplaceResultsInSelectionDialogModel model)
 		{
-			if (dialogResult != DialogResult.Save) return;
+			if (dialogResult != DialogResult.Ok) return;
 
 			ViewModel.GetSelectedDays();
 			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
@@ -138,7 +138,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 		/// </summary>
 		private async Task ResultEditDialogForAddResultInSelectionCallback (DialogResult result, CurrentResult2 currentResult)
 		{
-			if (result != DialogResult.Save) return;
+			if (result != DialogResult.Ok) return;
 
 			var days = ViewModel.GetSelectedDays();
 			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
@@ -206,7 +206,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 			MonthlyTimesheetReportDialog?.Show
 			(
 				idEmployees: new[] { employee.Id },
-				initialDate: monthDate
+				referenceDate: monthDate
 			);
 		}
 
@@ -224,7 +224,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 			WeeklyTimesheetReportDialog?.Show
 			(
 				idEmployees: new[] { employee.Id },
-				initialDate: monthDate
+				referenceDate: monthDate
 			);
 		}
 
@@ -631,7 +631,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 			WorkingDayEditDialog?.Show(dayData.WorkingDay, (DialogDataChangedResult res) =>
 			{
 				// Changed data triggers a reload even when the dialog was not closed with Save.
-				if (res.DataChanged || res.Result == DialogResult.Save)
+				if (res.DataChanged || res.Result == DialogResult.Ok)
 				{
 					ReloadDayDataAsync(dayData.Date);
 					AppCommons.ApplicationStateFacade.ShowToastDataUpdated();
@@ -652,8 +652,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 					// whether or not the user confirmed.
 					if (res)
 					{
-						await ViewModel.ExecuteOperationsAsync(daysData,
-							(TimesheetDayOperation operation) => ViewModel.SetManualWorkingDay(operation, false));
+						// Only days with a manual working day can be set as not recalculated.
+						foreach (var dayData in daysData.Where(o => o.IsManualWorkingDay).ToArray())
+						{
+							await ViewModel.SetManualWorkingDayAsNotRecalculatedAsync(dayData);
+						}
+						await ReloadDaysDataAsync(daysData.Select(o => o.Date).ToArray());
 					}
 					StateHasChanged();
 				});
@@ -671,8 +675,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 				{
 					if (res)
 					{
-						await ViewModel.ExecuteOperationsAsync(daysData,
-							(TimesheetDayOperation operation) => { ViewModel.SetAutomaticWorkingDay(operation); });
+						// Only manual working days can go back to automatic.
+						foreach (var dayData in daysData.Where(o => o.IsManualWorkingDay).ToArray())
+						{
+							await ViewModel.SetDayAsAutomaticAsync(dayData);
+						}
+						await ReloadDaysDataAsync(daysData.Select(o => o.Date).ToArray());
 					}
 					StateHasChanged();
 				});
@@ -690,8 +698,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 				{
 					if (res)
 					{
-						await ViewModel.ExecuteOperationsAsync(daysData,
-							(TimesheetDayOperation operation) => ViewModel.SetManualWorkingDay(operation, true));
+						// Days already manual are left as they are.
+						foreach (var dayData in daysData.Where(o => !o.IsManualWorkingDay).ToArray())
+						{
+							await ViewModel.SetDayAsManualAsync(dayData);
+						}
+						await ReloadDaysDataAsync(daysData.Select(o => o.Date).ToArray());
 					}
 					StateHasChanged();
 				});

@@ -9,14 +9,12 @@ using Zenrinia.Spa.Model.Commons;
 using Zenrinia.Commons.Exceptions;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Resources;
-using Zenrinia.Spa.Rpc.Common.Data;
 using Zenrinia.Spa.Rpc.Jobs.Data;
 using Zenrinia.Spa.Model.Attendance.Timesheet;
 using Zenrinia.Spa.Util;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Forms;
-using Zenrinia.Spa.Views.Components.Application.Attachments;
 using Zenrinia.Spa.Views.Components.Application.Dialogs;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
@@ -434,13 +432,13 @@ public sealed partial class TimesheetComponent : ComponentBase
                 if (ViewModel.Data.BaseVoices != null && ViewModel.Data.BaseVoices.TryGetValue(total.Key, out BaseVoice2 voice))
                 {
                     voiceCode = voice.Code;
-                    if (voice.ComputingType == VoiceUnitType2.Count)
+                    if (voice.ComputingType == VoiceUnitType2.AsDays)
                     {
                         // Count voices show a whole number with no time conversion. The same
                         // truncation applies: 3.9 is shown as 3.
                         totalText = ((int)total.Value).ToString("D");
                     }
-                    else if (voice.ComputingType == VoiceUnitType2.Decimal)
+                    else if (voice.ComputingType == VoiceUnitType2.Numeric)
                     {
                         // Decimal voices keep two decimal places, grouped and separated according
                         // to the current culture.

@@ -23,7 +23,7 @@ using Zenrinia.Spa.Util;
 using Zenrinia.Spa.ViewModels;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayClockingsEdit;
-using Zenrinia.Spa.Rpc.Attendance.Timesheet.Data;
+using Zenrinia.Spa.Rpc.Attendance.Data;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 
@@ -212,7 +212,7 @@ public class TimesheetViewModel : BaseViewModel
     private async Task LoadClockingTerminalsAsync()
     {
         // Only physical terminals are offered. Any other terminal type is filtered out.
-        var terminals = (await _clockingTerminalsState.GetEntitiesAsync()).Where(o => o.TerminalType == ClockingTerminalType2.Physical).ToArray();
+        var terminals = (await _clockingTerminalsState.GetEntitiesAsync()).Where(o => o.TerminalType == ClockingTerminalType2.Attendance).ToArray();
         _data.SetClockingTerminals(terminals);
     }
 
@@ -552,7 +552,7 @@ public class TimesheetViewModel : BaseViewModel
             SourceDateTimeClocking = dayData.Date,
             FinalDateTimeClocking = dayData.Date,
             Source = ClockingSourceType2.Manual,
-            State = ClockingState2.OK
+            State = ClockingState2.Valid
         };
 
         // An even column index proposes an entrance and an odd one an exit. For example, column 0

@@ -387,7 +387,7 @@ namespace Zenrinia.Spa.Views.Components.Application.Tasks
         /// This timer delays loading the next form after the empty component has been rendered.
         /// StartOrReset restarts the delay when clicks come in quick succession.
         /// </summary>
-        private readonly Zenrinia.Spa.Helpers.TimerHelper _timer = new(200.0);
+        private readonly Zenrinia.Spa.Helpers.TimerHelper _timer = new(TimeSpan.FromMilliseconds(200));
         private TimerOperation _timerOperation = TimerOperation.None;
         private Type? _nextComponentToLoad = null;
         private Dictionary<string, object> _nextComponentParameters = new();

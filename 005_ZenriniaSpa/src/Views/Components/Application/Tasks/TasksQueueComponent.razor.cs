@@ -174,7 +174,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
       lastEntry.GetSourceTask();
 
       // Output is requested only for a completed task; any other state shows a toast instead.
-      if (lastEntry.TaskState != TaskState.Completed) {
+      if (lastEntry.TaskState != TaskState2.Completed) {
         string message = $"Questa elaborazione non è stata completata.";
         AppCommons.ApplicationStateFacade.ShowToastInfo(message);
         return;

@@ -148,7 +148,7 @@ public class AbsenceProofsComponentViewModel : BaseViewModel
             _appContext.IdCompany,
             idEmployees,
             fromDate: SearchFormModel.FromDate ?? Today,
-            toDate: SearchFormModel.ToDate ?? Today);
+            untilDate: SearchFormModel.ToDate ?? Today);
 
 
         // DataItems is replaced even when empty, so earlier results never linger after a search.
@@ -159,7 +159,7 @@ public class AbsenceProofsComponentViewModel : BaseViewModel
         // Ao efetuar uma pesquisa, que não retornou dados, exibe alerta para o usuário.
         if (!absenceProofs.Any())
         {
-            _applicationStateFacade.ShowToast(AppStrings.Commons_NoDataToShow);
+            _applicationStateFacade.ShowToastInfo(AppStrings.Commons_NoDataToShow);
         }
     }
 

@@ -11,6 +11,7 @@ using Zenrinia.Spa.Views.Components.Attendance.BaseVoices.BaseVoiceEdit;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.Metadata;
+using Zenrinia.Spa.State;
 
 
 namespace Zenrinia.Spa.Views.Components.Attendance.BaseVoices;
@@ -68,12 +69,8 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
     {
     // RunAsync returns the failure instead of throwing, so a null result means InitAsync
     // completed.
-    Exception err = await this.AppCommons.ApplicationStateFacade.RunAsync(
-      async () => await ViewModel.InitAsync());
-    if(err is null)
-      return;
-
-    this.AppCommons.ApplicationStateFacade.HandleException(err);
+    await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+      async () => await ViewModel.LoadDataFromStateAsync());
     }
 
   // ======================================================================================================

@@ -34,7 +34,7 @@ public class ClockingCausalEditDialogModel
     /// </summary>
     public bool IsNewEntity => ClockingCausal.Id == 0;
 
-    public bool RequireReclassificationSchema => ClockingCausal.CausalType == ClockingCausalType.Workday;
+    public bool RequireReclassificationSchema => ClockingCausal.CausalType == ClockingCausalType2.Reclassification;
 
     /// <summary>
     /// Falls back to Amount when no base voice is selected or the id matches none in the list.
@@ -72,23 +72,19 @@ public class ClockingCausalEditDialogModel
             {
                 // A workday keeps only its reclassification schema. Its base voice and parameters
                 // are reset.
-                case ClockingCausalType.Workday:
+                case ClockingCausalType2.Reclassification:
                     ClockingCausal.IdBaseVoice = 0;
                     ClockingCausal.Parameters = string.Empty;
                     break;
                 // An absence keeps its reclassification schema and parameters but loses its base
                 // voice.
-                case ClockingCausalType.Absence:
+                case ClockingCausalType2.JustifyFullInterval:
                     ClockingCausal.IdBaseVoice = 0;
                     break;
-                // These types, and HolidayWork below, keep the base voice and drop the
+                // These types keep the base voice and drop the
                 // reclassification schema and parameters.
-                case ClockingCausalType.UnjustifiedAbsence:
-                case ClockingCausalType.FreeRest:
-                    ClockingCausal.IdReclassificationSchema = 0;
-                    ClockingCausal.Parameters = string.Empty;
-                    break;
-                case ClockingCausalType.HolidayWork:
+                case ClockingCausalType2.GenerateVoice:
+                case ClockingCausalType2.GenerateVoiceFixedValue:
                     ClockingCausal.IdReclassificationSchema = 0;
                     ClockingCausal.Parameters = string.Empty;
                     break;

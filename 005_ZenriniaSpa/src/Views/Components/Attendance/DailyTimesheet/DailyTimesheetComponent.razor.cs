@@ -92,7 +92,7 @@ public sealed partial class DailyTimesheetComponent : ComponentBase, IDisposable
     {
         var idEmployee = row.DayData?.IdEmployee ?? 0;
 
-        return ViewModel.Data.VisibleEmployees.FirstOrDefault(o => o.Value == idEmployee)?.Label ?? string.Empty;
+        return ViewModel.Data.VisibleEmployees.FirstOrDefault(o => o.Value is long id && id == idEmployee)?.Label ?? string.Empty;
     }
 
     private string GetClockingText(Clocking2? clocking)

@@ -123,7 +123,7 @@ public sealed partial class
     /// </summary>
     private Task HandleViewModelDataChanged()
     {
-        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), readData: true);
+        JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
         StateHasChanged();
 
         return Task.CompletedTask;
@@ -158,7 +158,7 @@ public sealed partial class
     private bool CheckSelectedRequestsApproved()
     {
         var selectedRequests = GetSelectedRequests();
-        return selectedRequests.Any(o => o.State == EmployeeRequestState.Approved);
+        return selectedRequests.Any(o => o.State == EmployeeRequestState2.Approved);
     }
 
     /// <summary>
@@ -249,7 +249,7 @@ public sealed partial class
                 .DataItems
                 .Where(o => idsSelected.Contains(o.Id))
                 .ToArray()
-                .Any(o => o.State == EmployeeRequestState.Approved && CheckSelectedRequestPassedRequest());
+                .Any(o => o.State == EmployeeRequestState2.Approved && CheckSelectedRequestPassedRequest());
 
         if (cditionsForDefinitelyApprovedRequests)
         {
@@ -271,7 +271,7 @@ public sealed partial class
         }
 
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
-            requestedOperationType: RequestedOperationType.Processing,
+            operationType: RequestedOperationType.Processing,
             action: async () =>
             {
                 await ViewModel.RejectRequestsAsync(JsGrid!.GetSelectedIds());
@@ -297,13 +297,13 @@ public sealed partial class
         foreach (var selectedRequest in selectedRequests)
         {
             {
-                if (selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType2.AbsenceProof) &&
+                if (selectedRequest.RequestType == EmployeeRequestType2.AbsenceProof &&
                     selectedRequest.DateTime2 < UtilDateTime.Today)
                 {
                     return true;
                 }
 
-                if (!selectedRequest.RequestType.IsEqualToAny(EmployeeRequestType2.AbsenceProof) &&
+                if (selectedRequest.RequestType != EmployeeRequestType2.AbsenceProof &&
                     selectedRequest.DateTime1 < UtilDateTime.Today)
                 {
                     return true;
@@ -473,7 +473,7 @@ public sealed partial class
     private async Task SetupGridAsync()
     {
         var tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor(typeof(EmployeeRequestDataView));
-        await JsGrid!.SetupAsync(tableDescriptor, createColumnsFromModel: HandleGridBaseColumnFromFieldCreated);
+        await JsGrid!.SetupAsync(tableDescriptor, columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated);
     }
 
     /// <summary>

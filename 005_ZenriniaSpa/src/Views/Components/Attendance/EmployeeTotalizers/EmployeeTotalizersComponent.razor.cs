@@ -27,6 +27,7 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Dialogs.ConfirmWithTextPhrase;
 using Zenrinia.Spa.Views.Components.Attendance.Totalizers;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeTotalizers;
 
@@ -516,10 +517,10 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
   private void AskConfirmAndCloseEmployeeTotalizers(IEnumerable<long> idAssignedTotalizers, DateTime closingDate)
   {
     ConfirmWithTextPhraseDialog?.Show(
-      title: AppStrings.ConfirmText_CloseTotalizers,
-      question: AppStrings.EmployeeTotalizersFunctionsMenuItemType_CloseSelectedTotalizers,
-      htmlMessage: null,
-      idDialogResultHandler: async (DialogResult res) =>
+      confirmationPhrase: AppStrings.ConfirmText_CloseTotalizers,
+      title: AppStrings.EmployeeTotalizersFunctionsMenuItemType_CloseSelectedTotalizers,
+      additionalHtmlDescription: null,
+      closeCallback: async (DialogResult res) =>
       {
         if (res != DialogResult.Ok) return;
 
@@ -534,7 +535,7 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
   private async Task SetupGridAsync()
   {
-    TableDescriptor<TotalizerResultDataView> tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<TotalizerResultDataView>();
+    ITableDescriptor tableDescriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<TotalizerResultDataView>();
     await JsGrid!.SetupAsync(tableDescriptor, HandleGridBaseColumnFromFieldCreated);
   }
 

@@ -134,8 +134,8 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
         // IdEmployee and Notes get wider columns; every other field defaults to 100px.
         column.Width = field.Name switch
         {
-            nameof(ViewModel.DataItemType2.IdEmployee) => "200px",
-            nameof(ViewModel.DataItemType2.Notes) => "200px",
+            nameof(PlannedTimeDataView.IdEmployee) => "200px",
+            nameof(PlannedTimeDataView.Notes) => "200px",
             _ => "100px"
         };
     }
@@ -181,7 +181,7 @@ public sealed partial class PlannedTimesComponent : IDisposable, ITabPageCompone
             return;
         }
 
-        PlannedTimesCreationDialog.Show(AppCommons.AppContext.IdCompany, idEmployees);
+        PlannedTimesCreationDialog.Show(AppCommons.AppContext.IdCompany, idEmployees, null);
     }
 
     private async Task SetupGridAsync()

@@ -30,6 +30,7 @@ using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Bases.Window;
 using Zenrinia.Spa.Views.Components.Companies.Employees.Control;
 using Zenrinia.Spa.Views.Components.Dialogs;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
 {

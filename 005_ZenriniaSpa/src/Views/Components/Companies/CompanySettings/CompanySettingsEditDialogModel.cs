@@ -134,7 +134,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         /// <summary>
         /// URL de acceso al portal del empleado para la empresa
         /// </summary>
-        public string CompanyPortalAddress => Company.CreateCompanyPortalUrl(_portalRootUrl, Company.Id, _domainGuid, ShowAddressForIdTerminal);
+        public string CompanyPortalAddress => Company2.CreateCompanyPortalUrl(_portalRootUrl, Company.Id, _domainGuid, ShowAddressForIdTerminal);
 
         /// <summary>
         /// Límite para la fecha mínima en solicitudes de horas extra 
@@ -197,7 +197,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
             get => UtilNumber.NullIfZero(Company.IdClockingCustomFormat);
             // A null from the selector is stored back as zero, matching the value the
             // ClockingsFileFormat1 setter writes on reset.
-            set => Company.IdClockingCustomFormat = value.ZeroIfNull();
+            set => Company.IdClockingCustomFormat = UtilNumber.ZeroIfNull(value);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompanySettings
         public long? IdClockingCustomFormat2
         {
             get => UtilNumber.NullIfZero(Company.IdClockingCustomFormat2);
-            set => Company.IdClockingCustomFormat2 = value.ZeroIfNull();
+            set => Company.IdClockingCustomFormat2 = UtilNumber.ZeroIfNull(value);
         }
 
         /// <summary>

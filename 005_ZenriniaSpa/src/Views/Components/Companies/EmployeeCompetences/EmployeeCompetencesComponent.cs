@@ -9,6 +9,7 @@ using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.DomainModel.Companies;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeCompetences;
 
@@ -74,7 +75,7 @@ public sealed class EmployeeCompetencesComponent : ComponentBase, IDisposable
 	{
 		// Failures while loading are handled by TryRun, and the grid is still marked for loading
 		// so it is set up even with no data.
-		await AppCommons.ApplicationStateFacade.TryRun(async () => await ViewModel.PopulateAsync());
+		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
 
 		_loadDataInGrid = true;
 	}

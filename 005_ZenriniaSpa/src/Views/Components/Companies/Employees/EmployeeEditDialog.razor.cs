@@ -322,7 +322,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
 			// Clocking terminals
 			var attendanceTerminals = await ClockingTerminalsState.GetEntitiesAsync();
-			var attendanceTerminalsValueLabelItems = attendanceTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Attendance).ToValueLabels();
+			var attendanceTerminalsValueLabelItems = attendanceTerminals.Where(o => o.TerminalType == ClockingTerminalType2.Attendance).ToValueLabels().Select(o => new ValueLabelItem(o.Value!, o.Label, o.Tag)).ToArray();
 			// A new employee (id zero or less) has no stored terminals or assignable jobs, so all
 			// terminals start unticked and the job lists are not loaded.
 			if (idEmployee > 0)
@@ -334,7 +334,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 					{
 						// Matching by value ticks the terminal in the list of clock-in terminals.
 						// Stored terminals of any other type have no entry here and are dropped.
-						if (terminal.Value == emplyeeAttTerminal.IdClockingTerminal)
+						if (terminal.ValueAsLong == emplyeeAttTerminal.IdClockingTerminal)
 						{
 							terminal.Active = true;
 						}

@@ -83,13 +83,13 @@ public class EmployeeEditDialogModel {
 
     // Date Model Management
     public DateTime? BeginTurnationDateManaged {
-        get => Employee.BeginTurnationDate.GetDateAsNullable();
-        set => Employee.BeginTurnationDate = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.BeginTurnationDate);
+        set => Employee.BeginTurnationDate = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public DateTime? BirthDateManaged {
-        get => Employee.BirthDate.GetDateAsNullable();
-        set => Employee.BirthDate = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.BirthDate);
+        set => Employee.BirthDate = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     /// <summary>
@@ -98,13 +98,13 @@ public class EmployeeEditDialogModel {
     /// here.
     /// </summary>
     public DateTime? DismissalDateManaged {
-        get => Employee.DismissalDate.GetDateAsNullable();
-        set => Employee.DismissalDate = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.DismissalDate);
+        set => Employee.DismissalDate = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public DateTime? HiringDateManaged {
-        get => Employee.HiringDate.GetDateAsNullable();
-        set => Employee.HiringDate = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.HiringDate);
+        set => Employee.HiringDate = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public string SeniorityYearsLabel {
@@ -118,18 +118,18 @@ public class EmployeeEditDialogModel {
     }
 
     public DateTime? TimeProfileValidFromManaged {
-        get => Employee.TimeProfileValidFrom.GetDateAsNullable();
-        set => Employee.TimeProfileValidFrom = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.TimeProfileValidFrom);
+        set => Employee.TimeProfileValidFrom = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public DateTime? TimeProfile2ValidFromManaged {
-        get => Employee.TimeProfile2ValidFrom.GetDateAsNullable();
-        set => Employee.TimeProfile2ValidFrom = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.TimeProfile2ValidFrom);
+        set => Employee.TimeProfile2ValidFrom = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public DateTime? TimeProfile3ValidFromManaged {
-        get => Employee.TimeProfile3ValidFrom.GetDateAsNullable();
-        set => Employee.TimeProfile3ValidFrom = value.GetDateAsNotNullable();
+        get => DataModelHelper.GetDateAsNullable(Employee.TimeProfile3ValidFrom);
+        set => Employee.TimeProfile3ValidFrom = DataModelHelper.GetDateAsNotNullable(value);
     }
 
     public string AgeManaged {

@@ -32,7 +32,7 @@ public sealed class EmployeesComponent : ComponentBase, IDisposable {
 
     private EmployeesGridComponent EmployeesGrid { get; set; } = default!;
 
-    private bool CanAccessCompany => LoggedInUserState.State.AuthorizationsCatalog.HasAuthorization(Gallerio.Zenrinia.DomainModel.Authorizations.Authorization.CompanyStoreView, Gallerio.Zenrinia.DomainModel.Authorizations.Authorization.CompanyStoreEdit);
+    private bool CanAccessCompany => LoggedInUserState.State.AuthorizationsCatalog.HasAuthorization(Gallerio.Zenrinia.Data.Application.AuthorizationsCatalog.CompanyConfiguration.Id, Gallerio.Zenrinia.Data.Application.AuthorizationsCatalog.CompanyConfiguration.HasAccess);
 
     /// <summary>
     /// Sequence numbers are fixed constants so Blazor's diff matches frames between renders; keep

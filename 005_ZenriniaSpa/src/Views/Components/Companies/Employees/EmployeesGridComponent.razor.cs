@@ -219,7 +219,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             if (firstRender)
             {
                 await SetupGridAsync();
-                JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), loadChanges: false);
+                JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
             }
         }
 
@@ -608,7 +608,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
         {
             // Pushes the full item array on every change. StateHasChanged then refreshes the
             // toolbar controls bound to the view model.
-            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray(), loadChanges: true);
+            JsGrid?.SetDataSource(ViewModel.Data.DataItems.ToArray());
             StateHasChanged();
             return Task.CompletedTask;
         }

@@ -296,7 +296,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
                 // Employees in sub-categories of the chosen category also match. The list holds
                 // only the children, so the chosen id is added next, or employees placed directly
                 // in that category would vanish.
-                var idCategories = (await _employeeCategoriesState.GetEntitiesAsync()).GetIdsChildCategories(ShowIdEmployeeCategoryOnly.Value).ToList();
+                var idCategories = EmployeeCategory2.GetIdsChildCategories(await _employeeCategoriesState.GetEntitiesAsync(), ShowIdEmployeeCategoryOnly.Value);
                 idCategories.Add(ShowIdEmployeeCategoryOnly.Value);
 
                 args.Entities = args.Entities.Where(o => idCategories.Contains(o.IdEmployeeCategory)).ToArray();

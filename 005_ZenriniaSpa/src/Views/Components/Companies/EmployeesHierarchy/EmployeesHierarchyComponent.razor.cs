@@ -472,7 +472,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy
 
         private void AssignEmployeesFromCategory()
         {
-            EmployeeCategorySelectionDialog?.Show(MainStrings.EmployeesHierarcy_CategoryEmployeesToAssign, verifyIntegrity: true,
+            EmployeeCategorySelectionDialog?.Show(MainStrings.EmployeesHierarcy_CategoryEmployeesToAssign, selectionRequired: true,
                 (res, model) =>
                 {
                     if (res != DialogResult.Ok)

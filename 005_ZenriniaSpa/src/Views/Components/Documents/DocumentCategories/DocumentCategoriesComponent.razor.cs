@@ -10,6 +10,7 @@ using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Documents.DocumentCategories.DocumentCategoryEdit;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Documents.DocumentCategories
 {
@@ -59,15 +60,9 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentCategories
 
         protected override async Task OnInitializedAsync()
         {
-            Exception ex = await ViewModel.LoadDataAsync();
-
-            if (ex is not null)
-            {
-                // Rethrowing inside RunAndCatch sends the load failure through the shared error
-                // handling instead of faulting initialization. The grid is still set up
-                // afterwards.
-                AppCommons.ApplicationStateFacade.RunAndCatch(() => throw ex);
-            }
+            // A load failure goes through the shared error handling; the grid is still set up
+            // afterwards.
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
 
             _loadDataInGrid = true;
         }

@@ -206,7 +206,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
             builder.AddAttribute(44, "IsEnabled", !Model.RemoveCategory);
             builder.AddAttribute(45, "Data", Model.DocumentCategories);
             builder.AddAttribute(46, "Label", AppStrings.Commons_Category);
-            builder.AddAttribute(47, "ClearButton", true);
+            builder.AddAttribute(47, "ShowClearButton", true);
             builder.AddAttribute(48, "Value", Model.IdSelectedDocumentCategory);
             builder.AddAttribute(49, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => Model.IdSelectedDocumentCategory = value));
             builder.CloseComponent();

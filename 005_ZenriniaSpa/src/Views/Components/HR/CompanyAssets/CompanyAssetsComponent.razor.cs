@@ -6,6 +6,7 @@ using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.HR.CompanyAssets;
 
@@ -51,20 +52,7 @@ public sealed class CompanyAssetsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        var exception = await ViewModel.LoadAsync();
-        if (exception is null)
-        {
-            return;
-        }
-
-        // Unexpected load failures have their message replaced with the generic load-data error
-        // before the exception is handled.
-        var exceptionData = await Commons.ApplicationStateFacade.ProcessExceptionAsync(exception);
-        if (exceptionData.Action == ExceptionAction.OpenUnexpectedErrorDialog)
-        {
-            exceptionData.Message = AppStrings.ApplicationState_CriticalError_LoadData;
-        }
-        Commons.ApplicationStateFacade.HandleExceptionData(exceptionData);
+        await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)

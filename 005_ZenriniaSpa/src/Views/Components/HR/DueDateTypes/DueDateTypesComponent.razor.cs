@@ -60,7 +60,7 @@ public sealed partial class DueDateTypesComponent: IDisposable
     {
         await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(
             RequestedOperationType.LoadingData,
-            () => ViewModel.InitDataAsyncFromState()
+            () => ViewModel.LoadDataFromStateAsync()
         );
 
         _loadDataInGrid = true;

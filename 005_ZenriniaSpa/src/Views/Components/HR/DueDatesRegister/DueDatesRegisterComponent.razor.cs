@@ -197,7 +197,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
                     OpenEmployeeDueDateEditor(dueDate.IdDueDate!.Value);
                     break;
                 default:
-                    OpenEmployeeEditor(dueDate.IdEmployee!.Value);
+                    OpenEmployeeEditor(dueDate.IdEmployee);
                     break;
             }
         }
@@ -482,20 +482,20 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
 
             switch (field.Name)
             {
-                case nameof(DueDateResult.IdEmployee):
-                case nameof(DueDateResult.EntityDescription):
+                case nameof(DueDateResultDataView.IdEmployee):
+                case nameof(DueDateResultDataView.EntityDescription):
                     column.Width = "200px";
                     break;
 
-                case nameof(DueDateResult.Date):
-                case nameof(DueDateResult.DueDateType):
-                case nameof(DueDateResult.DueDateState):
-                    column.Width = field.Name == nameof(DueDateResult.Date)
+                case nameof(DueDateResultDataView.Date):
+                case nameof(DueDateResultDataView.DueDateType):
+                case nameof(DueDateResultDataView.DueDateState):
+                    column.Width = field.Name == nameof(DueDateResultDataView.Date)
                         ? "80px"
                         : "150px";
                     break;
 
-                case nameof(DueDateResult.Id):
+                case nameof(DueDateResultDataView.Id):
                     column.CanShowHide = false;
                     break;
             }

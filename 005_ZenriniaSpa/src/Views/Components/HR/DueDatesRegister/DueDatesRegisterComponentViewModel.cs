@@ -95,8 +95,8 @@ public class DueDatesRegisterComponentViewModel : BaseViewModel
     {
         FormModel = new DueDatesFormModel
         {
-            FromDate = Commons.Util.UtilDateTime.Today.AddMonths(-1),
-            UntilDate = Commons.Util.UtilDateTime.Today.AddMonths(2)
+            FromDate = Zenrinia.Commons.Util.UtilDateTime.Today.AddMonths(-1),
+            UntilDate = Zenrinia.Commons.Util.UtilDateTime.Today.AddMonths(2)
         };
 
         var dueDateTypes = Util.UtilAppLocalization.GetEnumTranslations<Gallerio.Zenrinia.DomainModel.HR.DueDateTypeForSearch>()

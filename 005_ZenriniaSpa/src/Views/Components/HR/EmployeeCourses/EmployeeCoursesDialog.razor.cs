@@ -193,7 +193,7 @@ public sealed partial class EmployeeCoursesDialog : ComponentBase, IDisposable
 
             if (selectedIds is not null)
             {
-                JsGrid?.SelectIds(selectedIds);
+                JsGrid?.SetSelectedIds(selectedIds);
             }
         }
         catch (Exception ex)

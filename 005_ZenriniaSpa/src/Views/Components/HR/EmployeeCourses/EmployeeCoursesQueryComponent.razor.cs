@@ -119,11 +119,11 @@ public sealed partial class EmployeeCoursesQueryComponent : ComponentBase, IDisp
             nameof(EmployeeCourse2.IdEmployee)
                 or nameof(EmployeeCourse2.Name) => "200px",
             nameof(EmployeeCourse2.ForSecurity)
-                or nameof(EmployeeCourse2.IdEmployeeCategory)
+                or nameof(EmployeeCourseInfoDataView.IdEmployeeCategory)
                 or nameof(EmployeeCourse2.ExpiryDate)
                 or nameof(EmployeeCourse2.ValidityYears)
                 or nameof(EmployeeCourse2.Minutes)
-                or nameof(EmployeeCourse2.HasAttachments) => "150px",
+                or nameof(EmployeeCourseInfoDataView.HasAttachments) => "150px",
             _ => "100px"
         };
 
@@ -140,7 +140,7 @@ public sealed partial class EmployeeCoursesQueryComponent : ComponentBase, IDisp
 
         await JsGrid!.SetupAsync(
             descriptor,
-            columnCreated: HandleGridBaseColumnFromFieldCreated);
+            columnFromFieldCreatedCallback: HandleGridBaseColumnFromFieldCreated);
     }
 
     private async Task PerformSearchAndManageResultAsync()

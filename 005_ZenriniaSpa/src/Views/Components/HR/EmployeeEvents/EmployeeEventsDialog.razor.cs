@@ -82,7 +82,7 @@ public sealed class EmployeeEventsDialog : ComponentBase, IDisposable
         // block instead of setting up the grid a second time.
         _gridRendered = true;
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(async () =>
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
             // The labels live in a static on EmployeeEventDataView, shared by every instance. They
             // are filled before InitAsync so rows can show category names instead of ids. A

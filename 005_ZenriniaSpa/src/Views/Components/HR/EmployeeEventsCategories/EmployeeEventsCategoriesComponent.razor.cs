@@ -8,6 +8,7 @@ using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories;
 
@@ -53,7 +54,7 @@ public sealed class EmployeeEventsCategoriesComponent : ComponentBase, IDisposab
     }
 
     protected override async Task OnInitializedAsync()
-        => await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(ViewModel.InitAsync);
+        => await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)
         => Commons.ApplicationStateFacade.RunAndCatch(() =>

@@ -100,10 +100,9 @@ public class RisksAndDevicesFromEmployeeTaskDialog : ComponentBase
         builder.AddAttribute(18, "Id", IdProvider.GetId("id-employee-tasks"));
         builder.AddAttribute(19, "Items", Model.EmployeeTasks);
         builder.AddAttribute(20, "Label", DataStrings.Employees_IdEmployeeTasks);
-        builder.AddAttribute(21, "AutoClose", false);
-        builder.AddAttribute(22, "ValueExpression", (Expression<Func<List<long>>>)(() => Model.IdSelectedEmployeeTasks));
-        builder.AddAttribute(23, "Value", Model.IdSelectedEmployeeTasks);
-        builder.AddAttribute(24, "ValueChanged", EventCallback.Factory.Create<List<long>>(this, value => Model.IdSelectedEmployeeTasks = value));
+        builder.AddAttribute(22, "Validate", (Expression<Func<List<long>>>)(() => Model.IdSelectedEmployeeTasks));
+        builder.AddAttribute(23, "Values", Model.IdSelectedEmployeeTasks);
+        builder.AddAttribute(24, "ValuesChanged", EventCallback.Factory.Create<List<long>>(this, value => Model.IdSelectedEmployeeTasks = value));
         builder.CloseComponent();
         builder.CloseElement();
 

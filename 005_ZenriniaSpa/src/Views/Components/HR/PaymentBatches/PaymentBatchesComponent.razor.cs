@@ -50,7 +50,7 @@ public sealed class PaymentBatchesComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataAsync();
+        await ViewModel.LoadDataFromStateAsync();
         // Raising the flag after loading means the next render's OnAfterRenderAsync fills the grid
         // with the loaded data.
         _loadDataInGrid = true;

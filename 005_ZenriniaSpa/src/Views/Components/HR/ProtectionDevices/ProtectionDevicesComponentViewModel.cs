@@ -20,4 +20,20 @@ public class ProtectionDevicesComponentViewModel
 		: base(appCommonsService, workRisksState)
 	{
 	}
+
+	/// <summary>
+	/// Loads the devices from the shared state; a failure is returned rather than thrown.
+	/// </summary>
+	public async Task<Exception?> LoadDataAsync()
+	{
+		try
+		{
+			await LoadDataFromStateAsync();
+			return null;
+		}
+		catch (Exception ex)
+		{
+			return ex;
+		}
+	}
 }

@@ -411,7 +411,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
         builder.OpenComponent<AsNumericTextBox<int>>(34);
         builder.AddAttribute(35, "Id", IdProvider.GetId("jobs-result-rounding-interval"));
         builder.AddAttribute(36, "Label", AppStrings.Commons_Interval);
-        builder.AddAttribute(37, "ValueExpression", (Expression<Func<int>>) (() => Model.CompanyJobsConfiguration.JobsResultRoundingInterval));
+        builder.AddAttribute(37, "Validate", (Expression<Func<int>>) (() => Model.CompanyJobsConfiguration.JobsResultRoundingInterval));
         builder.AddAttribute(38, "Value", Model.CompanyJobsConfiguration.JobsResultRoundingInterval);
         builder.AddAttribute(39, "ValueChanged", EventCallback.Factory.Create<int>(this, value => Model.CompanyJobsConfiguration.JobsResultRoundingInterval = value));
         builder.CloseComponent();
@@ -422,7 +422,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
         builder.OpenComponent<AsNumericTextBox<int>>(42);
         builder.AddAttribute(43, "Id", IdProvider.GetId("jobs-result-rounding-tolerance"));
         builder.AddAttribute(44, "Label", AppStrings.Commons_Tolerance);
-        builder.AddAttribute(45, "ValueExpression", (Expression<Func<int>>) (() => Model.CompanyJobsConfiguration.JobsResultRoundingTolerance));
+        builder.AddAttribute(45, "Validate", (Expression<Func<int>>) (() => Model.CompanyJobsConfiguration.JobsResultRoundingTolerance));
         builder.AddAttribute(46, "Value", Model.CompanyJobsConfiguration.JobsResultRoundingTolerance);
         builder.AddAttribute(47, "ValueChanged", EventCallback.Factory.Create<int>(this, value => Model.CompanyJobsConfiguration.JobsResultRoundingTolerance = value));
         builder.CloseComponent();

@@ -479,7 +479,7 @@ public partial class EmployeesJobsEditDialog
 
         return new ChangesDetected
         {
-            EmployeesJobsToCreate = createAssociation.Select(o => new EmployeeJob
+            EmployeesJobsToCreate = createAssociation.Select(o => new EmployeeJob2
             {
                 IdEmployee = o.IdEmployee, IdJob = o.IdJob
             }).ToArray(),

@@ -42,7 +42,9 @@ public sealed partial class ExpenseCausalsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.Data.ReloadAsync();
+        await ViewModel.LoadDataFromStateAsync();
+
+        _loadDataInGrid = true;
     }
 
     private Task HandleViewModelDataChanged()

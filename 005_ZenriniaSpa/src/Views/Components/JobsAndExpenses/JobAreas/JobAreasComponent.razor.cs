@@ -51,7 +51,7 @@ public sealed class JobAreasComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.ExecuteQueryAsync();
+        await ViewModel.LoadDataFromStateAsync();
 
         _loadDataInGrid = true;
     }

@@ -109,7 +109,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
 
         private async void PerformSaveAndCloseAsync()
         {
-            ErrorHandleResult? errorHandleResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            Exception? errorHandleResult = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await SaveJobAndSubJobsChangesAsync();
             });

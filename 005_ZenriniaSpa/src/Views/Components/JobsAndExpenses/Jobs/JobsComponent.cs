@@ -79,7 +79,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
             }
             catch (System.Exception ex)
             {
-                await AppCommons.ApplicationStateFacade.HandleExceptionAsync(ex);
+                AppCommons.ApplicationStateFacade.ShowToastError(ex);
             }
         }
 

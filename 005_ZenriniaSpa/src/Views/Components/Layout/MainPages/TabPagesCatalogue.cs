@@ -165,7 +165,7 @@ public class TabPagesCatalogue
         new TabComponentMetadata("employee-healthchecks-Query", MainStrings.TabPage_EmployeeHealthChecksQuery,
             typeof(HR.EmployeeHealthChecks.EmployeeHealthChecksQueryComponent)),
         new TabComponentMetadata("payment-batches", MainStrings.TabPage_PaymentBatches,
-            typeof(HR.PaymentBatches.Editing.PaymentBatchesComponent)),
+            typeof(HR.PaymentBatches.PaymentBatchesComponent)),
         new TabComponentMetadata("protection-devices", MainStrings.TabPage_ProtectionDevices,
             typeof(HR.ProtectionDevices.ProtectionDevicesComponent)),
         new TabComponentMetadata("sanitary-attributes", MainStrings.TabPage_SanitaryAttributes,

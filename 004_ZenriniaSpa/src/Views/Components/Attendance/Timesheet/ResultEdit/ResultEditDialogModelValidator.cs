@@ -20,17 +20,17 @@ public class ResultEditDialogModelValidator : AbstractValidator<ResultEditDialog
         // be above zero.
         RuleFor(o => o.ResultValueAsTimeMinutes)
             .GreaterThan(0)
-            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType.Hours)
+            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType2.AsHours)
             .WithMessage(AppStrings.ResultEditDialog_Validation_SetValueOrForceZero);
 
         RuleFor(o => o.ResultValueAsDays)
             .Must(o => o > 0)
-            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType.Days)
+            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType2.AsDays)
             .WithMessage(AppStrings.ResultEditDialog_Validation_SetValueOrForceZero);
 
         RuleFor(o => o.ResultValueAsNumber)
             .Must(o => o > 0)
-            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType.Import)
+            .When(o => !o.ForceZeroResult && o.SelectedVoiceType == VoiceUnitType2.Numeric)
             .WithMessage(AppStrings.ResultEditDialog_Validation_SetValueOrForceZero);
     }
 }

@@ -14,6 +14,7 @@ using Zenrinia.Spa.Model.Application.TaskCreationgDialogs;
 using Zenrinia.Spa.State;
 using Microsoft.JSInterop;
 using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Views.Bases.Controls;
 
 namespace Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationDialogs;
 

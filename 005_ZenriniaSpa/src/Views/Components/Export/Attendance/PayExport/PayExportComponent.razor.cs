@@ -289,10 +289,10 @@ public class PayExportComponent : ComponentBase
         builder.AddAttribute(44, "class", "as-pay-export-dialog__custom-pay-format");
         builder.OpenComponent<AsDropDownList<LongValueLabel, long?>>(45);
         builder.AddAttribute(46, "Id", IdProvider.GetId("custom-pay-format"));
-        builder.AddAttribute(47, "Enabled", Model.CustomPayFormatSelectionEnabled);
+        builder.AddAttribute(47, "IsEnabled", Model.CustomPayFormatSelectionEnabled);
         builder.AddAttribute(48, "Data", Model.CustomPayFormatConfigurations);
         builder.AddAttribute(49, "Label", AppStrings.Commons_CustomFormat);
-        builder.AddAttribute(50, "AllowNull", true);
+        builder.AddAttribute(50, "ShowDefaultItem", true);
         builder.AddAttribute(51, "Validate", (Expression<Func<long?>>)(() => Model.IdCustomPayFormat));
         builder.AddAttribute(52, "Value", Model.IdCustomPayFormat);
         builder.AddAttribute(53, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => Model.IdCustomPayFormat = value));
@@ -307,7 +307,7 @@ public class PayExportComponent : ComponentBase
         builder.AddAttribute(57, "Id", IdProvider.GetId("pay-export-configuration"));
         builder.AddAttribute(58, "Data", Model.PayExportConfigurations);
         builder.AddAttribute(59, "Label", AppStrings.Commons_Configuration);
-        builder.AddAttribute(60, "AllowNull", true);
+        builder.AddAttribute(60, "ShowDefaultItem", true);
         builder.AddAttribute(61, "Validate", (Expression<Func<long?>>)(() => Model.IdPayExportConfiguration));
         builder.AddAttribute(62, "Value", Model.IdPayExportConfiguration);
         builder.AddAttribute(63, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => Model.IdPayExportConfiguration = value));

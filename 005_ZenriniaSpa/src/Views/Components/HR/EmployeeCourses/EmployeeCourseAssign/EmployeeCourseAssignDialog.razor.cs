@@ -120,7 +120,7 @@ public partial class EmployeeCourseAssignDialog
 		StateHasChanged();
 	}
 
-	public async void Show(IEnumerable<long> idEmployees, long? idEmployeeCourseToRenew)
+	public async void Show(IEnumerable<long> idEmployees, long? idEmployeeCourseToRenew = null)
 	{
 		_defaultFocusSet = false;
 		TitleSpecification = string.Empty;

@@ -128,6 +128,6 @@ public class EmployeeCourseEditDialogModel
 
     private void UpdateExpiryDate()
     {
-        EmployeeCourse2.UpdateExpiryDate(EmployeeCourse2, Sessions, HasMultipleSessions);
+        EmployeeCourse2.UpdateExpiryDate(EmployeeCourse, Sessions, HasMultipleSessions);
     }
 }

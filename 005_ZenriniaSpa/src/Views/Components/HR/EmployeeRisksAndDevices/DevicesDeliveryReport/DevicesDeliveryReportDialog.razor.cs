@@ -86,7 +86,7 @@ public class DevicesDeliveryReportDialog : ComponentBase
         builder.OpenComponent<AsDatePicker<DateTime?>>(21);
         builder.AddAttribute(22, "Id", IdProvider.GetId("from-delivery-date"));
         builder.AddAttribute(23, "Label", AppStrings.Commons_FromDate);
-        builder.AddAttribute(24, "ValueExpression", (Expression<Func<DateTime?>>)(() => Model.FromDeliveryDate));
+        builder.AddAttribute(24, "Validate", (Expression<Func<DateTime?>>)(() => Model.FromDeliveryDate));
         builder.AddAttribute(25, "Value", Model.FromDeliveryDate);
         builder.AddAttribute(26, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => Model.FromDeliveryDate = value));
         builder.CloseComponent();
@@ -97,7 +97,7 @@ public class DevicesDeliveryReportDialog : ComponentBase
         builder.OpenComponent<AsDatePicker<DateTime?>>(30);
         builder.AddAttribute(31, "Id", IdProvider.GetId("to-delivery-date"));
         builder.AddAttribute(32, "Label", AppStrings.Commons_ToDate);
-        builder.AddAttribute(33, "ValueExpression", (Expression<Func<DateTime?>>)(() => Model.ToDeliveryDate));
+        builder.AddAttribute(33, "Validate", (Expression<Func<DateTime?>>)(() => Model.ToDeliveryDate));
         builder.AddAttribute(34, "Value", Model.ToDeliveryDate);
         builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => Model.ToDeliveryDate = value));
         builder.CloseComponent();

@@ -86,8 +86,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
         /// </summary>
         public DateTime? TimeProfileValidFromValue
         {
-            get => Settings.TimeProfileValidFrom.GetDateAsNullable(); 
-            set => Settings.TimeProfileValidFrom = value.GetDateAsNotNullable();
+            get => DataModelHelper.GetDateAsNullable(Settings.TimeProfileValidFrom); 
+            set => Settings.TimeProfileValidFrom = DataModelHelper.GetDateAsNotNullable(value);
         }
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
         /// </summary>
         public DateTime? TimeProfile2ValidFromValue
         {
-            get => Settings.TimeProfile2ValidFrom.GetDateAsNullable(); 
-            set => Settings.TimeProfile2ValidFrom = value.GetDateAsNotNullable();
+            get => DataModelHelper.GetDateAsNullable(Settings.TimeProfile2ValidFrom); 
+            set => Settings.TimeProfile2ValidFrom = DataModelHelper.GetDateAsNotNullable(value);
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
         /// </summary>
         public DateTime? TimeProfile3ValidFromValue
         {
-            get => Settings.TimeProfile3ValidFrom.GetDateAsNullable(); 
-            set => Settings.TimeProfile3ValidFrom = value.GetDateAsNotNullable();
+            get => DataModelHelper.GetDateAsNullable(Settings.TimeProfile3ValidFrom); 
+            set => Settings.TimeProfile3ValidFrom = DataModelHelper.GetDateAsNotNullable(value);
         }
     }
 }
