@@ -41,6 +41,17 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter] public string Width { get; set; } = "100%";
         [Parameter] public bool ShowSelectAll { get; set; } = true;
 
+        /// <summary>Same as Items.</summary>
+        [Parameter] public IEnumerable<TItem> Data { get => Items; set => Items = value; }
+        /// <summary>Same as IsEnabled.</summary>
+        [Parameter] public bool Enabled { get => IsEnabled; set => IsEnabled = value; }
+        /// <summary>False hides the label even when Label is set.</summary>
+        [Parameter] public bool ShowLabel { get; set; } = true;
+        /// <summary>Same as Values.</summary>
+        [Parameter] public List<TValue> Value { get => Values; set => Values = value; }
+        /// <summary>Same as ValuesChanged.</summary>
+        [Parameter] public EventCallback<List<TValue>> ValueChanged { get => ValuesChanged; set => ValuesChanged = value; }
+
         private bool GetChecked(TValue value)
         {
             return Values.Contains(value);

@@ -77,6 +77,24 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         /// </summary>
         [Parameter] public bool ShowClearButton { get; set; } = true;
 
+        /// <summary>Same as ShowClearButton.</summary>
+        [Parameter] public bool AllowClear { get => ShowClearButton; set => ShowClearButton = value; }
+
+        /// <summary>False hides the label even when Label is set.</summary>
+        [Parameter] public bool ShowLabel { get; set; } = true;
+
+        /// <summary>Accepted for callers written for the Telerik combo; the combo always filters as the user types.</summary>
+        [Parameter] public bool Filterable { get; set; } = true;
+
+        /// <summary>Same as Validate.</summary>
+        [Parameter] public Expression<Func<TValue>>? For { get => Validate; set => Validate = value; }
+
+        /// <summary>
+        /// Set by @bind-Value (and by callers that pass the bound field). Only accepted: validation messages follow
+        /// Validate, because a ValidationMessage outside an EditForm would throw.
+        /// </summary>
+        [Parameter] public Expression<Func<TValue>>? ValueExpression { get; set; }
+
         /// <summary>
         /// Идентификатор корневого DOM-элемента
         /// </summary>
@@ -110,6 +128,9 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         /// Указывает, доступно ли поле для редактирования
         /// </summary>
         [Parameter] public bool IsEnabled { get; set; } = true;
+
+        /// <summary>Same as IsEnabled.</summary>
+        [Parameter] public bool Enabled { get => IsEnabled; set => IsEnabled = value; }
 
         /// <summary>
         /// Текст заголовка

@@ -54,12 +54,30 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public EventCallback<TValue> ValueChanged { get; set; }
 
+        /// <summary>Same as Value (callers bind the date as ActiveDate).</summary>
+        [Parameter]
+        public TValue ActiveDate { get => Value; set => Value = value; }
+
+        /// <summary>Same as ValueChanged.</summary>
+        [Parameter]
+        public EventCallback<TValue> ActiveDateChanged { get => ValueChanged; set => ValueChanged = value; }
+
         [Parameter] public bool Enabled { get; set; } = true;
         /// <summary>
         /// The same switch, under the name most callers give it.
         /// </summary>
         [Parameter] public bool IsEnabled { get => Enabled; set => Enabled = value; }
         [Parameter] public Expression<Func<TValue>>? Validate { get; set; }
+
+        /// <summary>Same as Validate.</summary>
+        [Parameter] public Expression<Func<TValue>>? For { get => Validate; set => Validate = value; }
+        /// <summary>
+        /// Set by @bind-Value (and by callers that pass the bound field). Only accepted: validation messages follow
+        /// Validate, because a ValidationMessage outside an EditForm would throw.
+        /// </summary>
+        [Parameter] public Expression<Func<TValue>>? ValueExpression { get; set; }
+        /// <summary>Same as Label.</summary>
+        [Parameter] public string LabelText { get => Label; set => Label = value; }
 
         /// <summary>
         /// Минимально допустимая дата

@@ -56,6 +56,46 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public bool ShowDefaultItem { get; set; }
 
+        /// <summary>Same as ShowDefaultItem (an empty entry can be chosen).</summary>
+        [Parameter]
+        public bool AllowEmpty { get => ShowDefaultItem; set => ShowDefaultItem = value; }
+
+        /// <summary>Same as ShowDefaultItem.</summary>
+        [Parameter]
+        public bool AllowNull { get => ShowDefaultItem; set => ShowDefaultItem = value; }
+
+        /// <summary>Same as ShowDefaultItem.</summary>
+        [Parameter]
+        public bool AddEmptyItem { get => ShowDefaultItem; set => ShowDefaultItem = value; }
+
+        /// <summary>Same as ShowDefaultItem.</summary>
+        [Parameter]
+        public bool ShowEmptyItem { get => ShowDefaultItem; set => ShowDefaultItem = value; }
+
+        /// <summary>Accepted for callers written for the Telerik list; the list does not filter.</summary>
+        [Parameter]
+        public bool Filterable { get; set; }
+
+        /// <summary>Accepted for callers written for the Telerik list; there is no clear button (ShowDefaultItem offers the empty entry).</summary>
+        [Parameter]
+        public bool ShowClearButton { get; set; }
+
+        /// <summary>Same as TextField (the item property shown in the list).</summary>
+        [Parameter]
+        public string ItemTextField { get => TextField; set => TextField = value; }
+
+        /// <summary>Same as IsEnabled.</summary>
+        [Parameter]
+        public bool Enabled { get => IsEnabled; set => IsEnabled = value; }
+
+        /// <summary>Same as Label.</summary>
+        [Parameter]
+        public string LabelText { get => Label; set => Label = value; }
+
+        /// <summary>Same as Label.</summary>
+        [Parameter]
+        public string Title { get => Label; set => Label = value; }
+
         /// <summary>
         /// The default text.
         /// </summary>
@@ -114,6 +154,14 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         /// </summary>
         [Parameter]
         public System.Linq.Expressions.Expression<Func<TValue>> Validate { get; set; }
+
+        /// <summary>Same as Validate.</summary>
+        [Parameter]
+        public System.Linq.Expressions.Expression<Func<TValue>> For { get => Validate; set => Validate = value; }
+
+        /// <summary>Same as Validate.</summary>
+        [Parameter]
+        public System.Linq.Expressions.Expression<Func<TValue>> ValidationFor { get => Validate; set => Validate = value; }
 
         /// <summary>
         /// Assosciated value for the combo.

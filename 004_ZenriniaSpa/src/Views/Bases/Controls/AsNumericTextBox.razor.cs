@@ -87,6 +87,25 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public TValue MaxValue { get; set; } = GetMaxValue();
 
+        /// <summary>Same as MinValue (callers written for the Telerik name).</summary>
+        [Parameter]
+        public TValue Min { get => MinValue; set => MinValue = value; }
+
+        /// <summary>Same as MaxValue.</summary>
+        [Parameter]
+        public TValue Max { get => MaxValue; set => MaxValue = value; }
+
+        /// <summary>Same as Validate (the field whose validation messages are shown).</summary>
+        [Parameter]
+        public System.Linq.Expressions.Expression<Func<TValue>> For { get => Validate; set => Validate = value; }
+
+        /// <summary>
+        /// Set by @bind-Value (and by callers that pass the bound field). Only accepted: validation messages follow
+        /// Validate, because a ValidationMessage outside an EditForm would throw.
+        /// </summary>
+        [Parameter]
+        public System.Linq.Expressions.Expression<Func<TValue>> ValueExpression { get; set; }
+
         [Parameter]
         public string Width { get; set; }
 

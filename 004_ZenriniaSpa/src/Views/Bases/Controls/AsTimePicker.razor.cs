@@ -19,6 +19,8 @@ public partial class AsTimePicker<TValue> : ComponentBase
     [Parameter] public bool IsEnabled { get => Enabled; set => Enabled = value; }
     [Parameter] public string Width { get; set; } = "100px";
     [Parameter] public AsControlSize InputSize { get; set; } = AsControlSize.Medium;
+    /// <summary>Same as InputSize.</summary>
+    [Parameter] public AsControlSize Size { get => InputSize; set => InputSize = value; }
     [Parameter] public DateTime MinValue { get; set; } = new DateTime(2000, 01, 01);
     [Parameter] public DateTime MaxValue { get; set; } = new DateTime(2099, 12, 31, 23, 59, 59);
 
@@ -51,6 +53,16 @@ public partial class AsTimePicker<TValue> : ComponentBase
 
     [Parameter] public EventCallback<TValue> ValueChanged { get; set; }
     [Parameter] public Expression<Func<TValue>>? Validate { get; set; }
+
+    /// <summary>Same as Validate.</summary>
+    [Parameter] public Expression<Func<TValue>>? For { get => Validate; set => Validate = value; }
+    /// <summary>Same as Validate.</summary>
+    [Parameter] public Expression<Func<TValue>>? ValidationFor { get => Validate; set => Validate = value; }
+    /// <summary>
+    /// Set by @bind-Value (and by callers that pass the bound field). Only accepted: validation messages follow
+    /// Validate, because a ValidationMessage outside an EditForm would throw.
+    /// </summary>
+    [Parameter] public Expression<Func<TValue>>? ValueExpression { get; set; }
 
     private string TelerikSize
     {

@@ -97,6 +97,22 @@ namespace Zenrinia.Spa.Views.Bases.SimpleGrid
         [Parameter]
         public Action<GridBaseCommandArgs>? CommandButtonClicked { get; set; }
 
+        /// <summary>Same as CommandButtonClicked.</summary>
+        [Parameter]
+        public Action<GridBaseCommandArgs>? OnCommandButtonClicked { get => CommandButtonClicked; set => CommandButtonClicked = value; }
+
+        /// <summary>Same as ShowToolbar (the add/delete/duplicate/edit buttons).</summary>
+        [Parameter]
+        public bool ShowCommandButtons { get => ShowToolbar; set => ShowToolbar = value; }
+
+        /// <summary>False hides the title row even when Title is set.</summary>
+        [Parameter]
+        public bool ShowHeader { get; set; } = true;
+
+        /// <summary>Same as KeyField.</summary>
+        [Parameter]
+        public string IdField { get => KeyField; set => KeyField = value; }
+
         [Parameter]
         public RenderFragment<SimpleGridItemContext<TItem>>? ItemTemplate { get; set; }
 
@@ -320,7 +336,7 @@ namespace Zenrinia.Spa.Views.Bases.SimpleGrid
                     }
                     __builder.CloseElement();
 
-                    if (!string.IsNullOrEmpty(Title))
+                    if (ShowHeader && !string.IsNullOrEmpty(Title))
                     {
                         __builder.OpenElement(38, "div");
                         __builder.AddAttribute(39, "class", "as-simple-grid__title");

@@ -14,6 +14,7 @@ using Zenrinia.Spa.ViewModels.Activities.TimesheetPageComponent;
 using Zenrinia.Spa.Views.Components.Companies.Employees;
 using Zenrinia.Spa.Views.Components.Layout.TabPages;
 using Zenrinia.Spa.Views.Components.Timetables.Timetables;
+using Gallerio.Zenrinia.Data.Application;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
 {
@@ -132,13 +133,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet
         {
             var authorizations = LoggedInUserState.State.AuthorizationsCatalog;
             var tsSettings = TimesheetSettings;
-            tsSettings.CanAddClockings = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesClockings, CatalogAuthorizationsEnum.AttendancesClockingsAdd);
-            tsSettings.CanConfigureAttendances = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesSchedulingAttendances, CatalogAuthorizationsEnum.AttendancesSchedulingConfigAttendances);
-            tsSettings.CanDisableClockings = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesClockings, CatalogAuthorizationsEnum.AttendancesClockingsDisable);
-            tsSettings.CanEditClockings = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesClockings, CatalogAuthorizationsEnum.AttendancesClockingsEdit);
-            tsSettings.CanEditAttendanceResults = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesSchedulingAttendanceResult, CatalogAuthorizationsEnum.AttendancesSchedulingEditAttendanceResult);
-            tsSettings.CanEditWorkingDays = authorizations.HasAuthorization(CatalogAuthorizationsEnum.AttendancesSchedulingWorkingDays, CatalogAuthorizationsEnum.AttendancesSchedulingEditWorkingDays);
-            tsSettings.CanEditEmployee = authorizations.HasAuthorization(CatalogAuthorizationsEnum.Employees, CatalogAuthorizationsEnum.EmployeesEdit);
+            tsSettings.CanAddClockings = authorizations.HasAuthorization(AuthorizationsCatalog.Clockings.Id, AuthorizationsCatalog.Clockings.CanInsert);
+            tsSettings.CanConfigureAttendances = authorizations.HasAuthorization(AuthorizationsCatalog.AttendanceConfiguration.Id, AuthorizationsCatalog.AttendanceConfiguration.HasAccess);
+            tsSettings.CanDisableClockings = authorizations.HasAuthorization(AuthorizationsCatalog.Clockings.Id, AuthorizationsCatalog.Clockings.CanDisable);
+            tsSettings.CanEditClockings = authorizations.HasAuthorization(AuthorizationsCatalog.Clockings.Id, AuthorizationsCatalog.Clockings.CanEdit);
+            tsSettings.CanEditAttendanceResults = authorizations.HasAuthorization(AuthorizationsCatalog.AttendanceResults.Id, AuthorizationsCatalog.AttendanceResults.CanEdit);
+            tsSettings.CanEditWorkingDays = authorizations.HasAuthorization(AuthorizationsCatalog.WorkingDays.Id, AuthorizationsCatalog.WorkingDays.CanEdit);
+            tsSettings.CanEditEmployee = authorizations.HasAuthorization(AuthorizationsCatalog.CompanyConfiguration.Id, AuthorizationsCatalog.CompanyConfiguration.HasAccess);
         }
         
         private async Task LoadEmployeesAsync(bool reInitTimesheetComponent)
