@@ -3,10 +3,10 @@ using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
-using Zenrinia.Spa.Rpc.Application.Licenses;
-using Zenrinia.Spa.State.Application;
-using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.Rpc.Companies.EmployeeCategory;
+using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.Services.Application.Authorizations;
+using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
 
 namespace Zenrinia.Tests.Jobs
@@ -15,22 +15,18 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class CompanyJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        // As CompanySelectionDialog does for a user who is not an administrator: the user's companies, then the
-        // user's assignment to the chosen one.
+        // A user who is not an administrator, with an assignment to the company.
         [Fact]
-        public async Task Company_selection_lists_the_seeded_company_and_the_users_assignment()
+        public async Task Company_selection_lists_the_seeded_company_and_selects_it()
         {
             using var scope = server.Services.CreateScope();
             await server.SignInAsync(scope.ServiceProvider, "mario@demo", "mario");
 
-            var companies = await scope.ServiceProvider.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync();
-            var company = Assert.Single(companies);
-            var assignments = await scope.ServiceProvider.GetRequiredService<UserAssignedCompanySharedStateService>()
-                .GetForUserAndCompanyAsync(2, company.Id);
+            var company = await server.SelectCompanyAsync(scope.ServiceProvider);
 
             Assert.Equal("Demo Company", company.Name);
-            Assert.Equal(1, company.IdCompaniesGroup);
-            Assert.Single(assignments);
+            Assert.Equal(1, scope.ServiceProvider.GetRequiredService<IApplicationContextProvider>().IdCompany);
+            Assert.Equal(1, scope.ServiceProvider.GetRequiredService<IApplicationContextProvider>().IdCompaniesGroup);
         }
 
         [Fact]
@@ -38,41 +34,45 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
 
-            var employees = await scope.ServiceProvider.GetRequiredService<IEmployeeRpc>().GetEmployeesAsync(1);
+            var employees = await scope.ServiceProvider.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
 
             Assert.Equal(["Mario Rossi", "Giulia Bianchi", "Luca Verdi", "Sara Russo"], employees.Select(o => o.GetFullName()));
         }
 
         [Fact]
-        public async Task Saved_employee_category_is_listed_until_deleted()
+        public async Task Saved_employee_category_is_stored_until_deleted()
         {
             using var scope = server.Services.CreateScope();
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
+            var categoriesState = scope.ServiceProvider.GetRequiredService<EmployeeCategoriesSharedStateService>();
             var employeeCategoryRpc = scope.ServiceProvider.GetRequiredService<IEmployeeCategoryRpc>();
 
-            var saved = await employeeCategoryRpc.SaveEmployeeCategoryAsync(new EmployeeCategory2 { IdCompany = 1, Name = "Warehouse", PayCode = "WRH" });
-            var listed = await employeeCategoryRpc.GetEmployeeCategoriesAsync(1);
-            await employeeCategoryRpc.DeleteEmployeeCategoryAsync(saved.Id);
+            var saved = await categoriesState.SaveEntityAsync(new EmployeeCategory2 { IdCompany = 1, Name = "Warehouse", PayCode = "WRH" });
+            var stored = await employeeCategoryRpc.GetEmployeeCategoriesAsync(1);
+            await categoriesState.DeleteEntityAsync(saved.Id);
             var afterDelete = await employeeCategoryRpc.GetEmployeeCategoriesAsync(1);
 
-            Assert.NotEqual(0, saved.Id);
-            Assert.Contains(listed, o => o.Id == saved.Id && o.Name == "Warehouse" && o.PayCode == "WRH");
-            Assert.DoesNotContain(afterDelete, o => o.Id == saved.Id);
-            Assert.Equal(2, afterDelete.Count());
+            Assert.Contains(stored, o => o.Id == saved.Id && o.Name == "Warehouse" && o.PayCode == "WRH");
+            Assert.Equal(["Office", "Production"], afterDelete.Select(o => o.Name));
+            Assert.DoesNotContain(await categoriesState.GetEntitiesAsync(), o => o.Id == saved.Id);
         }
 
+        // The licence service refuses: no module tab, no licence or API button; what needs no licence stays.
         [Fact]
-        public async Task Licence_grants_no_module_and_no_administrative_licence()
+        public async Task Refused_licence_hides_the_module_tabs()
         {
             using var scope = server.Services.CreateScope();
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
 
-            var (systemLicense, license) = await scope.ServiceProvider.GetRequiredService<ILicenseRpc>().GetApplicableLicenseAsync(1);
+            var menu = scope.ServiceProvider.GetRequiredService<IMainMenuAuthorizationsService>().GetAuthorizations();
 
-            Assert.False(systemLicense.IsAdministrativeLicense);
-            Assert.False(license.HasJobModule || license.HasHRModule || license.HasCanteenModule || license.HasStatsModule
-                         || license.HasDocsModule || license.HasPlanningModule || license.HasWebApiAccess);
+            Assert.Equal(["activities", "accesses", "company", "timetables", "computations", "admin"],
+                menu.TabPages.Where(o => o.Value).Select(o => o.Key));
+            Assert.False(menu.Buttons["license"] || menu.Buttons["api-applications"]);
         }
     }
 }

@@ -1,20 +1,27 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
-using Gallerio.Zenrinia.Util.Application;
+using Blazored.LocalStorage;
+using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.JSInterop;
 using Xunit;
+using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Module;
+using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.State.Companies;
 using ZenriniaServer;
 
 namespace Zenrinia.Tests.Jobs
 {
-    // The back-end stand-in in process on a free port, and the client's services joined as the program joins them,
-    // talking gRPC-Web to it. One per test class.
+    // The back-end stand-in in process on a free port, and the client's services joined as Program and
+    // ZenriniaMainModule join them, talking gRPC-Web to it. One per test class.
     public sealed class StandInServer : IAsyncLifetime
     {
         private WebApplication _server;
@@ -31,25 +38,81 @@ namespace Zenrinia.Tests.Jobs
                 .Build();
             var services = new ServiceCollection();
             services.AddLogging();
+            services.AddLocalization();
+            services.AddBlazoredLocalStorage();
+            services.AddAuthorizationCore();
+            // One browser: each scope is a page load in it.
+            services.AddSingleton<IJSRuntime, BrowserLocalStorage>();
+            // ZenriniaMainModule.ConfigureServices (it needs a browser host): the commons module, then the app's
+            // sub-modules, which are internal, in its order (by name).
             ZenriniaSpaCommonsModule.ContributeServices(services, configuration);
-            // As 005's ApplicationModule registers it (that module is not in the build yet).
-            services.AddScoped<UserAuthStateService>();
+            foreach (var module in typeof(AuthStateFacadeService).Assembly.GetTypes()
+                         .Where(o => o.Namespace == "Zenrinia.Spa.Module.SubModules" && typeof(IDependencyInjectionModule).IsAssignableFrom(o))
+                         .OrderBy(o => o.Name, StringComparer.Ordinal))
+                ((IDependencyInjectionModule)Activator.CreateInstance(module, true)).ContributeServices(services, configuration);
             Services = services.BuildServiceProvider();
         }
 
-        // Signs in as AuthStateFacadeService.AuthenticateAsync does before it touches the browser's local storage.
+        // Signs in as the login page does.
         public async Task<UserAuthStateService> SignInAsync(IServiceProvider scope, string fullUserName, string password)
         {
-            var userName = UserNameParser.Parse(fullUserName);
-            var authState = scope.GetRequiredService<UserAuthStateService>();
-            await authState.AuthenticateAsync(userName.User, userName.Domain, userName.SuperUser, password);
-            return authState;
+            await scope.GetRequiredService<AuthStateFacadeService>().AuthenticateAsync(fullUserName, password);
+            return scope.GetRequiredService<UserAuthStateService>();
+        }
+
+        // As CompanySelectionDialog does: the user's only company, the user's assignment to it, then the selection,
+        // which loads the companies group's licence.
+        public async Task<Company2> SelectCompanyAsync(IServiceProvider services)
+        {
+            var company = Assert.Single(await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync());
+            var idUser = services.GetRequiredService<IApplicationContextProvider>().IdUser;
+            var assignment = (await services.GetRequiredService<UserAssignedCompanySharedStateService>()
+                .GetForUserAndCompanyAsync(idUser, company.Id)).SingleOrDefault();
+            await services.GetRequiredService<LoggedInUserStateService>().SetSelectedCompanyAsync(company.Id, company.IdCompaniesGroup,
+                assignment?.GetAssignedCategories() ?? [], assignment?.GetAssignedEmployees() ?? []);
+            return company;
         }
 
         public async Task DisposeAsync()
         {
             GrpcClientFactory.JwtToken = null;
             await _server.DisposeAsync();
+        }
+
+        // The browser's localStorage, the only JavaScript these jobs call.
+        private sealed class BrowserLocalStorage : IJSRuntime
+        {
+            private readonly Dictionary<string, string> _items = new();
+
+            public ValueTask<TValue> InvokeAsync<TValue>(string identifier, object[] args)
+            {
+                object result = null;
+                switch (identifier)
+                {
+                    case "localStorage.getItem":
+                        result = _items.GetValueOrDefault((string)args[0]);
+                        break;
+                    case "localStorage.setItem":
+                        _items[(string)args[0]] = (string)args[1];
+                        break;
+                    case "localStorage.removeItem":
+                        _items.Remove((string)args[0]);
+                        break;
+                    case "localStorage.clear":
+                        _items.Clear();
+                        break;
+                    case "localStorage.hasOwnProperty":
+                        result = _items.ContainsKey((string)args[0]);
+                        break;
+                    default:
+                        throw new JSException($"{identifier} is not available in the tests");
+                }
+
+                return ValueTask.FromResult((TValue)result);
+            }
+
+            public ValueTask<TValue> InvokeAsync<TValue>(string identifier, CancellationToken cancellationToken, object[] args) =>
+                InvokeAsync<TValue>(identifier, args);
         }
     }
 

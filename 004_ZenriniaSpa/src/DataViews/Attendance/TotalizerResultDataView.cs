@@ -19,6 +19,7 @@ public class TotalizerResultDataView
         Id = assignedTotalizer.Id;
         IdEmployee = assignedTotalizer.IdEmployee;
         IdTotalizerDefinition = assignedTotalizer.IdTotalizerDefinition;
+        BeginDate = assignedTotalizer.BeginDate;
         IdEmployeeCategory = employee?.IdEmployeeCategory ?? 0;
         IdEmployeeLevel = employee?.IdEmployeeLevel ?? 0;
         Tags = employee?.Tags ?? string.Empty;
@@ -54,6 +55,8 @@ public class TotalizerResultDataView
     public string TotalizerDefinitionLabel =>
         TotalizerDefinitionsLabels.TryGetValue(IdTotalizerDefinition, out var label) ? label : SourceTotalizerDefinition.Description;
 
+    public string EmployeeLabel => EmployeesLabels.TryGetValue(IdEmployee, out var label) ? label : string.Empty;
+
     public long Id { get; }
 
     public long IdEmployee { get; }
@@ -65,6 +68,8 @@ public class TotalizerResultDataView
     public long IdEmployeeLevel { get; }
 
     public string Tags { get; }
+
+    public DateTime BeginDate { get; }
 
     public DateTime? ComputedDate { get; }
 

@@ -22,4 +22,14 @@ public class MealReservationItemInfoDataView : MealReservationItemInfo
     public static Dictionary<long, string> MealCategoriesLabels { get; set; } = new();
 
     public static Dictionary<long, string> MealVoicesLabels { get; set; } = new();
+
+    /// <summary>
+    /// Date, then the employee's label (its id when unknown) and the guest name, as MealReservation2
+    /// describes itself.
+    /// </summary>
+    public string GetEntityDescription()
+    {
+        var employee = IdEmployee.HasValue ? EmployeesLabels.GetValueOrDefault(IdEmployee.Value, IdEmployee.Value.ToString()) : string.Empty;
+        return $"{ReservationDate:d} - {employee} {GuestName}".Trim();
+    }
 }

@@ -61,7 +61,9 @@ public class DueDateRpc : IDueDateRpc
             IsArchived = o.IsArchived,
             ArchivedDateTime = o.ArchivedDateTime.AsDateNoUtc(),
             EntityDescription = o.EntityDescription,
-            CourseMinutes = o.CourseMinutes
+            CourseMinutes = o.CourseMinutes,
+            IdDueDate = o.IdDueDate,
+            IdEntity = o.IdEntity
         }).ToArray();
     }
 

@@ -58,6 +58,12 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         public bool IsEnabled { get; set; } = true;
 
         /// <summary>
+        /// Nothing is rendered when false, not even the label.
+        /// </summary>
+        [Parameter]
+        public bool IsVisible { get; set; } = true;
+
+        /// <summary>
         /// Defaults to 1 for integer types and 0.1 for decimal and double.
         /// </summary>
         [Parameter]
@@ -179,6 +185,7 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder __builder) {
+            if (!IsVisible) return;
             __builder.OpenComponent<Zenrinia.Spa.Views.Bases.Controls.AsLabel>(0);
             __builder.AddAttribute(1, "For", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(Id));
             __builder.AddAttribute(2, "Label", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(Label));

@@ -17,6 +17,8 @@ public partial class AsTimePicker<TValue> : ComponentBase
     /// The same switch, under the name most callers give it.
     /// </summary>
     [Parameter] public bool IsEnabled { get => Enabled; set => Enabled = value; }
+    /// <summary>Nothing is rendered when false, not even the label.</summary>
+    [Parameter] public bool IsVisible { get; set; } = true;
     [Parameter] public string Width { get; set; } = "100px";
     [Parameter] public AsControlSize InputSize { get; set; } = AsControlSize.Medium;
     /// <summary>Same as InputSize.</summary>

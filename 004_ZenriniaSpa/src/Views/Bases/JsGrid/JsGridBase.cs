@@ -98,6 +98,11 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
 
         public bool HasSingleSelection => GetSelectedIds().Length == 1;
 
+        /// <summary>
+        /// True once SetupAsync has created the grid, false again after Destroy.
+        /// </summary>
+        public bool JsGridCreated { get; private set; }
+
         public long? IdSelectedConfiguration => _idSelectedConfiguration;
 
         private TelerikContextMenu<ContextMenuItemModel> SettingsContextMenu { get; set; }
@@ -1000,6 +1005,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
 
             // With no stored default, the grid is created with a null state.
             await _jsGridHelper.CreateAndRenderAsync(defaultGridState, jsGridGlobalSettings);
+            JsGridCreated = true;
         }
 
         public async Task ApplyDefaultConfigurationAsync(IEnumerable<GridColumnDefinition>? columnDefinitions = null)
@@ -1115,6 +1121,7 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
             }
 
             _jsGridHelper?.DestroyGridIstance();
+            JsGridCreated = false;
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ public class TypedValueLabelItem<T>
 
     public object? Tag { get; set; }
 
+    public int SortIndex { get; set; }
+
     public TTag GetTag<TTag>()
     {
         return (TTag)Tag!;

@@ -34,5 +34,15 @@ namespace Gallerio.Zenrinia.Data.HR
         /// Duration of the course for course validity due dates, else zero.
         /// </summary>
         public int CourseMinutes { get; set; }
+
+        /// <summary>
+        /// Id of the employee due date record behind the row, null for rows that have none.
+        /// </summary>
+        public long? IdDueDate { get; set; }
+
+        /// <summary>
+        /// Id of the row's source entity (the employee course, the employee health check...).
+        /// </summary>
+        public long IdEntity { get; set; }
     }
 }

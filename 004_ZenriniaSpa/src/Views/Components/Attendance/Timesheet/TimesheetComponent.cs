@@ -6,6 +6,9 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Zenrinia.Commons.Collections;
+using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayClockingsEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
@@ -539,6 +542,26 @@ public sealed partial class TimesheetComponent : ComponentBase
                () => ViewModel.SaveWorkingDayRemarksAsync(dayData, note));
             StateHasChanged();
          });
+   }
+
+   #endregion
+
+   #region Public methods
+
+   /// <summary>
+   /// Employees are listed by last and first name; each item's Tag is its Employee2.
+   /// </summary>
+   public async Task SetEmployeesAsync(IEnumerable<Employee2> employees, bool resetSelection)
+   {
+      await ViewModel.SetEmployeesItemsAsync(employees.ToValueLabels().ToValueLabels(), resetSelection);
+      StateHasChanged();
+   }
+
+   public async void MoveToEmployeeAndPeriod(long idEmployee, int year, int month)
+   {
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+         () => ViewModel.SetEmployeeAndPeriodAsync(idEmployee, year, month));
+      StateHasChanged();
    }
 
    #endregion
