@@ -28,6 +28,8 @@ namespace Zenrinia.Tests.Jobs
 
         public IServiceProvider Services { get; private set; }
 
+        public IServiceCollection ServiceCollection { get; private set; }
+
         public async Task InitializeAsync()
         {
             _server = ZenriniaServerHost.Build(["--Logging:LogLevel:Default=Warning"], "http://127.0.0.1:0");
@@ -50,6 +52,7 @@ namespace Zenrinia.Tests.Jobs
                          .Where(o => o.Namespace == "Zenrinia.Spa.Module.SubModules" && typeof(IDependencyInjectionModule).IsAssignableFrom(o))
                          .OrderBy(o => o.Name, StringComparer.Ordinal))
                 ((IDependencyInjectionModule)Activator.CreateInstance(module, true)).ContributeServices(services, configuration);
+            ServiceCollection = services;
             Services = services.BuildServiceProvider();
         }
 
@@ -80,7 +83,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // The browser's localStorage, the only JavaScript these jobs call.
-        private sealed class BrowserLocalStorage : IJSRuntime
+        private sealed class BrowserLocalStorage : IJSInProcessRuntime
         {
             private readonly Dictionary<string, string> _items = new();
 
@@ -113,6 +116,8 @@ namespace Zenrinia.Tests.Jobs
 
             public ValueTask<TValue> InvokeAsync<TValue>(string identifier, CancellationToken cancellationToken, object[] args) =>
                 InvokeAsync<TValue>(identifier, args);
+
+            public TResult Invoke<TResult>(string identifier, params object[] args) => InvokeAsync<TResult>(identifier, args).Result;
         }
     }
 

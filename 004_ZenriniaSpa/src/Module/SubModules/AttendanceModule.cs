@@ -20,6 +20,7 @@ using Zenrinia.Grpc.Services.Attendance.Totalizers;
 using Zenrinia.Grpc.Services.Attendance.WorkingDayAnomaly;
 using Zenrinia.Spa.Facade.Attendance;
 using Zenrinia.Spa.Helpers;
+using Zenrinia.Spa.Services.Attendance;
 using Zenrinia.Spa.Rpc.Attendance.Absence;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Zenrinia.Spa.Rpc.Attendance.BaseVoice;
@@ -94,6 +95,8 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddScoped<IWorkingDayAnomalyRpc, WorkingDayAnomalyRpc>();
 
         services.AddScoped<ITimesheetFacade, TimesheetFacade>();
+        services.AddScoped<IResultTotalsService, ResultTotalsService>();
+        services.AddTransient<Zenrinia.Spa.Views.Components.Attendance.EmployeesTimePlanner.EmployeesTimePlannerViewModel>();
 
         // Shared states that 004 components inject and no other module registers.
         services.AddScoped<HolidaysSharedStateService>();

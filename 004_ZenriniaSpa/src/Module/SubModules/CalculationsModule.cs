@@ -12,6 +12,7 @@ using Zenrinia.Spa.Rpc.Recalculations.RecalculationAction;
 using Zenrinia.Spa.Rpc.Recalculations.RecalculationCondition;
 using Zenrinia.Spa.Rpc.Recalculations.RecalculationFormula;
 using Zenrinia.Spa.Rpc.Recalculations.RecalculationProfile;
+using Zenrinia.Spa.State.Recalculations;
 
 namespace Zenrinia.Spa.Module.SubModules;
 
@@ -41,5 +42,10 @@ internal class CalculationsModule : IDependencyInjectionModule
         services.AddScoped<IRecalculationConditionRpc, RecalculationConditionRpc>();
         services.AddScoped<IRecalculationFormulaRpc, RecalculationFormulaRpc>();
         services.AddScoped<IRecalculationProfileRpc, RecalculationProfileRpc>();
+
+        services.AddScoped<RecalculationsSharedStateService>();
+        services.AddScoped<RecalculationActionsSharedStateService>();
+        services.AddScoped<RecalculationConditionsSharedStateService>();
+        services.AddScoped<RecalculationFormulasSharedStateService>();
     }
 }

@@ -113,6 +113,8 @@ internal class ApplicationModule : IDependencyInjectionModule
         
         services.AddTransient<TasksQueueComponentViewModel>();
         
+        services.AddTransient<Zenrinia.Spa.Views.Components.Application.UserMessages.UserMessagesComponentViewModel>();
+        
         // The same applies here: this later registration wins for a single resolution.
         services.AddTransient<UsersComponentViewModel>();
 
