@@ -11,7 +11,8 @@ namespace ZenriniaServer;
 
 /// <summary>
 /// <c>Get…</c>/<c>Search…</c> fill the response's DTO fields with the stored DTOs of their type that match the
-/// request's non-zero id fields (a repeated field gets all, a single one the first); <c>GetCurrentUser…</c> answers
+/// request's non-zero id fields (a repeated field gets all, a single one the first; a settings DTO with no id its
+/// defaults); <c>GetCurrentUser…</c> answers
 /// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c> and <c>Update…</c> store the request's DTOs
 /// (a new id when it is 0) and return them; <c>Delete…</c> removes. Auth signs in, App encrypts, decrypts and tells
 /// the time, the licence service refuses (every flag false). Anything else gets an empty response. Every call but
@@ -92,6 +93,11 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             response.MergeFrom(dto.ToByteString());
         foreach (var field in MessageFieldsOf(response.Descriptor).Where(o => DataStore.IsStorable(o.MessageType)))
             WriteMessages(response, field, store.Query(field.MessageType, request));
+        // Settings and options (a DTO with no id to store it by) come back with their defaults.
+        foreach (var field in MessageFieldsOf(response.Descriptor).Where(o =>
+                     !o.IsRepeated && o.MessageType.Name.EndsWith("Dto") && !DataStore.IsStorable(o.MessageType)))
+            if (field.Accessor.GetValue(response) is null && Create(field.MessageType) is { } defaults)
+                field.Accessor.SetValue(response, defaults);
     }
 
     /// <summary>

@@ -49,6 +49,10 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public IEnumerable<TItem> Data { get => Items; set => Items = value; }
 
+        /// <summary>Same as Items.</summary>
+        [Parameter]
+        public IEnumerable<TItem> ValuesList { get => Items; set => Items = value; }
+
         /// <summary>
         /// Отображение шаблона значения
         /// </summary>
@@ -156,6 +160,8 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         /// Ширина поля
         /// </summary>
         [Parameter] public string Width { get; set; } = "100%";
+        /// <summary>Width of the open list; accepted only, the list is as wide as the box.</summary>
+        [Parameter] public string PopoverWidth { get; set; } = string.Empty;
 
         /// <summary>
         /// Размер комбо-бокса при отображении

@@ -53,6 +53,10 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         [Parameter]
         public IEnumerable<TItem> Items { get; set; } = Enumerable.Empty<TItem>();
 
+        /// <summary>Same as Items.</summary>
+        [Parameter]
+        public IEnumerable<TItem> Data { get => Items; set => Items = value; }
+
         /// <summary>
         /// The default text.
         /// </summary>
@@ -94,6 +98,14 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         /// </summary>
         [Parameter]
         public EventCallback<List<TValue>> ValuesChanged { get; set; }
+
+        /// <summary>Same as ValuesChanged.</summary>
+        [Parameter]
+        public EventCallback<List<TValue>> ValueChanged { get => ValuesChanged; set => ValuesChanged = value; }
+
+        /// <summary>Same as Values.</summary>
+        [Parameter]
+        public List<TValue> Value { get => Values; set => Values = value; }
 
         #endregion
 

@@ -164,6 +164,13 @@ namespace Zenrinia.Spa.Views.Bases.Controls
         public System.Linq.Expressions.Expression<Func<TValue>> ValidationFor { get => Validate; set => Validate = value; }
 
         /// <summary>
+        /// Set by @bind-Value (and by callers that pass the bound field). Only accepted: validation messages follow
+        /// Validate, because a ValidationMessage outside an EditForm would throw.
+        /// </summary>
+        [Parameter]
+        public System.Linq.Expressions.Expression<Func<TValue>>? ValueExpression { get; set; }
+
+        /// <summary>
         /// Assosciated value for the combo.
         /// </summary>
         private TValue _value;

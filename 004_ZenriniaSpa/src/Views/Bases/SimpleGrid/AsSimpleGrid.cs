@@ -437,6 +437,7 @@ namespace Zenrinia.Spa.Views.Bases.SimpleGrid
                 __builder.CloseElement();
             }
             __builder.CloseElement();
+            __builder.CloseElement();
         }
     }
 
