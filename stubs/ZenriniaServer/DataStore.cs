@@ -50,7 +50,7 @@ public sealed class DataStore
             {
                 try
                 {
-                    store.Store(parser.Parse(item.GetRawText(), descriptor));
+                    store.Store(parser.Parse(item.GetRawText(), descriptor), keepId: true);
                 }
                 catch (InvalidProtocolBufferException e)
                 {
@@ -78,15 +78,18 @@ public sealed class DataStore
             return Items(type).Where(o => Matches(o, filters)).Select(Clone).ToList();
     }
 
-    /// <summary>Stores a copy of the DTO (with a new id when its id is 0) in place of the one with its key.</summary>
-    public IMessage Store(IMessage dto)
+    /// <summary>
+    /// Stores a copy of the DTO (with a new id when its id is 0, except from the seed, whose ids are kept: the employees
+    /// tree's root has id 0) in place of the one with its key.
+    /// </summary>
+    public IMessage Store(IMessage dto, bool keepId = false)
     {
         var stored = Clone(dto);
         var keys = KeyFields(stored.Descriptor);
         lock (_lock)
         {
             var items = Items(stored.Descriptor);
-            if (keys is [{ Name: var name } idField] && name.Equals("id", StringComparison.OrdinalIgnoreCase)
+            if (!keepId && keys is [{ Name: var name } idField] && name.Equals("id", StringComparison.OrdinalIgnoreCase)
                 && ReadNumber(stored, idField) == 0)
                 Write(stored, name, items.Select(o => ReadNumber(o, idField) ?? 0).DefaultIfEmpty(0).Max() + 1);
             var index = items.FindIndex(o => keys.All(key => ReadNumber(o, key) == ReadNumber(stored, key)));

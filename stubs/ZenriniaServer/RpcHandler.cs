@@ -134,7 +134,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         if (request is null)
             return;
-        var saved = DtosIn(request).Select(store.Store).ToList();
+        var saved = DtosIn(request).Select(o => store.Store(o)).ToList();
         if (IsStoredDto(response.Descriptor) && saved.FirstOrDefault(o => o.Descriptor == response.Descriptor) is { } itself)
             response.MergeFrom(itself.ToByteString());
         foreach (var field in MessageFieldsOf(response.Descriptor))

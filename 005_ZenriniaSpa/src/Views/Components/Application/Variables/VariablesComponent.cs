@@ -92,6 +92,7 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
     protected override async Task OnInitializedAsync()
     {
         await ViewModel.LoadDataFromStateAsync();
+        _loadDataInGrid = true;
     }
 
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)

@@ -69,8 +69,9 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
     {
     // RunAsync returns the failure instead of throwing, so a null result means InitAsync
     // completed.
-    await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
-      async () => await ViewModel.LoadDataFromStateAsync());
+    if (await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+      async () => await ViewModel.LoadDataFromStateAsync()) is null)
+      this._loadDataInGrid = true;
     }
 
   // ======================================================================================================

@@ -82,7 +82,8 @@ public sealed class ClockingCausalsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await base.OnInitializedAsync();
+        await ViewModel.LoadDataFromStateAsync();
+        _loadDataInGrid = true;
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)

@@ -97,7 +97,7 @@ public sealed partial class ReclassificationSchemasComponent : ComponentBase, ID
 
     protected override async Task OnInitializedAsync()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        _loadDataInGrid = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync) is null;
     }
 
     #endregion

@@ -90,6 +90,11 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles {
             ViewModel.DataChanged += HandleViewModelDataChanged;
         }
 
+        protected override async Task OnInitializedAsync() {
+            await ViewModel.LoadDataFromStateAsync();
+            _loadDataInGrid = true;
+        }
+
         #endregion
 
         #region Métodos privados

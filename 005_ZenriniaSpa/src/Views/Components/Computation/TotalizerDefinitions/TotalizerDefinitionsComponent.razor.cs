@@ -54,6 +54,12 @@ public sealed class TotalizerDefinitionsComponent : ComponentBase, IDisposable
         ViewModel.DataChanged += HandleViewModelDataChanged;
     }
 
+    protected override async Task OnInitializedAsync()
+    {
+        await ViewModel.LoadDataFromStateAsync();
+        _loadDataInGrid = true;
+    }
+
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)
     {
         if (args.Field == null)

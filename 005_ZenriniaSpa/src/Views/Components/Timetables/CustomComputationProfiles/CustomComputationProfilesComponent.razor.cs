@@ -70,6 +70,12 @@ public sealed class CustomComputationProfilesComponent : ComponentBase, IDisposa
 		ViewModel.DataChanged += HandleViewModelDataChanged;
 	}
 
+	protected override async Task OnInitializedAsync()
+	{
+		await ViewModel.LoadDataFromStateAsync();
+		_loadDataInGrid = true;
+	}
+
 	private void HandleCommandButtonClicked(GridBaseCommandArgs args)
 	{
 		// Any exception thrown by a command goes to RunAndCatch, so a failing lookup or delete
