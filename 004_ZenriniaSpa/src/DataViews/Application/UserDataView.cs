@@ -1,4 +1,4 @@
-using Gallerio.Zenrinia.DomainModel.SysZenrinia;
+using Gallerio.Zenrinia.DomainModel.Application;
 
 namespace Zenrinia.Spa.DataViews.Application;
 

@@ -42,10 +42,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayModels
         private AccessDayModelEditDialog          EditDialog { get; set; }
 
         /// <summary>
-        /// Set by nothing shown here, so the first-load path in OnAfterRenderAsync runs only once
-        /// something else sets it to true.
+        /// Makes the grid set up and load only once, on the first render that reaches here, since
+        /// JsGrid is only bound after rendering.
         /// </summary>
-        private bool _loadDataInGrid;
+        private bool _loadDataInGrid = true;
 
         #endregion
 

@@ -16,10 +16,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessWeekModels;
 public sealed class AccessWeekModelsComponent : ComponentBase, IDisposable
 {
     /// <summary>
-    /// Never set to true in this class, so OnAfterRenderAsync only sets up the grid when something
-    /// else raises it. Data changes still reach the grid through HandleViewModelDataChanged.
+    /// Makes the grid set up and load only once, on the first render that reaches here, since
+    /// JsGrid is only bound after rendering. Later data changes reach the grid through HandleViewModelDataChanged.
     /// </summary>
-    private bool _loadDataInGrid;
+    private bool _loadDataInGrid = true;
 
     [Inject]
     private ApplicationStateFacadeService ApplicationStateFacade { get; set; }

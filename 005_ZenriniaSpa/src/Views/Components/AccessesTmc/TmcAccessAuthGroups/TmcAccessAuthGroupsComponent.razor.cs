@@ -20,10 +20,10 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
         #region Fields
 
         /// <summary>
-        /// Set by nothing in this class, so the grid setup and first data load in
-        /// OnAfterRenderAsync run only once something sets it to true.
+        /// Makes the grid setup and first data load in OnAfterRenderAsync run only once, on the
+        /// first render, since JsGrid is only bound after rendering.
         /// </summary>
-        private bool _loadDataInGrid;
+        private bool _loadDataInGrid = true;
 
         #endregion
 

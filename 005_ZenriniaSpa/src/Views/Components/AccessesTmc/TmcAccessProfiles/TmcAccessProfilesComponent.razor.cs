@@ -12,7 +12,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessProfiles;
 
 public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
 {
-    private bool _loadDataInGrid;
+    private bool _loadDataInGrid = true;
 
     [Inject] private IAppCommonsService AppCommons { get; set; } = null!;
     [Inject] private TmcAccessProfilesComponentViewModel ViewModel { get; set; } = null!;
@@ -22,8 +22,8 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
     #region ComponentBase methods
 
     /// <summary>
-    /// The flag is only ever cleared in this component, so this grid setup happens only when
-    /// _loadDataInGrid has been set to true.
+    /// The flag starts true and is cleared here, so this grid setup happens once, on the first
+    /// render, when JsGrid is bound.
     /// </summary>
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
