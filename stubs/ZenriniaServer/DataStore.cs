@@ -10,17 +10,24 @@ namespace ZenriniaServer;
 
 /// <summary>
 /// The stored DTOs. A DTO type is keyed by its "id" field, or where it has none by its "idSomething" fields (one
-/// stored per company, say); a type with neither is not stored.
+/// stored per company, say). A DTO is kept with the context of the request that saved it (the request's own id and
+/// period fields that the DTO lacks: the idCompany of a company's print settings, the year and month of a month's
+/// planning), which is part of its key where it has no "id" field, and which queries filter by as by its fields.
+/// A DTO with neither key fields nor context is not stored.
 /// </summary>
 public sealed class DataStore
 {
     /// <summary>The seed file's entry that is not a DTO: user id to password.</summary>
     public const string PasswordsKey = "UserPasswords";
 
-    private readonly object _lock = new();
-    private readonly Dictionary<string, List<IMessage>> _items = new(StringComparer.Ordinal);
-    private readonly Dictionary<long, string> _passwords = new();
+    /// <summary>Request fields besides the id fields that tell what a request is about.</summary>
+    private static readonly string[] PeriodNames = ["year", "month"];
 
+    private sealed record Entry(IMessage Dto, IReadOnlyDictionary<string, long> Context);
+
+    private readonly object _lock = new();
+    private readonly Dictionary<string, List<Entry>> _items = new(StringComparer.Ordinal);
+    private readonly Dictionary<long, string> _passwords = new();
     /// <summary>
     /// Reads the seed: an object whose keys are DTO message names, each holding an array of DTOs in protobuf JSON,
     /// plus <see cref="PasswordsKey"/>. Entries of messages the gRPC assembly does not hold (yet) are skipped.
@@ -68,35 +75,71 @@ public sealed class DataStore
             return _passwords.GetValueOrDefault(idUser);
     }
 
+    public void SetPassword(long idUser, string password)
+    {
+        lock (_lock)
+            _passwords[idUser] = password;
+    }
+
     public static bool IsStorable(MessageDescriptor type) => KeyFields(type).Count > 0;
 
-    /// <summary>Copies of the stored DTOs of that type that match the request's id fields.</summary>
+    /// <summary>
+    /// A DTO kept by the context of its request alone: named …Dto, with no key fields and no stored DTO inside
+    /// (print settings); a message holding stored DTOs is a container of them, not a record.
+    /// </summary>
+    public static bool IsKeptByContext(MessageDescriptor type) =>
+        type.Name.EndsWith("Dto") && !IsStorable(type) && !MessageFieldsOf(type).Any(o => IsStorable(o.MessageType));
+
+    /// <summary>The request's non-zero id fields and period fields (year, month), by name.</summary>
+    public static IReadOnlyDictionary<string, long> ContextOf(IMessage? request)
+    {
+        var context = new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
+        if (request is null)
+            return context;
+        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => IsContextName(o.Name)))
+            if (ReadNumber(request, field) is long value and not 0)
+                context[field.Name] = value;
+        return context;
+    }
+
+    /// <summary>Copies of the stored DTOs of that type that match the request's id and period fields.</summary>
     public IReadOnlyList<IMessage> Query(MessageDescriptor type, IMessage? request)
     {
         var filters = FiltersFor(request, type);
+        var context = ContextOf(request).Where(o => DtoField(type, o.Key) is null).ToList();
         lock (_lock)
-            return Items(type).Where(o => Matches(o, filters)).Select(Clone).ToList();
+            return Items(type).Where(o => Matches(o.Dto, filters) && InContext(o, context)).Select(o => Clone(o.Dto)).ToList();
     }
 
     /// <summary>
     /// Stores a copy of the DTO (with a new id when its id is 0, except from the seed, whose ids are kept: the employees
     /// tree's root has id 0) in place of the one with its key.
     /// </summary>
-    public IMessage Store(IMessage dto, bool keepId = false)
+    /// <summary>
+    /// Stores a copy of the DTO, with the request context's fields that it lacks (with a new id when its id is 0 or
+    /// a client's temporary negative one, except from the seed, whose ids are kept: the employees tree's root has
+    /// id 0), in place of the one with its key.
+    /// </summary>
+    public IMessage Store(IMessage dto, IReadOnlyDictionary<string, long>? context = null, bool keepId = false)
     {
         var stored = Clone(dto);
         var keys = KeyFields(stored.Descriptor);
+        var kept = (context ?? new Dictionary<string, long>()).Where(o => DtoField(stored.Descriptor, o.Key) is null)
+            .ToDictionary(o => o.Key, o => o.Value, StringComparer.OrdinalIgnoreCase);
+        var idField = IdField(stored.Descriptor);
+        if (keys.Count == 0 && kept.Count == 0)
+            return stored;
         lock (_lock)
         {
             var items = Items(stored.Descriptor);
-            if (!keepId && keys is [{ Name: var name } idField] && name.Equals("id", StringComparison.OrdinalIgnoreCase)
-                && ReadNumber(stored, idField) == 0)
-                Write(stored, name, items.Select(o => ReadNumber(o, idField) ?? 0).DefaultIfEmpty(0).Max() + 1);
-            var index = items.FindIndex(o => keys.All(key => ReadNumber(o, key) == ReadNumber(stored, key)));
+            if (!keepId && idField is not null && ReadNumber(stored, idField) <= 0)
+                Write(stored, idField.Name, items.Select(o => ReadNumber(o.Dto, idField) ?? 0).DefaultIfEmpty(0).Max() + 1);
+            var index = items.FindIndex(o => keys.All(key => ReadNumber(o.Dto, key) == ReadNumber(stored, key))
+                                             && (idField is not null || SameContext(o.Context, kept)));
             if (index >= 0)
-                items[index] = stored;
+                items[index] = new Entry(stored, kept);
             else
-                items.Add(stored);
+                items.Add(new Entry(stored, kept));
         }
 
         return Clone(stored);
@@ -107,7 +150,7 @@ public sealed class DataStore
     {
         var keys = KeyFields(dto.Descriptor);
         lock (_lock)
-            return Items(dto.Descriptor).RemoveAll(o => keys.All(key => ReadNumber(o, key) == ReadNumber(dto, key)));
+            return Items(dto.Descriptor).RemoveAll(o => keys.All(key => ReadNumber(o.Dto, key) == ReadNumber(dto, key)));
     }
 
     /// <summary>Removes the DTOs of that type matching the request's id fields; nothing where no id field applies.</summary>
@@ -117,15 +160,46 @@ public sealed class DataStore
         if (filters.Count == 0)
             return 0;
         lock (_lock)
-            return Items(type).RemoveAll(o => Matches(o, filters));
+            return Items(type).RemoveAll(o => Matches(o.Dto, filters));
     }
 
-    private List<IMessage> Items(MessageDescriptor type)
+    /// <summary>Removes the DTOs of that type for which the predicate holds.</summary>
+    public int Remove(MessageDescriptor type, Func<IMessage, bool> predicate)
+    {
+        lock (_lock)
+            return Items(type).RemoveAll(o => predicate(o.Dto));
+    }
+
+    /// <summary>The DTO's field that an "idX" field of a request or another DTO names (its own "idX", or "id" of XDto).</summary>
+    public static FieldDescriptor? DtoField(MessageDescriptor type, string name)
+    {
+        if (Find(type, name) is { IsRepeated: false } same && IsWholeNumber(same))
+            return same;
+        var entity = type.Name.EndsWith("Dto") ? type.Name[..^3] : type.Name;
+        return name.Equals("id" + entity, StringComparison.OrdinalIgnoreCase) ? Find(type, "id") : null;
+    }
+
+    /// <summary>The DTO's own "id" field, if it has one.</summary>
+    public static FieldDescriptor? IdField(MessageDescriptor type) =>
+        KeyFields(type) is [{ Name: var name } field] && name.Equals("id", StringComparison.OrdinalIgnoreCase) ? field : null;
+
+    private List<Entry> Items(MessageDescriptor type)
     {
         if (!_items.TryGetValue(type.FullName, out var items))
             _items[type.FullName] = items = [];
         return items;
     }
+
+    private static bool IsContextName(string name) =>
+        (IsIdName(name) && !name.Equals("id", StringComparison.OrdinalIgnoreCase))
+        || PeriodNames.Contains(name, StringComparer.OrdinalIgnoreCase);
+
+    private static bool SameContext(IReadOnlyDictionary<string, long> a, IReadOnlyDictionary<string, long> b) =>
+        a.Count == b.Count && a.All(o => b.TryGetValue(o.Key, out var value) && value == o.Value);
+
+    /// <summary>A DTO kept without a context field the request names passes; one kept with another value does not.</summary>
+    private static bool InContext(Entry entry, List<KeyValuePair<string, long>> context) =>
+        context.All(o => !entry.Context.TryGetValue(o.Key, out var value) || value == o.Value);
 
     private static IReadOnlyList<FieldDescriptor> KeyFields(MessageDescriptor type)
     {
@@ -143,7 +217,7 @@ public sealed class DataStore
         var filters = new List<(FieldDescriptor, HashSet<long>)>();
         if (request is null)
             return filters;
-        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name)))
+        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name) || IsContextName(o.Name)))
         {
             var values = field.IsRepeated
                 ? ReadNumbers(request, field).ToHashSet()
@@ -154,14 +228,6 @@ public sealed class DataStore
         }
 
         return filters;
-    }
-
-    private static FieldDescriptor? DtoField(MessageDescriptor type, string name)
-    {
-        if (Find(type, name) is { IsRepeated: false } same && IsWholeNumber(same))
-            return same;
-        var entity = type.Name.EndsWith("Dto") ? type.Name[..^3] : type.Name;
-        return name.Equals("id" + entity, StringComparison.OrdinalIgnoreCase) ? Find(type, "id") : null;
     }
 
     private static bool Matches(IMessage dto, List<(FieldDescriptor Field, HashSet<long> Values)> filters) =>
@@ -177,6 +243,6 @@ public sealed class DataStore
         _ => false
     };
 
-    private static string Singular(string name) =>
+    public static string Singular(string name) =>
         name.EndsWith("ies") ? name[..^3] + "y" : name.EndsWith('s') ? name[..^1] : name;
 }

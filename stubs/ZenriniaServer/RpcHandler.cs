@@ -10,18 +10,23 @@ using static ZenriniaServer.MessageFields;
 namespace ZenriniaServer;
 
 /// <summary>
-/// <c>Get…</c>/<c>Search…</c> fill the response's DTO fields with the stored DTOs of their type that match the
-/// request's non-zero id fields (a repeated field gets all, a single one the first; a settings DTO with no id its
-/// defaults); <c>GetCurrentUser…</c> answers
-/// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c> and <c>Update…</c> store the request's DTOs
-/// (a new id when it is 0) and return them; <c>Delete…</c> removes. Auth signs in, App encrypts, decrypts and tells
-/// the time, the licence service refuses (every flag false). Anything else gets an empty response. Every call but
-/// sign-in and the session-restore decrypt needs a valid token.
+/// <c>Get…</c>/<c>Search…</c> fill the response's DTO fields, and those of the messages that hold DTOs, with the
+/// stored DTOs of their type that match the request's non-zero id and period fields (a repeated field gets all, a
+/// single one the first, else a new record carrying the request's id fields); <c>GetCurrentUser…</c> answers
+/// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c>, <c>Update…</c> and <c>Assign…</c> store what
+/// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> removes. Auth signs in, App
+/// encrypts, decrypts, tells the time and renews a password, the licence service refuses (every flag false).
+/// Anything else gets an empty response. Every unset single message field of an answer is an empty message. Every
+/// call but sign-in, password renewal (which checks the old password) and the session-restore decrypt needs a
+/// valid token.
 /// </summary>
 public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCatalogue catalogue)
 {
     private static readonly string[] QueryPrefixes = ["Get", "Search"];
-    private static readonly string[] StorePrefixes = ["Save", "Add", "Create", "Update"];
+    private static readonly string[] StorePrefixes = ["Save", "Add", "Create", "Update", "Assign"];
+
+    /// <summary>The end of a request's id list naming records to remove (idVariablesValiditiesToDelete).</summary>
+    private const string ToDelete = "ToDelete";
 
     public byte[] Handle(ServiceMethod method, byte[] requestBytes, ServerCallContext context)
     {
@@ -32,13 +37,14 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             return [];
 
         Answer(method, request, response, session);
+        FillWithEmpty(response, 3);
         return response.ToByteArray();
     }
 
     private static bool IsAuth(ServiceMethod method) => method.ServiceName.StartsWith("Auth", StringComparison.Ordinal);
 
     private static bool IsOpen(ServiceMethod method) =>
-        (IsAuth(method) && method.Name is "GetToken" or "GetFastToken") || method.Name == "ServerDecrypt";
+        (IsAuth(method) && method.Name is "GetToken" or "GetFastToken") || method.Name is "ServerDecrypt" or "RenewUserPassword";
 
     private static bool IsLicence(ServiceMethod method) =>
         method.ServiceName.Contains("License", StringComparison.OrdinalIgnoreCase)
@@ -47,10 +53,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     private void Answer(ServiceMethod method, IMessage? request, IMessage response, Session? session)
     {
         if (IsLicence(method))
-        {
-            FillWithEmpty(response, 3);
             return;
-        }
 
         switch (method.Name)
         {
@@ -75,6 +78,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             case "GetZenriniaTime":
                 WriteTime(response, DateTime.UtcNow);
                 return;
+            case "RenewUserPassword":
+                var renewed = tokens.RenewPassword(Text(request, "username"), Text(request, "oldPassword"),
+                    Text(request, "newPassword"));
+                Write(response, "success", renewed);
+                Write(response, "authenticationFailed", !renewed);
+                return;
         }
 
         if (method.Name.StartsWith("GetCurrentUser", StringComparison.Ordinal))
@@ -82,7 +91,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         else if (QueryPrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
             AnswerQuery(request, response);
         else if (StorePrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
-            AnswerStore(request, response);
+            AnswerStore(method, request, response);
         else if (method.Name.StartsWith("Delete", StringComparison.Ordinal))
             AnswerDelete(method, request);
     }
@@ -91,14 +100,42 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         if (IsStoredDto(response.Descriptor) && store.Query(response.Descriptor, request).FirstOrDefault() is { } dto)
             response.MergeFrom(dto.ToByteString());
-        foreach (var field in MessageFieldsOf(response.Descriptor).Where(o => DataStore.IsStorable(o.MessageType)))
-            WriteMessages(response, field, store.Query(field.MessageType, request));
-        // Settings and options (a DTO with no id to store it by) come back with their defaults.
-        foreach (var field in MessageFieldsOf(response.Descriptor).Where(o =>
-                     !o.IsRepeated && o.MessageType.Name.EndsWith("Dto") && !DataStore.IsStorable(o.MessageType)))
-            if (field.Accessor.GetValue(response) is null && Create(field.MessageType) is { } defaults)
-                field.Accessor.SetValue(response, defaults);
+        FillFromStore(request, response, 3);
     }
+
+    /// <summary>
+    /// Fills the message's DTO fields from the store (a single one with no match gets a new record carrying the
+    /// request's id fields), and the DTO fields of the single messages that hold DTOs (GetTimetableData's
+    /// timetableData), a few levels deep.
+    /// </summary>
+    private void FillFromStore(IMessage? request, IMessage message, int depth)
+    {
+        foreach (var field in MessageFieldsOf(message.Descriptor))
+        {
+            if (IsRecord(field.MessageType))
+            {
+                var found = store.Query(field.MessageType, request);
+                WriteMessages(message, field, found.Count > 0 || field.IsRepeated ? found : [NewRecord(field.MessageType, request)]);
+            }
+            else if (!field.IsRepeated && depth > 0 && Create(field.MessageType) is { } holder)
+            {
+                field.Accessor.SetValue(message, holder);
+                FillFromStore(request, holder, depth - 1);
+            }
+        }
+    }
+
+    /// <summary>A record not stored yet: empty, with the request's id and period fields that it has.</summary>
+    private static IMessage NewRecord(MessageDescriptor type, IMessage? request)
+    {
+        var record = Create(type)!;
+        foreach (var (name, value) in DataStore.ContextOf(request))
+            Write(record, name, value);
+        FillWithEmpty(record, 2);
+        return record;
+    }
+
+    private static bool IsRecord(MessageDescriptor type) => DataStore.IsStorable(type) || DataStore.IsKeptByContext(type);
 
     /// <summary>
     /// The token's user for UserDto fields; other DTOs by the user's id field of their name (idDomain...); a repeated
@@ -130,11 +167,85 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                     Find(o.Descriptor, "idDomain") is null || ReadId(o, "idDomain") == session.IdDomain));
     }
 
-    private void AnswerStore(IMessage? request, IMessage response)
+    /// <summary>
+    /// Stores the records the request carries, in its own fields and in messages that hold them, with the request's
+    /// id and period fields as their context. A single record is stored once per value of a request's id list that
+    /// it leaves unset (idEmployees: one course per employee). A list whose records name a single record's type
+    /// (idTimetable of TimetableDto) is that record's child list: stored under its id, in place of the list stored
+    /// before. A list sent with a fromDate and toDate replaces the records of its type stored for that period.
+    /// The client's temporary negative ids get new ids, also where another record of the request names them.
+    /// An "idXsToDelete" list removes those XDtos. A request carrying ids only (idEmployee, idClockingTerminals)
+    /// stores the set of links of the record the method names.
+    /// </summary>
+    private void AnswerStore(ServiceMethod method, IMessage? request, IMessage response)
     {
         if (request is null)
             return;
-        var saved = DtosIn(request).Select(o => store.Store(o)).ToList();
+        var context = DataStore.ContextOf(request);
+        var singles = new List<IMessage>();
+        var lists = new List<IMessage>();
+        CarriedRecords(request, singles, lists);
+        var newIds = new Dictionary<long, long>();
+        var saved = new List<IMessage>();
+
+        IMessage Save(IMessage dto)
+        {
+            foreach (var field in dto.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name) && o.Name != "id"))
+                if (ReadNumber(dto, field) is < 0 and var temporary && newIds.TryGetValue(temporary, out var id))
+                    Write(dto, field.Name, id);
+            var stored = store.Store(dto, context);
+            if (DataStore.IdField(dto.Descriptor) is { } idField && ReadNumber(dto, idField) is < 0 and var old)
+                newIds[old] = ReadId(stored, idField.Name);
+            saved.Add(stored);
+            return stored;
+        }
+
+        var parents = new List<IMessage>();
+        foreach (var single in singles)
+        foreach (var copy in Assigned(request, single))
+            parents.Add(Save(copy));
+
+        foreach (var group in lists.GroupBy(o => o.Descriptor.FullName))
+        {
+            var type = group.First().Descriptor;
+            var linked = parents.Select(o => (Parent: o, Link: Find(type, "id" + Entity(o.Descriptor))))
+                .Where(o => o.Link is { IsRepeated: false }).ToList();
+            if (linked.Count == 0)
+            {
+                RemovePeriod(request, type, context);
+                foreach (var item in group)
+                    Save(item);
+                continue;
+            }
+
+            foreach (var (parent, link) in linked)
+            {
+                var idParent = ReadId(parent, "id");
+                store.Remove(type, o => ReadNumber(o, link!) == idParent);
+                foreach (var item in group)
+                {
+                    var child = Clone(item);
+                    Write(child, link!.Name, idParent);
+                    if (linked.Count > 1)
+                        Write(child, "id", 0L);
+                    Save(child);
+                }
+            }
+        }
+
+        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => o.IsRepeated && IsIdName(o.Name)))
+        {
+            var ids = ReadNumbers(request, field).ToHashSet();
+            if (field.Name.EndsWith(ToDelete, StringComparison.Ordinal))
+            {
+                if (catalogue.Messages.TryGetValue(DataStore.Singular(field.Name[2..^ToDelete.Length]) + "Dto", out var type)
+                    && DataStore.IdField(type) is { } idField)
+                    store.Remove(type, o => ReadNumber(o, idField) is long id && ids.Contains(id));
+            }
+            else if (singles.Count == 0 && lists.Count == 0)
+                SaveLinks(method, field, ids, context);
+        }
+
         if (IsStoredDto(response.Descriptor) && saved.FirstOrDefault(o => o.Descriptor == response.Descriptor) is { } itself)
             response.MergeFrom(itself.ToByteString());
         foreach (var field in MessageFieldsOf(response.Descriptor))
@@ -143,7 +254,90 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             Write(response, "id", ReadId(saved[0], "id"));
     }
 
-    /// <summary>Removes the request's DTOs, else the DTOs named by the method (DeleteX: XDto) matching its id fields.</summary>
+    /// <summary>
+    /// The records a message carries: stored DTO types (and DTOs kept by context) as singles or lists, looked for
+    /// inside the other messages it holds.
+    /// </summary>
+    private static void CarriedRecords(IMessage message, List<IMessage> singles, List<IMessage> lists)
+    {
+        foreach (var field in MessageFieldsOf(message.Descriptor))
+        {
+            var value = field.Accessor.GetValue(message);
+            var items = field.IsRepeated ? ((System.Collections.IEnumerable)value).Cast<IMessage>().ToList()
+                : value is IMessage item ? [item] : [];
+            if (IsRecord(field.MessageType))
+                (field.IsRepeated ? lists : singles).AddRange(items);
+            else
+                foreach (var holder in items)
+                    CarriedRecords(holder, singles, lists);
+        }
+    }
+
+    /// <summary>The record once per value of a request's id list "idXs" whose "idX" it leaves unset, else itself.</summary>
+    private static IEnumerable<IMessage> Assigned(IMessage request, IMessage record)
+    {
+        foreach (var list in request.Descriptor.Fields.InDeclarationOrder().Where(o =>
+                     o.IsRepeated && IsIdName(o.Name) && !o.Name.EndsWith(ToDelete, StringComparison.Ordinal)))
+        {
+            if (Find(record.Descriptor, DataStore.Singular(list.Name)) is not { IsRepeated: false } field
+                || ReadNumber(record, field) is not (null or 0))
+                continue;
+            var copies = ReadNumbers(request, list).Select(id =>
+            {
+                var copy = Clone(record);
+                Write(copy, field.Name, id);
+                return copy;
+            }).ToList();
+            if (copies.Count > 0)
+                return copies;
+        }
+
+        return [record];
+    }
+
+    /// <summary>
+    /// Before a list sent with a fromDate and toDate is stored: removes the records of its type in the request's
+    /// context whose first time falls in those days.
+    /// </summary>
+    private void RemovePeriod(IMessage request, MessageDescriptor type, IReadOnlyDictionary<string, long> context)
+    {
+        if (ReadTime(request, Find(request.Descriptor, "fromDate")) is not { } from
+            || ReadTime(request, Find(request.Descriptor, "toDate")) is not { } to
+            || type.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
+                && o.MessageType.FullName == Timestamp.Descriptor.FullName) is not { } timeField)
+            return;
+        var owners = context.Select(o => (Field: DataStore.DtoField(type, o.Key), o.Value)).Where(o => o.Field is not null).ToList();
+        store.Remove(type, o => owners.All(owner => ReadNumber(o, owner.Field!) == owner.Value)
+                                && ReadTime(o, timeField) is { } time && time.Date >= from.Date && time.Date <= to.Date);
+    }
+
+    /// <summary>
+    /// An ids-only save: the DTO the method names holds one record per link (EmployeeClockingTerminalDto: idEmployee,
+    /// idClockingTerminal); those of the request's single ids are replaced by one per value of its id list.
+    /// </summary>
+    private void SaveLinks(ServiceMethod method, FieldDescriptor list, HashSet<long> ids, IReadOnlyDictionary<string, long> context)
+    {
+        var linkName = DataStore.Singular(list.Name);
+        var type = NamedTypes(method).FirstOrDefault(o => Find(o, linkName) is { IsRepeated: false } && context.Keys.Any(name => Find(o, name) is not null));
+        if (type is null)
+            return;
+        var owners = context.Where(o => Find(type, o.Key) is not null).ToList();
+        store.Remove(type, o => owners.All(owner => ReadId(o, owner.Key) == owner.Value));
+        foreach (var id in ids)
+        {
+            var link = Create(type)!;
+            foreach (var (name, value) in owners)
+                Write(link, name, value);
+            Write(link, linkName, id);
+            store.Store(link, context);
+        }
+    }
+
+    /// <summary>
+    /// Removes the request's DTOs, else the DTOs named by the method (DeleteX: XDto), else those that the service's
+    /// queries list where they list one type (DeleteUserTask: the tasks of GetCompanyUserTasks), matching its id
+    /// fields.
+    /// </summary>
     private void AnswerDelete(ServiceMethod method, IMessage? request)
     {
         if (request is null)
@@ -154,12 +348,35 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         if (dtos.Count > 0)
             return;
 
-        var entity = method.Name["Delete".Length..];
-        string[] names = [entity + "Dto", (entity.EndsWith("ies") ? entity[..^3] + "y" : entity.TrimEnd('s')) + "Dto"];
+        var types = NamedTypes(method).ToList();
+        if (types.Count == 0)
+        {
+            var listed = catalogue.Methods.Where(o => o.ServiceName == method.ServiceName
+                                                      && QueryPrefixes.Any(prefix => o.Name.StartsWith(prefix, StringComparison.Ordinal)))
+                .SelectMany(o => MessageFieldsOf(o.Output)).Where(o => DataStore.IsStorable(o.MessageType))
+                .Select(o => o.MessageType).DistinctBy(o => o.FullName).ToList();
+            if (listed.Count == 1)
+                types = listed;
+        }
+
+        foreach (var type in types)
+            store.Remove(type, request);
+    }
+
+    /// <summary>The DTO types that a method's name gives after its verb (DeleteX, SaveXs: XDto).</summary>
+    private IEnumerable<MessageDescriptor> NamedTypes(ServiceMethod method)
+    {
+        var entity = method.Name[(1 + method.Name.Skip(1).TakeWhile(char.IsLower).Count())..];
+        string[] names = [entity + "Dto", DataStore.Singular(entity) + "Dto"];
         foreach (var name in names.Distinct())
             if (catalogue.Messages.TryGetValue(name, out var type))
-                store.Remove(type, request);
+                yield return type;
     }
+
+    private static string Entity(MessageDescriptor type) => type.Name.EndsWith("Dto") ? type.Name[..^3] : type.Name;
+
+    private static DateTime? ReadTime(IMessage message, FieldDescriptor? field) =>
+        field is not null && field.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime() : null;
 
     /// <summary>The storable DTOs a request carries, single or repeated.</summary>
     private static IEnumerable<IMessage> DtosIn(IMessage request)
@@ -205,21 +422,19 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             field.Accessor.SetValue(response, Timestamp.FromDateTime(utc));
     }
 
-    /// <summary>Sets every unset single message field to an empty message (all flags false), a few levels deep.</summary>
+    /// <summary>
+    /// Sets every unset single message field to an empty message (all flags false), and so on inside those, a few
+    /// levels deep; messages already set are left as they are.
+    /// </summary>
     private static void FillWithEmpty(IMessage message, int depth)
     {
         if (depth == 0)
             return;
         foreach (var field in MessageFieldsOf(message.Descriptor).Where(o => !o.IsRepeated))
         {
-            if (field.Accessor.GetValue(message) is not IMessage value)
-            {
-                value = Create(field.MessageType);
-                if (value is null)
-                    continue;
-                field.Accessor.SetValue(message, value);
-            }
-
+            if (field.Accessor.GetValue(message) is IMessage || Create(field.MessageType) is not { } value)
+                continue;
+            field.Accessor.SetValue(message, value);
             FillWithEmpty(value, depth - 1);
         }
     }

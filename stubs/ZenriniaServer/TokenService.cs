@@ -59,6 +59,31 @@ public sealed class TokenService
         return (Issue(user), ReadBool(user, "changePasswordRequired"));
     }
 
+    /// <summary>
+    /// Renews the password of a "user@domain" whose old password is right, and clears its changePasswordRequired;
+    /// false where user or old password is wrong.
+    /// </summary>
+    public bool RenewPassword(string fullUserName, string oldPassword, string newPassword)
+    {
+        var at = fullUserName.IndexOf('@');
+        Session session;
+        try
+        {
+            session = SignIn(at < 0 ? string.Empty : fullUserName[(at + 1)..], at < 0 ? fullUserName : fullUserName[..at],
+                string.Empty, oldPassword).Session;
+        }
+        catch (RpcException)
+        {
+            return false;
+        }
+
+        var user = UserOf(session)!;
+        _store.SetPassword(ReadId(user, "id"), newPassword);
+        Write(user, "changePasswordRequired", false);
+        _store.Store(user);
+        return true;
+    }
+
     public Session Issue(IMessage user) =>
         new(ReadId(user, "id"), ReadId(user, "idDomain"), DateTime.UtcNow.Add(_tokenLifetime));
 
