@@ -28,6 +28,7 @@ public sealed class DataStore
     private readonly object _lock = new();
     private readonly Dictionary<string, List<Entry>> _items = new(StringComparer.Ordinal);
     private readonly Dictionary<long, string> _passwords = new();
+    private readonly Dictionary<string, long> _reservedIds = new(StringComparer.Ordinal);
     /// <summary>
     /// Reads the seed: an object whose keys are DTO message names, each holding an array of DTOs in protobuf JSON,
     /// plus <see cref="PasswordsKey"/>. Entries of messages the gRPC assembly does not hold (yet) are skipped.
@@ -133,7 +134,7 @@ public sealed class DataStore
         {
             var items = Items(stored.Descriptor);
             if (!keepId && idField is not null && ReadNumber(stored, idField) <= 0)
-                Write(stored, idField.Name, items.Select(o => ReadNumber(o.Dto, idField) ?? 0).DefaultIfEmpty(0).Max() + 1);
+                Write(stored, idField.Name, NextId(stored.Descriptor, idField));
             var index = items.FindIndex(o => keys.All(key => ReadNumber(o.Dto, key) == ReadNumber(stored, key))
                                              && (idField is not null || SameContext(o.Context, kept)));
             if (index >= 0)
@@ -169,6 +170,17 @@ public sealed class DataStore
         lock (_lock)
             return Items(type).RemoveAll(o => predicate(o.Dto));
     }
+
+    /// <summary>A new id of that type for a record stored later under it (a document reserved for an upload).</summary>
+    public long ReserveId(MessageDescriptor type)
+    {
+        lock (_lock)
+            return _reservedIds[type.FullName] = NextId(type, IdField(type)!);
+    }
+
+    private long NextId(MessageDescriptor type, FieldDescriptor idField) =>
+        Math.Max(Items(type).Select(o => ReadNumber(o.Dto, idField) ?? 0).DefaultIfEmpty(0).Max(),
+            _reservedIds.GetValueOrDefault(type.FullName)) + 1;
 
     /// <summary>The DTO's field that an "idX" field of a request or another DTO names (its own "idX", or "id" of XDto).</summary>
     public static FieldDescriptor? DtoField(MessageDescriptor type, string name)
@@ -209,29 +221,45 @@ public sealed class DataStore
     }
 
     /// <summary>
-    /// The request's non-zero id fields that the DTO has too: "idX" filters the DTO's "idX", or its "id" where the
-    /// DTO is XDto; a repeated "idXs" filters the same way by any of its values.
+    /// The request's non-zero id and period fields that the DTO has too: "idX" filters the DTO's "idX", or its "id"
+    /// where the DTO is XDto; a repeated "idXs" filters the same way by any of its values. A non-empty text or
+    /// non-zero choice (enum) field filters the DTO's field of the same name and kind (storeKey, targetType).
     /// </summary>
-    private static List<(FieldDescriptor Field, HashSet<long> Values)> FiltersFor(IMessage? request, MessageDescriptor type)
+    private static List<(FieldDescriptor Field, HashSet<object> Values)> FiltersFor(IMessage? request, MessageDescriptor type)
     {
-        var filters = new List<(FieldDescriptor, HashSet<long>)>();
+        var filters = new List<(FieldDescriptor, HashSet<object>)>();
         if (request is null)
             return filters;
-        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name) || IsContextName(o.Name)))
+        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => !o.IsMap))
         {
-            var values = field.IsRepeated
-                ? ReadNumbers(request, field).ToHashSet()
-                : ReadNumber(request, field) is long value and not 0 ? [value] : [];
-            var target = DtoField(type, field.IsRepeated ? Singular(field.Name) : field.Name);
-            if (values.Count > 0 && target is not null)
-                filters.Add((target, values));
+            if (IsIdName(field.Name) || IsContextName(field.Name))
+            {
+                var values = field.IsRepeated
+                    ? ReadNumbers(request, field).Cast<object>().ToHashSet()
+                    : ReadNumber(request, field) is long value and not 0 ? [value] : [];
+                var target = DtoField(type, field.IsRepeated ? Singular(field.Name) : field.Name);
+                if (values.Count > 0 && target is not null)
+                    filters.Add((target, values));
+            }
+            else if (field is { IsRepeated: false, FieldType: FieldType.String or FieldType.Enum }
+                     && Find(type, field.Name) is { IsRepeated: false } same && same.FieldType == field.FieldType
+                     && ValueOf(request, field) is { } value && value is not "" and not 0L)
+                filters.Add((same, [value]));
         }
 
         return filters;
     }
 
-    private static bool Matches(IMessage dto, List<(FieldDescriptor Field, HashSet<long> Values)> filters) =>
-        filters.All(o => ReadNumber(dto, o.Field) is long value && o.Values.Contains(value));
+    private static bool Matches(IMessage dto, List<(FieldDescriptor Field, HashSet<object> Values)> filters) =>
+        filters.All(o => ValueOf(dto, o.Field) is { } value && o.Values.Contains(value));
+
+    /// <summary>A whole number (also a choice) as a long, a text as itself; null for other kinds or an unset wrapper.</summary>
+    private static object? ValueOf(IMessage message, FieldDescriptor field) => field.FieldType switch
+    {
+        FieldType.String => field.Accessor.GetValue(message),
+        FieldType.Enum => Convert.ToInt64(field.Accessor.GetValue(message)),
+        _ => ReadNumber(message, field)
+    };
 
     private static bool IsWholeNumber(FieldDescriptor field) => field.FieldType switch
     {

@@ -20,7 +20,7 @@ namespace ZenriniaServer;
 /// call but sign-in, password renewal (which checks the old password) and the session-restore decrypt needs a
 /// valid token.
 /// </summary>
-public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCatalogue catalogue)
+public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCatalogue catalogue, UploadedFiles files)
 {
     private static readonly string[] QueryPrefixes = ["Get", "Search"];
     private static readonly string[] StorePrefixes = ["Save", "Add", "Create", "Update", "Assign"];
@@ -36,7 +36,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         if (response is null)
             return [];
 
-        Answer(method, request, response, session);
+        Answer(method, request, response, session, context);
         FillWithEmpty(response, 3);
         return response.ToByteArray();
     }
@@ -50,7 +50,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         method.ServiceName.Contains("License", StringComparison.OrdinalIgnoreCase)
         || method.ServiceName.Contains("Licence", StringComparison.OrdinalIgnoreCase);
 
-    private void Answer(ServiceMethod method, IMessage? request, IMessage response, Session? session)
+    private void Answer(ServiceMethod method, IMessage? request, IMessage response, Session? session, ServerCallContext context)
     {
         if (IsLicence(method))
             return;
@@ -86,7 +86,14 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 return;
         }
 
-        if (method.Name.StartsWith("GetCurrentUser", StringComparison.Ordinal))
+        if (request is not null && method.Name.EndsWith("UploadData", StringComparison.Ordinal))
+            AnswerUploadData(request, response, context.GetHttpContext().Request);
+        else if (request is not null && method.Name.StartsWith("Confirm", StringComparison.Ordinal)
+                 && method.Name.EndsWith("Upload", StringComparison.Ordinal))
+            AnswerConfirmUpload(request);
+        else if (method.Name.Contains("DownloadUrl", StringComparison.Ordinal))
+            AnswerDownloadUrl(request, response, context.GetHttpContext().Request);
+        else if (method.Name.StartsWith("GetCurrentUser", StringComparison.Ordinal))
             AnswerCurrentUser(response, session!);
         else if (QueryPrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
             AnswerQuery(request, response);
@@ -117,13 +124,44 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 var found = store.Query(field.MessageType, request);
                 WriteMessages(message, field, found.Count > 0 || field.IsRepeated ? found : [NewRecord(field.MessageType, request)]);
             }
+            else if (MainRecordField(field.MessageType) is { } main)
+            {
+                var records = store.Query(main.MessageType, request);
+                if (!field.IsRepeated && records.Count == 0)
+                    records = [NewRecord(main.MessageType, request)];
+                WriteMessages(message, field, records.Take(field.IsRepeated ? records.Count : 1).Select(o => HolderOf(field.MessageType, o)));
+            }
             else if (!field.IsRepeated && depth > 0 && Create(field.MessageType) is { } holder)
             {
                 field.Accessor.SetValue(message, holder);
                 FillFromStore(request, holder, depth - 1);
             }
         }
+
+        // A message about one record (DocumentSearchResultDto): the record, its lists linked to it by their
+        // "idX", and the file kept for it as the record of a file (its attachment).
+        IMessage HolderOf(MessageDescriptor type, IMessage record)
+        {
+            var holder = Create(type)!;
+            var id = ReadId(record, "id");
+            foreach (var part in MessageFieldsOf(holder.Descriptor).Where(o => IsRecord(o.MessageType)))
+                if (part.MessageType.FullName == record.Descriptor.FullName && !part.IsRepeated)
+                    part.Accessor.SetValue(holder, record);
+                else if (part.IsRepeated && Find(part.MessageType, "id" + Entity(record.Descriptor)) is { IsRepeated: false } link)
+                    WriteMessages(holder, part, store.Query(part.MessageType, null).Where(o => ReadNumber(o, link) == id));
+                else if (!part.IsRepeated && files.Find(FileKey(record.Descriptor, id)) is { } file)
+                    part.Accessor.SetValue(holder, FileRecord(part.MessageType, null, file.FileName, file.Content.Length,
+                        FileKey(record.Descriptor, id)));
+            return holder;
+        }
     }
+
+    /// <summary>The first field of a message that is about one record: that single record (DocumentDataDto's document).</summary>
+    private static FieldDescriptor? MainRecordField(MessageDescriptor type) =>
+        IsRecord(type) || type.Fields.InDeclarationOrder().FirstOrDefault() is not { FieldType: FieldType.Message, IsRepeated: false } first
+                       || !DataStore.IsStorable(first.MessageType) || DataStore.IdField(first.MessageType) is null
+            ? null
+            : first;
 
     /// <summary>A record not stored yet: empty, with the request's id and period fields that it has.</summary>
     private static IMessage NewRecord(MessageDescriptor type, IMessage? request)
@@ -362,6 +400,131 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         foreach (var type in types)
             store.Remove(type, request);
     }
+
+    /// <summary>
+    /// <c>…UploadData</c>: the upload address on this server (as the app reached it) and one entry per file the request
+    /// lists: its name, the header "key" the file is posted with, and what the file will be: the record of the file
+    /// (attachmentCandidate, saved by the client once the file is posted) or the id of a record reserved for it
+    /// (idDocumentReserved: the document that <see cref="AnswerConfirmUpload"/> stores).
+    /// </summary>
+    private void AnswerUploadData(IMessage request, IMessage response, HttpRequest http)
+    {
+        var holder = response;
+        if (Find(response.Descriptor, "postUri") is null)
+        {
+            if (MessageFieldsOf(response.Descriptor).FirstOrDefault(o => !o.IsRepeated && Find(o.MessageType, "postUri") is not null)
+                is not { } field)
+                return;
+            holder = Create(field.MessageType)!;
+            field.Accessor.SetValue(response, holder);
+        }
+
+        Write(holder, "postUri", $"{AddressOf(http)}{UploadedFiles.Path}");
+        if (MessageFieldsOf(holder.Descriptor).FirstOrDefault(o => o.IsRepeated) is not { } entries
+            || MessageFieldsOf(request.Descriptor).FirstOrDefault(o => o.IsRepeated) is not { } requested)
+            return;
+        foreach (var file in ((System.Collections.IEnumerable)requested.Accessor.GetValue(request)).Cast<IMessage>())
+        {
+            var name = ReadString(file, "fileName") ?? ReadString(file, "name") ?? string.Empty;
+            var size = file.Descriptor.Fields.InDeclarationOrder().Select(o => ReadNumber(file, o)).FirstOrDefault(o => o is not null) ?? 0;
+            var entry = Create(entries.MessageType)!;
+            var key = Guid.NewGuid().ToString("N");
+            foreach (var field in entry.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name) && o.Name.EndsWith("Reserved")))
+                if (catalogue.Messages.TryGetValue(field.Name[2..^"Reserved".Length] + "Dto", out var type) && DataStore.IdField(type) is not null)
+                {
+                    var id = store.ReserveId(type);
+                    Write(entry, field.Name, id);
+                    key = FileKey(type, id);
+                }
+
+            foreach (var field in entry.Descriptor.Fields.InDeclarationOrder())
+                if (field.IsMap)
+                    ((System.Collections.IDictionary)field.Accessor.GetValue(entry))[UploadedFiles.KeyName] = key;
+                else if (field is { FieldType: FieldType.String, IsRepeated: false })
+                    Write(entry, field.Name, name);
+                else if (field is { FieldType: FieldType.Message, IsRepeated: false } && IsRecord(field.MessageType))
+                    field.Accessor.SetValue(entry, FileRecord(field.MessageType, request, name, size, key));
+            WriteMessages(holder, entries, [entry]);
+        }
+    }
+
+    /// <summary>
+    /// <c>Confirm…Upload</c>: stores, for each id of the request's id list whose file was posted (idDocuments), the
+    /// record reserved for it with the request's id fields it has (idCompany, idDocumentCategory) and the year and
+    /// month it came in.
+    /// </summary>
+    private void AnswerConfirmUpload(IMessage request)
+    {
+        var context = DataStore.ContextOf(request);
+        foreach (var list in request.Descriptor.Fields.InDeclarationOrder().Where(o => o.IsRepeated && IsIdName(o.Name)))
+        {
+            if (!catalogue.Messages.TryGetValue(DataStore.Singular(list.Name[2..]) + "Dto", out var type) || DataStore.IdField(type) is null)
+                continue;
+            foreach (var id in ReadNumbers(request, list).Where(o => files.Find(FileKey(type, o)) is not null))
+            {
+                var record = NewRecord(type, request);
+                Write(record, "id", id);
+                Write(record, "year", DateTime.Today.Year);
+                Write(record, "month", DateTime.Today.Month);
+                store.Store(record, context);
+            }
+        }
+    }
+
+    /// <summary>
+    /// <c>…DownloadUrl…</c>: the download address of the file kept for the record the request's "idX" names
+    /// (idDocument), else of the stored record of a file (storageFileName) that matches the request's ids and texts;
+    /// empty where none.
+    /// </summary>
+    private void AnswerDownloadUrl(IMessage? request, IMessage response, HttpRequest http)
+    {
+        if (request is null)
+            return;
+        string? key = null;
+        foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name) && o.Name.Length > 2))
+            if (catalogue.Messages.TryGetValue(field.Name[2..] + "Dto", out var type)
+                && files.Find(FileKey(type, ReadId(request, field.Name))) is not null)
+                key = FileKey(type, ReadId(request, field.Name));
+        if (DataStore.ContextOf(request).Count == 0)
+            return;
+        key ??= catalogue.Messages.Values.Where(o => IsRecord(o) && Find(o, "storageFileName") is not null)
+            .SelectMany(o => store.Query(o, request)).Select(o => ReadString(o, "storageFileName"))
+            .FirstOrDefault(o => o is not null && files.Find(o) is not null);
+        if (key is not null)
+            WriteFirstString(response, $"{AddressOf(http)}{UploadedFiles.Path}/{Uri.EscapeDataString(key)}");
+    }
+
+    /// <summary>
+    /// The record of a file (AttachmentDto): the request's id fields, and its text and choice fields whose names end
+    /// with the record's (attachmentStoreKey: storeKey, targetType), the file's name, extension and size, the key it
+    /// is kept under as its storage name, and the time.
+    /// </summary>
+    private static IMessage FileRecord(MessageDescriptor type, IMessage? request, string name, long size, string key)
+    {
+        var record = NewRecord(type, request);
+        foreach (var field in request?.Descriptor.Fields.InDeclarationOrder() ?? [])
+            if (field is { IsRepeated: false, FieldType: FieldType.String or FieldType.Enum }
+                && type.Fields.InDeclarationOrder().FirstOrDefault(o => o.FieldType == field.FieldType && !o.IsRepeated
+                    && field.Name.EndsWith(o.Name, StringComparison.OrdinalIgnoreCase)) is { } same)
+                same.Accessor.SetValue(record, field.Accessor.GetValue(request));
+        Write(record, "name", name);
+        Write(record, "sourceFileName", name);
+        Write(record, "extension", Path.GetExtension(name));
+        Write(record, "size", size);
+        Write(record, "storageFileName", key);
+        Write(record, "created", DateTime.UtcNow);
+        return record;
+    }
+
+    /// <summary>
+    /// This server's address as the app reached it: the call's Origin (the app's page, which this server hosts), else
+    /// the address the call came in at.
+    /// </summary>
+    private static string AddressOf(HttpRequest http) =>
+        http.Headers.Origin.FirstOrDefault() is { Length: > 0 } origin ? origin : $"{http.Scheme}://{http.Host}";
+
+    /// <summary>The key a file posted for a record reserved for it is kept under (Document7).</summary>
+    private static string FileKey(MessageDescriptor type, long id) => Entity(type) + id;
 
     /// <summary>The DTO types that a method's name gives after its verb (DeleteX, SaveXs: XDto).</summary>
     private IEnumerable<MessageDescriptor> NamedTypes(ServiceMethod method)

@@ -33,6 +33,7 @@ public static class ZenriniaServerHost
             DataStore.Load(seedPath, catalogue, services.GetRequiredService<ILogger<DataStore>>()));
         builder.Services.AddDataProtection();
         builder.Services.AddSingleton<TokenService>();
+        builder.Services.AddSingleton<UploadedFiles>();
         builder.Services.AddSingleton<RpcHandler>();
         builder.Services.AddGrpc(options => options.EnableDetailedErrors = true);
         builder.Services.TryAddEnumerable(ServiceDescriptor
@@ -48,6 +49,7 @@ public static class ZenriniaServerHost
         app.UseRouting();
         app.UseGrpcWeb(new GrpcWebOptions { DefaultEnabled = true });
         app.MapGrpcService<DynamicGrpcService>();
+        app.Services.GetRequiredService<UploadedFiles>().Map(app);
         app.MapFallbackToFile("index.html");
         return app;
     }
