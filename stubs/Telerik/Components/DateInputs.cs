@@ -21,6 +21,8 @@ public abstract class TelerikDateInputBase<TValue> : TelerikInputBase<TValue>
     protected static string InputTypeFor(string? format, string fallback)
     {
         if (string.IsNullOrEmpty(format)) return fallback;
+        // A one-letter format is a standard one ("t", "D", "g"): its pattern tells what it shows.
+        if (format.Length == 1) format = CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(format[0])[0];
         var hasDate = format.IndexOfAny(new[] { 'd', 'M', 'y' }) >= 0;
         var hasTime = format.IndexOfAny(new[] { 'H', 'h', 'm' }) >= 0;
         return hasDate && hasTime ? "datetime-local" : hasTime ? "time" : "date";

@@ -135,6 +135,16 @@ public class TelerikNumericTextBox<TValue> : TelerikInputBase<TValue>
     [Parameter] public bool Arrows { get; set; } = true;
 
     private bool _editing;
+    // Min, Max and Step bind only when the caller gives them: unset, a number type's holds 0, which is no bound.
+    private bool _hasMin, _hasMax, _hasStep;
+
+    public override Task SetParametersAsync(ParameterView parameters)
+    {
+        _hasMin = parameters.TryGetValue<object>(nameof(Min), out var min) && min != null;
+        _hasMax = parameters.TryGetValue<object>(nameof(Max), out var max) && max != null;
+        _hasStep = parameters.TryGetValue<object>(nameof(Step), out var step) && step != null;
+        return base.SetParametersAsync(parameters);
+    }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
@@ -147,9 +157,9 @@ public class TelerikNumericTextBox<TValue> : TelerikInputBase<TValue>
         builder.AddAttribute(4, "id", Id);
         builder.AddAttribute(5, "class", CssClass("k-numerictextbox k-input"));
         builder.AddAttribute(6, "style", WidthStyle);
-        if (Min != null) builder.AddAttribute(7, "min", Convert.ToString(Min, CultureInfo.InvariantCulture));
-        if (Max != null) builder.AddAttribute(8, "max", Convert.ToString(Max, CultureInfo.InvariantCulture));
-        builder.AddAttribute(9, "step", Step != null ? Convert.ToString(Step, CultureInfo.InvariantCulture) : "any");
+        if (_hasMin) builder.AddAttribute(7, "min", Convert.ToString(Min, CultureInfo.InvariantCulture));
+        if (_hasMax) builder.AddAttribute(8, "max", Convert.ToString(Max, CultureInfo.InvariantCulture));
+        builder.AddAttribute(9, "step", _hasStep ? Convert.ToString(Step, CultureInfo.InvariantCulture) : "any");
         builder.AddAttribute(10, "disabled", !Enabled);
         builder.AddAttribute(11, "value", shown);
         builder.AddAttribute(12, "onfocus", EventCallback.Factory.Create(this, () => _editing = true));
@@ -177,8 +187,8 @@ public class TelerikNumericTextBox<TValue> : TelerikInputBase<TValue>
             return Value;
         }
         // Min and Max may be the type's extremes (double.MaxValue), so they are compared as doubles.
-        if (Min != null && (double)number < Convert.ToDouble(Min, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Min, CultureInfo.InvariantCulture);
-        if (Max != null && (double)number > Convert.ToDouble(Max, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Max, CultureInfo.InvariantCulture);
+        if (_hasMin && (double)number < Convert.ToDouble(Min, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Min, CultureInfo.InvariantCulture);
+        if (_hasMax && (double)number > Convert.ToDouble(Max, CultureInfo.InvariantCulture)) number = Convert.ToDecimal(Max, CultureInfo.InvariantCulture);
         if (Decimals.HasValue) number = Math.Round(number, Decimals.Value);
         if (target == typeof(int) || target == typeof(long) || target == typeof(short) || target == typeof(byte)) number = Math.Round(number);
         try
