@@ -65,6 +65,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealCategories
       {
         await ViewModel.LoadDataFromStateAsync();
       });
+      _loadDataInGrid = errors == null;
     }
 
     /// <inheritdoc />

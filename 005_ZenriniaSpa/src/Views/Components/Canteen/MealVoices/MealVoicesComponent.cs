@@ -4,6 +4,7 @@ using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 
@@ -44,6 +45,12 @@ public sealed partial class MealVoicesComponent : IDisposable
         ViewModel.Init();
         // Grid updates from view-model changes go through this handler; Dispose detaches it.
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
+        _loadDataInGrid = exception == null;
     }
 
     private void HandleButtonCommandClicked(GridBaseCommandArgs args)

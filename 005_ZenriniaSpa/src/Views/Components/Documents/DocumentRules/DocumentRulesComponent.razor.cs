@@ -9,6 +9,7 @@ using Gallerio.Zenrinia.Metadata;
 
 using Zenrinia.Spa.DataViews.Docs;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit;
@@ -20,9 +21,8 @@ public sealed partial class DocumentRulesComponent : ComponentBase, IDisposable
     #region Atributos privados
 
     /// <summary>
-    /// Never set to true in this class, so the grid is set up and filled in OnAfterRenderAsync only
-    /// if something else sets it; it is reset before the await so a render during setup does not
-    /// repeat it.
+    /// Set once the first load succeeds, so the grid is set up and filled in OnAfterRenderAsync; it
+    /// is reset before the await so a render during setup does not repeat it.
     /// </summary>
     private bool _loadDataInGrid;
 
@@ -68,6 +68,12 @@ public sealed partial class DocumentRulesComponent : ComponentBase, IDisposable
         // Subscribed here and removed in Dispose, otherwise the shared view model would keep
         // calling into a disposed component.
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        _loadDataInGrid = exception == null;
     }
 
     #endregion

@@ -6,6 +6,7 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 
 namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 
@@ -36,8 +37,8 @@ public sealed class PlanningConfigurationsComponent : ComponentBase, IDisposable
     #region ** Manejadores de Eventos y Métodos Asíncronos **
 
     /// <summary>
-    /// Nothing in this class sets this flag. When it is set, it is reset before awaiting setup so
-    /// that overlapping renders run setup only once.
+    /// Set once the first load succeeds. It is reset before awaiting setup so that overlapping
+    /// renders run setup only once.
     /// </summary>
     private bool _loadDataInGrid = false;
 
@@ -63,6 +64,12 @@ public sealed class PlanningConfigurationsComponent : ComponentBase, IDisposable
         this.ViewModel.Init();
 
         this.ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        var error = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, this.ViewModel.LoadDataFromStateAsync);
+        _loadDataInGrid = error == null;
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)

@@ -37,9 +37,8 @@ public sealed class PlanningPositionsComponent: ComponentBase, IDisposable
     #region ** Manejadores de Eventos y Métodos Asíncronos **
 
     /// <summary>
-    /// Nothing in this class sets this flag, so the block below only runs if it is raised from
-    /// elsewhere. It is cleared before the await so a re-render during setup does not start a
-    /// second setup.
+    /// Set once the first load succeeds. It is cleared before the await so a re-render during
+    /// setup does not start a second setup.
     /// </summary>
     private bool _loadDataInGrid = false;
 
@@ -66,6 +65,12 @@ public sealed class PlanningPositionsComponent: ComponentBase, IDisposable
         this.ViewModel.Init();
 
         this.ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        var error = await this.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, this.ViewModel.LoadDataFromStateAsync);
+        _loadDataInGrid = error == null;
     }
 
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)

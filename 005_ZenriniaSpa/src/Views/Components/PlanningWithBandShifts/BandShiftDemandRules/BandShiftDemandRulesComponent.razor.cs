@@ -56,6 +56,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
         {
             try
             {
+                await ViewModel.InitAsync();
                 _loadDataInGrid = true;
             }
             catch (Exception ex)

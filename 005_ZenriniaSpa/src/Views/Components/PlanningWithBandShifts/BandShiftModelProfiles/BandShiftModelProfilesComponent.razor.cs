@@ -6,6 +6,7 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Gallerio.Zenrinia.Metadata;
 using Services.Application;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Util;
 using Views.Bases.Grid;
 using Views.Bases.JsGrid;
@@ -13,8 +14,8 @@ using Views.Bases.JsGrid;
 public sealed partial class BandShiftModelProfilesComponent : ComponentBase, IDisposable
 {
     /// <summary>
-    /// Set only elsewhere; while false, OnAfterRenderAsync never sets up the grid or pushes data to
-    /// it.
+    /// Set once the first load succeeds; while false, OnAfterRenderAsync never sets up the grid or
+    /// pushes data to it.
     /// </summary>
     private bool _loadDataInGrid;
     [Inject] private ILogger<BandShiftModelProfilesComponent> Logger { get; set; }
@@ -46,6 +47,8 @@ public sealed partial class BandShiftModelProfilesComponent : ComponentBase, IDi
 
     protected override async Task OnInitializedAsync()
     {
+        var exception = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, this.ViewModel.InitAsync);
+        this._loadDataInGrid = exception == null;
     }
 
     private void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)

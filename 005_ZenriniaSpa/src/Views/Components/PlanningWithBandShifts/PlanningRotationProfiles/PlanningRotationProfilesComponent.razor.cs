@@ -51,6 +51,7 @@ public sealed partial class PlanningRotationProfilesComponent : ComponentBase, I
     protected override async Task OnInitializedAsync()
     {
         await ViewModel.LoadDataFromStateAsync();
+        _loadDataInGrid = true;
     }
 
     #region Event handlers

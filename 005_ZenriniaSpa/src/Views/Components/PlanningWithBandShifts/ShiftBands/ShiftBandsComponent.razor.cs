@@ -57,6 +57,7 @@ public sealed partial class ShiftBandsComponent : IDisposable
     protected override async Task OnInitializedAsync()
     {
         await ViewModel.LoadDataFromStateAsync();
+        _loadDataInGrid = true;
     }
 
     #endregion
