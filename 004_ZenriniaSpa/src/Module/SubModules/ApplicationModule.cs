@@ -155,6 +155,9 @@ namespace Zenrinia.Spa.Module.SubModules
             services.AddTransient<IValidator<NoteEditDialogModel>, NoteEditDialogModelValidator>();
             services.AddTransient<IValidator<PasswordEditDialogModel>, PasswordEditDialogModelValidator>();
             services.AddTransient<IValidator<TimeQuantityDialogModel>, TimeQuantityDialogModelValidator>();
+            services.AddTransient<IValidator<SimpleClosingDateEditDialogModel>, SimpleClosingDateEditDialogModelValidator>();
+            services.AddTransient<IValidator<Views.Components.Dialogs.SetLockingDate.SetLockingDateDialogModel>,
+                Views.Components.Dialogs.SetLockingDate.SetLockingDateDialogModelValidator>();
         }
     }
 }

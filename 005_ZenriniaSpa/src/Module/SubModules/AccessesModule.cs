@@ -37,6 +37,10 @@ internal class AccessesModule : IDependencyInjectionModule
 		
 		services.AddTransient<IValidator<AssignedWeekModelEditDialogModel>, AssignedWeekModelEditDialogModelValidator>();
 		
+		services.AddTransient<IValidator<AccessClockingTerminalEditDialogModel>, AccessClockingTerminalEditDialogModelValidator>();
+		
+		services.AddTransient<IValidator<AccessWeekModelEditDialogModel>, AccessWeekModelEditDialogModelValidator>();
+		
 		#endregion
         
         #region View Models

@@ -22,6 +22,21 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 using Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies;
 using FluentValidation;
+using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Spa.Validators.Attendance.Dialogs;
+using Zenrinia.Spa.Validators.Attendance.EmployeeRequests;
+using Zenrinia.Spa.Validators.Attendance.Totalizers;
+using Zenrinia.Spa.Model.Attendance.Totalizers;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
+using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ClockingEdit;
+using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
+using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
+using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
 using Zenrinia.Spa.ViewModels.Attendance.BaseVoicesComponent;
 using Zenrinia.Spa.ViewModels.Attendance.EmployeesTotalizersComponent;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
@@ -92,6 +107,20 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddTransient<IValidator<PayExportDialogModel>, PayExportDialogModelValidator>();
         
         services.AddTransient<IValidator<AttendancesReportDialogModel>, AttendancesReportDialogModelValidator>();
+
+        // The timesheet, request and absence dialogs of the common library.
+        services.AddTransient<IValidator<AbsenceProofsCreationModel>, AbsenceProofsCreationModelValidator>();
+        services.AddTransient<IValidator<AbsencesExportDialogModel>, AbsencesExportDialogModelValidator>();
+        services.AddTransient<IValidator<AssignedTotalizerEditDialogModel>, AssignedTotalizerEditDialogModelValidator>();
+        services.AddTransient<IValidator<ClockingEditDialogModel>, ClockingEditDialogModelValidator>();
+        services.AddTransient<IValidator<CurrentResult2>, ResultEditDialogCurrentResultValidator>();
+        services.AddTransient<IValidator<ResultEditDialogModel>, ResultEditDialogModelValidator>();
+        services.AddTransient<IValidator<DayResultsEditDialogModel>, DayResultsEditDialogModelValidator>();
+        services.AddTransient<IValidator<ReplaceResultsInSelectionDialogModel>, ReplaceResultsInSelectionDialogModelValidator>();
+        services.AddTransient<IValidator<AbsenceRequestModel>, AbsenceRequestModelValidator>();
+        services.AddTransient<IValidator<CancellationRequestModel>, CancellationRequestModelValidator>();
+        services.AddTransient<IValidator<ClockingRequestModel>, ClockingRequestModelValidator>();
+        services.AddTransient<IValidator<OvertimeRequestModel>, OvertimeRequestModelValidator>();
         #endregion
         
         #region View Models

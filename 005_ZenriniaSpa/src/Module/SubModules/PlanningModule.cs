@@ -32,6 +32,8 @@ using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.P
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.RepairBandShiftAnomalies;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.ProfileEditor;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.PeriodEditor;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.Dialogs.ExportBandShiftsPlanning;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.ShiftBands;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.ShiftBands.ShiftBandEdit;
 
@@ -88,6 +90,9 @@ class PlanningModule : IDependencyInjectionModule
                 .AddTransient<IValidator<ExportPlanningDialogModel>, ExportPlanningDialogModelValidator>()
                 .AddTransient<IValidator<ExportPlanningTimeDistributionDialogModel>, ExportPlanningTimeDistributionDialogModelValidator>()
                 .AddTransient<IValidator<PlanningGenerationDialogModel>, PlanningGenerationDialogModelValidator>()
+                .AddTransient<IValidator<PlanningPositionEditDialogModel>, PlanningPositionEditDialogModelValidator>()
+                .AddTransient<IValidator<ExportBandShiftsPlanningDialogModel>, ExportBandShiftsPlanningDialogModelValidator>()
+                .AddTransient<IValidator<PlanningRotationPeriodEditDialogModel>, PlanningRotationPeriodEditDialogModelValidator>()
                 ;
 
         // Transient so every component gets its own view model, with nothing carried over from a

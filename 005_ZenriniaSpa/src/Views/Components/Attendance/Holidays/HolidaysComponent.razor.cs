@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
@@ -33,8 +34,7 @@ public sealed class HolidaysComponent : ComponentBase, IDisposable
     private HolidayEditDialog EditDialog { get; set; }
 
     /// <summary>
-    /// Stays false in the shown code, so OnAfterRenderAsync returns at once and the grid is set up
-    /// and filled only when this flag is set true.
+    /// Set true once the first load succeeds; OnAfterRenderAsync then sets up and fills the grid.
     /// </summary>
     private bool _loadDataInGrid = false;
 
@@ -57,10 +57,19 @@ public sealed class HolidaysComponent : ComponentBase, IDisposable
 
     protected override void OnInitialized()
     {
+        // The view model filters and creates holidays by this mode.
+        ViewModel.ShowHolidays = ShowHolidays;
         ViewModel.Init();
         // Unsubscribed in Dispose. Without that, the view model would keep this component alive
         // and call StateHasChanged on it after disposal.
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        // InitAsync loads the employee categories (their labels) and the holidays.
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
+        _loadDataInGrid = exception == null;
     }
 
     #endregion

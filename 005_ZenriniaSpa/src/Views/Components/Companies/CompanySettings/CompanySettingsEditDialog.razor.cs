@@ -177,8 +177,9 @@ private async Task SaveCompanyDataAsync()
     // Update data
     await CompanyRpc.SaveCompanyWithSettingsAsync(company, model.CompanySettings);
 
-    // Reset state
+    // Reset state (the company is read again from the companies cache on reopening)
     await CompanySettingsSharedState.ResetStateAsync();
+    await CompaniesState.ResetStateAsync();
 }
 
 // ------------------------------------------------------------------------

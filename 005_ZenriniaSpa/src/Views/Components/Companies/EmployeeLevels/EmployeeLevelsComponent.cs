@@ -50,7 +50,8 @@ public sealed class EmployeeLevelsComponent : ComponentBase, IDisposable {
     }
 
     protected override async Task OnInitializedAsync() {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        _loadDataInGrid = exception == null;
     }
 
     /// <summary>
