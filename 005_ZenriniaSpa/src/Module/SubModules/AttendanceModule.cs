@@ -30,6 +30,7 @@ using Zenrinia.Spa.Model.Attendance.Totalizers;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
@@ -121,6 +122,7 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddTransient<IValidator<CancellationRequestModel>, CancellationRequestModelValidator>();
         services.AddTransient<IValidator<ClockingRequestModel>, ClockingRequestModelValidator>();
         services.AddTransient<IValidator<OvertimeRequestModel>, OvertimeRequestModelValidator>();
+        services.AddTransient<IValidator<AvailabilityRequestModel>, AvailabilityRequestModelValidator>();
         #endregion
         
         #region View Models
