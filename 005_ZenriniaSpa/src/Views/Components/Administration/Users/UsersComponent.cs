@@ -18,8 +18,7 @@ namespace Zenrinia.Spa.Views.Components.Administration.Users;
 public sealed class UsersComponent : ComponentBase, IDisposable
 {
     /// <summary>
-    /// Set nowhere in this file, so the grid setup in OnAfterRenderAsync runs only if something
-    /// else raises this flag.
+    /// Set once the first load succeeds, so the next render sets the grid up and fills it.
     /// </summary>
     private bool _loadDataInGrid = false;
 
@@ -56,11 +55,15 @@ public sealed class UsersComponent : ComponentBase, IDisposable
 
     /// <summary>
     /// Errors from the initial load go to the application state facade instead of failing the
-    /// component.
+    /// component; a failed load leaves the grid unset.
     /// </summary>
-    protected override Task OnInitializedAsync() => AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
-        () => ViewModel.LoadDataFromStateAsync()
-    );
+    protected override async Task OnInitializedAsync()
+    {
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+            () => ViewModel.LoadDataFromStateAsync()
+        );
+        _loadDataInGrid = exception == null;
+    }
 
     #endregion
 

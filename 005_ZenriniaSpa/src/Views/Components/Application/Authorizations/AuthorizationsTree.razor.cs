@@ -186,7 +186,8 @@ namespace Zenrinia.Spa.Views.Components.Application.Authorizations
         private void LoadTreeNodes()
         {
             CreateTreeNodes();
-            StateHasChanged();
+            // The tree shows VisibleNodes: filled here at once, later again by the filter timer.
+            UpdateVisibleNodes();
         }
 
         private void UpdateVisibleNodes()

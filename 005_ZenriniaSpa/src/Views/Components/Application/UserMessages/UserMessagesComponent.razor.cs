@@ -4,6 +4,7 @@ using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 
@@ -43,6 +44,18 @@ namespace Zenrinia.Spa.Views.Components.Application.UserMessages
         {
             ViewModel!.Init();
             ViewModel.DataChanged += HandleViewModelDataChanged;
+        }
+
+        /// <summary>
+        /// A failed load leaves _loadDataInGrid false, so the grid is never set up or filled.
+        /// </summary>
+        protected override async Task OnInitializedAsync()
+        {
+            var exception = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+            if (exception == null)
+            {
+                _loadDataInGrid = true;
+            }
         }
 
         private void HandleCommandButtonClicked(GridBaseCommandArgs args)

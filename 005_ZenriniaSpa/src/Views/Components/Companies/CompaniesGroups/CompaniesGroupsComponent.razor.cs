@@ -6,6 +6,7 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 
@@ -16,8 +17,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
         #region Private fields
 
         /// <summary>
-        /// Nothing shown sets this flag, so the setup in OnAfterRenderAsync runs only if it is set
-        /// elsewhere.
+        /// Set once the first load succeeds, so the next render sets the grid up and fills it.
         /// </summary>
         private bool _loadDataInGrid;
         #endregion
@@ -56,6 +56,18 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
             // Unsubscribed in Dispose, otherwise the view model would keep calling this component
             // after it is gone.
             ViewModel.DataChanged += HandleViewModelDataChanged;
+        }
+
+        /// <summary>
+        /// A failed load leaves _loadDataInGrid false, so the grid is never set up or filled.
+        /// </summary>
+        protected override async Task OnInitializedAsync()
+        {
+            var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+            if (exception == null)
+            {
+                _loadDataInGrid = true;
+            }
         }
 
         #endregion

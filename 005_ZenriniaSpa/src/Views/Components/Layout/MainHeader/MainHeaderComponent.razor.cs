@@ -1,13 +1,14 @@
 using Microsoft.AspNetCore.Components;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Components.Application.Dialogs;
+using Zenrinia.Spa.Views.Components.Application.UserNotifications;
 using Zenrinia.Spa.Views.Pages;
 
 namespace Zenrinia.Spa.Views.Components.Layout.MainHeader;
 
 /// <summary>
 /// Header of the main layout: the ribbon main menu and the menu of its "zenrinia" title tab, which
-/// holds the user settings (password change) and the sign-out.
+/// holds the user's notifications, the user settings (password change) and the sign-out.
 /// </summary>
 public sealed partial class MainHeaderComponent : ComponentBase, IDisposable
 {
@@ -33,6 +34,8 @@ public sealed partial class MainHeaderComponent : ComponentBase, IDisposable
 
     private UserChangePasswordDialog? ChangePasswordDialog { get; set; }
 
+    private UserNotificationsDialog? UserNotificationsDialog { get; set; }
+
     private bool IsFileMenuVisible { get; set; }
 
     protected override void OnInitialized()
@@ -53,6 +56,12 @@ public sealed partial class MainHeaderComponent : ComponentBase, IDisposable
 
         IsFileMenuVisible = visible;
         StateHasChanged();
+    }
+
+    private void HandleUserNotificationsClicked()
+    {
+        IsFileMenuVisible = false;
+        UserNotificationsDialog?.Show();
     }
 
     private async Task HandleChangePasswordClicked()

@@ -254,6 +254,8 @@ public class TabPagesCatalogue
         // AppShell.Options
         new TabComponentMetadata("clocking-formats", MainStrings.TabPage_ClockingCustomFormats,
             typeof(Administration.ClockingCustomFormats.ClockingCustomFormatsComponent)),
+        new TabComponentMetadata("api-applications", MainStrings.TabPage_ApiApplications,
+            typeof(Application.ApiApplications.ApiApplicationsComponent)),
         
     }.ToDictionary(o => o.TabComponentId);
 

@@ -1,7 +1,11 @@
 using System.Net;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Model.Application.UserNotifications;
+using Zenrinia.Spa.Rpc.Application.UserNotifications;
+using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Buttons;
 using Zenrinia.Spa.Views.Bases.Window;
 
@@ -9,10 +13,15 @@ namespace Zenrinia.Spa.Views.Components.Application.UserNotifications.UpdateNoti
 
 /// <summary>
 /// Modal showing a notification about an update of the application or its data: its title and
-/// body, with one button that closes it. <see cref="Closed"/> is called once it is closed.
+/// body, with one button that closes it. Closing records the time it was shown, so it is not shown again, and then
+/// calls <see cref="Closed"/>.
 /// </summary>
 public sealed class UpdateNotificationDialog : ComponentBase
 {
+    [Inject] private IAppCommonsService AppCommons { get; set; } = null!;
+
+    [Inject] private IUserNotificationRpc UserNotificationRpc { get; set; } = null!;
+
     [Parameter] public Action? Closed { get; set; }
 
     private bool IsVisible { get; set; }
@@ -26,10 +35,20 @@ public sealed class UpdateNotificationDialog : ComponentBase
         StateHasChanged();
     }
 
-    private void Close()
+    private async void Close()
     {
         IsVisible = false;
         StateHasChanged();
+        // As the single notification dialog does on opening.
+        if (UtilDateTime.IsEmptyDate(NotificationInfo.Recipient.Shown))
+        {
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
+            {
+                NotificationInfo.Recipient.Shown = UtilDateTime.Now;
+                await UserNotificationRpc.SaveUserNotificationRecipientAsync(NotificationInfo.Recipient);
+            });
+        }
+
         Closed?.Invoke();
     }
 
