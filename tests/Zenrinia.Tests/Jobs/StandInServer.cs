@@ -30,6 +30,9 @@ namespace Zenrinia.Tests.Jobs
 
         public IServiceCollection ServiceCollection { get; private set; }
 
+        // What the back end holds, for what only its own computations would store (e.g. anomalies).
+        public DataStore Store => _server.Services.GetRequiredService<DataStore>();
+
         public async Task InitializeAsync()
         {
             _server = ZenriniaServerHost.Build(["--Logging:LogLevel:Default=Warning"], "http://127.0.0.1:0");
