@@ -15,6 +15,12 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.AccessesTmc
             entity.Id = dto.Id;
             entity.Name = dto.Name;
             entity.IdCompany = dto.IdCompany;
+            entity.Items = dto.Items.Select(o => new TmcAccessProfileItem
+            {
+                Id = o.Id,
+                IdTmcAccessProfile = o.IdTmcAccessProfile,
+                IdTmcAccessAuthGroup = o.IdTmcAccessAuthGroup,
+            }).ToList();
 
             return entity;
         }
@@ -27,6 +33,13 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.AccessesTmc
             dto.Id = entity.Id;
             dto.Name = entity.Name ?? string.Empty;
             dto.IdCompany = entity.IdCompany;
+            if (entity.Items != null)
+                dto.Items.AddRange(entity.Items.Select(o => new TmcAccessProfileItemDto
+                {
+                    Id = o.Id,
+                    IdTmcAccessProfile = o.IdTmcAccessProfile,
+                    IdTmcAccessAuthGroup = o.IdTmcAccessAuthGroup,
+                }));
 
             return dto;
         }

@@ -11,10 +11,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessClockingTerminals;
 public sealed partial class AccessClockingTerminalsComponent : ComponentBase, IDisposable
 {
     /// <summary>
-    /// Makes the grid set up and load only once, on the first render that reaches here, since
-    /// JsGrid is only bound after rendering.
+    /// Set once data is loaded; the grid can only be filled after render, when the JsGrid reference
+    /// exists.
     /// </summary>
-    private bool _loadDataInGrid = true;
+    private bool _loadDataInGrid;
 
     [Inject] private ApplicationStateFacadeService ApplicationStateFacade { get; set; } = null!;
     [Inject] private AccessClockingTerminalsComponentViewModel ViewModel { get; set; } = null!;
@@ -43,6 +43,11 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
     {
         ViewModel.Init();
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        _loadDataInGrid = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync) is null;
     }
 
     /// <summary>

@@ -42,10 +42,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayModels
         private AccessDayModelEditDialog          EditDialog { get; set; }
 
         /// <summary>
-        /// Makes the grid set up and load only once, on the first render that reaches here, since
-        /// JsGrid is only bound after rendering.
+        /// Set once data is loaded; the grid can only be filled after render, when the JsGrid reference
+        /// exists.
         /// </summary>
-        private bool _loadDataInGrid = true;
+        private bool _loadDataInGrid;
 
         #endregion
 
@@ -78,6 +78,11 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayModels
             // Unsubscribed in Dispose. Without that, the view model would keep calling into a
             // disposed component.
             ViewModel.DataChanged += HandleViewModelDataChanged;
+        }
+
+        protected override async Task OnInitializedAsync()
+        {
+            _loadDataInGrid = await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync) is null;
         }
 
         #endregion

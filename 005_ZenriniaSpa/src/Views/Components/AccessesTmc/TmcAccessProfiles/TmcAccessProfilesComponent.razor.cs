@@ -5,6 +5,7 @@ using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.DataViews.AccessesTmc;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 
@@ -12,7 +13,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessProfiles;
 
 public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
 {
-    private bool _loadDataInGrid = true;
+    private bool _loadDataInGrid;
 
     [Inject] private IAppCommonsService AppCommons { get; set; } = null!;
     [Inject] private TmcAccessProfilesComponentViewModel ViewModel { get; set; } = null!;
@@ -22,8 +23,8 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
     #region ComponentBase methods
 
     /// <summary>
-    /// The flag starts true and is cleared here, so this grid setup happens once, on the first
-    /// render, when JsGrid is bound.
+    /// The flag is set once the data is loaded and cleared here, so this grid setup happens once, on
+    /// the first render after that, when JsGrid is bound.
     /// </summary>
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
@@ -46,6 +47,11 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
     {
         ViewModel.Init();
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        _loadDataInGrid = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync) is null;
     }
 
     #endregion

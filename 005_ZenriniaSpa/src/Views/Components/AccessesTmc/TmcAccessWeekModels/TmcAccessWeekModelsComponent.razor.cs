@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.AccessesTmc;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
@@ -13,10 +14,10 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels;
 public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDisposable
 {
     /// <summary>
-    /// Makes the grid set up and load only once, on the first render that reaches here, since
-    /// JsGrid is only bound after rendering.
+    /// Set once data is loaded; the grid can only be filled after render, when the JsGrid reference
+    /// exists.
     /// </summary>
-    private bool _loadDataInGrid = true;
+    private bool _loadDataInGrid;
 
     [Inject] private IAppCommonsService AppCommons { get; set; } = null!;
     [Inject] private TmcAccessWeekModelsComponentViewModel ViewModel { get; set; } = null!;
@@ -45,6 +46,11 @@ public sealed partial class TmcAccessWeekModelsComponent : ComponentBase, IDispo
     {
         ViewModel.Init();
         ViewModel.DataChanged += HandleViewModelDataChanged;
+    }
+
+    protected override async Task OnInitializedAsync()
+    {
+        _loadDataInGrid = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync) is null;
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)

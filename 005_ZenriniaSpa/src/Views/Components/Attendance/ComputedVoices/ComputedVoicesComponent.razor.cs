@@ -60,7 +60,7 @@ public sealed partial class ComputedVoicesComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        this._loadDataInGrid = true;
+        this._loadDataInGrid = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, this.ViewModel.LoadDataFromStateAsync) is null;
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)
