@@ -1,0 +1,193 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Gallerio.Zenrinia.DomainModel.Accesses;
+using Gallerio.Zenrinia.DomainModel.AccessesTmc;
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Xunit;
+using Zenrinia.Spa.DataViews.Accesses;
+using Zenrinia.Spa.DataViews.AccessesTmc;
+using Zenrinia.Spa.Rpc.Reporting.AccessesReport;
+using Zenrinia.Spa.Rpc.Reporting.AccessesReport.Data;
+using Zenrinia.Spa.Services.Application;
+using Zenrinia.Spa.State.Accesses;
+using Zenrinia.Spa.State.AccessesTmc;
+using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.Views.Components.Accesses.AccessClockingTerminals;
+using Zenrinia.Spa.Views.Components.Accesses.AccessConfigurations;
+using Zenrinia.Spa.Views.Components.Accesses.AccessDayModels;
+using Zenrinia.Spa.Views.Components.Accesses.AccessProfiles;
+using Zenrinia.Spa.Views.Components.Accesses.AccessWeekModels;
+using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups;
+using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessProfiles;
+using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels;
+using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels.TmcAccessWeekModelEdit;
+
+namespace Zenrinia.Tests.Jobs
+{
+    // The jobs of the accesses ribbon tab, as admin on the seeded company.
+    [Collection(StandInServerCollection.Name)]
+    public class AccessesJobsTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        private async Task<IServiceProvider> SignedInAsync()
+        {
+            var services = server.Services.CreateScope().ServiceProvider;
+            await server.SignInAsync(services, "admin@demo", "admin");
+            await server.SelectCompanyAsync(services);
+            return services;
+        }
+
+        // As CompanyAccessesConfigurationEditDialog: the stored configuration, or a new one for the company the first time.
+        [Fact]
+        public async Task X1_company_access_configuration_is_kept_also_the_first_time()
+        {
+            var services = await SignedInAsync();
+            var state = services.GetRequiredService<CompanyAccessesConfigurationSharedStateService>();
+            var context = services.GetRequiredService<IApplicationContextProvider>();
+
+            var configuration = (await state.GetEntitiesAsync()).SingleOrDefault()
+                                ?? new CompanyAccessesConfiguration { IdCompany = context.IdCompany, IdDomain = context.IdDomain };
+            configuration.TmcTerminalsOnRS485 = true;
+            await state.SaveEntityAsync(configuration);
+            await state.ResetStateAsync();
+            var reopened = (await state.GetEntitiesAsync()).Single();
+            reopened.TmcTerminalsOnRS485 = false;
+            await state.SaveEntityAsync(reopened);
+            await state.ResetStateAsync();
+
+            Assert.False((await state.GetEntitiesAsync()).Single().TmcTerminalsOnRS485);
+            Assert.Equal(reopened.Id, (await state.GetEntitiesAsync()).Single().Id);
+        }
+
+        [Fact]
+        public async Task X2_access_terminals_list_screen()
+        {
+            await ListScreenJob.RunAsync<AccessClockingTerminalsComponentViewModel, ClockingTerminalsSharedStateService, AccessClockingTerminalDataView, ClockingTerminal2>(
+                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Name = text; o.TerminalId = "T" + text.Length; },
+                o => o.Name, o => new AccessClockingTerminalEditDialogModel(o));
+        }
+
+        [Fact]
+        public async Task X3_terminal_access_configurations_list_screen()
+        {
+            await ListScreenJob.RunAsync<AccessConfigurationsComponentViewModel, AccessConfigurationsSharedStateService, AccessConfigurationDataView, AccessConfiguration2>(
+                await SignedInAsync(), (o, text) => { o.Description = text; o.TerminalIds = "1,2"; },
+                o => o.Description, o => new AccessConfigurationEditDialogModel(o));
+        }
+
+        // The edit dialog opened on a stored configuration shows its texts and leaves them as they are.
+        [Fact]
+        public async Task Access_configuration_dialog_keeps_the_texts_it_shows()
+        {
+            var services = await SignedInAsync();
+            var configuration = new AccessConfiguration2 { Id = 7, Description = "Main door", RelExt = "R1", TerminalIds = "1,2" };
+            await using var renderer = new HtmlRenderer(services, services.GetRequiredService<ILoggerFactory>());
+
+            var html = await renderer.Dispatcher.InvokeAsync(async () =>
+            {
+                var page = await renderer.RenderComponentAsync<DialogHost<AccessConfigurationEditDialog>>();
+                DialogHost<AccessConfigurationEditDialog>.Dialog.Show(configuration);
+                return page.ToHtmlString();
+            });
+
+            Assert.Equal(("Main door", "R1", "1,2"), (configuration.Description, configuration.RelExt, configuration.TerminalIds));
+            Assert.Contains("value=\"Main door\"", html);
+        }
+
+        [Fact]
+        public async Task X4_day_models_list_screen()
+        {
+            await ListScreenJob.RunAsync<AccessDayModelsComponentViewModel, AccessDayModelsSharedStateService, AccessDayModelDataView, AccessDayModel2>(
+                await SignedInAsync(), (o, text) => o.Description = text,
+                o => o.Description, o => new AccessDayModelEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        [Fact]
+        public async Task X5_week_models_list_screen()
+        {
+            await ListScreenJob.RunAsync<AccessWeekModelsComponentViewModel, AccessWeekModelsSharedStateService, AccessWeekModelDataView, AccessWeekModel2>(
+                await SignedInAsync(), (o, text) => o.Description = text,
+                o => o.Description, o => new AccessWeekModelEditDialogModel(o));
+        }
+
+        [Fact]
+        public async Task X6_access_profiles_list_screen()
+        {
+            await ListScreenJob.RunAsync<AccessProfilesComponentViewModel, AccessProfilesSharedStateService, AccessProfileDataView, AccessProfile2>(
+                await SignedInAsync(), (o, text) => o.Description = text,
+                o => o.Description, o => new AccessProfileEditDialogModel(o), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        [Fact]
+        public async Task X7_tmc_week_models_list_screen()
+        {
+            await ListScreenJob.RunAsync<TmcAccessWeekModelsComponentViewModel, TmcAccessWeekModelsSharedStateService, TmcAccessWeekModelDataView, TmcAccessWeekModel>(
+                await SignedInAsync(), (o, text) => o.Name = text,
+                o => o.Name, o => new TmcAccessWeekModelEditDialogModel(o));
+        }
+
+        [Fact]
+        public async Task X8_tmc_authorisation_groups_list_screen()
+        {
+            await ListScreenJob.RunAsync<TmcAccessAuthGroupsComponentViewModel, TmcAccessAuthGroupsSharedStateService, TmcAccessAuthGroupDataView, TmcAccessAuthGroup>(
+                await SignedInAsync(), (o, text) => o.Name = text,
+                o => o.Name, o => new TmcAccessAuthGroupEditDialogModel(o));
+        }
+
+        // The profile dialog keeps the groups chosen in its slots; Edit reads them from the listed row.
+        [Fact]
+        public async Task X9_tmc_access_profiles_list_screen_keeps_the_groups()
+        {
+            var services = await SignedInAsync();
+            await ListScreenJob.RunAsync<TmcAccessProfilesComponentViewModel, TmcAccessProfilesSharedStateService, TmcAccessProfileDataView, TmcAccessProfile>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new TmcAccessProfileEditDialogModel(o));
+            var group = await services.GetRequiredService<TmcAccessAuthGroupsSharedStateService>().SaveEntityAsync(new TmcAccessAuthGroup { IdCompany = 1, Name = "Main door" });
+            var state = services.GetRequiredService<TmcAccessProfilesSharedStateService>();
+            var screen = services.GetRequiredService<TmcAccessProfilesComponentViewModel>();
+            await screen.InitAsync();
+
+            var dialog = new TmcAccessProfileEditDialogModel(screen.GetNewItemForEdit());
+            dialog.TmcAccessProfile.Name = "Staff";
+            dialog.Items.ElementAt(1).IdTmcAccessAuthGroup = group.Id;
+            dialog.TmcAccessProfile.Items = dialog.Items.Where(o => o.IdTmcAccessAuthGroup > 0).ToList();
+            var saved = await state.SaveEntityAsync(dialog.TmcAccessProfile);
+            await state.ResetStateAsync();
+            await screen.LoadDataFromStateAsync();
+
+            Assert.Equal([group.Id], screen.GetAccessProfileForEdit(saved.Id).Items.Select(o => o.IdTmcAccessAuthGroup));
+        }
+
+        // As AccessesReportDialog on OK: the period and the chosen employees go to the report, the answer names it.
+        [Fact]
+        public async Task X10_accesses_report_is_printed()
+        {
+            var services = await SignedInAsync();
+
+            var result = await services.GetRequiredService<IAccessesReportRpc>().PrintAccessesReportAsync(new PrintAccessesReportArgs
+            {
+                IdCompany = 1, FromDate = new DateTime(2026, 11, 1), ToDate = new DateTime(2026, 11, 30),
+                LimitToIdEmployees = [1, 2], IncludeStates = [AccessState2.Denied],
+            });
+
+            Assert.NotNull(result);
+        }
+    }
+
+    // The page a dialog sits on: it renders the dialog and keeps it for the screen's Show.
+    internal sealed class DialogHost<TDialog> : ComponentBase where TDialog : IComponent
+    {
+        public static TDialog Dialog { get; private set; }
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            builder.OpenComponent<TDialog>(0);
+            builder.AddComponentReferenceCapture(1, o => Dialog = (TDialog)o);
+            builder.CloseComponent();
+        }
+    }
+}
