@@ -1,4 +1,4 @@
-using Gallerio.Zenrinia.DomainModel.SysZenrinia;
+using Gallerio.Zenrinia.DomainModel.Jobs;
 
 namespace Zenrinia.Spa.DataViews.JobsAndExpenses;
 

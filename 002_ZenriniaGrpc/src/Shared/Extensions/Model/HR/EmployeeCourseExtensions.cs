@@ -51,7 +51,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.HR
             dto.IdSourceCourse = entity.IdSourceCourse;
             dto.Minutes = entity.Minutes;
             dto.Name = entity.Name;
-            dto.Remarks = entity.Remarks;
+            dto.Remarks = entity.Remarks ?? string.Empty;
             // UserDefinedExpiryDate travels unchanged next to ExpiryDate. This class never decides
             // which of the two applies.
             dto.UserDefinedExpiryDate = entity.UserDefinedExpiryDate;

@@ -53,6 +53,8 @@ public sealed class CompanyAssetsComponent : ComponentBase, IDisposable
     protected override async Task OnInitializedAsync()
     {
         await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+
+        _loadDataInGrid = true;
     }
 
     private void HandleCommandButtonClicked(GridBaseCommandArgs args)

@@ -70,6 +70,13 @@ public sealed class CoursesComponent : ComponentBase, IDisposable
         SetupFunctionMenuItems();
     }
 
+    protected override async Task OnInitializedAsync()
+    {
+        await ViewModel.LoadDataFromStateAsync();
+
+        _loadDataInGrid = true;
+    }
+
     #region EventHandlers
 
     private void HandleFunctionsButtonClicked()

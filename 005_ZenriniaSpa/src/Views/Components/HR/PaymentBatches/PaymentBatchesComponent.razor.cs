@@ -69,17 +69,15 @@ public sealed class PaymentBatchesComponent : ComponentBase, IDisposable
                 
                 case GridCommandType.Edit:
                     {
-                        // The Edit command opens the selected batch as a copy, while Info opens
-                        // the batch itself.
                         var idSelectedEntity = JsGrid!.GetSingleSelectedId();
-                        OpenEditingWindow(idSelectedEntity, forCopy: true);
+                        OpenEditingWindow(idSelectedEntity, forCopy: false);
                         return;
                     }
 
                 case GridCommandType.Copy:
                     {
                         var idSelectedEntity = JsGrid!.GetSingleSelectedId();
-                        OpenEditingWindow(idSelectedEntity, forCopy: false);
+                        OpenEditingWindow(idSelectedEntity, forCopy: true);
                         return;
                     }
 

@@ -57,6 +57,13 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
             ViewModel.DataChanged += HandleViewModelDataChanged;
         }
 
+        protected override async Task OnInitializedAsync()
+        {
+            await ViewModel.LoadDataFromStateAsync();
+
+            _loadDataInGrid = true;
+        }
+
 
 
         private void HandleCommandButtonClicked(GridBaseCommandArgs args)

@@ -37,8 +37,6 @@ namespace Zenrinia.Spa.Views.Components.HR.WorkRisks
         {
             await base.OnAfterRenderAsync(firstRender);
 
-            // Nothing shown ever sets this flag to true, so the setup and first load below run
-            // only if other code sets it.
             if (_loadDataInGrid)
             {
                 // The flag is cleared before the awaited setup, so a render that happens during
@@ -59,6 +57,13 @@ namespace Zenrinia.Spa.Views.Components.HR.WorkRisks
         {
             ViewModel.Init();
             ViewModel.DataChanged += HandleViewModelDataChanged;
+        }
+
+        protected override async Task OnInitializedAsync()
+        {
+            await ViewModel.LoadDataFromStateAsync();
+
+            _loadDataInGrid = true;
         }
 
         private void HandleCommandButtonClicked(GridBaseCommandArgs args)

@@ -58,6 +58,13 @@ public sealed partial class CustomersComponent : IDisposable
         ViewModel.DataChanged += HandleViewModelDataChanged;
     }
 
+    protected override async Task OnInitializedAsync()
+    {
+        await ViewModel.LoadDataFromStateAsync();
+
+        _loadDataInGrid = true;
+    }
+
     /// <summary>
     /// Carga los datos del módulo.
     /// </summary>

@@ -74,7 +74,7 @@ public sealed class JobTypesComponent : ComponentBase, IDisposable
     /// <inheritdoc />
     protected override async Task OnInitializedAsync()
     {
-        await base.OnInitializedAsync();
+        await ViewModel.LoadDataFromStateAsync();
 
         _loadDataInGrid = true;
     }
@@ -105,18 +105,14 @@ public sealed class JobTypesComponent : ComponentBase, IDisposable
                 switch (args.CommandType)
                 {
                     case GridCommandType.Edit:
-                        // Edit opens the dialog on a copy of the item, while EditInForm opens it
-                        // on the item returned by GetItemForEdit.
                         var idForEdit = JsGrid.GetSingleSelectedId();
-                        var itemCopyForEdit = ViewModel.GetItemAsCopy(idForEdit);
-                        OpenEditingWindow(itemCopyForEdit);
+                        OpenEditingWindow(ViewModel.GetItemForEdit(idForEdit));
 
                         break;
 
                     case GridCommandType.Copy:
-                        var idForEditInForm = JsGrid.GetSingleSelectedId();
-                        var itemForEditForm = ViewModel.GetItemForEdit(idForEditInForm);
-                        OpenEditingWindow(itemForEditForm);
+                        var idForCopy = JsGrid.GetSingleSelectedId();
+                        OpenEditingWindow(ViewModel.GetItemAsCopy(idForCopy));
 
                         break;
 
