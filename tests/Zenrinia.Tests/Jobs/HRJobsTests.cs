@@ -19,13 +19,20 @@ using Zenrinia.Spa.Rpc.HR.PaymentBatches;
 using Zenrinia.Spa.Rpc.HR.ProtectionDevices;
 using Zenrinia.Spa.Rpc.HR.SanitaryAttributes;
 using Zenrinia.Spa.Rpc.HR.WorkRisks;
+using Zenrinia.Spa.Model.HR.EmployeeHealthChecks;
+using Zenrinia.Spa.Rpc.HR.EmployeeCourses;
+using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
+using Zenrinia.Spa.Rpc.Reporting.HRReport;
 using Zenrinia.Spa.State;
+using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.ViewModels.HR;
 using Zenrinia.Spa.Views.Components.HR.CompanyAssets;
 using Zenrinia.Spa.Views.Components.HR.Courses;
 using Zenrinia.Spa.Views.Components.HR.DueDateTypes;
+using Zenrinia.Spa.Views.Components.HR.DueDatesRegister;
+using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseAssign;
 using Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories;
 using Zenrinia.Spa.Views.Components.HR.ProtectionDevices;
 using Zenrinia.Spa.Views.Components.HR.SanitaryAttributes;
@@ -197,6 +204,248 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Contains(stored, o => o.Id == edited.Id && o.Code == "LAP-1" && o.IdAssignedEmployee == 2);
             Assert.Contains(stored, o => o.Id == copy.Id && o.Name.StartsWith("Laptop "));
+        }
+        // As PaymentBatchEditDialog: Edit opens the stored batch and saves it with its items changed; Copy opens it
+        // with every id cleared, so its save adds a batch of its own.
+        [Fact]
+        public async Task H9_payment_batches_edit_changes_copy_adds()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var state = services.GetRequiredService<PaymentBatchesSharedStateService>();
+            var batch = await state.SaveEntityAsync(new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "November", PaymentDate = new DateTime(2026, 11, 1) },
+                [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1, Amount = 100 }]);
+
+            var (forEdit, items) = await state.GetEntityWithItemsAsync(batch.Id);
+            forEdit.Description = "November bonus";
+            await state.SaveEntityAsync(forEdit, items.Select(o => { o.Amount = 150; return o; }).ToArray());
+            var (forCopy, copyItems) = await state.GetEntityWithItemsAsync(batch.Id);
+            forCopy.Id = 0;
+            var copy = await state.SaveEntityAsync(forCopy, copyItems.Select(o => { o.Id = 0; o.IdPaymentBatch = 0; return o; }).ToArray());
+            var viewModel = services.GetRequiredService<PaymentBatchesComponentViewModel>();
+            await viewModel.LoadDataFromStateAsync();
+            var (edited, editedItems) = await services.GetRequiredService<IPaymentBatchRpc>().GetPaymentBatchAsync(batch.Id);
+
+            Assert.Equal("November bonus", edited.Description);
+            Assert.Equal([150m], editedItems.Select(o => o.Amount));
+            Assert.NotEqual(batch.Id, copy.Id);
+            Assert.Equal([batch.Id, copy.Id], viewModel.Data.DataItems.Where(o => o.Description == "November bonus").Select(o => o.Id));
+        }
+
+        // As DueDatesRegisterComponent: the period and the selected employees searched; a row opens its employee.
+        [Fact]
+        public async Task H10_due_dates_register_searched_and_a_row_opened()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var viewModel = services.GetRequiredService<DueDatesRegisterComponentViewModel>();
+            viewModel.Init();
+            await viewModel.InitAsync();
+            viewModel.FormModel.DueDateType = (int)DueDateTypeForSearch.ContractTerm;
+
+            await viewModel.PerformSearchAsync([1, 2]);
+
+            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("Rossi", (await viewModel.GetEmployeeAsync(1)).LastName);
+        }
+
+        // As DataVariationsQueryComponent: the audit trail of the selected employees for the chosen period.
+        [Fact]
+        public async Task H11_audit_trail_searched()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var viewModel = services.GetRequiredService<DataVariationsQueryComponentViewModel>();
+            viewModel.Init();
+            await viewModel.InitAsync();
+            viewModel.SearchFormModel.FromDate = new DateTime(2026, 1, 1);
+
+            await viewModel.PerformSearchAsync([1, 2]);
+
+            Assert.NotNull(viewModel.DataItems);
+        }
+
+        // As EmployeeCoursesQueryComponent: searched, then a course of the result opened with its sessions.
+        [Fact]
+        public async Task H12_employee_courses_query_searched_and_a_course_opened()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var assigned = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3], new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 },
+                [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null);
+            var viewModel = services.GetRequiredService<EmployeeCoursesQueryComponentViewModel>();
+            viewModel.Init();
+            await viewModel.InitAsync();
+            viewModel.SearchFormModel.SearchKeyword = "aid";
+
+            await viewModel.PerformSearchAsync([3]);
+            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(Assert.Single(assigned).Id);
+
+            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("First aid", course.Name);
+            Assert.Equal([120], sessions.Select(o => o.Minutes));
+        }
+
+        [Fact]
+        public async Task H13_employee_health_checks_query_searched()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var viewModel = services.GetRequiredService<EmployeeHealthChecksQueryComponentViewModel>();
+            viewModel.Init();
+            await viewModel.InitAsync();
+            viewModel.SearchFormModel.FilterDateType = EmployeeHealthCheckFilterDateType.NextCheckDate;
+
+            await viewModel.PerformSearchAsync([1, 2]);
+
+            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(2)).LastName);
+        }
+
+        // As EmployeeCourseAssignDialog for two selected employees (notes left empty, one session of 3 h 30), then
+        // EmployeeCoursesDialog of each, and EmployeeCourseEditDialog adding a session; the course deleted at last.
+        [Fact]
+        public async Task H14_employee_courses_assigned_to_two_employees_edited_and_deleted()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var course = await services.GetRequiredService<CoursesSharedStateService>().SaveEntityAsync(
+                new Course2 { IdDomain = 1, IdCompaniesGroup = 1, Code = "FL", Name = "Forklift", Minutes = 210, ValidityYears = 5 });
+            var assign = new EmployeeCourseAssignDialogModel([1, 2], await services.GetRequiredService<CoursesSharedStateService>().GetEntitiesAsync())
+            {
+                IdSelectedCourse = course.Id, HasMultipleSessions = true,
+                Sessions = [new EmployeeCourseSession2 { Id = -1, Minutes = 210, SessionDate = new DateTime(2026, 11, 2) }],
+            };
+            var sessionsSent = assign.Sessions.Select(o => { o.Id = 0; return o; }).ToArray();
+
+            var created = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync(assign.IdEmployees, assign.CourseModel, sessionsSent, null);
+            var dialog = services.GetRequiredService<EmployeeCoursesDialogViewModel>();
+            dialog.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(2);
+            await dialog.InitAsync();
+            var forEdit = dialog.GetItemForEdit(Assert.Single(dialog.Data.DataItems).Id);
+            var sessions = (await dialog.GetEmployeeCourseSessionsAsync(forEdit.Id)).Append(new EmployeeCourseSession2 { Minutes = 60, SessionDate = new DateTime(2026, 11, 9) });
+            await services.GetRequiredService<EmployeeCoursesSharedStateService>().SaveEntityAsync(forEdit, sessions.ToArray());
+            var keptSessions = await dialog.GetEmployeeCourseSessionsAsync(forEdit.Id);
+            await services.GetRequiredService<EmployeeCoursesSharedStateService>().DeleteEntityAsync(forEdit.Id);
+
+            Assert.Equal([1L, 2L], created.Select(o => o.IdEmployee).Order());
+            Assert.Equal("Forklift", forEdit.Name);
+            Assert.Equal([60, 210], keptSessions.Select(o => o.Minutes).Order());
+            Assert.Empty(await services.GetRequiredService<IEmployeeCourseRpc>().GetEmployeeCoursesAsync(2, false));
+            Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().GetEmployeeCoursesAsync(1, false), o => o.Name == "Forklift");
+        }
+
+        // As EmployeeHealthChecksDialog's Add and EmployeeHealthCheckAssignDialog for two selected employees with a
+        // limitation, notes left empty; the dialog of one lists the check and its attribute.
+        [Fact]
+        public async Task H15_employee_health_checks_assigned_to_two_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var attribute = await services.GetRequiredService<SanitaryAttributesSharedStateService>().SaveEntityAsync(
+                new SanitaryAttribute2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "No lifting", AttributeType = SanitaryAttributeType.Limitation });
+
+            var dialog = services.GetRequiredService<EmployeeHealthChecksDialogViewModel>();
+            var healthCheck = dialog.GetNewItemForEdit();
+            healthCheck.Date = new DateTime(2026, 11, 5);
+            healthCheck.HasLimitations = true;
+
+            await services.GetRequiredService<IEmployeeHealthCheckRpc>().AssignEmployeesHealthChecksAsync([1, 2], healthCheck,
+                [new EmployeeHealthCheckAttribute2 { IdDomain = 1, IdSanitaryAttribute = attribute.Id }]);
+            dialog.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(2);
+            await dialog.InitAsync();
+            var check = Assert.Single(dialog.Data.DataItems);
+
+            Assert.True(check.HasLimitations);
+            Assert.Equal([attribute.Id], (await dialog.GetEmployeeHealthCheckAttributesAsync(check.Id)).Select(o => o.IdSanitaryAttribute));
+            Assert.Single(await services.GetRequiredService<EmployeeHealthChecksSharedStateService>().GetEntitiesAsync(1));
+        }
+
+        // As EmployeeDueDateEditDialog and EmployeeEventEditDialog opened from the dialogs of two employees.
+        [Fact]
+        public async Task H16_employee_due_dates_and_events_kept_per_employee()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var category = await services.GetRequiredService<EmployeeEventsCategoriesSharedStateService>().SaveEntityAsync(
+                new EmployeeEventsCategory2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Praise" });
+            var dueDates = services.GetRequiredService<EmployeeDueDatesDialogViewModel>();
+            var events = services.GetRequiredService<EmployeeEventsDialogViewModel>();
+            foreach (var idEmployee in new long[] { 1, 2 })
+            {
+                var dueDate = dueDates.GetNewItemForEdit();
+                dueDate.IdEmployee = idEmployee;
+                dueDate.Description = "Badge renewal";
+                dueDate.ExpiryDate = new DateTime(2027, 1, 31);
+                await services.GetRequiredService<DueDatesSharedStateService>().SaveEntityAsync(dueDate, null);
+                var employeeEvent = events.GetNewItemForEdit();
+                employeeEvent.IdEmployee = idEmployee;
+                employeeEvent.IdEmployeeEventsCategory = category.Id;
+                employeeEvent.EventDate = new DateTime(2026, 11, 10);
+                employeeEvent.Description = "Thanks";
+                await services.GetRequiredService<EmployeeEventsSharedStateService>().SaveEntityAsync(employeeEvent);
+            }
+
+            dueDates.Employee = events.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(2);
+            await dueDates.InitAsync();
+            await events.InitAsync();
+
+            Assert.Equal(["Badge renewal"], dueDates.Data.DataItems.Select(o => o.Description));
+            Assert.Equal([category.Id], events.Data.DataItems.Select(o => o.IdEmployeeEventsCategory));
+        }
+
+        // As EmployeeRisksAndDevicesEditDialog: the employee's risks and delivered devices kept; then the delivery
+        // form of two selected employees asked (DevicesDeliveryReportDialog).
+        [Fact]
+        public async Task H17_risks_and_devices_kept_and_delivery_form_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var risk = await services.GetRequiredService<WorkRisksSharedStateService>().SaveEntityAsync(new WorkRisk2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Dust" });
+            var device = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Mask" });
+            var workRiskRpc = services.GetRequiredService<IWorkRiskRpc>();
+            var protectionDeviceRpc = services.GetRequiredService<IProtectionDeviceRpc>();
+
+            await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = risk.Id }]);
+            await protectionDeviceRpc.SaveEmployeeProtectionDevicesAsync(1,
+                [new EmployeeProtectionDevice2 { IdDomain = 1, IdEmployee = 1, IdProtectionDevice = device.Id, Delivered = new DateTime(2026, 11, 4) }]);
+            var report = await services.GetRequiredService<IHRReportRpc>().PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+
+            Assert.Equal([risk.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
+            Assert.Equal([new DateTime(2026, 11, 4)], (await protectionDeviceRpc.GetEmployeeProtectionDevicesAsync(1)).Select(o => o.Delivered));
+            Assert.Empty(await workRiskRpc.GetEmployeeWorkRisksAsync(2));
+            Assert.NotNull(report);
+        }
+
+        // As PaymentBatchCreationDialog for two selected employees: a new batch, then two employees added to it.
+        [Fact]
+        public async Task H18_generate_payments_creates_a_batch_and_adds_to_it()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var state = services.GetRequiredService<PaymentBatchesSharedStateService>();
+
+            var batch = await state.SaveEntityAsync(new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "December", PaymentDate = new DateTime(2026, 12, 1) },
+                [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1 }, new PaymentBatchItem { IdDomain = 1, IdEmployee = 2 }]);
+            var (target, items) = await state.GetEntityWithItemsAsync(batch.Id);
+            var merged = items.ToList();
+            merged.AddRange(new long[] { 2, 3 }.Where(id => merged.All(o => o.IdEmployee != id)).Select(id => new PaymentBatchItem { IdDomain = 1, IdEmployee = id }));
+            await state.SaveEntityAsync(target, merged);
+
+            var (_, stored) = await services.GetRequiredService<IPaymentBatchRpc>().GetPaymentBatchAsync(batch.Id);
+            Assert.Equal([1L, 2L, 3L], stored.Select(o => o.IdEmployee).Order());
+        }
+
+        // As the employees grid's HR menu: the courses report of the two selected employees, its answer opened.
+        [Fact]
+        public async Task H19_employees_courses_print_asked_for_two_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+
+            var result = await services.GetRequiredService<IHRReportRpc>().PrintEmployeesCoursesReportAsync(1, [1, 2]);
+
+            Assert.NotNull(result);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.HR
             dto.IdTargetObject = entity.IdTargetObject;
             dto.IdUserArchived = entity.IdUserArchived;
             dto.IsArchived = entity.IsArchived;
-            dto.Remarks = entity.Remarks;
+            dto.Remarks = entity.Remarks ?? string.Empty;
             dto.TargetObjectType = (Zenrinia.Grpc.Model.HR.DueDateTargetObjectType)entity.TargetObjectType;
 
             return dto;
