@@ -107,7 +107,10 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         if (IsStoredDto(response.Descriptor) && store.Query(response.Descriptor, request).FirstOrDefault() is { } dto)
             response.MergeFrom(dto.ToByteString());
-        FillFromStore(request, response, 3);
+        if (MainRecordField(response.Descriptor) is { } main)
+            FillAbout(response, store.Query(main.MessageType, request).FirstOrDefault() ?? NewRecord(main.MessageType, request), request);
+        else
+            FillFromStore(request, response, 3);
     }
 
     /// <summary>
@@ -129,7 +132,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 var records = store.Query(main.MessageType, request);
                 if (!field.IsRepeated && records.Count == 0)
                     records = [NewRecord(main.MessageType, request)];
-                WriteMessages(message, field, records.Take(field.IsRepeated ? records.Count : 1).Select(o => HolderOf(field.MessageType, o)));
+                foreach (var record in records.Take(field.IsRepeated ? records.Count : 1))
+                {
+                    var about = Create(field.MessageType)!;
+                    FillAbout(about, record, request);
+                    WriteMessages(message, field, [about]);
+                }
             }
             else if (!field.IsRepeated && depth > 0 && Create(field.MessageType) is { } holder)
             {
@@ -138,22 +146,29 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             }
         }
 
-        // A message about one record (DocumentSearchResultDto): the record, its lists linked to it by their
-        // "idX", and the file kept for it as the record of a file (its attachment).
-        IMessage HolderOf(MessageDescriptor type, IMessage record)
-        {
-            var holder = Create(type)!;
-            var id = ReadId(record, "id");
-            foreach (var part in MessageFieldsOf(holder.Descriptor).Where(o => IsRecord(o.MessageType)))
-                if (part.MessageType.FullName == record.Descriptor.FullName && !part.IsRepeated)
-                    part.Accessor.SetValue(holder, record);
-                else if (part.IsRepeated && Find(part.MessageType, "id" + Entity(record.Descriptor)) is { IsRepeated: false } link)
-                    WriteMessages(holder, part, store.Query(part.MessageType, null).Where(o => ReadNumber(o, link) == id));
-                else if (!part.IsRepeated && files.Find(FileKey(record.Descriptor, id)) is { } file)
-                    part.Accessor.SetValue(holder, FileRecord(part.MessageType, null, file.FileName, file.Content.Length,
-                        FileKey(record.Descriptor, id)));
-            return holder;
-        }
+    }
+
+    /// <summary>
+    /// Fills a message about one record (GetPaymentBatchResponse, DocumentSearchResultDto): the record, its lists
+    /// linked to it by their "idX" (its items), the file kept for it as the record of a file (its attachment), and
+    /// its other DTO fields from the store as in any query.
+    /// </summary>
+    private void FillAbout(IMessage about, IMessage record, IMessage? request)
+    {
+        var id = ReadId(record, "id");
+        foreach (var part in MessageFieldsOf(about.Descriptor).Where(o => IsRecord(o.MessageType)))
+            if (part.MessageType.FullName == record.Descriptor.FullName && !part.IsRepeated)
+                part.Accessor.SetValue(about, record);
+            else if (part.IsRepeated && Find(part.MessageType, "id" + Entity(record.Descriptor)) is { IsRepeated: false } link)
+                WriteMessages(about, part, store.Query(part.MessageType, null).Where(o => ReadNumber(o, link) == id));
+            else if (!part.IsRepeated && files.Find(FileKey(record.Descriptor, id)) is { } file)
+                part.Accessor.SetValue(about, FileRecord(part.MessageType, null, file.FileName, file.Content.Length,
+                    FileKey(record.Descriptor, id)));
+            else
+            {
+                var found = store.Query(part.MessageType, request);
+                WriteMessages(about, part, found.Count > 0 || part.IsRepeated ? found : [NewRecord(part.MessageType, request)]);
+            }
     }
 
     /// <summary>The first field of a message that is about one record: that single record (DocumentDataDto's document).</summary>
