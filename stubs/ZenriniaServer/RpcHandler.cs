@@ -146,6 +146,20 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             }
         }
 
+        // A map by id beside the listed records (TotalizersValuesDto's futureValues) holds an entry for each of them:
+        // an empty value, which the stand-in does not compute.
+        var ids = MessageFieldsOf(message.Descriptor).Where(o => o.IsRepeated && IsRecord(o.MessageType))
+            .SelectMany(o => ((System.Collections.IEnumerable)o.Accessor.GetValue(message)).Cast<IMessage>())
+            .Select(o => ReadId(o, "id")).Where(o => o != 0).ToList();
+        foreach (var map in message.Descriptor.Fields.InDeclarationOrder().Where(o => o.IsMap))
+            if (map.MessageType.FindFieldByNumber(1).FieldType == FieldType.Int64
+                && map.MessageType.FindFieldByNumber(2) is { FieldType: FieldType.Message } value)
+            {
+                var entries = (System.Collections.IDictionary)map.Accessor.GetValue(message);
+                foreach (var id in ids.Where(o => !entries.Contains(o)))
+                    entries[id] = Create(value.MessageType);
+            }
+
     }
 
     /// <summary>
