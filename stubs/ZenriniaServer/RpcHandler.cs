@@ -37,7 +37,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             return [];
 
         Answer(method, request, response, session, context);
-        FillWithEmpty(response, 3);
+        FillWithEmpty(response, 3, request);
         return response.ToByteArray();
     }
 
@@ -108,7 +108,10 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         if (IsStoredDto(response.Descriptor) && store.Query(response.Descriptor, request).FirstOrDefault() is { } dto)
             response.MergeFrom(dto.ToByteString());
         if (MainRecordField(response.Descriptor) is { } main)
-            FillAbout(response, store.Query(main.MessageType, request).FirstOrDefault() ?? NewRecord(main.MessageType, request), request);
+        {
+            if (FoundOrNew(store.Query(main.MessageType, request), main.MessageType, false, request).FirstOrDefault() is { } record)
+                FillAbout(response, record, request);
+        }
         else
             FillFromStore(request, response, 3);
     }
@@ -125,13 +128,11 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             if (IsRecord(field.MessageType))
             {
                 var found = store.Query(field.MessageType, request);
-                WriteMessages(message, field, found.Count > 0 || field.IsRepeated ? found : [NewRecord(field.MessageType, request)]);
+                WriteMessages(message, field, FoundOrNew(found, field.MessageType, field.IsRepeated, request));
             }
             else if (MainRecordField(field.MessageType) is { } main)
             {
-                var records = store.Query(main.MessageType, request);
-                if (!field.IsRepeated && records.Count == 0)
-                    records = [NewRecord(main.MessageType, request)];
+                var records = FoundOrNew(store.Query(main.MessageType, request), main.MessageType, field.IsRepeated, request);
                 foreach (var record in records.Take(field.IsRepeated ? records.Count : 1))
                 {
                     var about = Create(field.MessageType)!;
@@ -181,7 +182,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             else
             {
                 var found = store.Query(part.MessageType, request);
-                WriteMessages(about, part, found.Count > 0 || part.IsRepeated ? found : [NewRecord(part.MessageType, request)]);
+                WriteMessages(about, part, FoundOrNew(found, part.MessageType, part.IsRepeated, request));
             }
     }
 
@@ -191,6 +192,19 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                        || !DataStore.IsStorable(first.MessageType) || DataStore.IdField(first.MessageType) is null
             ? null
             : first;
+
+    /// <summary>
+    /// The records found, else for a single field a new record carrying the request's id fields (a company's
+    /// configuration not saved yet); none where the request names the record by its own id (GetEmployeeCourse of a
+    /// deleted course), which the callers read as not found.
+    /// </summary>
+    private static IReadOnlyList<IMessage> FoundOrNew(IReadOnlyList<IMessage> found, MessageDescriptor type, bool repeated,
+        IMessage? request) =>
+        found.Count > 0 || repeated || AsksById(type, request) ? found : [NewRecord(type, request)];
+
+    private static bool AsksById(MessageDescriptor type, IMessage? request) =>
+        request is not null && DataStore.IdField(type) is not null
+                            && (ReadId(request, "id") != 0 || ReadId(request, "id" + Entity(type)) != 0);
 
     /// <summary>A record not stored yet: empty, with the request's id and period fields that it has.</summary>
     private static IMessage NewRecord(MessageDescriptor type, IMessage? request)
@@ -616,13 +630,14 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
     /// <summary>
     /// Sets every unset single message field to an empty message (all flags false), and so on inside those, a few
-    /// levels deep; messages already set are left as they are.
+    /// levels deep; messages already set are left as they are, and so is a record that the request names by its own
+    /// id and that is not there (see <see cref="FoundOrNew"/>).
     /// </summary>
-    private static void FillWithEmpty(IMessage message, int depth)
+    private static void FillWithEmpty(IMessage message, int depth, IMessage? request = null)
     {
         if (depth == 0)
             return;
-        foreach (var field in MessageFieldsOf(message.Descriptor).Where(o => !o.IsRepeated))
+        foreach (var field in MessageFieldsOf(message.Descriptor).Where(o => !o.IsRepeated && !AsksById(o.MessageType, request)))
         {
             if (field.Accessor.GetValue(message) is IMessage || Create(field.MessageType) is not { } value)
                 continue;
