@@ -37,7 +37,8 @@ namespace Zenrinia.Spa.Facade.Attendance
         }
 
         /// <summary>
-        /// One row per employee, for the one day asked.
+        /// One row per employee, for the one day asked; an employee the server sent no data for gets
+        /// an empty row, as a day does in the monthly timesheet.
         /// </summary>
         public async Task<TimesheetDataModel> GetDailyTimesheetDataModelAsync(GetDailyTimesheetDataModelArgs args)
         {
@@ -49,9 +50,12 @@ namespace Zenrinia.Spa.Facade.Attendance
                 Date = args.Date
             });
 
+            var daysData = results.SelectMany(o => o.DaysData).ToList();
+            daysData.AddRange(args.IdEmployees.Except(daysData.Select(o => o.IdEmployee))
+                .Select(o => new TimesheetDayData { Date = args.Date, IdEmployee = o }));
             var model = new TimesheetDataModel
             {
-                Rows = results.SelectMany(o => o.DaysData)
+                Rows = daysData
                     .Select(o => CreateRow(o.Date, o, args.BaseVoices, args.ClockingCausals, false))
                     .ToArray(),
                 JobListItems = MergeJobs(results.SelectMany(o => o.JobsList))

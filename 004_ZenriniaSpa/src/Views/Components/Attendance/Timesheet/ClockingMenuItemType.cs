@@ -1,9 +1,9 @@
 namespace Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 
 /// <summary>
-/// Commands of the timesheet clockings context menu.
+/// Commands of the timesheet clockings context menu (monthly and daily).
 /// </summary>
-internal enum ClockingMenuItemType
+public enum ClockingMenuItemType
 {
     AddClocking,
     DeleteClocking,
