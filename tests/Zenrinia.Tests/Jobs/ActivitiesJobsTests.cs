@@ -20,6 +20,12 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Grpc.Model.Application;
+using Zenrinia.Spa.Rpc.Application.Tasks;
+using Zenrinia.Spa.Rpc.Attendance.PlannedTime;
+using Zenrinia.Spa.ViewModels.Application.TasksQueueComponent;
+using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes;
+using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes.PlannedTimesCreation;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
 using Zenrinia.Spa.State.Companies;
@@ -163,6 +169,52 @@ namespace Zenrinia.Tests.Jobs
             await screen.PerformSearchAsync([1, 2], []);
 
             Assert.Empty(screen.DataItems);
+        }
+    
+
+        [Fact]
+        public async Task T5_availabilities_are_listed_edited_and_deleted_and_reversed_dates_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var plannedTimeRpc = services.GetRequiredService<IPlannedTimeRpc>();
+            var day = new DateTime(2026, 5, 4);
+            var first = await plannedTimeRpc.SavePlannedTimeAsync(new PlannedTime2 { IdEmployee = 1, BeginTime = day.AddHours(9), EndTime = day.AddHours(13), Notes = "First" });
+            await plannedTimeRpc.SavePlannedTimeAsync(new PlannedTime2 { IdEmployee = 2, BeginTime = day.AddHours(14), EndTime = day.AddHours(18), Notes = "Second" });
+            var screen = services.GetRequiredService<PlannedTimesComponentViewModel>();
+            await screen.InitAsync();
+            screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
+
+            await screen.PerformSearchAsync([1, 2]);
+            var listed = screen.DataItems.Select(o => o.Notes).ToArray();
+            first.Notes = "First edited";
+            await plannedTimeRpc.SavePlannedTimeAsync(first);
+            await plannedTimeRpc.DeletePlannedTimesAsync([screen.DataItems.Single(o => o.IdEmployee == 2).Id]);
+            await screen.PerformSearchAsync([1, 2]);
+
+            Assert.Equal(["First", "Second"], listed);
+            Assert.Equal(["First edited"], screen.DataItems.Select(o => o.Notes));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new PlannedTimesCreationModel { DateStart = day, DateEnd = day.AddDays(-1) }));
+        }
+
+        [Fact]
+        public async Task T11_processing_queue_lists_the_queued_tasks_and_deletes_one()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            // Two tasks the back end queued for the user.
+            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days" });
+            server.Store.Store(new TaskUserInfoDto { Ticket = "T-2", Description = "Monthly timesheet" });
+            var screen = services.GetRequiredService<TasksQueueComponentViewModel>();
+            await screen.InitAsync();
+
+            await screen.LoadTasksAsync();
+            var listed = screen.DataItems.Select(o => o.Description).ToArray();
+            await services.GetRequiredService<ITaskRpc>().DeleteAsync(first.Id);
+            await screen.LoadTasksAsync();
+
+            Assert.Equal(["Compute days", "Monthly timesheet"], listed.Order());
+            Assert.Equal(["Monthly timesheet"], screen.DataItems.Select(o => o.Description));
         }
     }
 }
