@@ -25,6 +25,7 @@ using Zenrinia.Spa.Rpc.Application.Tasks;
 using Zenrinia.Spa.Rpc.Attendance.PlannedTime;
 using Zenrinia.Spa.ViewModels.Application.TasksQueueComponent;
 using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeAbsencePlan;
 using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes.PlannedTimesCreation;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
@@ -215,6 +216,24 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal(["Compute days", "Monthly timesheet"], listed.Order());
             Assert.Equal(["Monthly timesheet"], screen.DataItems.Select(o => o.Description));
+        }
+    
+
+        [Fact]
+        public async Task T14_absence_plan_shows_the_chosen_month()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var screen = services.GetRequiredService<EmployeesAbsencePlanComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+
+            screen.SetCurrentYear(2028);
+            screen.SetCurrentMonth(2);
+            await screen.PerformSearchAsync([1, 2]);
+
+            Assert.Equal((2028, 2, 29), (screen.Data.SelectedYear, screen.Data.SelectedMonth, screen.Data.MonthDays));
+            Assert.Equal("1 Tue", screen.Data.DayColumnHeaders[0]);
         }
     }
 }
