@@ -20,6 +20,14 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using FluentValidation;
+using Zenrinia.Grpc.Services.Application.Task;
+using Zenrinia.Grpc.Services.Reporting.AttendancesReport;
+using Zenrinia.Spa.Model.Application.TaskCreationgDialogs;
+using Zenrinia.Spa.Model.Reporting.Attendance;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Rpc.Reporting.AttendancesReport;
+using Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data;
 using Zenrinia.Grpc.Model.Application;
 using Zenrinia.Spa.Rpc.Application.Tasks;
 using Zenrinia.Spa.Rpc.Attendance.PlannedTime;
@@ -234,6 +242,89 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal((2028, 2, 29), (screen.Data.SelectedYear, screen.Data.SelectedMonth, screen.Data.MonthDays));
             Assert.Equal("1 Tue", screen.Data.DayColumnHeaders[0]);
+        }
+    
+
+        // The report Rpc of the print dialogs, with the requests it sends recorded.
+        private static (AttendancesReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
+        {
+            var sent = new SentRequests();
+            return (new AttendancesReportRpc(sent.Client<AttendancesReportGrpcService.AttendancesReportGrpcServiceClient>(services)), sent);
+        }
+
+        [Fact]
+        public async Task T9_attendances_report_is_printed_and_queued_for_the_chosen_month()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+            // As the dialog opens: the company's report options.
+            var options = await reports.GetAttendancesReportOptionsAsync(1);
+
+            foreach (var queued in new[] { false, true })
+                Assert.NotNull(await reports.PrintAttendancesReportAsync(new PrintAttendancesReportArgs
+                    { IdCompany = 1, LimitToIdEmployees = [1, 3], Month = 3, Year = 2026, Options = options, CreateAsPrintingTask = queued }));
+
+            Assert.Equal([(false, 3, 2026, "1,3"), (true, 3, 2026, "1,3")], sent.Requests.OfType<PrintAttendancesReportRequest>()
+                .Select(o => (o.CreateAsPrintingTask, o.Month, o.Year, string.Join(",", o.LimitToIdEmployees))));
+        }
+
+        [Fact]
+        public async Task T10_processing_requests_queue_a_compute_and_a_recompute_and_refuse_a_reversed_period()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var tasks = new TaskRpc(sent.Client<TaskGrpcService.TaskGrpcServiceClient>(services));
+            var reversed = new ProcessingComputeDialogModel { FromDate = new DateTime(2026, 3, 10), ToDate = new DateTime(2026, 3, 1) };
+            var validator = services.GetRequiredService<IValidator<ProcessingComputeDialogModel>>();
+
+            await tasks.CreateTaskComputeDaysAsync(1, [2, 4], new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true);
+            await tasks.CreateTaskRecalculationEmployeesAsync(1, [2]);
+
+            var compute = Assert.IsType<CreateTaskComputeDaysRequest>(sent.Requests[0]);
+            Assert.Equal(("2,4", new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true), (string.Join(",", compute.IdEmployees),
+                compute.FromDate.ToDateTime(), compute.ToDate.ToDateTime(), compute.ForceRecalculate));
+            Assert.Equal([2], Assert.IsType<CreateTaskRecalculationEmployeesRequest>(sent.Requests[1]).IdEmployees);
+            Assert.Equal([AppStrings.Validation_InvalidDatesSequence], (await validator.ValidateAsync(reversed)).Errors.Select(o => o.ErrorMessage));
+        }
+
+        [Fact]
+        public async Task T16_timesheet_prints_send_the_monthly_weekly_and_daily_choices()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+
+            await reports.PrintMonthlyTimesheetReportAsync(new PrintMonthlyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2], FromMonth = 1, FromYear = 2026, ToMonth = 2, ToYear = 2026, PrintRemarks = true });
+            await reports.PrintWeeklyTimesheetReportAsync(new PrintWeeklyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2], InWeekDate = new DateTime(2026, 2, 11), HideWeeklyTotals = true });
+            await reports.PrintDailyTimesheetReportAsync(new PrintDailyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2, 3], Date = new DateTime(2026, 2, 12), CreateAsPrintingTask = true });
+
+            var monthly = Assert.IsType<PrintMonthlyTimesheetReportRequest>(sent.Requests[0]);
+            var weekly = Assert.IsType<PrintWeeklyTimesheetReportRequest>(sent.Requests[1]);
+            var daily = Assert.IsType<PrintDailyTimesheetReportRequest>(sent.Requests[2]);
+            Assert.Equal((1, 2, true), (monthly.FromMonth, monthly.ToMonth, monthly.PrintRemarks));
+            Assert.Equal((new DateTime(2026, 2, 11), true), (weekly.InWeekDate.ToDateTime(), weekly.HideWeeklyTotals));
+            Assert.Equal((new DateTime(2026, 2, 12), "2,3", true), (daily.Date.ToDateTime(), string.Join(",", daily.IdEmployees), daily.CreateAsPrintingTask));
+        }
+
+        [Fact]
+        public async Task T17_yearly_totals_by_type_are_asked_for_the_year_and_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+            var model = new YearlyTotalsByTypeReportDialogModel { Year = 2025, CreateAsPrintingTask = true };
+
+            var result = await reports.PrintYearlyTotalsByTypeReportAsync(new PrintYearlyTotalsByTypeReportArgs
+                { IdCompany = 1, IdEmployees = [1, 2], Year = model.Year, CreateAsPrintingTask = model.CreateAsPrintingTask });
+
+            Assert.NotNull(result);
+            var request = Assert.IsType<PrintYearlyTotalsByTypeReportRequest>(Assert.Single(sent.Requests));
+            Assert.Equal((2025, "1,2", true), (request.Year, string.Join(",", request.IdEmployees), request.CreateAsPrintingTask));
         }
     }
 }
