@@ -20,6 +20,10 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Grpc.Services.Attendance.EmployeeRequest;
+using Zenrinia.Spa.Rpc.Attendance.EmployeeRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
 using FluentValidation;
 using Zenrinia.Grpc.Services.Application.Task;
 using Zenrinia.Grpc.Services.Reporting.AttendancesReport;
@@ -325,6 +329,38 @@ namespace Zenrinia.Tests.Jobs
             Assert.NotNull(result);
             var request = Assert.IsType<PrintYearlyTotalsByTypeReportRequest>(Assert.Single(sent.Requests));
             Assert.Equal((2025, "1,2", true), (request.Year, string.Join(",", request.IdEmployees), request.CreateAsPrintingTask));
+        }
+    
+
+        [Fact]
+        public async Task T6_employee_requests_of_each_type_are_listed_approved_and_rejected_and_an_empty_one_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var company = await server.SelectCompanyAsync(services);
+            var day = new DateTime(2026, 6, 8);
+            EmployeeRequestType2[] types = [EmployeeRequestType2.AbsenceProof, EmployeeRequestType2.Clocking, EmployeeRequestType2.Overtime,
+                EmployeeRequestType2.FreeRequest, EmployeeRequestType2.Availability];
+            // As each request dialog saves its request for Giulia Bianchi (2).
+            foreach (var type in types)
+                await services.GetRequiredService<IEmployeeRequestRpc>().SaveEmployeeRequestAsync(1,
+                    new EmployeeRequest2 { IdEmployee = 2, RequestType = type, DateTime1 = day.AddHours(8), DateTime2 = day.AddHours(12), Notes = type.ToString() }, null);
+            var sent = new SentRequests();
+            var screen = ActivatorUtilities.CreateInstance<EmployeeRequestsComponentViewModel>(services,
+                (IEmployeeRequestRpc)new EmployeeRequestRpc(sent.Client<EmployeeRequestGrpcService.EmployeeRequestGrpcServiceClient>(services)));
+            screen.Init();
+            await screen.InitAsync();
+            screen.Data.FormModel.FromDate = screen.Data.FormModel.ToDate = day;
+            screen.Data.FormModel.RequestType = -1;
+
+            await screen.PerformSearchAsync([2]);
+            var ids = screen.Data.DataItems.Select(o => o.Id).ToArray();
+            await screen.ApproveRequestsAsync([ids[0]]);
+            await screen.RejectRequestsAsync([ids[1]]);
+
+            Assert.Equal(types, screen.Data.DataItems.Select(o => o.RequestType));
+            Assert.Equal([(true, ids[0]), (false, ids[1])], sent.Requests.OfType<ApproveRejectByOfficeRequest>().Select(o => (o.Approved, o.IdRequests.Single())));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new ClockingRequestModel(company) { DateClocking = null }));
         }
     }
 }
