@@ -20,6 +20,10 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.DomainModel.Timetables;
+using Gallerio.Zenrinia.Data.Timetables;
+using Zenrinia.Spa.State.Timetables;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeesTimePlanner;
 using Zenrinia.Grpc.Services.Attendance.EmployeeRequest;
 using Zenrinia.Spa.Rpc.Attendance.EmployeeRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests;
@@ -362,5 +366,33 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([(true, ids[0]), (false, ids[1])], sent.Requests.OfType<ApproveRejectByOfficeRequest>().Select(o => (o.Approved, o.IdRequests.Single())));
             Assert.False(await ListScreenJob.IsValidAsync(services, new ClockingRequestModel(company) { DateClocking = null }));
         }
+    
+
+        [Fact]
+        public async Task T7_planned_times_keep_the_timetables_planned_for_two_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var timetable = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(
+                new Timetable2 { IdCompaniesGroup = 1, Code = "MOR", Name = "Morning", AvailableForManualPlanning = true }, new TimetableData());
+            var screen = services.GetRequiredService<EmployeesTimePlannerViewModel>();
+            await screen.InitAsync();
+
+            // The user picks the timetable on the 10th for Mario Rossi (1) and on the 11th for Luca Verdi (3), then saves.
+            screen.CascadeData.PeriodData.GetEmployeeData(1)[9].IdTimetable = timetable.Id;
+            screen.CascadeData.PeriodData.GetEmployeeData(3)[10].IdTimetable = timetable.Id;
+            await screen.SaveAllDataAsync();
+            var reopened = services.GetRequiredService<EmployeesTimePlannerViewModel>();
+            await reopened.InitAsync();
+
+            Assert.Contains(screen.CascadeData.Timetables, o => o.Value == timetable.Id);
+            Assert.Equal([10], Planned(reopened, 1, timetable.Id));
+            Assert.Equal([11], Planned(reopened, 3, timetable.Id));
+            Assert.Empty(Planned(reopened, 2, timetable.Id));
+        }
+
+        private static int[] Planned(EmployeesTimePlannerViewModel screen, long idEmployee, long idTimetable) =>
+            screen.CascadeData.PeriodData.GetEmployeeData(idEmployee).Select((o, i) => (o, Day: i + 1))
+                .Where(o => o.o.IdTimetable == idTimetable).Select(o => o.Day).ToArray();
     }
 }
