@@ -20,6 +20,13 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Gallerio.Zenrinia.Data.Export.PayFileExport;
+using Zenrinia.Grpc.Services.Export.PayExport;
+using Zenrinia.Spa.Rpc.Export.PayFileExport;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.Views.Components.Companies.PayExportConfigurations;
+using Zenrinia.Spa.Views.Components.Export.Attendance.PayExport;
 using Gallerio.Zenrinia.DomainModel.Timetables;
 using Gallerio.Zenrinia.Data.Timetables;
 using Zenrinia.Spa.State.Timetables;
@@ -394,5 +401,36 @@ namespace Zenrinia.Tests.Jobs
         private static int[] Planned(EmployeesTimePlannerViewModel screen, long idEmployee, long idTimetable) =>
             screen.CascadeData.PeriodData.GetEmployeeData(idEmployee).Select((o, i) => (o, Day: i + 1))
                 .Where(o => o.o.IdTimetable == idTimetable).Select(o => o.Day).ToArray();
+    
+
+        [Fact]
+        public async Task T8_pay_export_keeps_its_configurations_and_asks_the_export_and_refuses_no_format()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var configurations = services.GetRequiredService<PayExportConfigurationsSharedStateService>();
+            var first = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Monthly", ExportPayCodes1 = true });
+            var second = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Weekly", ExportPayCodes2 = true });
+            var listed = (await configurations.GetEntitiesAsync()).Select(o => o.Name).ToArray();
+            first.Name = "Monthly edited";
+            await configurations.SaveEntityAsync(first);
+            await configurations.DeleteEntityAsync(second.Id);
+            await configurations.ResetStateAsync();
+            var sent = new SentRequests();
+            var payExport = new PayFileExportRpc(sent.Client<PayExportGrpcService.PayExportGrpcServiceClient>(services));
+            // As the screen sends the dialog's choices for the listed employees.
+            var model = new PayExportDialogModel { PayFileFormatSelected = Gallerio.Zenrinia.DomainModel.Application.PayFileFormat.Custom, IdCustomPayFormat = 5, IdPayExportConfiguration = first.Id };
+
+            await payExport.CreatePayExportFileAsync(new PayExportArgs { IdCompany = 1, IdEmployees = [1, 2], FromDate = model.FromDate, ToDate = model.ToDate,
+                PayFileExportFormat = model.PayFileFormatSelected, IdCustomConfigurationPayFileExportFormat = model.IdCustomPayFormat,
+                IdPayExportConfiguration = model.IdPayExportConfiguration, FileName = model.Filename });
+
+            Assert.Equal(["Monthly", "Weekly"], listed);
+            Assert.Equal(["Monthly edited"], (await configurations.GetEntitiesAsync()).Select(o => o.Name));
+            var args = Assert.IsType<CreatePayExportFileRequest>(Assert.Single(sent.Requests)).Args;
+            Assert.Equal(("1,2", first.Id, 5L), (string.Join(",", args.IdEmployees), args.IdPayExportConfiguration, args.IdCustomConfigurationPayFileExportFormat));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportDialogModel()));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportConfigurationEditDialogModel()));
+        }
     }
 }
