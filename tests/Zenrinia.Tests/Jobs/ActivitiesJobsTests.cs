@@ -20,6 +20,10 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using TotalizerAssignMode = Gallerio.Zenrinia.Data.Attendance.TotalizerAssignMode;
+using Zenrinia.Spa.Rpc.Attendance.Totalizers;
+using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.ViewModels.Attendance.EmployeesTotalizersComponent;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Data.Export.PayFileExport;
 using Zenrinia.Grpc.Services.Export.PayExport;
@@ -431,6 +435,36 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(("1,2", first.Id, 5L), (string.Join(",", args.IdEmployees), args.IdPayExportConfiguration, args.IdCustomConfigurationPayFileExportFormat));
             Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportDialogModel()));
             Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportConfigurationEditDialogModel()));
+        }
+    
+
+        // The screen reads each assigned totalizer's future value from the answer (GetTotalizersValues' futureValues),
+        // which the back-end stand-in does not fill yet.
+        [Fact(Skip = "waits on the stand-in: GetTotalizersValues answers no futureValues entry per assigned totalizer")]
+        public async Task T15_totalizer_results_list_the_assigned_totalizers_edited_and_deleted()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
+                new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
+            var totalizers = services.GetRequiredService<ITotalizersRpc>();
+            // As the assign dialog does, for Mario Rossi (1) and for Luca Verdi (3).
+            foreach (var idEmployee in new long[] { 1, 3 })
+                await totalizers.AssignTotalizerAsync(1, [idEmployee], new AssignedTotalizer2 { IdEmployee = idEmployee, IdTotalizerDefinition = holidays.Id,
+                    BeginDate = new DateTime(2026, 1, 1), InitialValue = 20 }, TotalizerAssignMode.Replace, true);
+            var screen = services.GetRequiredService<EmployeesTotalizersComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+            var listed = screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.TotalizerDefinitionLabel, o.InitialValue)).ToArray();
+
+            var edited = await totalizers.GetAssignedTotalizerAsync(screen.Data.DataItems.Single(o => o.IdEmployee == 1).Id);
+            edited.InitialValue = 25;
+            await totalizers.AssignTotalizerAsync(1, [1], edited, TotalizerAssignMode.Update, true);
+            await screen.DeleteTotalizersAsync([screen.Data.DataItems.Single(o => o.IdEmployee == 3).Id]);
+            await screen.LoadTotalizerValuesAsync(false);
+
+            Assert.Equal([("Rossi Mario", "Holidays", 20m), ("Verdi Luca", "Holidays", 20m)], listed.Order());
+            Assert.Equal([("Rossi Mario", 25m)], screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.InitialValue)));
         }
     }
 }
