@@ -20,7 +20,11 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Grpc.Services.Attendance.CurrentResult;
+using Zenrinia.Spa.Rpc.Attendance.CurrentResult;
+using Zenrinia.Spa.Services.Attendance;
 using TotalizerAssignMode = Gallerio.Zenrinia.Data.Attendance.TotalizerAssignMode;
+using ResultTotalPeriodType = Gallerio.Zenrinia.Data.Attendance.ResultTotalPeriodType;
 using Zenrinia.Spa.Rpc.Attendance.Totalizers;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.ViewModels.Attendance.EmployeesTotalizersComponent;
@@ -189,16 +193,22 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var screen = services.GetRequiredService<ResultTotalsComponentViewModel>();
+            var sent = new SentRequests();
+            var totals = ActivatorUtilities.CreateInstance<ResultTotalsService>(services,
+                (ICurrentResultRpc)new CurrentResultRpc(sent.Client<CurrentResultGrpcService.CurrentResultGrpcServiceClient>(services)));
+            var screen = ActivatorUtilities.CreateInstance<ResultTotalsComponentViewModel>(services, (IResultTotalsService)totals);
             await screen.InitAsync();
             screen.SearchFormModel.FromDate = new DateTime(2026, 1, 1);
             screen.SearchFormModel.ToDate = new DateTime(2026, 1, 31);
+            screen.SearchFormModel.PeriodType = ResultTotalPeriodType.Day;
 
             await screen.PerformSearchAsync([1, 2], []);
 
+            var request = Assert.IsType<GetResultsTotalsRequest>(Assert.Single(sent.Requests));
+            Assert.Equal(("1,2", new DateTime(2026, 1, 1), new DateTime(2026, 1, 31), (int)ResultTotalPeriodType.Day), (string.Join(",", request.IdEmployees),
+                request.FromDate.ToDateTime(), request.UntilDate.ToDateTime(), request.PeriodType));
             Assert.Empty(screen.DataItems);
         }
-    
 
         [Fact]
         public async Task T5_availabilities_are_listed_edited_and_deleted_and_reversed_dates_refused()
