@@ -1,3 +1,6 @@
+using System.Resources;
+using Gallerio.Zenrinia.Data;
+
 namespace Gallerio.Zenrinia.Metadata;
 
 /// <summary>
@@ -6,6 +9,9 @@ namespace Gallerio.Zenrinia.Metadata;
 /// </summary>
 public class FieldDescriptor
 {
+    // 003's DataStrings, keyed "Table_Field"; descriptors give table names in any case ("employees").
+    private static readonly ResourceManager Titles = new(DataStrings.ResourceManager.BaseName, typeof(DataStrings).Assembly) { IgnoreCase = true };
+
     public FieldDescriptor(string name) : this(name, name, FieldDataType.Default)
     {
     }
@@ -54,4 +60,19 @@ public class FieldDescriptor
     public int SortOrder { get; set; } = -1;
 
     public bool SortAscending { get; set; } = true;
+
+    /// <summary>
+    /// The title DataStrings holds for the field under the first of the tables that has one, else the field's name.
+    /// </summary>
+    internal static string GetTitle(string fieldName, params string?[] tableNames)
+    {
+        foreach (var tableName in tableNames)
+        {
+            var title = tableName == null ? null : Titles.GetString(tableName + "_" + fieldName);
+            if (!string.IsNullOrEmpty(title))
+                return title;
+        }
+
+        return fieldName;
+    }
 }

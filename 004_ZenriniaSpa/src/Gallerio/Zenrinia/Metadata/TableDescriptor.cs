@@ -49,12 +49,16 @@ public abstract class TableDescriptor<T> : ITableDescriptor
 
     /// <summary>
     /// Adds fields named after properties of <typeparamref name="TSource"/>. A field given without a
-    /// data type takes the one its property's type gives.
+    /// data type takes the one its property's type gives, one without a title the title DataStrings
+    /// holds for it under this table (or the base table).
     /// </summary>
     protected void AddFields<TSource>(params FieldDescriptor[] fields)
     {
         foreach (var field in fields)
         {
+            if (field.Title == field.Name)
+                field.Title = FieldDescriptor.GetTitle(field.Name, Name, BaseTableName);
+
             if (field.DataType == FieldDataType.Default)
             {
                 var property = typeof(TSource).GetProperty(field.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);

@@ -41,7 +41,8 @@ public static class TableDescriptorsStaticCatalogue
 
     /// <summary>
     /// Descriptor of a type that has none of its own: one field a public readable property of a
-    /// simple type, shown in declaration order and sorted by the first.
+    /// simple type, shown in declaration order and sorted by the first, titled from DataStrings by
+    /// the type's name or its entity's table (CostCenterDataView, CostCenter2: "CostCenters").
     /// </summary>
     private sealed class PropertiesTableDescriptor : ITableDescriptor
     {
@@ -67,13 +68,21 @@ public static class TableDescriptorsStaticCatalogue
             var properties = DataType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(o => o.CanRead && o.GetIndexParameters().Length == 0);
 
+            var tableNames = new List<string?> { DataType.Name };
+            for (var type = DataType; type != null && type != typeof(object); type = type.BaseType)
+            {
+                var entityName = type.Name.Replace("DataView", string.Empty).TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+                tableNames.Add(entityName.EndsWith('y') && !"aeiou".Contains(entityName[^2]) ? entityName[..^1] + "ies" : entityName + "s");
+            }
+
             foreach (var property in properties)
             {
                 var dataType = TableDescriptor<object>.GetFieldDataType(property.PropertyType);
                 if (dataType == FieldDataType.Default)
                     continue;
 
-                _fields.Add(new FieldDescriptor(property.Name, dataType) { ColumnOrder = _fields.Count });
+                var title = FieldDescriptor.GetTitle(property.Name, tableNames.ToArray());
+                _fields.Add(new FieldDescriptor(property.Name, title, dataType) { ColumnOrder = _fields.Count });
             }
 
             if (_fields.Count > 0)
