@@ -44,7 +44,9 @@ public class YearDropDownList : ComponentBase
         builder.AddAttribute(4, "Items", Years);
         builder.AddAttribute(5, "Validate", Validate);
         builder.AddAttribute(6, "Value", YearValue);
-        builder.AddAttribute(7, "ValueChanged", EventCallback.Factory.Create<int>(this, value => YearValueChanged.InvokeAsync(value)));
+        // The owner's callback itself, so the owner renders this list again with the new value (a callback of this
+        // list's own would render it first with the old value, which the list would take back).
+        builder.AddAttribute(7, "ValueChanged", YearValueChanged);
         builder.CloseComponent();
     }
 }
