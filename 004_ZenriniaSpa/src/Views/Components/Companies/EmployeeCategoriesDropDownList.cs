@@ -9,7 +9,7 @@ using Zenrinia.Spa.Views.Bases.Controls;
 namespace Zenrinia.Spa.Views.Components.Companies;
 
 /// <summary>
-/// Drop-down of the company's employee categories, indented by level, with an empty item for no
+/// Drop-down of the company's employee categories, indented by level (labels rendered as markup), with an empty item for no
 /// category. With <see cref="OnlyWithEmployees"/> it offers only the categories that hold an
 /// employee, themselves or in a sub-category.
 /// </summary>
@@ -63,6 +63,8 @@ public sealed class EmployeeCategoriesDropDownList : ComponentBase
         builder.AddAttribute(5, "Validate", Validate);
         builder.AddAttribute(6, "Value", IdSelectedEmployeeCategory);
         builder.AddAttribute(7, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => IdSelectedEmployeeCategoryChanged.InvokeAsync(value)));
+        // The spaced labels are markup (an indented span per level).
+        builder.AddAttribute(8, "IsHtmlText", true);
         builder.CloseComponent();
     }
 }
