@@ -102,7 +102,7 @@ public class ProcessingComputeDialog : ComponentBase {
           form.OpenComponent<AsDatePicker<DateTime?>>(18);
           form.AddAttribute(19, "Id", IdProvider.GetId("from-date"));
           form.AddAttribute(20, "Label", AppStrings.Commons_FromDate);
-          form.AddAttribute(21, "ValueExpression", (Expression<Func<DateTime?>>)(() => Model.FromDate));
+          form.AddAttribute(21, "Validate", (Expression<Func<DateTime?>>)(() => Model.FromDate));
           form.AddAttribute(22, "Value", Model.FromDate);
           form.AddAttribute(23, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => Model.FromDate = value));
           form.CloseComponent();
@@ -113,7 +113,7 @@ public class ProcessingComputeDialog : ComponentBase {
           form.OpenComponent<AsDatePicker<DateTime?>>(27);
           form.AddAttribute(28, "Id", IdProvider.GetId("to-date"));
           form.AddAttribute(29, "Label", AppStrings.Commons_ToDate);
-          form.AddAttribute(30, "ValueExpression", (Expression<Func<DateTime?>>)(() => Model.ToDate));
+          form.AddAttribute(30, "Validate", (Expression<Func<DateTime?>>)(() => Model.ToDate));
           form.AddAttribute(31, "Value", Model.ToDate);
           form.AddAttribute(32, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => Model.ToDate = value));
           form.CloseComponent();
