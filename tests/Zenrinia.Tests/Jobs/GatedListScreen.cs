@@ -14,13 +14,14 @@ namespace Zenrinia.Tests.Jobs
     // A list screen job (JOBS.md) of a licence-gated screen, as its component and edit dialog make it: the screen's
     // view model lists the stored rows; two new records (the view model's new item, filled) pass the dialog's
     // validator and are saved through the shared state (or the dialog's own save); one is edited from its row, the
-    // other deleted from the grid with the user's confirmation; the dialog's validator refuses the empty form; the
-    // screen reopened on state reloaded from the server lists the stored rows and the edit.
+    // other deleted from the grid with the user's confirmation; the dialog's validator refuses the empty form (or the
+    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit. A
+    // dialog with no validator (dialogModel null) saves what it is given.
     internal static class GatedListScreen
     {
         public static async Task RunAsync<TViewModel, TState, TView, TEntity>(IServiceProvider services,
             Action<TEntity, string> fill, Func<TView, string> label, Func<TEntity, object> dialogModel,
-            Func<TState, TEntity, Task<TEntity>> save = null)
+            Func<TState, TEntity, Task<TEntity>> save = null, Action<TEntity> mistake = null)
             where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
             where TState : IEntitySharedStateServiceBase<TEntity>
             where TView : class, IEntity
@@ -35,7 +36,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<TEntity> SaveAsync(TEntity entity, string text)
             {
                 fill(entity, text);
-                Assert.True(await IsValidAsync(services, dialogModel(entity)), text);
+                Assert.True(dialogModel is null || await IsValidAsync(services, dialogModel(entity)), text);
                 return await save(state, entity);
             }
 
@@ -47,7 +48,9 @@ namespace Zenrinia.Tests.Jobs
             services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
             for (var i = 0; i < 100 && screen.Data.DataItems.Any(o => o.Id == second.Id); i++)
                 await Task.Delay(20);
-            var empty = await IsValidAsync(services, dialogModel(screen.GetNewItemForEdit()));
+            var wrong = screen.GetNewItemForEdit();
+            mistake?.Invoke(wrong);
+            var refused = dialogModel is null || !await IsValidAsync(services, dialogModel(wrong));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<TViewModel>();
             await reopened.InitAsync();
@@ -55,7 +58,7 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([.. stored, "First", "Second"], listed);
             Assert.Equal([.. stored, "First edited"], screen.Data.DataItems.Select(label));
             Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
-            Assert.False(empty);
+            Assert.True(refused);
         }
 
         // As AsFluentValidator does: the validator of the dialog's model from the app's registration.

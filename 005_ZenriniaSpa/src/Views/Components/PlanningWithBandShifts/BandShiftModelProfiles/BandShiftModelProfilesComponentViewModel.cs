@@ -46,7 +46,7 @@ public class BandShiftModelProfilesComponentViewModel : BaseSharedStateGridViewM
 
     protected override void OnCustomFilterData(OnCustomFilterDataEventArgs<BandShiftModelProfile2> args)
     {
-        args.Entities.Where(o=> o.IdPlanningUnit == this.IdSelectedPlanningUnit).ToArray();
+        args.Entities = args.Entities.Where(o=> o.IdPlanningUnit == this.IdSelectedPlanningUnit).ToArray();
     }
     
     protected override async Task OnInitAsync()

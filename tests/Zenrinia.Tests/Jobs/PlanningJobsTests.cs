@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Gallerio.Zenrinia.DomainModel.Planning;
+using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Zenrinia.Spa.DataViews.Planning;
+using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
+using Zenrinia.Spa.Rpc.Planning.PlanningRule;
+using Zenrinia.Spa.State.Planning;
+using Zenrinia.Spa.State.PlanningWithBandShifts;
+using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
+using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
+using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRules;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelProfiles;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles.ProfileEditor;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.ShiftBands;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.ShiftBands.ShiftBandEdit;
+
+namespace Zenrinia.Tests.Jobs
+{
+    // The Planning 1 and 2 jobs (P1-P8, Q1-Q7 of shared/JOBS.md), behind the licence check: their screens' view
+    // models, state services and Rpc driven directly, for the seeded "Demo Company".
+    [Collection(StandInServerCollection.Name)]
+    public class PlanningJobsTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
+        {
+            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
+            return scope.ServiceProvider;
+        }
+
+        // A planning unit of the company, saved as the planning units screen saves it.
+        private static Task<PlanningUnit2> SaveUnitAsync(IServiceProvider services, string code) =>
+            services.GetRequiredService<PlanningUnitsSharedStateService>().SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = code, Name = "Unit " + code });
+
+        // As PlanningConfigurationEditDialog saves: the configuration, then its rules under the saved id; the dialog
+        // reopened on the edited configuration loads its rule.
+        [Fact]
+        public async Task P1_planning_configurations_list_screen_with_rules()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var rules = services.GetRequiredService<IPlanningRuleRpc>();
+            long first = 0;
+
+            await GatedListScreen.RunAsync<PlanningConfigurationsComponentViewModel, PlanningConfigurationsSharedStateService, PlanningConfigurationDataView, PlanningConfiguration2>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new PlanningConfigurationEditDialogModel(o), async (state, entity) =>
+                {
+                    var saved = await state.SaveEntityAsync(entity);
+                    if (first == 0)
+                        await rules.SavePlanningConfigurationRulesAsync(first = saved.Id, [new PlanningRule2 { Id = -1, IdDomain = 1, IdPlanningConfiguration = saved.Id, Name = "Rest", Active = true, RuleType = PlanningRuleType.FreeAfterWorkedDays }]);
+                    return saved;
+                });
+
+            Assert.Equal(["Rest"], (await rules.GetPlanningRulesAsync(first)).Select(o => o.Name));
+        }
+
+        // The position dialog has no validator: it saves what it is given.
+        [Fact]
+        public async Task P2_planning_positions_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, null);
+        }
+
+        // The mistake: a period that ends before it starts.
+        [Fact]
+        public async Task P5_planning_simulations_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
+                await SignInAsync(scope), (o, text) => (o.Name, o.FromDate, o.ToDate) = (text, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)),
+                o => o.Name, o => new PlanningSimulationsEditDialogModel(o),
+                mistake: o => (o.Name, o.FromDate, o.ToDate) = ("Backwards", new DateTime(2026, 3, 31), new DateTime(2026, 3, 1)));
+        }
+
+        [Fact]
+        public async Task Q1_shift_bands_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
+                await SignInAsync(scope), (o, text) => o.Code = text, o => o.Code, o => new ShiftBandEditDialogModel(o));
+        }
+
+        // Rules are listed for the planning unit the screen selects (the first); a rule has no name, its priority
+        // tells them apart. The mistake: a start date before the application's first date.
+        [Fact]
+        public async Task Q2_band_shift_demand_rules_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "Q2");
+            string[] texts = ["First", "Second", "First edited"];
+
+            await GatedListScreen.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
+                services, (o, text) => o.Priority = Array.IndexOf(texts, text) + 1, o => texts[o.Priority - 1],
+                o => new BandShiftDemandRuleEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []), o => o.FromDate = new DateTime(1999, 12, 31));
+        }
+
+        // Profiles are listed for the planning unit the screen selects (the first), not those of another unit.
+        [Fact]
+        public async Task Q4_shift_model_profiles_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            await SaveUnitAsync(services, "Q4");
+
+            await GatedListScreen.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new BandShiftModelProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+            var other = await SaveUnitAsync(services, "Q4 other");
+            await services.GetRequiredService<BandShiftModelProfilesSharedStateService>().SaveEntityAsync(
+                new BandShiftModelProfile2 { IdDomain = 1, IdPlanningUnit = other.Id, Name = "Other unit's", StartDate = new DateTime(2026, 1, 1) }, []);
+            var screen = services.GetRequiredService<BandShiftModelProfilesComponentViewModel>();
+            await screen.InitAsync();
+
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.IdPlanningUnit == other.Id);
+        }
+
+        [Fact]
+        public async Task Q5_rotation_profiles_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+        }
+    }
+}
