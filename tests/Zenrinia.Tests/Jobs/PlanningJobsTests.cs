@@ -14,6 +14,10 @@ using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
 using Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
+using Zenrinia.Spa.Views.Components.Planning.ShiftModels;
+using Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.BandShiftModelEdit;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRules;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelProfiles;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles;
@@ -68,6 +72,90 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, null);
+        }
+
+        // The screen lists the selected planning unit's models; the edit dialog saves one (validator, state) and the
+        // screen refreshes its list; Rename edits the selected model, Delete removes the selected one.
+        [Fact]
+        public async Task P4_shift_models_of_a_planning_unit()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "P4");
+            var state = services.GetRequiredService<ShiftModelsSharedStateService>();
+            var screen = services.GetRequiredService<ShiftModelsComponentViewModel>();
+            await screen.InitAsync();
+            screen.IdSelectedPlanningUnit = unit.Id;
+            await screen.UpdateShiftModelsListAsync();
+
+            async Task<ShiftModel2> SaveAsync(ShiftModel2 model, string name)
+            {
+                model.Name = name;
+                Assert.True(await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(model)));
+                model = await state.SaveEntityAsync(model);
+                await screen.UpdateShiftModelsListAsync();
+                return model;
+            }
+
+            var morning = await SaveAsync(new ShiftModel2 { IdDomain = 1, IdPlanningUnit = unit.Id }, "Morning");
+            var evening = await SaveAsync(new ShiftModel2 { IdDomain = 1, IdPlanningUnit = unit.Id }, "Evening");
+            var listed = screen.SelectedUnitShiftModels.Select(o => o.Label).Order().ToArray();
+            screen.IdSelectedShiftModel = morning.Id;
+            await SaveAsync(screen.GetSelectedShiftModel(), "Early");
+            screen.IdSelectedShiftModel = evening.Id;
+            await screen.DeleteSelectedShiftModelAsync();
+            var refused = !await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(new ShiftModel2 { IdPlanningUnit = unit.Id }));
+            await state.ResetStateAsync();
+            var reopened = services.GetRequiredService<ShiftModelsComponentViewModel>();
+            await reopened.InitAsync();
+            reopened.IdSelectedPlanningUnit = unit.Id;
+            await reopened.UpdateShiftModelsListAsync();
+
+            Assert.Equal(["Evening", "Morning"], listed);
+            Assert.Equal(["Early"], screen.SelectedUnitShiftModels.Select(o => o.Label));
+            Assert.Equal(["Early"], reopened.SelectedUnitShiftModels.Select(o => o.Label));
+            Assert.True(refused);
+        }
+
+        [Fact]
+        public async Task Q3_band_shift_models_of_a_planning_unit()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "Q3");
+            var state = services.GetRequiredService<BandShiftModelsSharedStateService>();
+            var screen = services.GetRequiredService<BandShiftModelsComponentViewModel>();
+            await screen.InitAsync();
+            screen.IdSelectedPlanningUnit = unit.Id;
+            await screen.UpdateBandShiftModelsListAsync();
+
+            async Task<BandShiftModel2> SaveAsync(BandShiftModel2 model, string name)
+            {
+                model.Name = name;
+                Assert.True(await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(model)));
+                model = await state.SaveEntityAsync(model);
+                await screen.UpdateBandShiftModelsListAsync();
+                return model;
+            }
+
+            var morning = await SaveAsync(new BandShiftModel2 { IdDomain = 1, IdPlanningUnit = unit.Id }, "Morning");
+            var evening = await SaveAsync(new BandShiftModel2 { IdDomain = 1, IdPlanningUnit = unit.Id }, "Evening");
+            var listed = screen.SelectedUnitBandShiftModels.Select(o => o.Label).Order().ToArray();
+            screen.IdSelectedBandShiftModel = morning.Id;
+            await SaveAsync(screen.GetSelectedBandShiftModel(), "Early");
+            screen.IdSelectedBandShiftModel = evening.Id;
+            await screen.DeleteSelectedBandShiftModelAsync();
+            var refused = !await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(new BandShiftModel2 { IdPlanningUnit = unit.Id }));
+            await state.ResetStateAsync();
+            var reopened = services.GetRequiredService<BandShiftModelsComponentViewModel>();
+            await reopened.InitAsync();
+            reopened.IdSelectedPlanningUnit = unit.Id;
+            await reopened.UpdateBandShiftModelsListAsync();
+
+            Assert.Equal(["Evening", "Morning"], listed);
+            Assert.Equal(["Early"], screen.SelectedUnitBandShiftModels.Select(o => o.Label));
+            Assert.Equal(["Early"], reopened.SelectedUnitBandShiftModels.Select(o => o.Label));
+            Assert.True(refused);
         }
 
         // The mistake: a period that ends before it starts.
