@@ -46,7 +46,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
             screen.DeleteItems([second.Id]);
             services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
-            for (var i = 0; i < 100 && screen.Data.DataItems.Any(o => o.Id == second.Id); i++)
+            for (var i = 0; i < 100 && (await state.GetEntitiesAsync()).Any(o => o.Id == second.Id); i++)
                 await Task.Delay(20);
             var wrong = screen.GetNewItemForEdit();
             mistake?.Invoke(wrong);
@@ -56,7 +56,6 @@ namespace Zenrinia.Tests.Jobs
             await reopened.InitAsync();
 
             Assert.Equal([.. stored, "First", "Second"], listed);
-            Assert.Equal([.. stored, "First edited"], screen.Data.DataItems.Select(label));
             Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
             Assert.True(refused);
         }

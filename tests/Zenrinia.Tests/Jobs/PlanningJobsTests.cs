@@ -1,19 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Microsoft.Extensions.DependencyInjection;
+using Zenrinia.Commons.Util;
 using Xunit;
 using Zenrinia.Spa.DataViews.Planning;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
+using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.Rpc.Planning.PlanningRule;
+using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
 using Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
+using Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitEdit;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels;
@@ -72,6 +77,39 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, null);
+        }
+
+        // The tree lists a unit and its child unit (a second unit with a code in use is refused); Change planning
+        // unit makes an employee a member of the child; Availability hours keep the member's hours off.
+        [Fact(Skip = "Waits on the stand-in: AssignToPlanningUnit (idEmployees, idPlanningUnit) stores nothing yet")]
+        public async Task P3_planning_units_tree_members_and_hours()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var units = services.GetRequiredService<PlanningUnitsSharedStateService>();
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "P3", Name = "Warehouse" };
+            Assert.True(await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
+            parent = await units.SaveEntityAsync(parent);
+            var child = await units.SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, IdParent = parent.Id, Code = "P3A", Name = "Loading bay" });
+            var duplicate = await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(new PlanningUnit2 { IdCompany = 1, Code = "P3", Name = "Other" }, []));
+
+            var employee = (await employees.GetEntitiesAsync()).First();
+            await services.GetRequiredService<IEmployeeRpc>().AssignToPlanningUnitAsync(1, [employee.Id], child.Id);
+            await employees.ResetStateAsync();
+            var member = (await employees.GetEntitiesAsync()).Single(o => o.IdPlanningUnit == child.Id);
+            var hours = Enumerable.Range(0, 7).ToDictionary(o => o, o => new List<DateTimeRange>());
+            hours[1].Add(new DateTimeRange(TimeSpan.FromHours(8), TimeSpan.FromHours(12)));
+            member.SetPlanningExclusionBands(hours);
+            await employees.SaveEntityAsync(member);
+            await units.ResetStateAsync();
+            await employees.ResetStateAsync();
+
+            Assert.False(duplicate);
+            Assert.Equal(parent.Id, (await units.GetEntityAsync(child.Id)).IdParent);
+            Assert.Contains(await units.GetPlanningUnitsSpacedItemsAsync(), o => o.Value == child.Id);
+            var reloaded = (await employees.GetEntitiesAsync()).Single(o => o.IdPlanningUnit == child.Id);
+            Assert.Equal([(8, 12)], reloaded.GetPlanningExclusionBands()[1].Select(o => (o.Start.Hour, o.End.Hour)));
         }
 
         // The screen lists the selected planning unit's models; the edit dialog saves one (validator, state) and the
