@@ -1,5 +1,10 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using FluentValidation;
+using Gallerio.Zenrinia.Model;
+using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -8,6 +13,19 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Application.Authorizations;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.State;
+using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.ViewModels;
+using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
+using Zenrinia.Spa.Views.Components.Attendance.ClosingDates;
+using Zenrinia.Spa.Views.Components.Attendance.Holidays;
+using Zenrinia.Spa.Views.Components.Companies.CompanySettings;
+using Zenrinia.Spa.Views.Components.Companies.ContractTypes;
+using Zenrinia.Spa.Views.Components.Companies.CostCenters;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeCompetences;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeLevels;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeTasks;
+using Zenrinia.Spa.Views.Components.Companies.Qualifications;
 
 namespace Zenrinia.Tests.Jobs
 {
@@ -30,7 +48,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
-        public async Task Employees_screen_lists_the_seeded_employees()
+        public async Task C7_employees_screen_lists_the_seeded_employees()
         {
             using var scope = server.Services.CreateScope();
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
@@ -73,6 +91,169 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(["activities", "accesses", "company", "timetables", "computations", "admin"],
                 menu.TabPages.Where(o => o.Value).Select(o => o.Key));
             Assert.False(menu.Buttons["license"] || menu.Buttons["api-applications"]);
+        }
+    
+        // The dialog loads the company from the companies cache; OK saves it with its settings.
+        [Fact]
+        public async Task C1_company_configuration_values_kept_on_reopening()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<CompanySettingsEditDialog>(services);
+            await Run(dialog, "SetupModelAsync");
+            var model = ModelOf<CompanySettingsEditDialogModel>(dialog);
+            model.Company.Address = "Via Roma 12";
+            model.Company.City = "Torino";
+            await Run(dialog, "SaveCompanyDataAsync");
+
+            var reopened = Dialog<CompanySettingsEditDialog>(services);
+            await Run(reopened, "SetupModelAsync");
+
+            Assert.Equal(("Via Roma 12", "Torino"), (ModelOf<CompanySettingsEditDialogModel>(reopened).Company.Address,
+                ModelOf<CompanySettingsEditDialogModel>(reopened).Company.City));
+            Assert.Equal("Via Roma 12", (await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync()).Single().Address);
+        }
+
+        [Fact]
+        public async Task C4_period_locking_date_kept_and_an_earlier_date_needs_force()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var companies = services.GetRequiredService<CompaniesSharedStateService>();
+            var validator = services.GetRequiredService<IValidator<ClosingDatesEditDialogModel>>();
+            var model = new ClosingDatesEditDialogModel(await companies.GetEntityAsync(1)) { NewAttendanceClosingDate = new DateTime(2026, 3, 31) };
+            Assert.True(validator.Validate(model).IsValid);
+            model.ApplyChangesToCompany();
+            await companies.SaveEntityAsync(model.GetCompany());
+            await companies.ResetStateAsync();
+
+            var reopened = new ClosingDatesEditDialogModel(await companies.GetEntityAsync(1)) { NewAttendanceClosingDate = new DateTime(2026, 2, 28) };
+
+            Assert.Equal(new DateTime(2026, 3, 31), reopened.AttendanceClosingDate);
+            Assert.False(validator.Validate(reopened).IsValid);
+            reopened.ForceEarlierAttendanceClosingDate = true;
+            Assert.True(validator.Validate(reopened).IsValid);
+        }
+
+        [Fact]
+        public async Task C5_C6_company_and_companies_group_holidays_list_their_own_rows()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var state = services.GetRequiredService<HolidaysSharedStateService>();
+            var company = services.GetRequiredService<HolidaysComponentViewModel>();
+            company.ShowHolidays = ShowHolidaysMode.CompanyOnly;
+            var group = services.GetRequiredService<HolidaysComponentViewModel>();
+            await group.InitAsync();
+
+            await ListScreenAsync(company, state, o => o.Description = "Patron saint", o => o.Description == "Patron saint" && o.IdCompany == 1);
+            await ListScreenAsync(group, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
+            Assert.DoesNotContain(group.Data.DataItems, o => o.IdCompany == 1);
+        }
+
+        [Fact]
+        public async Task C15_qualifications_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<QualificationsComponentViewModel>(), services.GetRequiredService<QualificationsSharedStateService>(),
+                o => (o.Code, o.Name) = ("FOR", "Forklift driver"), o => o.Name == "Forklift driver");
+        }
+
+        [Fact]
+        public async Task C16_levels_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeLevelsComponentViewModel>(), services.GetRequiredService<EmployeeLevelsSharedStateService>(),
+                o => (o.Code, o.Name) = ("L3", "Third level"), o => o.Code == "L3" && o.Name == "Third level");
+        }
+
+        [Fact]
+        public async Task C17_cost_centres_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<CostCentersComponentViewModel>(), services.GetRequiredService<CostCentersSharedStateService>(),
+                o => (o.Code, o.Name) = ("LOG", "Logistics"), o => o.Name == "Logistics");
+        }
+
+        [Fact]
+        public async Task C18_contract_types_list_screen_keeps_the_hours()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<ContractTypesComponentViewModel>(), services.GetRequiredService<ContractTypesSharedStateService>(),
+                o => (o.Name, o.ContractualHoursAsMinutes) = ("Part time 38:30", 38 * 60 + 30), o => o.ContractualHoursAsMinutes == 2310);
+        }
+
+        [Fact]
+        public async Task C19_employee_tasks_list_screen_keeps_risks_and_devices()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeTasksComponentViewModel>(), services.GetRequiredService<EmployeeTasksSharedStateService>(),
+                o =>
+                {
+                    (o.Code, o.Name) = ("WLD", "Welding");
+                    o.SetWorkRisks([2, 5]);
+                    o.SetProtectionDevices([3]);
+                },
+                o => o.Name == "Welding" && o.GetWorkRisks().SequenceEqual([2L, 5L]) && o.GetProtectionDevices().SequenceEqual([3L]));
+        }
+
+        [Fact]
+        public async Task C20_competences_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeCompetencesComponentViewModel>(), services.GetRequiredService<EmployeeCompetencesSharedStateService>(),
+                o => (o.Code, o.Name) = ("FA", "First aid"), o => o.Name == "First aid");
+        }
+
+        private async Task<IServiceProvider> SignedInAsync(IServiceScope scope)
+        {
+            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
+            return scope.ServiceProvider;
+        }
+
+        // A dialog as the renderer makes it: its [Inject] properties from the page's services.
+        private static T Dialog<T>(IServiceProvider services) where T : new()
+        {
+            var dialog = new T();
+            foreach (var property in typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                         .Where(o => o.GetCustomAttribute<InjectAttribute>() != null))
+                property.SetValue(dialog, services.GetRequiredService(property.PropertyType));
+            return dialog;
+        }
+
+        // The dialog's own step (its private load or save), and its model.
+        private static Task Run(object dialog, string method) =>
+            (Task)dialog.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(dialog, null);
+
+        private static TModel ModelOf<TModel>(object dialog) =>
+            (TModel)dialog.GetType().GetProperty("Model", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(dialog);
+
+        // A list screen: the row its edit dialog saves is listed by the open screen, again after reopening (loaded
+        // from the server), and no longer after a delete.
+        private static async Task ListScreenAsync<TView, TEntity>(BaseSharedStateGridViewModel<TView, TEntity> screen,
+            IEntitySharedStateServiceBase<TEntity> state, Action<TEntity> fill, Func<TView, bool> shows)
+            where TView : class, IEntity where TEntity : IEntity, new()
+        {
+            await screen.InitAsync();
+            var entity = screen.GetNewItemForEdit();
+            fill(entity);
+            var saved = await state.SaveEntityAsync(entity);
+            Assert.Contains(screen.Data.DataItems, o => o.Id == saved.Id && shows(o));
+
+            await state.ResetStateAsync();
+            await screen.LoadDataFromStateAsync();
+            var row = Assert.Single(screen.Data.DataItems, o => o.Id == saved.Id);
+            Assert.True(shows(row));
+
+            await state.DeleteEntityAsync(saved.Id);
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == saved.Id);
         }
     }
 }
