@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Threading.Tasks;
 using FluentValidation;
 using Gallerio.Zenrinia.Model;
+using Gallerio.Zenrinia.Data.Import.DataFileImport;
+using Gallerio.Zenrinia.DomainModel.HR;
 using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
@@ -14,6 +16,12 @@ using Zenrinia.Spa.Services.Application.Authorizations;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State;
+using Zenrinia.Spa.Rpc.Companies.Company;
+using Zenrinia.Spa.Rpc.Import.DataFileImport;
+using Zenrinia.Spa.Views.Components.Companies.NotificationCenter;
+using Zenrinia.Spa.Views.Components.Companies.PrintSettings;
+using Zenrinia.Spa.Views.Components.Import.Attendance;
+using Zenrinia.Spa.Model.Companies.NotificationCenter;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
@@ -24,6 +32,7 @@ using Zenrinia.Spa.Views.Components.Companies.ContractTypes;
 using Zenrinia.Spa.Views.Components.Companies.CostCenters;
 using Zenrinia.Spa.Views.Components.Companies.EmployeeCompetences;
 using Zenrinia.Spa.Views.Components.Companies.EmployeeLevels;
+using Zenrinia.Spa.Views.Components.Companies.Employees;
 using Zenrinia.Spa.Views.Components.Companies.EmployeeTasks;
 using Zenrinia.Spa.Views.Components.Companies.Qualifications;
 
@@ -47,16 +56,34 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(1, scope.ServiceProvider.GetRequiredService<IApplicationContextProvider>().IdCompaniesGroup);
         }
 
+        // The tree picks a category; Duplicate saves a copy; a dismissed employee shows only with "show dismissed".
         [Fact]
-        public async Task C7_employees_screen_lists_the_seeded_employees()
+        public async Task C7_employees_screen_lists_filters_by_tree_duplicates_and_shows_dismissed()
         {
             using var scope = server.Services.CreateScope();
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
+            var services = await SignedInAsync(scope);
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            var screen = services.GetRequiredService<EmployeesGridComponentViewModel>();
+            await screen.InitAsync();
+            Assert.Equal(["Mario Rossi", "Giulia Bianchi", "Luca Verdi", "Sara Russo"], screen.Data.DataItems.Select(o => o.GetFullName()));
 
-            var employees = await scope.ServiceProvider.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
+            screen.ShowIdEmployeeCategoryOnly = 12;
+            await screen.LoadDataFromStateAsync();
+            Assert.Equal(["Luca Verdi", "Sara Russo"], screen.Data.DataItems.Select(o => o.GetFullName()));
+            screen.ShowIdEmployeeCategoryOnly = null;
+            await screen.LoadDataFromStateAsync();
 
-            Assert.Equal(["Mario Rossi", "Giulia Bianchi", "Luca Verdi", "Sara Russo"], employees.Select(o => o.GetFullName()));
+            var copy = screen.GetItemAsCopy(2);
+            copy.DismissalDate = DateTime.Today.AddDays(-1);
+            var saved = await employees.SaveEntityAsync(copy);
+            await screen.LoadDataFromStateAsync();
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == saved.Id);
+            screen.ShowDismissedEmployees = true;
+            await screen.LoadDataFromStateAsync();
+            var row = Assert.Single(screen.Data.DataItems, o => o.Id == saved.Id);
+            await employees.DeleteEntityAsync(saved.Id);
+
+            Assert.Equal(("Giulia", "1002 (2)"), (row.FirstName, row.Badge1));
         }
 
         [Fact]
@@ -112,6 +139,32 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(("Via Roma 12", "Torino"), (ModelOf<CompanySettingsEditDialogModel>(reopened).Company.Address,
                 ModelOf<CompanySettingsEditDialogModel>(reopened).Company.City));
             Assert.Equal("Via Roma 12", (await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync()).Single().Address);
+        }
+
+        // The dialog loads the company and its notification settings; Save writes both.
+        [Fact]
+        public async Task C2_notification_centre_switches_and_recipients_kept()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<NotificationCenterDialog>(services);
+            await Run(dialog, "LoadModelDataAsync");
+            var model = ModelOf<NotificationCenterDialogModel>(dialog);
+            model.Company.SendNotificationsToResponsibles = true;
+            model.AddNotificationRecipient("office@demo.example");
+            model.AddSendingTime(new TimeSpan(9, 30, 0));
+            model.UpdateCompanySettings();
+            model.UpdateNotificationSettings();
+            await services.GetRequiredService<CompaniesSharedStateService>().SaveEntityAsync(model.Company);
+            await services.GetRequiredService<ICompanyRpc>().SaveCompanyNotificationSettingsAsync(1, model.NotificationSettings);
+
+            var reopened = Dialog<NotificationCenterDialog>(services);
+            await Run(reopened, "LoadModelDataAsync");
+            model = ModelOf<NotificationCenterDialogModel>(reopened);
+
+            Assert.True(model.Company.SendNotificationsToResponsibles);
+            Assert.Equal(["office@demo.example"], model.NotificationRecipients.Select(o => (string)o.Value));
+            Assert.Equal([new TimeSpan(9, 30, 0)], model.SendingTimes.Select(o => o.Value.TimeOfDay));
         }
 
         [Fact]

@@ -48,6 +48,8 @@ namespace Zenrinia.Tests.Jobs
             // ZenriniaMainModule.ConfigureServices (it needs a browser host): the commons module, then the app's
             // sub-modules, which are internal, in its order (by name).
             ZenriniaSpaCommonsModule.ContributeServices(services, configuration);
+            // As Program: relative addresses (uploads) against the address the app is served from.
+            services.AddScoped(_ => new System.Net.Http.HttpClient { BaseAddress = new Uri(ZenriniaServerHost.AddressOf(_server)) });
             foreach (var module in typeof(AuthStateFacadeService).Assembly.GetTypes()
                          .Where(o => o.Namespace == "Zenrinia.Spa.Module.SubModules" && typeof(IDependencyInjectionModule).IsAssignableFrom(o))
                          .OrderBy(o => o.Name, StringComparer.Ordinal))
