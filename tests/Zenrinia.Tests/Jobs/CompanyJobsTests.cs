@@ -24,6 +24,24 @@ using Zenrinia.Spa.Views.Components.Import.Attendance;
 using Zenrinia.Spa.Model.Companies.NotificationCenter;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.ViewModels;
+using Gallerio.Zenrinia.Data.Attendance;
+using Gallerio.Zenrinia.Data.Companies;
+using Gallerio.Zenrinia.DomainModel.Application;
+using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Grpc.Services.Companies.Employee;
+using Zenrinia.Spa.Model.Dialogs;
+using Zenrinia.Spa.Rpc.Application.UserNotifications;
+using Zenrinia.Spa.Rpc.Attendance.Totalizers;
+using Zenrinia.Spa.Rpc.Companies.Employee;
+using Zenrinia.Spa.Rpc.Export.CompaniesFileExport;
+using Zenrinia.Spa.Views.Components.Application.UserMessages;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeHistories;
+using Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.RemoveTags;
+using Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy;
+using Zenrinia.Spa.Views.Components.Export.Attendance;
+using Zenrinia.Spa.Views.Components.Export.Attendance.EmployeesTimesPlanningExcelReport;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
 using Zenrinia.Spa.Views.Components.Attendance.ClosingDates;
 using Zenrinia.Spa.Views.Components.Attendance.Holidays;
@@ -189,19 +207,30 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
-        public async Task C5_C6_company_and_companies_group_holidays_list_their_own_rows()
+        public async Task C5_company_holidays_list_screen()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignedInAsync(scope);
-            var state = services.GetRequiredService<HolidaysSharedStateService>();
-            var company = services.GetRequiredService<HolidaysComponentViewModel>();
-            company.ShowHolidays = ShowHolidaysMode.CompanyOnly;
-            var group = services.GetRequiredService<HolidaysComponentViewModel>();
-            await group.InitAsync();
+            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
+            screen.ShowHolidays = ShowHolidaysMode.CompanyOnly;
 
-            await ListScreenAsync(company, state, o => o.Description = "Patron saint", o => o.Description == "Patron saint" && o.IdCompany == 1);
-            await ListScreenAsync(group, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
-            Assert.DoesNotContain(group.Data.DataItems, o => o.IdCompany == 1);
+            await ListScreenAsync(screen, services.GetRequiredService<HolidaysSharedStateService>(),
+                o => o.Description = "Patron saint", o => o.Description == "Patron saint" && o.IdCompany == 1);
+        }
+
+        // The companies group's holidays (company 0), not the company's own.
+        [Fact]
+        public async Task C6_companies_group_holidays_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
+            var state = services.GetRequiredService<HolidaysSharedStateService>();
+            var own = await state.SaveEntityAsync(new Holiday2 { IdCompany = 1, Description = "Company day", HolidayDate = new DateTime(2026, 9, 1) });
+
+            await ListScreenAsync(screen, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == own.Id);
+            await state.DeleteEntityAsync(own.Id);
         }
 
         [Fact]
@@ -282,8 +311,16 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // The dialog's own step (its private load or save), and its model.
-        private static Task Run(object dialog, string method) =>
-            (Task)dialog.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(dialog, null);
+        private static object Call(object dialog, string method, params object[] args) =>
+            dialog.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(dialog, args);
+
+        private static Task Run(object dialog, string method, params object[] args) => (Task)Call(dialog, method, args);
+
+        private static object Get(object dialog, string field) =>
+            dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(dialog);
+
+        private static void Set(object dialog, string field, object value) =>
+            dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(dialog, value);
 
         private static TModel ModelOf<TModel>(object dialog) =>
             (TModel)dialog.GetType().GetProperty("Model", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(dialog);
