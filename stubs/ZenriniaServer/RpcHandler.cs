@@ -54,6 +54,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
         switch (method.Name)
         {
+            case "GetEmployeePortalAuthToken":
+                // A token of the employee's user, which the employee portal exchanges (GetFastToken).
+                if (store.Query(catalogue.Messages["EmployeeDto"], request).FirstOrDefault() is { } employee
+                    && store.Query(catalogue.Messages["UserDto"], null).FirstOrDefault(o => ReadId(o, "id") == ReadId(employee, "idUser")) is { } user)
+                    WriteFirstString(response, tokens.TokenOf(tokens.Issue(user)));
+                return;
             case "GetToken" when IsAuth(method):
                 var (signedIn, changePasswordRequired) = tokens.SignIn(Text(request, "domain"), Text(request, "username"),
                     Text(request, "superUsername"), Text(request, "password"));

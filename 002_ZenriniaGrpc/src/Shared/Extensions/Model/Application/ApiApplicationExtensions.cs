@@ -26,12 +26,13 @@ public static class ApiApplicationExtensions {
 		return new ApiApplicationDto() {
 			ApplicationName = entity.ApplicationName,
 			ApplicationType = (Zenrinia.Grpc.Model.Application.ApiApplicationType)entity.ApplicationType,
-			ClientId = entity.ClientId,
-			ClientSecret = entity.ClientSecret,
+			// A new application has no client id or secret yet (the server makes them) and may have no scope.
+			ClientId = entity.ClientId ?? string.Empty,
+			ClientSecret = entity.ClientSecret ?? string.Empty,
 			Id = entity.Id,
 			IdCompaniesGroup = entity.IdCompaniesGroup,
 			IdDomain = entity.IdDomain,
-			Scope = entity.Scope
+			Scope = entity.Scope ?? string.Empty
 		};
 	}
 	

@@ -1,0 +1,185 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using FluentValidation;
+using Gallerio.Zenrinia.DomainModel.Application;
+using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Gallerio.Zenrinia.Model;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Zenrinia.Spa.DataViews.Application;
+using Zenrinia.Spa.DataViews.Attendance;
+using Zenrinia.Spa.DataViews.Companies;
+using Zenrinia.Spa.Helpers;
+using Zenrinia.Spa.Model.Application;
+using Zenrinia.Spa.Model.Application.Dialogs;
+using Zenrinia.Spa.Rpc.Application.Licenses;
+using Zenrinia.Spa.Rpc.Application.UserAuthorizations;
+using Zenrinia.Spa.State;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.ViewModels;
+using Zenrinia.Spa.ViewModels.Application;
+using Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats;
+using Zenrinia.Spa.Views.Components.Administration.Users;
+using Zenrinia.Spa.Views.Components.Application.Authorizations;
+using Zenrinia.Spa.Views.Components.Companies.Companies;
+using Zenrinia.Spa.Views.Components.Companies.CompaniesGroups;
+
+namespace Zenrinia.Tests.Jobs
+{
+    // The jobs of the admin ribbon tab, as admin@demo on the seeded company (domain 1, companies group 1).
+    [Collection(StandInServerCollection.Name)]
+    public class AdminJobsTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        [Fact]
+        public async Task A1_users_list_screen_with_assigned_company_and_permissions_kept()
+        {
+            var services = await SignedInAsync();
+            var users = services.GetRequiredService<UsersSharedStateService>();
+            var idUser = await ListScreenAsync<Zenrinia.Spa.Views.Components.Administration.Users.UsersComponentViewModel, UserDataView, User2>(services, users,
+                (o, text) => { o.Name = text.Replace(" ", string.Empty).ToLowerInvariant(); o.Description = text; },
+                o => o.Description, o => new UserEditDialogModel(o), o => users.SaveEntityAsync(o, "secret"));
+
+            // As the dialog's OK: the assignments, then the leaves unticked in the permissions tree.
+            var assignments = services.GetRequiredService<UserAssignedCompanySharedStateService>();
+            await assignments.SaveEntitiesAsync(idUser, [new UserAssignedCompany2 { IdUser = idUser, IdCompany = 1 }]);
+            var leaf = new AuthorizationsTreeNodesBuilder([]).CreateAuthorizationsTreeNodes(false).First(o => o.IsLeaf);
+            var authorizations = services.GetRequiredService<IUserAuthorizationRpc>();
+            await authorizations.SaveUserAuthorizationsAsync(idUser, [new UserAuthorization(leaf.IdObject, leaf.IdAuthorization)]);
+            await assignments.ResetStateAsync();
+
+            Assert.Equal([1L], (await assignments.GetForUserAsync(idUser)).Select(o => o.IdCompany));
+            Assert.Equal([(leaf.IdObject, leaf.IdAuthorization)],
+                (await authorizations.GetUserAuthorizationsAsync(idUser)).Select(o => (o.ObjectId, o.AuthorizationId)));
+        }
+
+        [Fact]
+        public async Task A2_clocking_custom_formats_list_screen()
+        {
+            var services = await SignedInAsync();
+            await ListScreenAsync<ClockingCustomFormatsComponentViewModel, ClockingCustomFormatDataView, ClockingCustomFormat2>(services,
+                services.GetRequiredService<ClockingCustomFormatsSharedStateService>(),
+                (o, text) => { o.Description = text; o.ClockingFormat = "BBBBDDMMYYhhmm"; },
+                o => o.Description, o => new ClockingCustomFormatEditDialogModel(o));
+        }
+
+        // Behind the licence: the dialog the license button opens, with what the licence service answers (all refused).
+        [Fact]
+        public async Task A3_domain_licence_shows_the_licence_state()
+        {
+            var services = await SignedInAsync();
+
+            var state = await services.GetRequiredService<ILicenseRpc>().GetLicenseStateAsync();
+
+            Assert.NotNull(state.SystemLicense);
+            Assert.False(state.License.HasWebApiAccess || state.License.HasJobModule || state.License.HasCanteenModule
+                         || state.License.HasDocsModule);
+            Assert.Equal(0, state.WebMobileAccessesInUse);
+        }
+
+        // Behind the licence: the API applications screen's own view model, its dialog's model and validator.
+        [Fact]
+        public async Task A4_api_applications_list_screen()
+        {
+            var services = await SignedInAsync();
+            await ListScreenAsync<ApiApplicationsComponentViewModel, ApiApplicationDataView, ApiApplication2>(services,
+                services.GetRequiredService<ApiApplicationsSharedStateService>(),
+                (o, text) => o.ApplicationName = text,
+                o => o.ApplicationName, o => new ApiApplicationEditDialogModel(o));
+        }
+
+        // As the company dialog's OK: a new company renews the session token, which the next calls carry.
+        [Fact]
+        public async Task A5_companies_list_screen_and_token_renewed_after_a_new_company()
+        {
+            var services = await SignedInAsync();
+            var companies = services.GetRequiredService<CompaniesSharedStateService>();
+            var authState = services.GetRequiredService<UserAuthStateService>();
+            var tokenBefore = authState.State.Token;
+
+            await ListScreenAsync<CompaniesComponentViewModel, CompanyDataView, Company2>(services, companies,
+                (o, text) => o.Name = text, o => o.Name, o => new CompanyEditDialogModel(o),
+                async o =>
+                {
+                    var isNew = o.Id == 0;
+                    var saved = await companies.SaveEntityAsync(o);
+                    if (isNew)
+                        await authState.RenewTokenAsync();
+                    return saved;
+                });
+
+            Assert.NotEqual(tokenBefore, authState.State.Token);
+            Assert.Equal(authState.State.Token, GrpcClientFactory.JwtToken);
+            Assert.Contains(await companies.GetEntitiesAsync(), o => o.Name == "First edited");
+        }
+
+        [Fact]
+        public async Task A6_companies_groups_list_screen()
+        {
+            var services = await SignedInAsync();
+            await ListScreenAsync<CompaniesGroupsComponentViewModel, CompaniesGroupDataView, CompaniesGroup2>(services,
+                services.GetRequiredService<CompaniesGroupsSharedStateService>(),
+                (o, text) => o.Name = text, o => o.Name, o => new CompaniesGroupEditDialogModel(o));
+        }
+
+        private async Task<IServiceProvider> SignedInAsync()
+        {
+            var services = server.Services.CreateScope().ServiceProvider;
+            await server.SignInAsync(services, "admin@demo", "admin");
+            await server.SelectCompanyAsync(services);
+            return services;
+        }
+
+        // A list screen job as the screen and its edit dialog do it: the view model lists the stored rows; two new
+        // records (the view model's new item, filled) pass the dialog's validator and are saved; one is edited from
+        // its row, the other deleted from the grid with the user's confirmation; the empty form is refused; the
+        // screen reopened on state reloaded from the server lists the stored rows and the edit. Gives the edited id.
+        private static async Task<long> ListScreenAsync<TViewModel, TView, TEntity>(IServiceProvider services,
+            IEntitySharedStateServiceBase<TEntity> state, Action<TEntity, string> fill, Func<TView, string> label,
+            Func<TEntity, object> dialogModel, Func<TEntity, Task<TEntity>> save = null)
+            where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
+            where TView : class, IEntity
+            where TEntity : IEntity, new()
+        {
+            save ??= state.SaveEntityAsync;
+            var screen = services.GetRequiredService<TViewModel>();
+            await screen.InitAsync();
+            var stored = screen.Data.DataItems.Select(label).ToArray();
+
+            async Task<TEntity> SaveAsync(TEntity entity, string text)
+            {
+                fill(entity, text);
+                Assert.True(await IsValidAsync(services, dialogModel(entity)), text);
+                return await save(entity);
+            }
+
+            var first = await SaveAsync(screen.GetNewItemForEdit(), "First");
+            var second = await SaveAsync(screen.GetNewItemForEdit(), "Second");
+            var listed = screen.Data.DataItems.Select(label).ToArray();
+            await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
+            screen.DeleteItems([second.Id]);
+            services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
+            for (var i = 0; i < 100 && screen.Data.DataItems.Any(o => o.Id == second.Id); i++)
+                await Task.Delay(20);
+            var empty = await IsValidAsync(services, dialogModel(screen.GetNewItemForEdit()));
+            await state.ResetStateAsync();
+            var reopened = services.GetRequiredService<TViewModel>();
+            await reopened.InitAsync();
+
+            Assert.Equal([.. stored, "First", "Second"], listed);
+            Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
+            Assert.False(empty);
+            return first.Id;
+        }
+
+        // As AsFluentValidator does: the validator of the dialog's model from the app's registration.
+        private static async Task<bool> IsValidAsync(IServiceProvider services, object dialogModel)
+        {
+            var validator = (IValidator)services.GetRequiredService(typeof(IValidator<>).MakeGenericType(dialogModel.GetType()));
+            return (await validator.ValidateAsync(new ValidationContext<object>(dialogModel))).IsValid;
+        }
+    }
+}
