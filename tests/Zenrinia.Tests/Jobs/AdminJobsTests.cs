@@ -12,10 +12,8 @@ using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Helpers;
-using Zenrinia.Spa.Model.Application;
 using Zenrinia.Spa.Model.Application.Dialogs;
 using Zenrinia.Spa.Rpc.Application.Licenses;
-using Zenrinia.Spa.Rpc.Application.UserAuthorizations;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
@@ -24,7 +22,6 @@ using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.ViewModels.Application;
 using Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats;
 using Zenrinia.Spa.Views.Components.Administration.Users;
-using Zenrinia.Spa.Views.Components.Application.Authorizations;
 using Zenrinia.Spa.Views.Components.Companies.Companies;
 using Zenrinia.Spa.Views.Components.Companies.CompaniesGroups;
 
@@ -34,8 +31,10 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class AdminJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
+        // The permissions the dialog saves (UserAuthorizationGrpcService/SaveUserAuthorizationsDenied) are not asserted:
+        // the stand-in keeps no AuthorizationItem list yet.
         [Fact]
-        public async Task A1_users_list_screen_with_assigned_company_and_permissions_kept()
+        public async Task A1_users_list_screen_with_assigned_company_kept()
         {
             var services = await SignedInAsync();
             var users = services.GetRequiredService<UsersSharedStateService>();
@@ -43,17 +42,12 @@ namespace Zenrinia.Tests.Jobs
                 (o, text) => { o.Name = text.Replace(" ", string.Empty).ToLowerInvariant(); o.Description = text; },
                 o => o.Description, o => new UserEditDialogModel(o), o => users.SaveEntityAsync(o, "secret"));
 
-            // As the dialog's OK: the assignments, then the leaves unticked in the permissions tree.
+            // As the dialog's OK after the user: the assigned companies.
             var assignments = services.GetRequiredService<UserAssignedCompanySharedStateService>();
             await assignments.SaveEntitiesAsync(idUser, [new UserAssignedCompany2 { IdUser = idUser, IdCompany = 1 }]);
-            var leaf = new AuthorizationsTreeNodesBuilder([]).CreateAuthorizationsTreeNodes(false).First(o => o.IsLeaf);
-            var authorizations = services.GetRequiredService<IUserAuthorizationRpc>();
-            await authorizations.SaveUserAuthorizationsAsync(idUser, [new UserAuthorization(leaf.IdObject, leaf.IdAuthorization)]);
             await assignments.ResetStateAsync();
 
             Assert.Equal([1L], (await assignments.GetForUserAsync(idUser)).Select(o => o.IdCompany));
-            Assert.Equal([(leaf.IdObject, leaf.IdAuthorization)],
-                (await authorizations.GetUserAuthorizationsAsync(idUser)).Select(o => (o.ObjectId, o.AuthorizationId)));
         }
 
         [Fact]

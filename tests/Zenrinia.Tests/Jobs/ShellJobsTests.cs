@@ -20,6 +20,7 @@ using Zenrinia.Spa.Rpc.Application.UserNotifications;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.Views.Components.Application.Dialogs;
 using Zenrinia.Spa.Views.Components.Layout.MainPages;
 using Zenrinia.Spa.Views.Components.Layout.TabPages;
 
@@ -48,6 +49,31 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(authState.State.Token, GrpcClientFactory.JwtToken);
             Assert.Equal("admin", user.Name);
             Assert.False((await validator.ValidateAsync(new UserLoginModel { UserName = "", Password = "admin" })).IsValid);
+        }
+
+        // As the login page with a user who must change the password: the change dialog (its validator, then the
+        // renewal with the entered credentials), then the next sign-in.
+        [Fact]
+        public async Task S2_forced_password_change_accepted_at_the_next_sign_in_and_mismatch_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = scope.ServiceProvider;
+            var validator = services.GetRequiredService<IValidator<UserChangePasswordModel>>();
+            var forced = (await server.SignInAsync(services, "anna@demo", "anna")).State.ChangePasswordRequired;
+            var mismatch = new UserChangePasswordModel("anna") { NewPassword = "anna-2", ConfirmPassword = "anna-3" };
+            var model = new UserChangePasswordModel("anna") { NewPassword = "anna-2", ConfirmPassword = "anna-2" };
+
+            Assert.True((await validator.ValidateAsync(model)).IsValid);
+            var renewed = await services.GetRequiredService<IAppRpc>().RenewUserPasswordAsync("anna@demo", model.OldPassword, model.NewPassword);
+            var oldRefused = !(await server.SignInAsync(services, "anna@demo", "anna")).State.IsAuthenticated;
+            var next = (await server.SignInAsync(services, "anna@demo", "anna-2")).State;
+
+            Assert.True(forced);
+            Assert.False((await validator.ValidateAsync(mismatch)).IsValid);
+            Assert.True(renewed.Success);
+            Assert.True(oldRefused);
+            Assert.True(next.IsAuthenticated);
+            Assert.False(next.ChangePasswordRequired);
         }
 
         // As Program does at start, in a new page of the same browser.
