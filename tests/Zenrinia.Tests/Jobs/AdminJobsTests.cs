@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
-using Gallerio.Zenrinia.Model;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Spa.DataViews.Application;
@@ -14,11 +12,9 @@ using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Model.Application.Dialogs;
 using Zenrinia.Spa.Rpc.Application.Licenses;
-using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.State.Companies;
-using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.ViewModels.Application;
 using Zenrinia.Spa.Views.Components.Administration.ClockingCustomFormats;
 using Zenrinia.Spa.Views.Components.Administration.Users;
@@ -38,9 +34,10 @@ namespace Zenrinia.Tests.Jobs
         {
             var services = await SignedInAsync();
             var users = services.GetRequiredService<UsersSharedStateService>();
-            var idUser = await ListScreenAsync<Zenrinia.Spa.Views.Components.Administration.Users.UsersComponentViewModel, UserDataView, User2>(services, users,
-                (o, text) => { o.Name = text.Replace(" ", string.Empty).ToLowerInvariant(); o.Description = text; },
-                o => o.Description, o => new UserEditDialogModel(o), o => users.SaveEntityAsync(o, "secret"));
+            await ListScreenJob.RunAsync<Zenrinia.Spa.Views.Components.Administration.Users.UsersComponentViewModel, UsersSharedStateService, UserDataView, User2>(
+                services, (o, text) => { o.Name = text.Replace(" ", string.Empty).ToLowerInvariant(); o.Description = text; },
+                o => o.Description, o => new UserEditDialogModel(o), (o, user) => o.SaveEntityAsync(user, "secret"));
+            var idUser = (await users.GetEntitiesAsync()).Single(o => o.Description == "First edited").Id;
 
             // As the dialog's OK after the user: the assigned companies.
             var assignments = services.GetRequiredService<UserAssignedCompanySharedStateService>();
@@ -54,9 +51,8 @@ namespace Zenrinia.Tests.Jobs
         public async Task A2_clocking_custom_formats_list_screen()
         {
             var services = await SignedInAsync();
-            await ListScreenAsync<ClockingCustomFormatsComponentViewModel, ClockingCustomFormatDataView, ClockingCustomFormat2>(services,
-                services.GetRequiredService<ClockingCustomFormatsSharedStateService>(),
-                (o, text) => { o.Description = text; o.ClockingFormat = "BBBBDDMMYYhhmm"; },
+            await ListScreenJob.RunAsync<ClockingCustomFormatsComponentViewModel, ClockingCustomFormatsSharedStateService, ClockingCustomFormatDataView, ClockingCustomFormat2>(
+                services, (o, text) => { o.Description = text; o.ClockingFormat = "BBBBDDMMYYhhmm"; },
                 o => o.Description, o => new ClockingCustomFormatEditDialogModel(o));
         }
 
@@ -79,9 +75,8 @@ namespace Zenrinia.Tests.Jobs
         public async Task A4_api_applications_list_screen()
         {
             var services = await SignedInAsync();
-            await ListScreenAsync<ApiApplicationsComponentViewModel, ApiApplicationDataView, ApiApplication2>(services,
-                services.GetRequiredService<ApiApplicationsSharedStateService>(),
-                (o, text) => o.ApplicationName = text,
+            await GatedListScreen.RunAsync<ApiApplicationsComponentViewModel, ApiApplicationsSharedStateService, ApiApplicationDataView, ApiApplication2>(
+                services, (o, text) => o.ApplicationName = text,
                 o => o.ApplicationName, o => new ApiApplicationEditDialogModel(o));
         }
 
@@ -94,9 +89,9 @@ namespace Zenrinia.Tests.Jobs
             var authState = services.GetRequiredService<UserAuthStateService>();
             var tokenBefore = authState.State.Token;
 
-            await ListScreenAsync<CompaniesComponentViewModel, CompanyDataView, Company2>(services, companies,
+            await ListScreenJob.RunAsync<CompaniesComponentViewModel, CompaniesSharedStateService, CompanyDataView, Company2>(services,
                 (o, text) => o.Name = text, o => o.Name, o => new CompanyEditDialogModel(o),
-                async o =>
+                async (_, o) =>
                 {
                     var isNew = o.Id == 0;
                     var saved = await companies.SaveEntityAsync(o);
@@ -114,9 +109,8 @@ namespace Zenrinia.Tests.Jobs
         public async Task A6_companies_groups_list_screen()
         {
             var services = await SignedInAsync();
-            await ListScreenAsync<CompaniesGroupsComponentViewModel, CompaniesGroupDataView, CompaniesGroup2>(services,
-                services.GetRequiredService<CompaniesGroupsSharedStateService>(),
-                (o, text) => o.Name = text, o => o.Name, o => new CompaniesGroupEditDialogModel(o));
+            await ListScreenJob.RunAsync<CompaniesGroupsComponentViewModel, CompaniesGroupsSharedStateService, CompaniesGroupDataView, CompaniesGroup2>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new CompaniesGroupEditDialogModel(o));
         }
 
         private async Task<IServiceProvider> SignedInAsync()
@@ -125,55 +119,6 @@ namespace Zenrinia.Tests.Jobs
             await server.SignInAsync(services, "admin@demo", "admin");
             await server.SelectCompanyAsync(services);
             return services;
-        }
-
-        // A list screen job as the screen and its edit dialog do it: the view model lists the stored rows; two new
-        // records (the view model's new item, filled) pass the dialog's validator and are saved; one is edited from
-        // its row, the other deleted from the grid with the user's confirmation; the empty form is refused; the
-        // screen reopened on state reloaded from the server lists the stored rows and the edit. Gives the edited id.
-        private static async Task<long> ListScreenAsync<TViewModel, TView, TEntity>(IServiceProvider services,
-            IEntitySharedStateServiceBase<TEntity> state, Action<TEntity, string> fill, Func<TView, string> label,
-            Func<TEntity, object> dialogModel, Func<TEntity, Task<TEntity>> save = null)
-            where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
-            where TView : class, IEntity
-            where TEntity : IEntity, new()
-        {
-            save ??= state.SaveEntityAsync;
-            var screen = services.GetRequiredService<TViewModel>();
-            await screen.InitAsync();
-            var stored = screen.Data.DataItems.Select(label).ToArray();
-
-            async Task<TEntity> SaveAsync(TEntity entity, string text)
-            {
-                fill(entity, text);
-                Assert.True(await IsValidAsync(services, dialogModel(entity)), text);
-                return await save(entity);
-            }
-
-            var first = await SaveAsync(screen.GetNewItemForEdit(), "First");
-            var second = await SaveAsync(screen.GetNewItemForEdit(), "Second");
-            var listed = screen.Data.DataItems.Select(label).ToArray();
-            await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
-            screen.DeleteItems([second.Id]);
-            services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
-            for (var i = 0; i < 100 && screen.Data.DataItems.Any(o => o.Id == second.Id); i++)
-                await Task.Delay(20);
-            var empty = await IsValidAsync(services, dialogModel(screen.GetNewItemForEdit()));
-            await state.ResetStateAsync();
-            var reopened = services.GetRequiredService<TViewModel>();
-            await reopened.InitAsync();
-
-            Assert.Equal([.. stored, "First", "Second"], listed);
-            Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
-            Assert.False(empty);
-            return first.Id;
-        }
-
-        // As AsFluentValidator does: the validator of the dialog's model from the app's registration.
-        private static async Task<bool> IsValidAsync(IServiceProvider services, object dialogModel)
-        {
-            var validator = (IValidator)services.GetRequiredService(typeof(IValidator<>).MakeGenericType(dialogModel.GetType()));
-            return (await validator.ValidateAsync(new ValidationContext<object>(dialogModel))).IsValid;
         }
     }
 }
