@@ -52,31 +52,6 @@ namespace Zenrinia.Tests.Jobs
             return scope.ServiceProvider;
         }
 
-        // A list screen as the user works it: the grid's view model loads its rows, Add gives an item with the
-        // context's ids, the edit dialog saves it through the shared state, Edit saves the row changed, Copy saves
-        // it again as a new row. Answers the rows the grid lists then.
-        internal static async Task<(TEntity Edited, TEntity Copy, TView[] Listed)> AddEditCopyAsync<TViewModel, TView, TEntity, TState>(
-            IServiceProvider services, Action<TEntity> fill, Action<TEntity> edit)
-            where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
-            where TView : class, IEntity
-            where TEntity : IEntity, new()
-            where TState : IEntitySharedStateServiceBase<TEntity>
-        {
-            var viewModel = services.GetRequiredService<TViewModel>();
-            var state = services.GetRequiredService<TState>();
-            await viewModel.LoadDataFromStateAsync();
-
-            var item = viewModel.GetNewItemForEdit();
-            fill(item);
-            var saved = await state.SaveEntityAsync(item);
-            var forEdit = viewModel.GetItemForEdit(saved.Id);
-            edit(forEdit);
-            var edited = await state.SaveEntityAsync(forEdit);
-            var copy = await state.SaveEntityAsync(viewModel.GetItemAsCopy(saved.Id));
-
-            return (edited, copy, viewModel.Data.DataItems.ToArray());
-        }
-
         [Fact]
         public async Task H1_hr_configuration_keeps_its_values()
         {
@@ -99,46 +74,33 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
-        public async Task H2_sanitary_attributes_added_edited_and_copied()
+        public async Task H2_sanitary_attributes_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, listed) = await AddEditCopyAsync<SanitaryAttributesComponentViewModel, SanitaryAttributeDataView, SanitaryAttribute2, SanitaryAttributesSharedStateService>(
-                services, o => o.Name = "Audiometry", o => o.AttributeType = SanitaryAttributeType.Limitation);
-            var stored = await services.GetRequiredService<ISanitaryAttributeRpc>().GetSanitaryAttributesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Audiometry" && o.AttributeType == SanitaryAttributeType.Limitation);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Id != edited.Id && o.Name.StartsWith("Audiometry "));
-            Assert.Equal(2, listed.Count(o => o.Name.StartsWith("Audiometry")));
+            await GatedListScreen.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
+                await SignInAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
+                o => new SanitaryAttributeEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H3_work_risks_added_edited_and_deleted()
+        public async Task H3_work_risks_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, listed) = await AddEditCopyAsync<WorkRisksComponentViewModel, WorkRiskDataView, WorkRisk2, WorkRisksSharedStateService>(
-                services, o => o.Name = "Noise", o => o.Name = "Noise above 85 dB");
-            await services.GetRequiredService<WorkRisksSharedStateService>().DeleteEntityAsync(copy.Id);
-            var stored = await services.GetRequiredService<IWorkRiskRpc>().GetWorkRisksAsync(1);
-
-            Assert.Equal(["Noise above 85 dB"], stored.Where(o => o.Name.StartsWith("Noise")).Select(o => o.Name));
-            Assert.Contains(listed, o => o.Id == edited.Id && o.Name == "Noise above 85 dB");
+            await GatedListScreen.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
         }
 
-        // The device's attachment goes as UploadAttachmentsDialog sends it: upload data asked for the selected file,
-        // its candidate saved once uploaded; AttachmentsManagementDialog then lists the device's files.
         [Fact]
-        public async Task H4_protection_device_keeps_its_uploaded_attachment()
+        public async Task H4_protection_devices_list_screen_and_an_uploaded_attachment()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
             var attachmentRpc = services.GetRequiredService<IAttachmentRpc>();
 
-            var (edited, _, _) = await AddEditCopyAsync<ProtectionDevicesComponentViewModel, ProtectionDeviceDataView, ProtectionDevice2, ProtectionDevicesSharedStateService>(
-                services, o => o.Name = "Ear plugs", o => o.Name = "Ear plugs EN 352");
+            await GatedListScreen.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new ProtectionDeviceEditDialogModel(o));
+            var edited = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(
+                new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Ear plugs EN 352" });
             var uploadArgs = new GetAttachmentsUploadDataArgs { IdCompany = 1, AttachmentStoreKey = edited.Id.ToString(), TargetType = AttachmentTargetType.EmployeeProtectionDevice };
             uploadArgs.Files.Add(new UploadFileDto { FileName = "sheet.pdf", FileSize = 4 });
             var uploadData = Assert.Single((await attachmentRpc.GetAttachmentsUploadDataAsync(uploadArgs)).AttachmentsData);
@@ -146,67 +108,49 @@ namespace Zenrinia.Tests.Jobs
 
             var listed = await attachmentRpc.GetAttachmentsByStoreKeyAndTargetTypeAsync(1, edited.Id.ToString(), AttachmentTargetType.EmployeeProtectionDevice);
 
-            Assert.Equal("Ear plugs EN 352", (await services.GetRequiredService<IProtectionDeviceRpc>().GetProtectionDeviceAsync(edited.Id)).Name);
             Assert.Equal(["sheet.pdf"], listed.Select(o => o.SourceFileName));
         }
 
+        // Then the courses-performed report of a period, as CoursesPerformedReportDialog asks it.
         [Fact]
-        public async Task H5_courses_added_and_edited()
+        public async Task H5_courses_list_screen_and_courses_performed_report()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            await GatedListScreen.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
+                services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
+                o => new CourseEditDialogModel(o));
 
-            var (edited, copy, _) = await AddEditCopyAsync<CoursesComponentViewModel, CourseDataView, Course2, CoursesSharedStateService>(
-                services, o => { o.Code = "FS1"; o.Name = "Fire safety"; o.ValidityYears = 5; o.Minutes = 240; }, o => o.ValidityYears = 3);
-            var stored = await services.GetRequiredService<ICourseRpc>().GetCoursesAsync(1);
+            var report = await services.GetRequiredService<IHRReportRpc>().PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
 
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Fire safety" && o.ValidityYears == 3 && o.Minutes == 240);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Code == "FS1" && o.ValidityYears == 3);
+            Assert.NotNull(report);
         }
 
         [Fact]
-        public async Task H6_employee_event_categories_added_and_edited()
+        public async Task H6_employee_event_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, _) = await AddEditCopyAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoryDataView, EmployeeEventsCategory2, EmployeeEventsCategoriesSharedStateService>(
-                services, o => o.Name = "Warnings", o => o.OnlyAuthorizedUsers = true);
-            var stored = await services.GetRequiredService<IEmployeeEventsCategoryRpc>().GetEmployeeEventsCategoriesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Warnings" && o.OnlyAuthorizedUsers);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Id != edited.Id);
+            await GatedListScreen.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H7_due_date_types_added_and_edited()
+        public async Task H7_due_date_types_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, _, listed) = await AddEditCopyAsync<DueDateTypesComponentViewModel, DueDateTypeDataView, DueDateType, DueDateTypesSharedStateService>(
-                services, o => o.Name = "Visa", o => o.Name = "Work visa");
-            var stored = await services.GetRequiredService<IDueDateTypeRpc>().GetDueDateTypesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Work visa");
-            Assert.Contains(listed, o => o.Id == edited.Id && o.Name == "Work visa");
+            await GatedListScreen.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H8_company_assets_added_and_assigned()
+        public async Task H8_company_assets_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, _) = await AddEditCopyAsync<CompanyAssetsComponentViewModel, CompanyAssetDataView, CompanyAsset2, CompanyAssetsSharedStateService>(
-                services, o => { o.Code = "LAP-1"; o.Name = "Laptop"; }, o => o.IdAssignedEmployee = 2);
-            var stored = await services.GetRequiredService<ICompanyAssetRpc>().GetCompanyAssetsAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Code == "LAP-1" && o.IdAssignedEmployee == 2);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Name.StartsWith("Laptop "));
+            await GatedListScreen.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
+                await SignInAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
+                o => new CompanyAssetEditDialogModel(o));
         }
-        // As PaymentBatchEditDialog: Edit opens the stored batch and saves it with its items changed; Copy opens it
-        // with every id cleared, so its save adds a batch of its own.
+
         [Fact]
         public async Task H9_payment_batches_edit_changes_copy_adds()
         {
