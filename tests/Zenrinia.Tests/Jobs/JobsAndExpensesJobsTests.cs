@@ -1,0 +1,197 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Gallerio.Zenrinia.DomainModel.Jobs;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Zenrinia.Spa.DataViews.JobsAndExpenses;
+using Zenrinia.Spa.Model.JobsAndExpenses.JobEntriesWeeklyEditor;
+using Zenrinia.Spa.Rpc.Jobs.Job;
+using Zenrinia.Spa.State.JobsAndExpenses;
+using Zenrinia.Spa.ViewModels.JobsAndExpenses;
+using Zenrinia.Spa.ViewModels.JobsAndExpenses.ExpenseTotalsComponent;
+using Zenrinia.Spa.ViewModels.JobsAndExpenses.JobTotalsComponent;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.Customers;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseCausals;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobAreas;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobEntries;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
+
+namespace Zenrinia.Tests.Jobs
+{
+    // The jobs-and-expenses jobs (J1-J10 of shared/JOBS.md), behind the licence check: their screens' view models,
+    // state services and Rpc driven directly, as the screens and dialogs call them, for the seeded "Demo Company".
+    [Collection(StandInServerCollection.Name)]
+    public class JobsAndExpensesJobsTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
+        {
+            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
+            return scope.ServiceProvider;
+        }
+
+        // As CompanyJobsConfigurationEditDialog: the company's single configuration, the first time too.
+        [Fact]
+        public async Task J1_jobs_configuration_keeps_its_values()
+        {
+            using var scope = server.Services.CreateScope();
+            var state = (await SignInAsync(scope)).GetRequiredService<CompanyJobsConfigurationSharedStateService>();
+
+            var configuration = (await state.GetEntitiesAsync()).Single();
+            configuration.JobsResultRoundingInterval = 15;
+            await state.SaveEntityAsync(configuration);
+            await state.ResetStateAsync();
+
+            Assert.Equal(15, (await state.GetEntitiesAsync()).Single().JobsResultRoundingInterval);
+        }
+
+        [Fact]
+        public async Task J2_customers_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<CustomersComponentViewModel, CustomersSharedStateService, CustomerDataView, Customer2>(
+                await SignInAsync(scope), (o, text) => (o.Name, o.ExternalReference) = (text, "C-" + text.Length), o => o.Name,
+                o => new CustomerEditDialogModel(o));
+        }
+
+        [Fact]
+        public async Task J3_job_types_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<JobTypesComponentViewModel, JobTypesSharedStateService, JobTypeDataView, JobType2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobTypeEditDialogModel(o));
+        }
+
+        [Fact]
+        public async Task J4_job_areas_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<JobAreasComponentViewModel, JobAreasSharedStateService, JobAreaDataView, JobArea2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobAreaEditDialogModel(o));
+        }
+
+        // The jobs list screen; then, as JobEditDialog saves a job with a sub-job added in its grid and
+        // EmployeesJobsEditDialog assigns it to two employees.
+        [Fact]
+        public async Task J5_jobs_list_screen_with_sub_jobs_and_employees_assigned()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var state = services.GetRequiredService<JobsSharedStateService>();
+            await GatedListScreen.RunAsync<JobsComponentViewModel, JobsSharedStateService, JobDataView, Job2>(
+                services, (o, text) => (o.Code, o.Name) = (text[..3], text), o => o.Name, o => new JobEditDialogModel(o, [], [], [], [], []));
+
+            var job = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "BLD", Name = "Building" });
+            var subJob = await state.SaveEntityAsync(new Job2 { IdCompany = 1, IdParent = job.Id, Level = 1, Code = "BLD-1", Name = "Foundations" });
+            await services.GetRequiredService<IJobRpc>().SaveEmployeesJobsAssociationsAsync(1, [],
+                [new EmployeeJob2 { IdEmployee = 1, IdJob = job.Id }, new EmployeeJob2 { IdEmployee = 2, IdJob = job.Id }]);
+            await state.ResetStateAsync();
+
+            Assert.Equal([subJob.Id], (await state.GetEntitiesAsync()).Where(o => o.IdParent == job.Id).Select(o => o.Id));
+            Assert.Equal([1L, 2L], (await services.GetRequiredService<IJobRpc>().GetEmployeesJobsAssociationsAsync(1))
+                .Where(o => o.IdJob == job.Id).Select(o => o.IdEmployee).Order());
+        }
+
+        // As JobEntriesWeeklyEditorPageComponent: the employee's week, two jobs on two days each, saved and reloaded.
+        [Fact]
+        public async Task J6_weekly_job_times_kept()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var state = services.GetRequiredService<JobsSharedStateService>();
+            var first = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "W1", Name = "Warehouse" });
+            var second = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "W2", Name = "Workshop" });
+            await services.GetRequiredService<IJobRpc>().SaveEmployeesJobsAssociationsAsync(1, [],
+                [new EmployeeJob2 { IdEmployee = 1, IdJob = first.Id }, new EmployeeJob2 { IdEmployee = 1, IdJob = second.Id }]);
+            var editor = services.GetRequiredService<JobEntriesWeeklyEditorViewModel>();
+            editor.Init();
+            await editor.InitAsync();
+            await editor.SetCurrentEmployeeAsync(1);
+            await editor.MoveToWeekWithDateAsync(new DateTime(2026, 11, 11));
+
+            foreach (var (job, minutes) in new[] { (first, 240), (second, 120) })
+            {
+                editor.AddRow();
+                var row = editor.Data.DataRows.Last();
+                row.IdJob = job.Id;
+                row.GetJobEntriesDayData(0)!.Minutes = minutes;
+                row.GetJobEntriesDayData(2)!.Minutes = minutes / 2;
+            }
+            await editor.SaveAsync();
+
+            Assert.Equal([(first.Id, 240, 120), (second.Id, 120, 60)], editor.Data.DataRows.OrderBy(o => o.IdJob)
+                .Select(o => (o.IdJob, o.GetJobEntriesDayData(0)!.Minutes, o.GetJobEntriesDayData(2)!.Minutes)));
+        }
+
+        // As JobTotalsBaseComponent: the totals of two selected employees asked for the chosen period.
+        [Fact]
+        public async Task J7_job_totals_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var totals = (await SignInAsync(scope)).GetRequiredService<JobTotalsComponentViewModel>();
+            totals.Init();
+            await totals.InitAsync();
+            totals.SelectedApprovalStates.Add(JobApprovalState2.Approved);
+
+            await totals.PerformSearchAsync([1, 2]);
+
+            Assert.NotNull(totals.DataItems);
+        }
+
+        [Fact]
+        public async Task J8_expense_causals_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            await GatedListScreen.RunAsync<ExpenseCausalsComponentViewModel, ExpenseCausalsSharedStateService, ExpenseCausalDataView, ExpenseCausal2>(
+                await SignInAsync(scope), (o, text) => (o.Name, o.CausalType) = (text, ExpenseCausalType2.Standard), o => o.Name,
+                o => new ExpenseCausalEditDialogModel(o, []));
+        }
+
+        // As ExpenseEntriesEditorBaseComponent: two expense notes of an employee entered and saved, then one of them
+        // approved; the month reloaded shows the amounts and the approval.
+        [Fact]
+        public async Task J9_expense_notes_entered_and_one_approved()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var causal = await services.GetRequiredService<ExpenseCausalsSharedStateService>().SaveEntityAsync(
+                new ExpenseCausal2 { IdCompaniesGroup = 1, Name = "Meals", CausalType = ExpenseCausalType2.Standard });
+            var editor = services.GetRequiredService<ExpenseEntriesEditorViewModel>();
+            editor.Init();
+            await editor.InitAsync();
+            await editor.SetIdSelectedEmployeeAsync(2);
+
+            foreach (var amount in new[] { 12.50m, 30m })
+            {
+                var entry = editor.GetNewExpenseEntry()!;
+                (entry.IdExpenseCausal, entry.Amount, entry.Description) = (causal.Id, amount, "Lunch");
+                editor.Data.ExpenseEntries.Add(entry);
+            }
+            await editor.SaveAsync();
+            editor.Data.SelectedItems = [editor.Data.ExpenseEntries.Single(o => o.Amount == 30m)];
+            editor.SetSelectedEntriesApprovalState(ExpenseApprovalState2.Approved);
+            await editor.SaveAsync();
+
+            Assert.Equal([(12.50m, ExpenseApprovalState2.New), (30m, ExpenseApprovalState2.Approved)],
+                editor.Data.ExpenseEntries.OrderBy(o => o.Amount).Select(o => (o.Amount, o.ApprovalState)));
+        }
+
+        // As ExpenseTotalsBaseComponent: the expense totals of two selected employees asked for the chosen period.
+        [Fact]
+        public async Task J10_expense_totals_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var totals = (await SignInAsync(scope)).GetRequiredService<ExpenseTotalsComponentViewModel>();
+            totals.Init();
+            await totals.InitAsync();
+            totals.SelectedApprovalStates.Add(ExpenseApprovalState2.Approved);
+
+            await totals.PerformSearchAsync([1, 2]);
+
+            Assert.NotNull(totals.DataItems);
+        }
+    }
+}
