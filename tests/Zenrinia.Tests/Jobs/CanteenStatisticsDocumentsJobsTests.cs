@@ -1,12 +1,15 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Canteen;
 using Gallerio.Zenrinia.DomainModel.Docs;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Grpc.Services.Stats;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.DataViews.Docs;
+using Zenrinia.Spa.Rpc.Stats;
 using Zenrinia.Spa.State.Canteen;
 using Zenrinia.Spa.State.Docs;
 using Zenrinia.Spa.Views.Components.Canteen.MealCategories;
@@ -15,6 +18,10 @@ using Zenrinia.Spa.Views.Components.Documents.DocumentCategories;
 using Zenrinia.Spa.Views.Components.Documents.DocumentCategories.DocumentCategoryEdit;
 using Zenrinia.Spa.Views.Components.Documents.DocumentRules;
 using Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit;
+using Zenrinia.Spa.Views.Components.Stats.ActiveEmployees;
+using Zenrinia.Spa.Views.Components.Stats.OvertimeNotAuthorized;
+using Zenrinia.Spa.Views.Components.Stats.Results;
+using Zenrinia.Spa.Views.Components.Stats.WorkedDays;
 
 namespace Zenrinia.Tests.Jobs
 {
@@ -50,6 +57,86 @@ namespace Zenrinia.Tests.Jobs
             await GatedListScreen.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
                 services, (o, text) => (o.Name, o.IdMealCategory) = (text, category.Id), o => o.Name, o => new MealVoiceEditDialogModel(o));
             Assert.Equal("Lunch", MealVoiceDataView.MealCategoriesLabels[category.Id]);
+        }
+
+        // A statistics screen's view model over the app's Stats client, its requests kept as sent.
+        private static async Task<TViewModel> StatsScreenAsync<TViewModel>(IServiceProvider services, SentRequests sent) where TViewModel : Zenrinia.Spa.ViewModels.BaseViewModel
+        {
+            var screen = ActivatorUtilities.CreateInstance<TViewModel>(services, new StatsRpc(sent.Client<StatsGrpcService.StatsGrpcServiceClient>(services)));
+            await screen.InitAsync();
+            return screen;
+        }
+
+        // The statistics are computed by the back end: each search sends the user's filters and the two employees
+        // checked in the tree, and the screen lists the answer.
+        [Fact]
+        public async Task ST1_worked_days_asked_with_filters()
+        {
+            using var scope = server.Services.CreateScope();
+            var sent = new SentRequests();
+            var screen = await StatsScreenAsync<WorkedDaysComponentViewModel>(await SignInAsync(scope), sent);
+            (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+            screen.SelectedWeekdays = [6, 7];
+
+            await screen.PerformSearchAsync([1, 2]);
+
+            var request = sent.Last<GetWorkedDaysRequest>();
+            Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal((true, true, false), (request.WeekDaysFlags.Saturday, request.WeekDaysFlags.Sunday, request.WeekDaysFlags.Monday));
+            Assert.Equal([1, 2], request.IdEmployees);
+            Assert.Empty(screen.DataItems);
+        }
+
+        [Fact]
+        public async Task ST2_overtime_not_authorised_asked_with_filters()
+        {
+            using var scope = server.Services.CreateScope();
+            var sent = new SentRequests();
+            var screen = await StatsScreenAsync<OvertimeNotAuthorizedComponentViewModel>(await SignInAsync(scope), sent);
+            (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 2, 1), new DateTime(2026, 2, 28));
+            screen.SelectedWeekdays = [1];
+
+            await screen.PerformSearchAsync([2, 3]);
+
+            var request = sent.Last<GetOvertimeNotAuthorizedRequest>();
+            Assert.Equal((1, new DateTime(2026, 2, 1), new DateTime(2026, 2, 28)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal((true, false), (request.WeekDaysFlags.Monday, request.WeekDaysFlags.Sunday));
+            Assert.Equal([2, 3], request.IdEmployees);
+            Assert.Empty(screen.DataItems);
+        }
+
+        [Fact]
+        public async Task ST3_results_asked_for_the_chosen_types()
+        {
+            using var scope = server.Services.CreateScope();
+            var sent = new SentRequests();
+            var screen = await StatsScreenAsync<ResultsComponentViewModel>(await SignInAsync(scope), sent);
+            (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
+            screen.SelectedResultTypes = [BaseVoiceType2.Overtime, BaseVoiceType2.Absence];
+
+            await screen.PerformSearchAsync([1]);
+
+            var request = sent.Last<GetResultsRequest>();
+            Assert.Equal((new DateTime(2026, 1, 1), new DateTime(2026, 1, 31)), (request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal((true, true, false, false, false), (request.OvertimeResults, request.AbsenceResults, request.PresenceResults, request.NumericResults, request.OtherResults));
+            Assert.Equal([1], request.IdEmployees);
+            Assert.Empty(screen.DataItems);
+        }
+
+        [Fact]
+        public async Task ST4_active_employees_asked_for_a_year()
+        {
+            using var scope = server.Services.CreateScope();
+            var sent = new SentRequests();
+            var screen = await StatsScreenAsync<ActiveEmployeesComponentViewModel>(await SignInAsync(scope), sent);
+            screen.SearchFormModel.Year = 2025;
+
+            await screen.PerformSearchAsync([1, 2, 3, 4]);
+
+            var request = sent.Last<GetActiveEmployeesRequest>();
+            Assert.Equal((1, 2025), (request.IdCompany, request.Year));
+            Assert.Equal([1, 2, 3, 4], request.IdEmployees);
+            Assert.Empty(screen.DataItems);
         }
 
         [Fact]
