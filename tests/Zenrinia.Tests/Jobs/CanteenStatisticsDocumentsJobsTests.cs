@@ -6,13 +6,17 @@ using Gallerio.Zenrinia.DomainModel.Canteen;
 using Gallerio.Zenrinia.DomainModel.Docs;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Grpc.Services.Canteen.MealReservation;
 using Zenrinia.Grpc.Services.Stats;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.DataViews.Docs;
+using Zenrinia.Spa.Rpc.Canteen.MealReservations;
 using Zenrinia.Spa.Rpc.Stats;
 using Zenrinia.Spa.State.Canteen;
 using Zenrinia.Spa.State.Docs;
 using Zenrinia.Spa.Views.Components.Canteen.MealCategories;
+using Zenrinia.Spa.Views.Components.Canteen.MealReservations;
+using Zenrinia.Spa.Views.Components.Canteen.MealReservations.MealReservationDialog;
 using Zenrinia.Spa.Views.Components.Canteen.MealVoices;
 using Zenrinia.Spa.Views.Components.Documents.DocumentCategories;
 using Zenrinia.Spa.Views.Components.Documents.DocumentCategories.DocumentCategoryEdit;
@@ -57,6 +61,37 @@ namespace Zenrinia.Tests.Jobs
             await GatedListScreen.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
                 services, (o, text) => (o.Name, o.IdMealCategory) = (text, category.Id), o => o.Name, o => new MealVoiceEditDialogModel(o));
             Assert.Equal("Lunch", MealVoiceDataView.MealCategoriesLabels[category.Id]);
+        }
+
+        // As MealReservationEditDialog saves a guest's reservation (no employee chosen: the guest name is required)
+        // with its meal; the search, which the back end answers, is asked for the form's dates and the checked
+        // employees.
+        [Fact]
+        public async Task M3_guest_meal_reservation_saved_and_searched()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var category = await services.GetRequiredService<MealCategoriesSharedStateService>().SaveEntityAsync(new MealCategory2 { IdCompaniesGroup = 1, Name = "Dinner" });
+            var voice = await services.GetRequiredService<MealVoicesSharedStateService>().SaveEntityAsync(new MealVoice2 { IdCompaniesGroup = 1, IdMealCategory = category.Id, Name = "Soup" });
+            var sent = new SentRequests();
+            var rpc = new MealReservationRpc(sent.Client<MealReservationGrpcService.MealReservationGrpcServiceClient>(services));
+            var reservation = new MealReservation2 { IdCompany = 1, ReservationDate = new DateTime(2026, 3, 2, 20, 0, 0) };
+            var nameless = await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, []));
+            reservation.GuestName = "Visitor";
+            Assert.True(await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, [])));
+
+            var saved = await rpc.SaveMealReservationAsync(reservation, [new MealReservationItem2 { IdMealVoice = voice.Id }]);
+            var screen = ActivatorUtilities.CreateInstance<MealReservationsComponentViewModel>(services, (IMealReservationRpc)rpc);
+            await screen.InitAsync();
+            (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
+            await screen.PerformSearchAsync(1, [1, 2]);
+
+            Assert.False(nameless);
+            Assert.Equal(("Visitor", (long?)null), ((await rpc.GetMealReservationAsync(saved.Id)).GuestName, (await rpc.GetMealReservationAsync(saved.Id)).IdEmployee));
+            Assert.Equal([voice.Id], (await rpc.GetMealReservationItemsAsync(saved.Id)).Select(o => o.IdMealVoice));
+            var search = sent.Last<SearchMealReservationsItemsRequest>();
+            Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (search.IdCompany, search.FromDate.ToDateTime(), search.ToDate.ToDateTime()));
+            Assert.Equal([1, 2], search.IdEmployees);
         }
 
         // A statistics screen's view model over the app's Stats client, its requests kept as sent.
