@@ -7,9 +7,12 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.Util;
 using Xunit;
+using Gallerio.Zenrinia.Data.Planning;
+using Zenrinia.Grpc.Services.Planning.PlannedShift;
 using Zenrinia.Spa.DataViews.Planning;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 using Zenrinia.Spa.Rpc.Companies.Employee;
+using Zenrinia.Spa.Rpc.Planning.PlannedShift;
 using Zenrinia.Spa.Rpc.Planning.PlanningRule;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
@@ -17,6 +20,8 @@ using Zenrinia.Spa.State.PlanningWithBandShifts;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Views.Components.Planning.PlanningShifts;
+using Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnomalies;
 using Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitEdit;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels;
@@ -194,6 +199,82 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(["Early"], screen.SelectedUnitBandShiftModels.Select(o => o.Label));
             Assert.Equal(["Early"], reopened.SelectedUnitBandShiftModels.Select(o => o.Label));
             Assert.True(refused);
+        }
+
+        // The planning board of a unit, this month. Generate asks the back end for the month with the chosen
+        // configuration and shift model; a shift the user sets on a day is saved with the month's planning and shown
+        // again on the reopened board; Repair anomalies asks the back end for the month's anomalous shifts.
+        [Fact]
+        public async Task P6_planning_board_generate_edit_and_repair()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "P6");
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            async Task<PlanningDashboardViewModel> OpenBoardAsync()
+            {
+                var board = ActivatorUtilities.CreateInstance<PlanningDashboardViewModel>(services, (IPlannedShiftRpc)rpc);
+                await board.InitAsync();
+                // As the unit picker does; the board loads the month's shifts in the background (a new load cycle).
+                var cycle = board.CascadeData.LoadCycleId;
+                board.SetIdSelectedPlanningUnit(unit.Id);
+                for (var i = 0; i < 100 && board.CascadeData.LoadCycleId == cycle; i++)
+                    await Task.Delay(20);
+                return board;
+            }
+
+            var board = await OpenBoardAsync();
+            var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
+            await rpc.GenerateRealTimePlanningAsync(1, start, end, null, unit.Id, 7, 8);
+            var day = start.AddDays(2);
+            board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { IdEmployee = 1, FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
+            await board.SavePlannedShiftsAsync();
+            var reopened = await OpenBoardAsync();
+            var repair = ActivatorUtilities.CreateInstance<RepairShiftAnomaliesViewModel>(services, (IPlannedShiftRpc)rpc);
+            await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+
+            var generate = sent.Last<GenerateRealTimePlanningRequest>();
+            Assert.Equal((1, unit.Id, start, end, 7, 8), (generate.IdCompany, generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModel));
+            var shift = Assert.Single(reopened.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).GetPlannedShifts(1));
+            Assert.Equal((day.AddHours(8), day.AddHours(16), unit.Id), (shift.FromDateTime, shift.ToDateTime, shift.IdPlanningUnit));
+            var anomalies = sent.Last<GetAnomalousShiftsRepairDataRequest>();
+            Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
+        }
+
+        // Asked for the selected units and month, as ExportPlanningDialog asks it; the answer's file is downloaded.
+        [Fact]
+        public async Task P7_export_planning_asked_for_the_selected_units()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningToExcelAsync(1, null, new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), [3, 5], true, false);
+
+            var request = sent.Last<ExportPlanningToExcelRequest>();
+            Assert.Equal((1, new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), true), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime(), request.ExportExternalShifts));
+            Assert.Equal([3, 5], request.IdPlanningUnits);
+            Assert.NotNull(file);
+        }
+
+        [Fact]
+        public async Task P8_export_planned_time_distribution_asked_for_the_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningTimeDistributionAsync(1, "hours.txt", new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), [1, 2],
+                PlannedTimeForAttendanceProportionCriteria.ActualWorkedTime, false);
+
+            var request = sent.Last<ExportPlanningTimeDistributionRequest>();
+            Assert.Equal(("hours.txt", new DateTime(2026, 4, 1), new DateTime(2026, 4, 30)), (request.FileName, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal([1, 2], request.IdEmployees);
+            Assert.NotNull(file);
         }
 
         // The mistake: a period that ends before it starts.
