@@ -9,11 +9,13 @@ using Zenrinia.Commons.Util;
 using Xunit;
 using Gallerio.Zenrinia.Data.Planning;
 using Zenrinia.Grpc.Services.Planning.PlannedShift;
+using BandShifts = Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.DataViews.Planning;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.Rpc.Planning.PlannedShift;
 using Zenrinia.Spa.Rpc.Planning.PlanningRule;
+using Zenrinia.Spa.Rpc.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
@@ -28,6 +30,8 @@ using Zenrinia.Spa.Views.Components.Planning.ShiftModels;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.BandShiftModelEdit;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.RepairBandShiftAnomalies;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRules;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelProfiles;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles;
@@ -336,6 +340,67 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        // The per-band board of a unit, this month: Generate asks the back end for the month with the chosen
+        // configuration and shift-model profile; a band the user sets for an employee on a day is saved with the
+        // month's planning and shown again on the reopened board; Repair asks the back end for the month's anomalies.
+        [Fact]
+        public async Task Q6_per_band_shift_planning_generate_edit_and_repair()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "Q6");
+            var band = await services.GetRequiredService<ShiftBandsSharedStateService>().SaveEntityAsync(new ShiftBand2 { IdDomain = 1, IdCompany = 1, Code = "Q6" });
+            var sent = new SentRequests();
+            var rpc = new PlannedBandShiftRpc(sent.Client<BandShifts.PlannedBandShiftGrpcService.PlannedBandShiftGrpcServiceClient>(services));
+
+            async Task<BandShiftsPlanningsViewModel> OpenBoardAsync()
+            {
+                var board = ActivatorUtilities.CreateInstance<BandShiftsPlanningsViewModel>(services, (IPlannedBandShiftRpc)rpc);
+                await board.InitAsync();
+                // As the unit picker does; the board loads the month's shifts in the background, then tells the view.
+                var loaded = new TaskCompletionSource();
+                board.DataChanged += () => { loaded.TrySetResult(); return Task.CompletedTask; };
+                board.SetIdSelectedPlanningUnit(unit.Id);
+                await loaded.Task.WaitAsync(TimeSpan.FromSeconds(5));
+                return board;
+            }
+
+            var board = await OpenBoardAsync();
+            var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
+            await rpc.GeneratePlannedBandShiftsAsync(1, unit.Id, null, 7, 9, start, end);
+            var day = start.AddDays(3);
+            board.CascadeData.PlanningData.GetOrCreateEmployeePlanningData(board.AllEmployeesById[2])
+                .AddPlannedBandShift(day, new PlannedBandShift2 { IdEmployee = 2, IdShiftBand = band.Id, DayDate = day });
+            await board.SaveAllDataAsync();
+            var reopened = await OpenBoardAsync();
+            var repair = ActivatorUtilities.CreateInstance<RepairBandShiftAnomaliesViewModel>(services, (IPlannedBandShiftRpc)rpc);
+            await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+
+            var generate = sent.Last<BandShifts.GeneratePlannedBandShiftsRequest>();
+            Assert.Equal((unit.Id, start, end, 7, 9), (generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModelProfile));
+            var shift = Assert.Single(reopened.CascadeData.PlanningData.PlanningDataByIdEmployee[2].GetPlannedBandShifts(day));
+            Assert.Equal((band.Id, unit.Id), (shift.IdShiftBand, shift.IdPlanningUnit));
+            var anomalies = sent.Last<BandShifts.GetAnomalousShiftRepairDataRequest>();
+            Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
+        }
+
+        // Asked for the selected units and month, as ExportBandShiftsPlanningDialog asks it.
+        [Fact]
+        public async Task Q7_export_band_shift_planning_asked_for_the_selected_units()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedBandShiftRpc(sent.Client<BandShifts.PlannedBandShiftGrpcService.PlannedBandShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningToExcelAsync(1, null, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31), [4, 6]);
+
+            var request = sent.Last<BandShifts.ExportPlanningToExcelRequest>();
+            Assert.Equal((1, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal([4, 6], request.IdPlanningUnits);
+            Assert.NotNull(file);
         }
     }
 }
