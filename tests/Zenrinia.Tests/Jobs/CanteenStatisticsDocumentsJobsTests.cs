@@ -1,16 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using Gallerio.Zenrinia.Data.Docs;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Canteen;
 using Gallerio.Zenrinia.DomainModel.Docs;
+using Gallerio.Zenrinia.Dto.Docs;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Grpc.Services.Canteen.MealReservation;
+using Zenrinia.Grpc.Services.Docs.Document;
+using Zenrinia.Grpc.Services.Docs.DocumentAssigned;
 using Zenrinia.Grpc.Services.Stats;
 using Zenrinia.Spa.DataViews.Canteen;
 using Zenrinia.Spa.DataViews.Docs;
 using Zenrinia.Spa.Rpc.Canteen.MealReservations;
+using Zenrinia.Spa.Rpc.Docs.Document;
+using Zenrinia.Spa.Rpc.Docs.DocumentAssigned;
 using Zenrinia.Spa.Rpc.Stats;
 using Zenrinia.Spa.State.Canteen;
 using Zenrinia.Spa.State.Docs;
@@ -22,6 +30,8 @@ using Zenrinia.Spa.Views.Components.Documents.DocumentCategories;
 using Zenrinia.Spa.Views.Components.Documents.DocumentCategories.DocumentCategoryEdit;
 using Zenrinia.Spa.Views.Components.Documents.DocumentRules;
 using Zenrinia.Spa.Views.Components.Documents.DocumentRules.DocumentRuleEdit;
+using Zenrinia.Spa.Views.Components.Documents.DocumentsManagement;
+using Zenrinia.Spa.Views.Components.Documents.DocumentsUpload;
 using Zenrinia.Spa.Views.Components.Stats.ActiveEmployees;
 using Zenrinia.Spa.Views.Components.Stats.OvertimeNotAuthorized;
 using Zenrinia.Spa.Views.Components.Stats.Results;
@@ -188,6 +198,67 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentRuleEditDialogModel(o));
+        }
+
+        // As DocumentsUploadDialog: a file of a type it does not take is refused before any upload; each of two
+        // files gets its own reserved document and upload address, and is confirmed with the chosen category.
+        [Fact(Skip = "Waits on the stand-in: CreateDocumentsUploadData answers no upload address nor entry per file yet")]
+        public async Task D3_two_documents_uploaded_and_a_wrong_type_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var category = await services.GetRequiredService<DocumentCategoriesSharedStateService>().SaveEntityAsync(new DocumentCategory2 { IdCompaniesGroup = 1, IdCompany = 1, Name = "Contracts" });
+            var chosen = new[] { new DocumentUploadItem("setup.exe") { Size = 4 }, new DocumentUploadItem("contract.pdf") { Size = 4 } };
+            foreach (var item in chosen)
+                typeof(DocumentsUploadDialog).GetMethod("ValidateDocument", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(new DocumentsUploadDialog(), [item]);
+            var sent = new SentRequests();
+            var rpc = new DocumentRpc(sent.Client<DocumentGrpcService.DocumentGrpcServiceClient>(services));
+
+            var reserved = new List<long>();
+            foreach (var name in new[] { "contract.pdf", "annex.docx" })
+            {
+                var upload = await rpc.CreateDocumentsUploadDataAsync(1, [new FileToUploadDTO { Name = name, Size = 4 }]);
+                Assert.Equal(name, sent.Last<CreateDocumentsUploadDataRequest>().FilesToUpload.Single().Name);
+                Assert.False(string.IsNullOrEmpty(upload.PostUri));
+                reserved.Add(Assert.Single(upload.Documents).IdDocumentReserved);
+                await rpc.ConfirmDocumentsUploadAsync(1, category.Id, [reserved[^1]]);
+                Assert.Equal((category.Id, reserved[^1]), (sent.Last<ConfirmDocumentsUploadRequest>().IdDocumentCategory, sent.Last<ConfirmDocumentsUploadRequest>().IdDocuments.Single()));
+            }
+
+            Assert.Equal([false, true], chosen.Select(o => o.IsValid));
+            Assert.Equal(2, reserved.Distinct().Count());
+        }
+
+        // The search asks for the form's year, month, category and the employee the documents are assigned to;
+        // Assign sends the selected documents to the chosen employees; Metadata sends their new year, month and
+        // category.
+        [Fact]
+        public async Task D4_document_management_searched_assigned_and_given_metadata()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var screen = ActivatorUtilities.CreateInstance<DocumentsManagementComponentViewModel>(services,
+                (IDocumentRpc)new DocumentRpc(sent.Client<DocumentGrpcService.DocumentGrpcServiceClient>(services)),
+                (IDocumentAssignedRpc)new DocumentAssignedRpc(sent.Client<DocumentAssignedGrpcService.DocumentAssignedGrpcServiceClient>(services)));
+            await screen.InitAsync();
+            var category = await services.GetRequiredService<DocumentCategoriesSharedStateService>().SaveEntityAsync(new DocumentCategory2 { IdCompaniesGroup = 1, IdCompany = 1, Name = "Payslips" });
+            (screen.SearchFormModel.Year, screen.SearchFormModel.Month) = (2026, 3);
+            (screen.SearchFormModel.IdDocumentCategory, screen.SearchFormModel.IdAssignment) = (category.Id, 2);
+
+            await screen.PerformSearchAsync();
+            await screen.AssignDocumentsAsync([11, 12], [1, 2], false);
+            await screen.SetDocumentsMetadataAsync([11, 12], 2026, 4, category.Id, false);
+
+            Assert.Contains(screen.SearchFormModel.DocumentCategories, o => o.Value == category.Id && o.Label == "Payslips");
+            var search = sent.Last<SearchDocumentsRequest>();
+            Assert.Equal((1, 2026, 3, (int)DocumentAssignationFilterType.AssignedToEmployee, (long?)2, (int)DocumentCategoryFilterType.IdCategory, (long?)category.Id),
+                (search.IdCompany, search.Year, search.Month, search.AssignationFilter, search.IdAssignedToEmployee, search.CategoryFilter, search.IdCategory));
+            var assign = sent.Last<AssignDocumentsRequest>();
+            Assert.Equal([11, 12], assign.IdDocuments);
+            Assert.Equal(([1, 2], false), (assign.IdEmployeesAssignees, assign.AssignToCompany));
+            var metadata = sent.Last<SetDocumentsMetadataRequest>();
+            Assert.Equal(((int?)2026, (int?)4, (long?)category.Id, false), (metadata.Year, metadata.Month, metadata.IdDocumentCategory, metadata.RemoveDocumentCategory));
         }
     }
 }
