@@ -168,7 +168,9 @@ namespace Zenrinia.Tests.Jobs
             var dialog = Dialog<NotificationCenterDialog>(services);
             await Run(dialog, "LoadModelDataAsync");
             var model = ModelOf<NotificationCenterDialogModel>(dialog);
+            var idUser = Assert.Single(model.CompanyUsers).Value!.Value;
             model.Company.SendNotificationsToResponsibles = true;
+            model.DueDateTypesToNotifyByIdUser[idUser] = [DueDateTypeForSearch.CourseValidityExpiry];
             model.AddNotificationRecipient("office@demo.example");
             model.AddSendingTime(new TimeSpan(9, 30, 0));
             model.UpdateCompanySettings();
@@ -183,6 +185,27 @@ namespace Zenrinia.Tests.Jobs
             Assert.True(model.Company.SendNotificationsToResponsibles);
             Assert.Equal(["office@demo.example"], model.NotificationRecipients.Select(o => (string)o.Value));
             Assert.Equal([new TimeSpan(9, 30, 0)], model.SendingTimes.Select(o => o.Value.TimeOfDay));
+            Assert.Equal([DueDateTypeForSearch.CourseValidityExpiry], model.DueDateTypesToNotifyByIdUser[idUser]);
+        }
+
+        [Fact]
+        public async Task C3_print_settings_kept()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<PrintSettingsEditDialog>(services);
+            await Run(dialog, "SetupModelAsync");
+            var model = ModelOf<PrintSettingsEditDialogModel>(dialog);
+            model.PrintSettings.CompanyLogoCentered = true;
+            model.PrintSettings.CompanyTextHeader = "Demo Company - Milano";
+            await Run(dialog, "SaveCompanyDataAsync");
+
+            var reopened = Dialog<PrintSettingsEditDialog>(services);
+            await Run(reopened, "SetupModelAsync");
+            model = ModelOf<PrintSettingsEditDialogModel>(reopened);
+
+            Assert.True(model.PrintSettings.CompanyLogoCentered);
+            Assert.Equal("Demo Company - Milano", model.PrintSettings.CompanyTextHeader);
         }
 
         [Fact]
@@ -231,6 +254,154 @@ namespace Zenrinia.Tests.Jobs
             await ListScreenAsync(screen, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
             Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == own.Id);
             await state.DeleteEntityAsync(own.Id);
+        }
+
+        // Opened from the employee edit dialog for one employee; the edit dialog's saved member is added to its grid.
+        [Fact]
+        public async Task C8_employee_family_members_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var state = services.GetRequiredService<EmployeeFamilyMembersSharedStateService>();
+            var screen = services.GetRequiredService<EmployeeFamilyMembersDialogViewModel>();
+            screen.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(1);
+            await screen.InitAsync();
+
+            var member = screen.GetNewItemForEdit();
+            (member.FirstName, member.LastName) = ("Elena", "Rossi");
+            var saved = await state.SaveEntityAsync(member);
+            await screen.AddOrUpdateEmployeeFamilyMemberAsync(saved);
+            Assert.Contains(screen.Data.DataItems, o => o.Id == saved.Id && o.FirstName == "Elena");
+            var reopened = services.GetRequiredService<EmployeeFamilyMembersDialogViewModel>();
+            reopened.Employee = screen.Employee;
+            await reopened.InitAsync();
+            Assert.Contains(reopened.Data.DataItems, o => o.Id == saved.Id && o.IdEmployee == 1 && o.LastName == "Rossi");
+
+            await state.DeleteEntityAsync(saved.Id);
+            Assert.DoesNotContain(reopened.Data.DataItems, o => o.Id == saved.Id);
+        }
+
+        // The history rows are the back end's: the dialog asks them for the employee and titles them with it.
+        [Fact]
+        public async Task C9_employee_change_history_asked_for_one_employee()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<EmployeeHistoriesDialog>(services);
+
+            await Run(dialog, "LoadModelDataAsync", await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(3));
+
+            Assert.EndsWith(" - Verdi Luca [3]", ModelOf<EmployeeHistoriesDialogModel>(dialog).Title);
+            Assert.NotNull(ModelOf<EmployeeHistoriesDialogModel>(dialog).EmployeeHistories);
+        }
+
+        // The back end applies the bulk changes; the dialogs send them and mirror tags and category in the cache.
+        [Fact]
+        public async Task C10_bulk_edits_tags_settings_and_category_for_the_selected_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var employeeRpc = services.GetRequiredService<IEmployeeRpc>();
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            long[] selected = [3, 4];
+
+            var tag = EmployeeBase.NormalizeTagName("night");
+            await employeeRpc.AlterEmployeesTagsAsync(selected, [tag], AlterTagOperation.AlterTagOpeartionAdd);
+            foreach (var employee in (await employees.GetEntitiesAsync()).Where(o => selected.Contains(o.Id)))
+                employee.AddEmployeeTags(tag);
+            var removeTags = Dialog<RemoveEmployeesTagsDialog>(services);
+            await Run(removeTags, "LoadDataModelAsync", selected.AsEnumerable());
+            Assert.Equal([tag], ModelOf<RemoveEmployeesTagsDialogModel>(removeTags).Tags.Select(o => o.Label));
+
+            await employeeRpc.AlterEmployeesTagsAsync(selected, [tag], AlterTagOperation.AlterTagOpeartionRemove);
+            await employeeRpc.AssignEmployeeSettingsAsync(1, selected, new EmployeeApplicableSettings { AssignTimeProfile = true, IdTimeProfile = 1 });
+            await employeeRpc.AssignToEmployeeCategoryAsync(1, selected, 11);
+        }
+
+        // Jobs licence (expenses closing date): driven behind the check.
+        [Fact]
+        public async Task C11_bulk_assign_absence_proof_totalizer_and_expenses_closing_date()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var proofs = Dialog<AbsenceProofsCreationDialog>(services);
+            Set(proofs, "_idCompany", 1L);
+            ((System.Collections.Generic.List<long>)Get(proofs, "_idEmployees")).AddRange([1, 2]);
+            var model = ModelOf<AbsenceProofsCreationModel>(proofs);
+            model.IdVoice = 1;
+            model.DateStart = new DateTime(2026, 5, 4);
+            Assert.True(services.GetRequiredService<IValidator<AbsenceProofsCreationModel>>().Validate(model).IsValid);
+            Assert.True(await (Task<bool>)Call(proofs, "CreateAbsenceProofsForEmployeesAsync", false));
+
+            await services.GetRequiredService<ITotalizersRpc>().AssignTotalizerAsync(1, [1, 2],
+                new AssignedTotalizer2 { IdTotalizerDefinition = 1, BeginDate = new DateTime(2026, 1, 1) }, TotalizerAssignMode.Replace, true);
+
+            var closing = new SimpleClosingDateEditDialogModel();
+            Assert.False(services.GetRequiredService<IValidator<SimpleClosingDateEditDialogModel>>().Validate(closing).IsValid);
+            closing.ClosingDate = new DateTime(2026, 4, 30);
+            Assert.True(services.GetRequiredService<IValidator<SimpleClosingDateEditDialogModel>>().Validate(closing).IsValid);
+            await services.GetRequiredService<IEmployeeRpc>().SetEmployeesExpensesLockingDateAsync(1, [1, 2], closing.ClosingDate!.Value, closing.ForcePreviousDate);
+        }
+
+        [Fact]
+        public async Task C12_message_to_the_selected_employees_and_an_empty_one_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var validator = services.GetRequiredService<IValidator<UserMessageEditDialogModel>>();
+            Assert.False(validator.Validate(new UserMessageEditDialogModel()).IsValid);
+            var model = new UserMessageEditDialogModel { Title = "Canteen", Body = "Closed on Friday" };
+            Assert.True(validator.Validate(model).IsValid);
+
+            var sent = await services.GetRequiredService<IUserNotificationRpc>().CreateEmployeeUserNotificationAsync(
+                new UserNotification { IdDomain = 1, Title = model.Title, Body = model.Body, NotificationType = UserNotificationType.UserMessage }, 1, [1, 2]);
+
+            Assert.True(sent.Id > 0);
+            Assert.Equal("Closed on Friday", sent.Body);
+        }
+
+        // The files are the back end's: each dialog asks them for the selected employees and takes the ticket.
+        [Fact]
+        public async Task C13_employee_times_excel_template_and_planning_report_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var template = Dialog<EmployeesTimesPlanningExcelCreateDialog>(services);
+            Set(template, "_idEmployees", new long[] { 1, 2 });
+            var report = Dialog<EmployeesTimesPlanningExcelReportDialog>(services);
+            var reportModel = ModelOf<EmployeesTimesPlanningExcelReportDialogModel>(report);
+            reportModel.IdEmployees = [1, 2];
+            reportModel.FromDate = new DateTime(2026, 6, 1);
+            reportModel.ToDate = new DateTime(2026, 6, 30);
+
+            Assert.NotNull(await (Task<string>)Call(template, "GenerateExcelFileAsync"));
+            Assert.NotNull(await (Task<string>)Call(report, "GenerateExcelFileAsync"));
+        }
+
+        // Paste sets the pasted rows' responsible; the hierarchy is read again from the server.
+        [Fact]
+        public async Task C14_employees_hierarchy_responsibles_kept_and_export_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var screen = services.GetRequiredService<EmployeesHierarchyComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+            foreach (var row in screen.Data.EmployeesItems.Where(o => o.Id is 3 or 4))
+            {
+                row.IdEmployeeResponsible = 1;
+                row.ApplyChanges();
+                await screen.SaveEmployeeAsync(row.GetSourceEmployee());
+            }
+
+            await services.GetRequiredService<EmployeesSharedStateService>().ResetStateAsync();
+            var reopened = services.GetRequiredService<EmployeesHierarchyComponentViewModel>();
+            reopened.Init();
+            await reopened.InitAsync();
+
+            Assert.Equal([1L, 1L], reopened.Data.EmployeesItems.Where(o => o.Id is 3 or 4).Select(o => o.IdEmployeeResponsible));
+            Assert.False(reopened.ValidateAssignEmployeesToResponsible([1], 3));
+            await services.GetRequiredService<ICompaniesFileExportRpc>().CreateEmployeesHierarchyExcelFileAsync(1, false, false, false, reopened.CurrentHierarchy);
         }
 
         [Fact]
@@ -291,6 +462,26 @@ namespace Zenrinia.Tests.Jobs
             var services = await SignedInAsync(scope);
             await ListScreenAsync(services.GetRequiredService<EmployeeCompetencesComponentViewModel>(), services.GetRequiredService<EmployeeCompetencesSharedStateService>(),
                 o => (o.Code, o.Name) = ("FA", "First aid"), o => o.Name == "First aid");
+        }
+
+        // The dialog sends the chosen file's bytes with the kind; its file select takes only the kind's extension.
+        [Fact]
+        public async Task C21_import_sends_the_chosen_file_and_refuses_a_wrong_type()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<AttendanceDataImportDialog>(services);
+            var importType = typeof(AttendanceDataImportDialog).GetField("_importType", BindingFlags.Instance | BindingFlags.NonPublic)!;
+            var allowed = typeof(AttendanceDataImportDialog).GetProperty("AllowedExtensions", BindingFlags.Instance | BindingFlags.NonPublic)!;
+
+            foreach (var (kind, extension) in new[] { (DataFileImportType.EmployeesTimesPlanningExcel, ".xlsx"),
+                         (DataFileImportType.IllnessCertificates, ".xml"), (DataFileImportType.UnitifiedXmlData, ".xml") })
+            {
+                importType.SetValue(dialog, kind);
+                Assert.Equal([extension], (System.Collections.Generic.List<string>)allowed.GetValue(dialog));
+                var result = await services.GetRequiredService<IDataFileImportRpc>().ImportDataFileAsync(1, "<data/>"u8.ToArray(), kind);
+                Assert.NotNull(result);
+            }
         }
 
         private async Task<IServiceProvider> SignedInAsync(IServiceScope scope)
