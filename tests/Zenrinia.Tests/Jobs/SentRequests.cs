@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Google.Protobuf;
 using Grpc.Core;
@@ -8,12 +9,16 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace Zenrinia.Tests.Jobs
 {
-    // The requests a job sends, for the jobs whose answer the back end computes (reports, queued tasks): the gRPC
-    // client the app registers, over the same channel, with the requests it sends recorded.
+    // For a job whose result the back end computes (reports, queued tasks): the app's own gRPC client of a service,
+    // over the same channel, keeping each request as it is sent, so that a test can show the request carries the
+    // user's input.
     internal sealed class SentRequests : Interceptor
     {
         public List<IMessage> Requests { get; } = [];
 
+        public TRequest Last<TRequest>() => Requests.OfType<TRequest>().Last();
+
+        // The registered client of that type over the same channel, through this recorder.
         public TClient Client<TClient>(IServiceProvider services) where TClient : ClientBase<TClient>
         {
             var invoker = (CallInvoker)typeof(ClientBase).GetProperty("CallInvoker", BindingFlags.NonPublic | BindingFlags.Instance)!
