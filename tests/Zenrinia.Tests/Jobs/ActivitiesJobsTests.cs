@@ -240,19 +240,21 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            var screen = services.GetRequiredService<TasksQueueComponentViewModel>();
+            await screen.InitAsync();
+            await screen.LoadTasksAsync();
+            var queued = screen.DataItems.Select(o => o.Description).ToArray();
             // Two tasks the back end queued for the user.
             var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days" });
             server.Store.Store(new TaskUserInfoDto { Ticket = "T-2", Description = "Monthly timesheet" });
-            var screen = services.GetRequiredService<TasksQueueComponentViewModel>();
-            await screen.InitAsync();
 
             await screen.LoadTasksAsync();
             var listed = screen.DataItems.Select(o => o.Description).ToArray();
             await services.GetRequiredService<ITaskRpc>().DeleteAsync(first.Id);
             await screen.LoadTasksAsync();
 
-            Assert.Equal(["Compute days", "Monthly timesheet"], listed.Order());
-            Assert.Equal(["Monthly timesheet"], screen.DataItems.Select(o => o.Description));
+            Assert.Equal(queued.Append("Compute days").Append("Monthly timesheet").Order(), listed.Order());
+            Assert.Equal(queued.Append("Monthly timesheet").Order(), screen.DataItems.Select(o => o.Description).Order());
         }
     
 
@@ -448,9 +450,7 @@ namespace Zenrinia.Tests.Jobs
         }
     
 
-        // The screen reads each assigned totalizer's future value from the answer (GetTotalizersValues' futureValues),
-        // which the back-end stand-in does not fill yet.
-        [Fact(Skip = "waits on the stand-in: GetTotalizersValues answers no futureValues entry per assigned totalizer")]
+        [Fact]
         public async Task T15_totalizer_results_list_the_assigned_totalizers_edited_and_deleted()
         {
             using var scope = server.Services.CreateScope();
@@ -458,17 +458,17 @@ namespace Zenrinia.Tests.Jobs
             var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
                 new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
             var totalizers = services.GetRequiredService<ITotalizersRpc>();
-            // As the assign dialog does, for Mario Rossi (1) and for Luca Verdi (3).
+            // As the assign dialog does, for Mario Rossi (1) and for Luca Verdi (3): 20 hours, kept in minutes.
             foreach (var idEmployee in new long[] { 1, 3 })
                 await totalizers.AssignTotalizerAsync(1, [idEmployee], new AssignedTotalizer2 { IdEmployee = idEmployee, IdTotalizerDefinition = holidays.Id,
-                    BeginDate = new DateTime(2026, 1, 1), InitialValue = 20 }, TotalizerAssignMode.Replace, true);
+                    BeginDate = new DateTime(2026, 1, 1), InitialValue = 20 * 60 }, TotalizerAssignMode.Replace, true);
             var screen = services.GetRequiredService<EmployeesTotalizersComponentViewModel>();
             screen.Init();
             await screen.InitAsync();
             var listed = screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.TotalizerDefinitionLabel, o.InitialValue)).ToArray();
 
             var edited = await totalizers.GetAssignedTotalizerAsync(screen.Data.DataItems.Single(o => o.IdEmployee == 1).Id);
-            edited.InitialValue = 25;
+            edited.InitialValue = 25 * 60;
             await totalizers.AssignTotalizerAsync(1, [1], edited, TotalizerAssignMode.Update, true);
             await screen.DeleteTotalizersAsync([screen.Data.DataItems.Single(o => o.IdEmployee == 3).Id]);
             await screen.LoadTotalizerValuesAsync(false);
