@@ -38,7 +38,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.HR
             dto.HasLimitations = entity.HasLimitations;
             dto.Date = entity.Date.AsTimestampNoUtc();
             dto.NextVisitDate = entity.NextVisitDate.AsTimestampNoUtc();
-            dto.Remarks = entity.Remarks ?? string.Empty;
+            dto.Remarks = entity.Remarks;
 
             return dto;
         }
