@@ -5,8 +5,10 @@ using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Model;
+using Google.Protobuf.WellKnownTypes;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using GrpcModel = Zenrinia.Grpc.Model;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.Rpc.Application.Attachments;
 using Zenrinia.Spa.Rpc.Application.Data;
@@ -176,74 +178,87 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([batch.Id, copy.Id], viewModel.Data.DataItems.Where(o => o.Description == "November bonus").Select(o => o.Id));
         }
 
-        // As DueDatesRegisterComponent: the period and the selected employees searched; a row opens its employee.
+        // As DueDatesRegisterComponent: the period and the selected employees searched; the register lists what the
+        // back end found with the employee's name, and the row opens its employee.
         [Fact]
         public async Task H10_due_dates_register_searched_and_a_row_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DueDateWithStateDto { Id = 7, IdEmployee = 2, EntityDescription = "Contract", DueDateType = (int)DueDateTypeForSearch.ContractTerm,
+                Date = Timestamp.FromDateTime(DateTime.UtcNow.Date.AddDays(10)) });
             var viewModel = services.GetRequiredService<DueDatesRegisterComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.FormModel.DueDateType = (int)DueDateTypeForSearch.ContractTerm;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
+            var row = Assert.Single(viewModel.DataItems);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Rossi", (await viewModel.GetEmployeeAsync(1)).LastName);
+            Assert.Equal(("Contract", "Bianchi Giulia"), (row.EntityDescription, DueDateResultDataView.EmployeesLabels[row.IdEmployee]));
+            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(row.IdEmployee)).LastName);
         }
 
-        // As DataVariationsQueryComponent: the audit trail of the selected employees for the chosen period.
+        // As DataVariationsQueryComponent: the audit trail of the selected employees, one row per changed field.
         [Fact]
         public async Task H11_audit_trail_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DataVariationDto { Id = 5, IdCompany = 1, IdCompaniesGroup = 1, IdDomain = 1, IdTargetObject = 2, TargetObjectDescription = "Bianchi Giulia",
+                VariationType = GrpcModel.Application.AuditVariationType.Edited, VariationDateTime = Timestamp.FromDateTime(DateTime.UtcNow),
+                Entries = { new GrpcModel.HR.DataVariationEntryDto { FieldName = "LastName", OldValue = "Bianchi", NewValue = "Bianchi Neri" } } });
             var viewModel = services.GetRequiredService<DataVariationsQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.SearchFormModel.FromDate = new DateTime(2026, 1, 1);
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", "LastName", "Bianchi", "Bianchi Neri"), (row.TargetObjectDescription, row.FieldDescription, row.OldValue, row.NewValue));
         }
 
-        // As EmployeeCoursesQueryComponent: searched, then a course of the result opened with its sessions.
+        // As EmployeeCoursesQueryComponent: searched by keyword, the course the back end found listed with its employee,
+        // then opened with its sessions.
         [Fact]
         public async Task H12_employee_courses_query_searched_and_a_course_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var assigned = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3], new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 },
-                [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null);
+            var assigned = Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3],
+                new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 }, [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null));
+            server.Store.Store(new GrpcModel.Jobs.EmployeeCourseInfoDto { Id = assigned.Id, IdEmployee = 3, Code = "FA", Name = "First aid", Minutes = 120 });
             var viewModel = services.GetRequiredService<EmployeeCoursesQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.SearchKeyword = "aid";
 
             await viewModel.PerformSearchAsync([3]);
-            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(Assert.Single(assigned).Id);
+            var row = Assert.Single(viewModel.DataItems);
+            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(row.Id);
 
-            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("Verdi Luca", EmployeeCourseInfoDataView.EmployeesLabels[row.IdEmployee]);
             Assert.Equal("First aid", course.Name);
             Assert.Equal([120], sessions.Select(o => o.Minutes));
         }
 
+        // As EmployeeHealthChecksQueryComponent: the checks the back end found for the selected employees, listed
+        // with the employee's name.
         [Fact]
         public async Task H13_employee_health_checks_query_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.EmployeeHealthCheckInfoDto { Id = 4, IdEmployee = 2, IsSuitable = true, HasLimitations = true,
+                NextVisitDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
             var viewModel = services.GetRequiredService<EmployeeHealthChecksQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.FilterDateType = EmployeeHealthCheckFilterDateType.NextCheckDate;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(2)).LastName);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", true), (EmployeeHealthCheckInfoDataView.EmployeesLabels[row.IdEmployee], row.HasLimitations));
         }
 
         // As EmployeeCourseAssignDialog for two selected employees (notes left empty, one session of 3 h 30), then

@@ -2,8 +2,10 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Jobs;
+using Google.Protobuf.WellKnownTypes;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Grpc.Model.Jobs;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Model.JobsAndExpenses.JobEntriesWeeklyEditor;
 using Zenrinia.Spa.Rpc.Jobs.Job;
@@ -126,19 +128,27 @@ namespace Zenrinia.Tests.Jobs
                 .Select(o => (o.IdJob, o.GetJobEntriesDayData(0)!.Minutes, o.GetJobEntriesDayData(2)!.Minutes)));
         }
 
-        // As JobTotalsBaseComponent: the totals of two selected employees asked for the chosen period.
+        // As JobTotalsBaseComponent: the totals of the selected employees asked for the chosen period; the entry the
+        // back end found is listed under its job and the job's parent, with the employee's name.
         [Fact]
         public async Task J7_job_totals_asked()
         {
             using var scope = server.Services.CreateScope();
-            var totals = (await SignInAsync(scope)).GetRequiredService<JobTotalsComponentViewModel>();
+            var services = await SignInAsync(scope);
+            var state = services.GetRequiredService<JobsSharedStateService>();
+            var job = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "TOT", Name = "Totals" });
+            var subJob = await state.SaveEntityAsync(new Job2 { IdCompany = 1, IdParent = job.Id, Level = 1, Code = "TOT-1", Name = "Totals part" });
+            server.Store.Store(new JobEntryInfoDto { Id = 11, IdEmployee = 2, IdJob = subJob.Id, Minutes = 90,
+                EntryDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
+            var totals = services.GetRequiredService<JobTotalsComponentViewModel>();
             totals.Init();
             await totals.InitAsync();
-            totals.SelectedApprovalStates.Add(JobApprovalState2.Approved);
 
-            await totals.PerformSearchAsync([1, 2]);
+            await totals.PerformSearchAsync([2]);
 
-            Assert.NotNull(totals.DataItems);
+            var row = Assert.Single(totals.DataItems);
+            Assert.Equal((job.Id, subJob.Id, 90), (row.IdJobLevel1, row.IdJobLevel2, row.Minutes));
+            Assert.Equal("Bianchi Giulia", JobTotalEntryDataView.EmployeesLabels[row.IdEmployee]);
         }
 
         [Fact]
@@ -179,19 +189,24 @@ namespace Zenrinia.Tests.Jobs
                 editor.Data.ExpenseEntries.OrderBy(o => o.Amount).Select(o => (o.Amount, o.ApprovalState)));
         }
 
-        // As ExpenseTotalsBaseComponent: the expense totals of two selected employees asked for the chosen period.
+        // As ExpenseTotalsBaseComponent: the expense totals of the selected employees asked for the chosen period; the
+        // entry the back end found is listed with its amount and the employee's name.
         [Fact]
         public async Task J10_expense_totals_asked()
         {
             using var scope = server.Services.CreateScope();
-            var totals = (await SignInAsync(scope)).GetRequiredService<ExpenseTotalsComponentViewModel>();
+            var services = await SignInAsync(scope);
+            server.Store.Store(new ExpenseEntryInfoDto { Id = 21, IdEmployee = 2, Amount = 12.50m, Description = "Taxi",
+                EntryDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
+            var totals = services.GetRequiredService<ExpenseTotalsComponentViewModel>();
             totals.Init();
             await totals.InitAsync();
-            totals.SelectedApprovalStates.Add(ExpenseApprovalState2.Approved);
 
-            await totals.PerformSearchAsync([1, 2]);
+            await totals.PerformSearchAsync([2]);
 
-            Assert.NotNull(totals.DataItems);
+            var row = Assert.Single(totals.DataItems);
+            Assert.Equal(("Taxi", 12.50m), (row.Description, row.Amount));
+            Assert.Equal("Bianchi Giulia", ExpenseTotalEntryDataView.EmployeesLabels[row.IdEmployee]);
         }
     }
 }
