@@ -18,10 +18,6 @@ namespace Zenrinia.Spa.Views.Components.HR.SanitaryAttributes
     /// </summary>
     public sealed class SanitaryAttributesComponent : ComponentBase, IDisposable
     {
-        /// <summary>
-        /// Never set to true anywhere in this class, so the first-fill block in OnAfterRenderAsync
-        /// runs only if that changes.
-        /// </summary>
         bool _loadDataInGrid;
 
         [Inject]
