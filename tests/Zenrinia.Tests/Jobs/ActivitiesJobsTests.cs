@@ -20,11 +20,39 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using TotalizerAssignMode = Gallerio.Zenrinia.Data.Attendance.TotalizerAssignMode;
+using Zenrinia.Spa.Rpc.Attendance.Totalizers;
+using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.ViewModels.Attendance.EmployeesTotalizersComponent;
+using Gallerio.Zenrinia.DomainModel.Companies;
+using Gallerio.Zenrinia.Data.Export.PayFileExport;
+using Zenrinia.Grpc.Services.Export.PayExport;
+using Zenrinia.Spa.Rpc.Export.PayFileExport;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.Views.Components.Companies.PayExportConfigurations;
+using Zenrinia.Spa.Views.Components.Export.Attendance.PayExport;
+using Gallerio.Zenrinia.DomainModel.Timetables;
+using Gallerio.Zenrinia.Data.Timetables;
+using Zenrinia.Spa.State.Timetables;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeesTimePlanner;
+using Zenrinia.Grpc.Services.Attendance.EmployeeRequest;
+using Zenrinia.Spa.Rpc.Attendance.EmployeeRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
+using FluentValidation;
+using Zenrinia.Grpc.Services.Application.Task;
+using Zenrinia.Grpc.Services.Reporting.AttendancesReport;
+using Zenrinia.Spa.Model.Application.TaskCreationgDialogs;
+using Zenrinia.Spa.Model.Reporting.Attendance;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Rpc.Reporting.AttendancesReport;
+using Zenrinia.Spa.Rpc.Reporting.AttendancesReport.Data;
 using Zenrinia.Grpc.Model.Application;
 using Zenrinia.Spa.Rpc.Application.Tasks;
 using Zenrinia.Spa.Rpc.Attendance.PlannedTime;
 using Zenrinia.Spa.ViewModels.Application.TasksQueueComponent;
 using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeAbsencePlan;
 using Zenrinia.Spa.Views.Components.Attendance.PlannedTimes.PlannedTimesCreation;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Extensions;
@@ -215,6 +243,228 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal(["Compute days", "Monthly timesheet"], listed.Order());
             Assert.Equal(["Monthly timesheet"], screen.DataItems.Select(o => o.Description));
+        }
+    
+
+        [Fact]
+        public async Task T14_absence_plan_shows_the_chosen_month()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var screen = services.GetRequiredService<EmployeesAbsencePlanComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+
+            screen.SetCurrentYear(2028);
+            screen.SetCurrentMonth(2);
+            await screen.PerformSearchAsync([1, 2]);
+
+            Assert.Equal((2028, 2, 29), (screen.Data.SelectedYear, screen.Data.SelectedMonth, screen.Data.MonthDays));
+            Assert.Equal("1 Tue", screen.Data.DayColumnHeaders[0]);
+        }
+    
+
+        // The report Rpc of the print dialogs, with the requests it sends recorded.
+        private static (AttendancesReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
+        {
+            var sent = new SentRequests();
+            return (new AttendancesReportRpc(sent.Client<AttendancesReportGrpcService.AttendancesReportGrpcServiceClient>(services)), sent);
+        }
+
+        [Fact]
+        public async Task T9_attendances_report_is_printed_and_queued_for_the_chosen_month()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+            // As the dialog opens: the company's report options.
+            var options = await reports.GetAttendancesReportOptionsAsync(1);
+
+            foreach (var queued in new[] { false, true })
+                Assert.NotNull(await reports.PrintAttendancesReportAsync(new PrintAttendancesReportArgs
+                    { IdCompany = 1, LimitToIdEmployees = [1, 3], Month = 3, Year = 2026, Options = options, CreateAsPrintingTask = queued }));
+
+            Assert.Equal([(false, 3, 2026, "1,3"), (true, 3, 2026, "1,3")], sent.Requests.OfType<PrintAttendancesReportRequest>()
+                .Select(o => (o.CreateAsPrintingTask, o.Month, o.Year, string.Join(",", o.LimitToIdEmployees))));
+        }
+
+        [Fact]
+        public async Task T10_processing_requests_queue_a_compute_and_a_recompute_and_refuse_a_reversed_period()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var tasks = new TaskRpc(sent.Client<TaskGrpcService.TaskGrpcServiceClient>(services));
+            var reversed = new ProcessingComputeDialogModel { FromDate = new DateTime(2026, 3, 10), ToDate = new DateTime(2026, 3, 1) };
+            var validator = services.GetRequiredService<IValidator<ProcessingComputeDialogModel>>();
+
+            await tasks.CreateTaskComputeDaysAsync(1, [2, 4], new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true);
+            await tasks.CreateTaskRecalculationEmployeesAsync(1, [2]);
+
+            var compute = Assert.IsType<CreateTaskComputeDaysRequest>(sent.Requests[0]);
+            Assert.Equal(("2,4", new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true), (string.Join(",", compute.IdEmployees),
+                compute.FromDate.ToDateTime(), compute.ToDate.ToDateTime(), compute.ForceRecalculate));
+            Assert.Equal([2], Assert.IsType<CreateTaskRecalculationEmployeesRequest>(sent.Requests[1]).IdEmployees);
+            Assert.Equal([AppStrings.Validation_InvalidDatesSequence], (await validator.ValidateAsync(reversed)).Errors.Select(o => o.ErrorMessage));
+        }
+
+        [Fact]
+        public async Task T16_timesheet_prints_send_the_monthly_weekly_and_daily_choices()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+
+            await reports.PrintMonthlyTimesheetReportAsync(new PrintMonthlyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2], FromMonth = 1, FromYear = 2026, ToMonth = 2, ToYear = 2026, PrintRemarks = true });
+            await reports.PrintWeeklyTimesheetReportAsync(new PrintWeeklyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2], InWeekDate = new DateTime(2026, 2, 11), HideWeeklyTotals = true });
+            await reports.PrintDailyTimesheetReportAsync(new PrintDailyTimesheetReportArgs
+                { IdCompany = 1, IdEmployees = [2, 3], Date = new DateTime(2026, 2, 12), CreateAsPrintingTask = true });
+
+            var monthly = Assert.IsType<PrintMonthlyTimesheetReportRequest>(sent.Requests[0]);
+            var weekly = Assert.IsType<PrintWeeklyTimesheetReportRequest>(sent.Requests[1]);
+            var daily = Assert.IsType<PrintDailyTimesheetReportRequest>(sent.Requests[2]);
+            Assert.Equal((1, 2, true), (monthly.FromMonth, monthly.ToMonth, monthly.PrintRemarks));
+            Assert.Equal((new DateTime(2026, 2, 11), true), (weekly.InWeekDate.ToDateTime(), weekly.HideWeeklyTotals));
+            Assert.Equal((new DateTime(2026, 2, 12), "2,3", true), (daily.Date.ToDateTime(), string.Join(",", daily.IdEmployees), daily.CreateAsPrintingTask));
+        }
+
+        [Fact]
+        public async Task T17_yearly_totals_by_type_are_asked_for_the_year_and_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var (reports, sent) = Reports(services);
+            var model = new YearlyTotalsByTypeReportDialogModel { Year = 2025, CreateAsPrintingTask = true };
+
+            var result = await reports.PrintYearlyTotalsByTypeReportAsync(new PrintYearlyTotalsByTypeReportArgs
+                { IdCompany = 1, IdEmployees = [1, 2], Year = model.Year, CreateAsPrintingTask = model.CreateAsPrintingTask });
+
+            Assert.NotNull(result);
+            var request = Assert.IsType<PrintYearlyTotalsByTypeReportRequest>(Assert.Single(sent.Requests));
+            Assert.Equal((2025, "1,2", true), (request.Year, string.Join(",", request.IdEmployees), request.CreateAsPrintingTask));
+        }
+    
+
+        [Fact]
+        public async Task T6_employee_requests_of_each_type_are_listed_approved_and_rejected_and_an_empty_one_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var company = await server.SelectCompanyAsync(services);
+            var day = new DateTime(2026, 6, 8);
+            EmployeeRequestType2[] types = [EmployeeRequestType2.AbsenceProof, EmployeeRequestType2.Clocking, EmployeeRequestType2.Overtime,
+                EmployeeRequestType2.FreeRequest, EmployeeRequestType2.Availability];
+            // As each request dialog saves its request for Giulia Bianchi (2).
+            foreach (var type in types)
+                await services.GetRequiredService<IEmployeeRequestRpc>().SaveEmployeeRequestAsync(1,
+                    new EmployeeRequest2 { IdEmployee = 2, RequestType = type, DateTime1 = day.AddHours(8), DateTime2 = day.AddHours(12), Notes = type.ToString() }, null);
+            var sent = new SentRequests();
+            var screen = ActivatorUtilities.CreateInstance<EmployeeRequestsComponentViewModel>(services,
+                (IEmployeeRequestRpc)new EmployeeRequestRpc(sent.Client<EmployeeRequestGrpcService.EmployeeRequestGrpcServiceClient>(services)));
+            screen.Init();
+            await screen.InitAsync();
+            screen.Data.FormModel.FromDate = screen.Data.FormModel.ToDate = day;
+            screen.Data.FormModel.RequestType = -1;
+
+            await screen.PerformSearchAsync([2]);
+            var ids = screen.Data.DataItems.Select(o => o.Id).ToArray();
+            await screen.ApproveRequestsAsync([ids[0]]);
+            await screen.RejectRequestsAsync([ids[1]]);
+
+            Assert.Equal(types, screen.Data.DataItems.Select(o => o.RequestType));
+            Assert.Equal([(true, ids[0]), (false, ids[1])], sent.Requests.OfType<ApproveRejectByOfficeRequest>().Select(o => (o.Approved, o.IdRequests.Single())));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new ClockingRequestModel(company) { DateClocking = null }));
+        }
+    
+
+        [Fact]
+        public async Task T7_planned_times_keep_the_timetables_planned_for_two_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var timetable = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(
+                new Timetable2 { IdCompaniesGroup = 1, Code = "MOR", Name = "Morning", AvailableForManualPlanning = true }, new TimetableData());
+            var screen = services.GetRequiredService<EmployeesTimePlannerViewModel>();
+            await screen.InitAsync();
+
+            // The user picks the timetable on the 10th for Mario Rossi (1) and on the 11th for Luca Verdi (3), then saves.
+            screen.CascadeData.PeriodData.GetEmployeeData(1)[9].IdTimetable = timetable.Id;
+            screen.CascadeData.PeriodData.GetEmployeeData(3)[10].IdTimetable = timetable.Id;
+            await screen.SaveAllDataAsync();
+            var reopened = services.GetRequiredService<EmployeesTimePlannerViewModel>();
+            await reopened.InitAsync();
+
+            Assert.Contains(screen.CascadeData.Timetables, o => o.Value == timetable.Id);
+            Assert.Equal([10], Planned(reopened, 1, timetable.Id));
+            Assert.Equal([11], Planned(reopened, 3, timetable.Id));
+            Assert.Empty(Planned(reopened, 2, timetable.Id));
+        }
+
+        private static int[] Planned(EmployeesTimePlannerViewModel screen, long idEmployee, long idTimetable) =>
+            screen.CascadeData.PeriodData.GetEmployeeData(idEmployee).Select((o, i) => (o, Day: i + 1))
+                .Where(o => o.o.IdTimetable == idTimetable).Select(o => o.Day).ToArray();
+    
+
+        [Fact]
+        public async Task T8_pay_export_keeps_its_configurations_and_asks_the_export_and_refuses_no_format()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var configurations = services.GetRequiredService<PayExportConfigurationsSharedStateService>();
+            var first = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Monthly", ExportPayCodes1 = true });
+            var second = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Weekly", ExportPayCodes2 = true });
+            var listed = (await configurations.GetEntitiesAsync()).Select(o => o.Name).ToArray();
+            first.Name = "Monthly edited";
+            await configurations.SaveEntityAsync(first);
+            await configurations.DeleteEntityAsync(second.Id);
+            await configurations.ResetStateAsync();
+            var sent = new SentRequests();
+            var payExport = new PayFileExportRpc(sent.Client<PayExportGrpcService.PayExportGrpcServiceClient>(services));
+            // As the screen sends the dialog's choices for the listed employees.
+            var model = new PayExportDialogModel { PayFileFormatSelected = Gallerio.Zenrinia.DomainModel.Application.PayFileFormat.Custom, IdCustomPayFormat = 5, IdPayExportConfiguration = first.Id };
+
+            await payExport.CreatePayExportFileAsync(new PayExportArgs { IdCompany = 1, IdEmployees = [1, 2], FromDate = model.FromDate, ToDate = model.ToDate,
+                PayFileExportFormat = model.PayFileFormatSelected, IdCustomConfigurationPayFileExportFormat = model.IdCustomPayFormat,
+                IdPayExportConfiguration = model.IdPayExportConfiguration, FileName = model.Filename });
+
+            Assert.Equal(["Monthly", "Weekly"], listed);
+            Assert.Equal(["Monthly edited"], (await configurations.GetEntitiesAsync()).Select(o => o.Name));
+            var args = Assert.IsType<CreatePayExportFileRequest>(Assert.Single(sent.Requests)).Args;
+            Assert.Equal(("1,2", first.Id, 5L), (string.Join(",", args.IdEmployees), args.IdPayExportConfiguration, args.IdCustomConfigurationPayFileExportFormat));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportDialogModel()));
+            Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportConfigurationEditDialogModel()));
+        }
+    
+
+        // The screen reads each assigned totalizer's future value from the answer (GetTotalizersValues' futureValues),
+        // which the back-end stand-in does not fill yet.
+        [Fact(Skip = "waits on the stand-in: GetTotalizersValues answers no futureValues entry per assigned totalizer")]
+        public async Task T15_totalizer_results_list_the_assigned_totalizers_edited_and_deleted()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
+                new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
+            var totalizers = services.GetRequiredService<ITotalizersRpc>();
+            // As the assign dialog does, for Mario Rossi (1) and for Luca Verdi (3).
+            foreach (var idEmployee in new long[] { 1, 3 })
+                await totalizers.AssignTotalizerAsync(1, [idEmployee], new AssignedTotalizer2 { IdEmployee = idEmployee, IdTotalizerDefinition = holidays.Id,
+                    BeginDate = new DateTime(2026, 1, 1), InitialValue = 20 }, TotalizerAssignMode.Replace, true);
+            var screen = services.GetRequiredService<EmployeesTotalizersComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+            var listed = screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.TotalizerDefinitionLabel, o.InitialValue)).ToArray();
+
+            var edited = await totalizers.GetAssignedTotalizerAsync(screen.Data.DataItems.Single(o => o.IdEmployee == 1).Id);
+            edited.InitialValue = 25;
+            await totalizers.AssignTotalizerAsync(1, [1], edited, TotalizerAssignMode.Update, true);
+            await screen.DeleteTotalizersAsync([screen.Data.DataItems.Single(o => o.IdEmployee == 3).Id]);
+            await screen.LoadTotalizerValuesAsync(false);
+
+            Assert.Equal([("Rossi Mario", "Holidays", 20m), ("Verdi Luca", "Holidays", 20m)], listed.Order());
+            Assert.Equal([("Rossi Mario", 25m)], screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.InitialValue)));
         }
     }
 }

@@ -7,22 +7,31 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Microsoft.Extensions.DependencyInjection;
 using Zenrinia.Commons.Util;
 using Xunit;
+using Gallerio.Zenrinia.Data.Planning;
+using Zenrinia.Grpc.Services.Planning.PlannedShift;
+using BandShifts = Zenrinia.Grpc.Services.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.DataViews.Planning;
 using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 using Zenrinia.Spa.Rpc.Companies.Employee;
+using Zenrinia.Spa.Rpc.Planning.PlannedShift;
 using Zenrinia.Spa.Rpc.Planning.PlanningRule;
+using Zenrinia.Spa.Rpc.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Views.Components.Planning.PlanningShifts;
+using Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnomalies;
 using Zenrinia.Spa.Views.Components.Planning.PlanningSimulations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningUnits.PlanningUnitEdit;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels;
 using Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.BandShiftModelEdit;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.RepairBandShiftAnomalies;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRules;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelProfiles;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationProfiles;
@@ -196,6 +205,82 @@ namespace Zenrinia.Tests.Jobs
             Assert.True(refused);
         }
 
+        // The planning board of a unit, this month. Generate asks the back end for the month with the chosen
+        // configuration and shift model; a shift the user sets on a day is saved with the month's planning and shown
+        // again on the reopened board; Repair anomalies asks the back end for the month's anomalous shifts.
+        [Fact]
+        public async Task P6_planning_board_generate_edit_and_repair()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "P6");
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            async Task<PlanningDashboardViewModel> OpenBoardAsync()
+            {
+                var board = ActivatorUtilities.CreateInstance<PlanningDashboardViewModel>(services, (IPlannedShiftRpc)rpc);
+                await board.InitAsync();
+                // As the unit picker does; the board loads the month's shifts in the background (a new load cycle).
+                var cycle = board.CascadeData.LoadCycleId;
+                board.SetIdSelectedPlanningUnit(unit.Id);
+                for (var i = 0; i < 100 && board.CascadeData.LoadCycleId == cycle; i++)
+                    await Task.Delay(20);
+                return board;
+            }
+
+            var board = await OpenBoardAsync();
+            var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
+            await rpc.GenerateRealTimePlanningAsync(1, start, end, null, unit.Id, 7, 8);
+            var day = start.AddDays(2);
+            board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { IdEmployee = 1, FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
+            await board.SavePlannedShiftsAsync();
+            var reopened = await OpenBoardAsync();
+            var repair = ActivatorUtilities.CreateInstance<RepairShiftAnomaliesViewModel>(services, (IPlannedShiftRpc)rpc);
+            await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+
+            var generate = sent.Last<GenerateRealTimePlanningRequest>();
+            Assert.Equal((1, unit.Id, start, end, 7, 8), (generate.IdCompany, generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModel));
+            var shift = Assert.Single(reopened.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).GetPlannedShifts(1));
+            Assert.Equal((day.AddHours(8), day.AddHours(16), unit.Id), (shift.FromDateTime, shift.ToDateTime, shift.IdPlanningUnit));
+            var anomalies = sent.Last<GetAnomalousShiftsRepairDataRequest>();
+            Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
+        }
+
+        // Asked for the selected units and month, as ExportPlanningDialog asks it; the answer's file is downloaded.
+        [Fact]
+        public async Task P7_export_planning_asked_for_the_selected_units()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningToExcelAsync(1, null, new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), [3, 5], true, false);
+
+            var request = sent.Last<ExportPlanningToExcelRequest>();
+            Assert.Equal((1, new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), true), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime(), request.ExportExternalShifts));
+            Assert.Equal([3, 5], request.IdPlanningUnits);
+            Assert.NotNull(file);
+        }
+
+        [Fact]
+        public async Task P8_export_planned_time_distribution_asked_for_the_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningTimeDistributionAsync(1, "hours.txt", new DateTime(2026, 4, 1), new DateTime(2026, 4, 30), [1, 2],
+                PlannedTimeForAttendanceProportionCriteria.ActualWorkedTime, false);
+
+            var request = sent.Last<ExportPlanningTimeDistributionRequest>();
+            Assert.Equal(("hours.txt", new DateTime(2026, 4, 1), new DateTime(2026, 4, 30)), (request.FileName, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal([1, 2], request.IdEmployees);
+            Assert.NotNull(file);
+        }
+
         // The mistake: a period that ends before it starts.
         [Fact]
         public async Task P5_planning_simulations_list_screen()
@@ -255,6 +340,67 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        // The per-band board of a unit, this month: Generate asks the back end for the month with the chosen
+        // configuration and shift-model profile; a band the user sets for an employee on a day is saved with the
+        // month's planning and shown again on the reopened board; Repair asks the back end for the month's anomalies.
+        [Fact]
+        public async Task Q6_per_band_shift_planning_generate_edit_and_repair()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var unit = await SaveUnitAsync(services, "Q6");
+            var band = await services.GetRequiredService<ShiftBandsSharedStateService>().SaveEntityAsync(new ShiftBand2 { IdDomain = 1, IdCompany = 1, Code = "Q6" });
+            var sent = new SentRequests();
+            var rpc = new PlannedBandShiftRpc(sent.Client<BandShifts.PlannedBandShiftGrpcService.PlannedBandShiftGrpcServiceClient>(services));
+
+            async Task<BandShiftsPlanningsViewModel> OpenBoardAsync()
+            {
+                var board = ActivatorUtilities.CreateInstance<BandShiftsPlanningsViewModel>(services, (IPlannedBandShiftRpc)rpc);
+                await board.InitAsync();
+                // As the unit picker does; the board loads the month's shifts in the background, then tells the view.
+                var loaded = new TaskCompletionSource();
+                board.DataChanged += () => { loaded.TrySetResult(); return Task.CompletedTask; };
+                board.SetIdSelectedPlanningUnit(unit.Id);
+                await loaded.Task.WaitAsync(TimeSpan.FromSeconds(5));
+                return board;
+            }
+
+            var board = await OpenBoardAsync();
+            var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
+            await rpc.GeneratePlannedBandShiftsAsync(1, unit.Id, null, 7, 9, start, end);
+            var day = start.AddDays(3);
+            board.CascadeData.PlanningData.GetOrCreateEmployeePlanningData(board.AllEmployeesById[2])
+                .AddPlannedBandShift(day, new PlannedBandShift2 { IdEmployee = 2, IdShiftBand = band.Id, DayDate = day });
+            await board.SaveAllDataAsync();
+            var reopened = await OpenBoardAsync();
+            var repair = ActivatorUtilities.CreateInstance<RepairBandShiftAnomaliesViewModel>(services, (IPlannedBandShiftRpc)rpc);
+            await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+
+            var generate = sent.Last<BandShifts.GeneratePlannedBandShiftsRequest>();
+            Assert.Equal((unit.Id, start, end, 7, 9), (generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModelProfile));
+            var shift = Assert.Single(reopened.CascadeData.PlanningData.PlanningDataByIdEmployee[2].GetPlannedBandShifts(day));
+            Assert.Equal((band.Id, unit.Id), (shift.IdShiftBand, shift.IdPlanningUnit));
+            var anomalies = sent.Last<BandShifts.GetAnomalousShiftRepairDataRequest>();
+            Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
+        }
+
+        // Asked for the selected units and month, as ExportBandShiftsPlanningDialog asks it.
+        [Fact]
+        public async Task Q7_export_band_shift_planning_asked_for_the_selected_units()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignInAsync(scope);
+            var sent = new SentRequests();
+            var rpc = new PlannedBandShiftRpc(sent.Client<BandShifts.PlannedBandShiftGrpcService.PlannedBandShiftGrpcServiceClient>(services));
+
+            var file = await rpc.ExportPlanningToExcelAsync(1, null, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31), [4, 6]);
+
+            var request = sent.Last<BandShifts.ExportPlanningToExcelRequest>();
+            Assert.Equal((1, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
+            Assert.Equal([4, 6], request.IdPlanningUnits);
+            Assert.NotNull(file);
         }
     }
 }
