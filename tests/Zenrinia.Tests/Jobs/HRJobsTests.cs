@@ -24,6 +24,7 @@ using Zenrinia.Spa.Rpc.HR.WorkRisks;
 using Zenrinia.Spa.Model.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Rpc.HR.EmployeeCourses;
 using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
+using Zenrinia.Grpc.Services.Reporting.HRReport;
 using Zenrinia.Spa.Rpc.Reporting.HRReport;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Companies;
@@ -52,6 +53,13 @@ namespace Zenrinia.Tests.Jobs
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
             await server.SelectCompanyAsync(scope.ServiceProvider);
             return scope.ServiceProvider;
+        }
+
+        // The app's HR report Rpc over its own client, keeping the requests it sends.
+        private static (HRReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
+        {
+            var sent = new SentRequests();
+            return (new HRReportRpc(sent.Client<HRReportGrpcService.HRReportGrpcServiceClient>(services)), sent);
         }
 
         [Fact]
@@ -123,9 +131,11 @@ namespace Zenrinia.Tests.Jobs
                 services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
                 o => new CourseEditDialogModel(o));
 
-            var report = await services.GetRequiredService<IHRReportRpc>().PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
+            var (reports, sent) = Reports(services);
+            await reports.PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
 
-            Assert.NotNull(report);
+            var request = sent.Last<PrintCoursesPerformedReportRequest>();
+            Assert.Equal((1L, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
         }
 
         [Fact]
@@ -368,12 +378,15 @@ namespace Zenrinia.Tests.Jobs
             await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = risk.Id }]);
             await protectionDeviceRpc.SaveEmployeeProtectionDevicesAsync(1,
                 [new EmployeeProtectionDevice2 { IdDomain = 1, IdEmployee = 1, IdProtectionDevice = device.Id, Delivered = new DateTime(2026, 11, 4) }]);
-            var report = await services.GetRequiredService<IHRReportRpc>().PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var (reports, sent) = Reports(services);
+            await reports.PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var request = sent.Last<PrintProtectionDevicesDeliveryReportRequest>();
 
             Assert.Equal([risk.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
             Assert.Equal([new DateTime(2026, 11, 4)], (await protectionDeviceRpc.GetEmployeeProtectionDevicesAsync(1)).Select(o => o.Delivered));
             Assert.Empty(await workRiskRpc.GetEmployeeWorkRisksAsync(2));
-            Assert.NotNull(report);
+            Assert.Equal([1L, 2L], request.IdEmployees);
+            Assert.Equal((true, false, new DateTime(2026, 11, 1)), (request.LimitFromDeliveryDate, request.LimitToDeliveryDate, request.FromDeliveryDate.ToDateTime()));
         }
 
         // As PaymentBatchCreationDialog for two selected employees: a new batch, then two employees added to it.
@@ -402,9 +415,11 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
 
-            var result = await services.GetRequiredService<IHRReportRpc>().PrintEmployeesCoursesReportAsync(1, [1, 2]);
+            var (reports, sent) = Reports(services);
 
-            Assert.NotNull(result);
+            await reports.PrintEmployeesCoursesReportAsync(1, [1, 2]);
+
+            Assert.Equal([1L, 2L], sent.Last<PrintEmployeesCoursesReportRequest>().IdEmployees);
         }
     }
 }
