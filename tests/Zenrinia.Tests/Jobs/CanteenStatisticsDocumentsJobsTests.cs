@@ -202,7 +202,7 @@ namespace Zenrinia.Tests.Jobs
 
         // As DocumentsUploadDialog: a file of a type it does not take is refused before any upload; each of two
         // files gets its own reserved document and upload address, and is confirmed with the chosen category.
-        [Fact(Skip = "Waits on the stand-in: CreateDocumentsUploadData answers no upload address nor entry per file yet")]
+        [Fact]
         public async Task D3_two_documents_uploaded_and_a_wrong_type_refused()
         {
             using var scope = server.Services.CreateScope();
