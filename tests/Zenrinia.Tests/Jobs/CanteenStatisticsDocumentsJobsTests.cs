@@ -86,9 +86,9 @@ namespace Zenrinia.Tests.Jobs
             var sent = new SentRequests();
             var rpc = new MealReservationRpc(sent.Client<MealReservationGrpcService.MealReservationGrpcServiceClient>(services));
             var reservation = new MealReservation2 { IdCompany = 1, ReservationDate = new DateTime(2026, 3, 2, 20, 0, 0) };
-            var nameless = await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, []));
+            var nameless = await ListScreenJob.IsValidAsync(services, new MealReservationEditDialogModel(reservation, []));
             reservation.GuestName = "Visitor";
-            Assert.True(await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, [])));
+            Assert.True(await ListScreenJob.IsValidAsync(services, new MealReservationEditDialogModel(reservation, [])));
 
             var saved = await rpc.SaveMealReservationAsync(reservation, [new MealReservationItem2 { IdMealVoice = voice.Id }]);
             var screen = ActivatorUtilities.CreateInstance<MealReservationsComponentViewModel>(services, (IMealReservationRpc)rpc);

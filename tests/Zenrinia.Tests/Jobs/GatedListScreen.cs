@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using FluentValidation;
 using Gallerio.Zenrinia.Model;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -15,8 +14,7 @@ namespace Zenrinia.Tests.Jobs
     // view model lists the stored rows; two new records (the view model's new item, filled) pass the dialog's
     // validator and are saved through the shared state (or the dialog's own save); one is edited from its row, the
     // other deleted from the grid with the user's confirmation; the dialog's validator refuses the empty form (or the
-    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit. A
-    // dialog with no validator (dialogModel null) saves what it is given.
+    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit.
     internal static class GatedListScreen
     {
         public static async Task RunAsync<TViewModel, TState, TView, TEntity>(IServiceProvider services,
@@ -36,7 +34,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<TEntity> SaveAsync(TEntity entity, string text)
             {
                 fill(entity, text);
-                Assert.True(dialogModel is null || await IsValidAsync(services, dialogModel(entity)), text);
+                Assert.True(await ListScreenJob.IsValidAsync(services, dialogModel(entity)), text);
                 return await save(state, entity);
             }
 
@@ -50,7 +48,7 @@ namespace Zenrinia.Tests.Jobs
                 await Task.Delay(20);
             var wrong = screen.GetNewItemForEdit();
             mistake?.Invoke(wrong);
-            var refused = dialogModel is null || !await IsValidAsync(services, dialogModel(wrong));
+            var refused = !await ListScreenJob.IsValidAsync(services, dialogModel(wrong));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<TViewModel>();
             await reopened.InitAsync();
@@ -58,13 +56,6 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([.. stored, "First", "Second"], listed);
             Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
             Assert.True(refused);
-        }
-
-        // As AsFluentValidator does: the validator of the dialog's model from the app's registration.
-        public static async Task<bool> IsValidAsync(IServiceProvider services, object dialogModel)
-        {
-            var validator = (IValidator)services.GetRequiredService(typeof(IValidator<>).MakeGenericType(dialogModel.GetType()));
-            return (await validator.ValidateAsync(new ValidationContext<object>(dialogModel))).IsValid;
         }
     }
 }

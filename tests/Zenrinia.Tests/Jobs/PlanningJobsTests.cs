@@ -79,13 +79,12 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(["Rest"], (await rules.GetPlanningRulesAsync(first)).Select(o => o.Name));
         }
 
-        // The position dialog has no validator: it saves what it is given.
         [Fact]
         public async Task P2_planning_positions_list_screen()
         {
             using var scope = server.Services.CreateScope();
             await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, null);
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningPositionEditDialogModel(o));
         }
 
         // The tree lists a unit and its child unit (a second unit with a code in use is refused); Change planning
@@ -98,10 +97,10 @@ namespace Zenrinia.Tests.Jobs
             var units = services.GetRequiredService<PlanningUnitsSharedStateService>();
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
             var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "P3", Name = "Warehouse" };
-            Assert.True(await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
+            Assert.True(await ListScreenJob.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
             parent = await units.SaveEntityAsync(parent);
             var child = await units.SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, IdParent = parent.Id, Code = "P3A", Name = "Loading bay" });
-            var duplicate = await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(new PlanningUnit2 { IdCompany = 1, Code = "P3", Name = "Other" }, []));
+            var duplicate = await ListScreenJob.IsValidAsync(services, new PlanningUnitEditDialogModel(new PlanningUnit2 { IdCompany = 1, Code = "P3", Name = "Other" }, []));
 
             var employee = (await employees.GetEntitiesAsync()).First();
             await services.GetRequiredService<IEmployeeRpc>().AssignToPlanningUnitAsync(1, [employee.Id], child.Id);
@@ -138,7 +137,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<ShiftModel2> SaveAsync(ShiftModel2 model, string name)
             {
                 model.Name = name;
-                Assert.True(await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(model)));
+                Assert.True(await ListScreenJob.IsValidAsync(services, new ShiftModelEditDialogModel(model)));
                 model = await state.SaveEntityAsync(model);
                 await screen.UpdateShiftModelsListAsync();
                 return model;
@@ -151,7 +150,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetSelectedShiftModel(), "Early");
             screen.IdSelectedShiftModel = evening.Id;
             await screen.DeleteSelectedShiftModelAsync();
-            var refused = !await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(new ShiftModel2 { IdPlanningUnit = unit.Id }));
+            var refused = !await ListScreenJob.IsValidAsync(services, new ShiftModelEditDialogModel(new ShiftModel2 { IdPlanningUnit = unit.Id }));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<ShiftModelsComponentViewModel>();
             await reopened.InitAsync();
@@ -179,7 +178,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<BandShiftModel2> SaveAsync(BandShiftModel2 model, string name)
             {
                 model.Name = name;
-                Assert.True(await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(model)));
+                Assert.True(await ListScreenJob.IsValidAsync(services, new BandShiftModelEditDialogModel(model)));
                 model = await state.SaveEntityAsync(model);
                 await screen.UpdateBandShiftModelsListAsync();
                 return model;
@@ -192,7 +191,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetSelectedBandShiftModel(), "Early");
             screen.IdSelectedBandShiftModel = evening.Id;
             await screen.DeleteSelectedBandShiftModelAsync();
-            var refused = !await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(new BandShiftModel2 { IdPlanningUnit = unit.Id }));
+            var refused = !await ListScreenJob.IsValidAsync(services, new BandShiftModelEditDialogModel(new BandShiftModel2 { IdPlanningUnit = unit.Id }));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<BandShiftModelsComponentViewModel>();
             await reopened.InitAsync();
