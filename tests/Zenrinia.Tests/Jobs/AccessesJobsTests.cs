@@ -54,8 +54,8 @@ namespace Zenrinia.Tests.Jobs
                                 ?? new CompanyAccessesConfiguration { IdCompany = context.IdCompany, IdDomain = context.IdDomain };
             configuration.TmcTerminalsOnRS485 = true;
             await state.SaveEntityAsync(configuration);
-            await state.ResetStateAsync();
             var reopened = (await state.GetEntitiesAsync()).Single();
+            Assert.True(reopened.TmcTerminalsOnRS485);
             reopened.TmcTerminalsOnRS485 = false;
             await state.SaveEntityAsync(reopened);
             await state.ResetStateAsync();

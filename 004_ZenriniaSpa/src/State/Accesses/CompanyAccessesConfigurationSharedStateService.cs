@@ -64,6 +64,8 @@ public class CompanyAccessesConfigurationSharedStateService(IApplicationContextP
         // Captured before the save, because the returned entity replaces the input.
         var isNew = entity.IsNew();
         entity = await _accessRpc.SaveCompanyAccessesConfigurationAsync(entity);
+        // The saved configuration replaces the one item loaded (none the first time), so the store keeps exactly one.
+        GetDataEntitiesList()?.Clear();
         await SetEntityAsync(entity, isNew);
 
         return entity;
