@@ -75,7 +75,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task A4_api_applications_list_screen()
         {
             var services = await SignedInAsync();
-            await GatedListScreen.RunAsync<ApiApplicationsComponentViewModel, ApiApplicationsSharedStateService, ApiApplicationDataView, ApiApplication2>(
+            await ListScreenJob.RunAsync<ApiApplicationsComponentViewModel, ApiApplicationsSharedStateService, ApiApplicationDataView, ApiApplication2>(
                 services, (o, text) => o.ApplicationName = text,
                 o => o.ApplicationName, o => new ApiApplicationEditDialogModel(o));
         }

@@ -55,7 +55,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task M1_meal_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<MealCategoriesComponentViewModel, MealCategoriesSharedStateService, MealCategoryDataView, MealCategory2>(
+            await ListScreenJob.RunAsync<MealCategoriesComponentViewModel, MealCategoriesSharedStateService, MealCategoryDataView, MealCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new MealCategoryEditDialogModel(o));
         }
 
@@ -68,7 +68,7 @@ namespace Zenrinia.Tests.Jobs
             var category = await services.GetRequiredService<MealCategoriesSharedStateService>()
                 .SaveEntityAsync(new MealCategory2 { IdCompaniesGroup = 1, Name = "Lunch" });
 
-            await GatedListScreen.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
+            await ListScreenJob.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
                 services, (o, text) => (o.Name, o.IdMealCategory) = (text, category.Id), o => o.Name, o => new MealVoiceEditDialogModel(o));
             Assert.Equal("Lunch", MealVoiceDataView.MealCategoriesLabels[category.Id]);
         }
@@ -188,7 +188,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task D1_document_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DocumentCategoriesComponentViewModel, DocumentCategoriesSharedStateService, DocumentCategoryDataView, DocumentCategory2>(
+            await ListScreenJob.RunAsync<DocumentCategoriesComponentViewModel, DocumentCategoriesSharedStateService, DocumentCategoryDataView, DocumentCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentCategoryEditDialogModel(o));
         }
 
@@ -196,7 +196,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task D2_document_rules_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
+            await ListScreenJob.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentRuleEditDialogModel(o));
         }
 

@@ -87,7 +87,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H2_sanitary_attributes_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
+            await ListScreenJob.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
                 o => new SanitaryAttributeEditDialogModel(o));
         }
@@ -96,7 +96,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H3_work_risks_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
+            await ListScreenJob.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
         }
 
@@ -107,7 +107,7 @@ namespace Zenrinia.Tests.Jobs
             var services = await SignInAsync(scope);
             var attachmentRpc = services.GetRequiredService<IAttachmentRpc>();
 
-            await GatedListScreen.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
+            await ListScreenJob.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new ProtectionDeviceEditDialogModel(o));
             var edited = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(
                 new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Ear plugs EN 352" });
@@ -127,7 +127,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            await GatedListScreen.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
+            await ListScreenJob.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
                 services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
                 o => new CourseEditDialogModel(o));
 
@@ -142,7 +142,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H6_employee_event_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
+            await ListScreenJob.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
         }
 
@@ -150,7 +150,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H7_due_date_types_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
+            await ListScreenJob.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
         }
 
@@ -158,7 +158,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H8_company_assets_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
+            await ListScreenJob.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
                 await SignInAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
                 o => new CompanyAssetEditDialogModel(o));
         }

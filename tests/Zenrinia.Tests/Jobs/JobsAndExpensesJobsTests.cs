@@ -54,7 +54,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J2_customers_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<CustomersComponentViewModel, CustomersSharedStateService, CustomerDataView, Customer2>(
+            await ListScreenJob.RunAsync<CustomersComponentViewModel, CustomersSharedStateService, CustomerDataView, Customer2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.ExternalReference) = (text, "C-" + text.Length), o => o.Name,
                 o => new CustomerEditDialogModel(o));
         }
@@ -63,7 +63,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J3_job_types_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<JobTypesComponentViewModel, JobTypesSharedStateService, JobTypeDataView, JobType2>(
+            await ListScreenJob.RunAsync<JobTypesComponentViewModel, JobTypesSharedStateService, JobTypeDataView, JobType2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobTypeEditDialogModel(o));
         }
 
@@ -71,7 +71,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J4_job_areas_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<JobAreasComponentViewModel, JobAreasSharedStateService, JobAreaDataView, JobArea2>(
+            await ListScreenJob.RunAsync<JobAreasComponentViewModel, JobAreasSharedStateService, JobAreaDataView, JobArea2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobAreaEditDialogModel(o));
         }
 
@@ -83,7 +83,7 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
             var state = services.GetRequiredService<JobsSharedStateService>();
-            await GatedListScreen.RunAsync<JobsComponentViewModel, JobsSharedStateService, JobDataView, Job2>(
+            await ListScreenJob.RunAsync<JobsComponentViewModel, JobsSharedStateService, JobDataView, Job2>(
                 services, (o, text) => (o.Code, o.Name) = (text[..3], text), o => o.Name, o => new JobEditDialogModel(o, [], [], [], [], []));
 
             var job = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "BLD", Name = "Building" });
@@ -155,7 +155,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J8_expense_causals_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<ExpenseCausalsComponentViewModel, ExpenseCausalsSharedStateService, ExpenseCausalDataView, ExpenseCausal2>(
+            await ListScreenJob.RunAsync<ExpenseCausalsComponentViewModel, ExpenseCausalsSharedStateService, ExpenseCausalDataView, ExpenseCausal2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.CausalType) = (text, ExpenseCausalType2.Standard), o => o.Name,
                 o => new ExpenseCausalEditDialogModel(o, []));
         }

@@ -6,20 +6,21 @@ using Gallerio.Zenrinia.Model;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Spa.State;
+using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.ViewModels;
 
 namespace Zenrinia.Tests.Jobs
 {
-    // A list screen job (JOBS.md) as its component and edit dialog make it: the screen's view model lists the stored
-    // rows on opening; the dialog saves two new records (the view model's new item, filled) through the shared state
-    // (with the dialog's own save where it has one) and they are listed; one is edited from its row and saved, the
-    // other deleted; the screen reopened on state reloaded from the server lists the stored rows and the edit; the
-    // dialog's validator refuses an empty form.
+    // A list screen job (JOBS.md) as its component and edit dialog make it: the screen's
+    // view model lists the stored rows; two new records (the view model's new item, filled) pass the dialog's
+    // validator and are saved through the shared state (or the dialog's own save); one is edited from its row, the
+    // other deleted from the grid with the user's confirmation; the dialog's validator refuses the empty form (or the
+    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit.
     internal static class ListScreenJob
     {
         public static async Task RunAsync<TViewModel, TState, TView, TEntity>(IServiceProvider services,
             Action<TEntity, string> fill, Func<TView, string> label, Func<TEntity, object> dialogModel,
-            Func<TState, TEntity, Task<TEntity>> save = null)
+            Func<TState, TEntity, Task<TEntity>> save = null, Action<TEntity> mistake = null)
             where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
             where TState : IEntitySharedStateServiceBase<TEntity>
             where TView : class, IEntity
@@ -31,20 +32,31 @@ namespace Zenrinia.Tests.Jobs
             await screen.InitAsync();
             var stored = screen.Data.DataItems.Select(label).ToArray();
 
-            var first = await save(state, New(screen, fill, "First"));
-            var second = await save(state, New(screen, fill, "Second"));
+            async Task<TEntity> SaveAsync(TEntity entity, string text)
+            {
+                fill(entity, text);
+                Assert.True(await IsValidAsync(services, dialogModel(entity)), text);
+                return await save(state, entity);
+            }
+
+            var first = await SaveAsync(screen.GetNewItemForEdit(), "First");
+            var second = await SaveAsync(screen.GetNewItemForEdit(), "Second");
             var listed = screen.Data.DataItems.Select(label).ToArray();
-            var edited = screen.GetItemForEdit(first.Id);
-            fill(edited, "First edited");
-            await save(state, edited);
-            await state.DeleteEntityAsync(second.Id);
+            await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
+            screen.DeleteItems([second.Id]);
+            services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
+            for (var i = 0; i < 100 && (await state.GetEntitiesAsync()).Any(o => o.Id == second.Id); i++)
+                await Task.Delay(20);
+            var wrong = screen.GetNewItemForEdit();
+            mistake?.Invoke(wrong);
+            var refused = !await IsValidAsync(services, dialogModel(wrong));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<TViewModel>();
             await reopened.InitAsync();
 
             Assert.Equal([.. stored, "First", "Second"], listed);
             Assert.Equal([.. stored, "First edited"], reopened.Data.DataItems.Select(label));
-            Assert.False(await IsValidAsync(services, dialogModel(screen.GetNewItemForEdit())));
+            Assert.True(refused);
         }
 
         // As AsFluentValidator does: the validator of the dialog's model from the app's registration.
@@ -52,15 +64,6 @@ namespace Zenrinia.Tests.Jobs
         {
             var validator = (IValidator)services.GetRequiredService(typeof(IValidator<>).MakeGenericType(dialogModel.GetType()));
             return (await validator.ValidateAsync(new ValidationContext<object>(dialogModel))).IsValid;
-        }
-
-        private static TEntity New<TView, TEntity>(BaseSharedStateGridViewModel<TView, TEntity> screen, Action<TEntity, string> fill, string text)
-            where TView : class, IEntity
-            where TEntity : IEntity, new()
-        {
-            var entity = screen.GetNewItemForEdit();
-            fill(entity, text);
-            return entity;
         }
     }
 }

@@ -67,7 +67,7 @@ namespace Zenrinia.Tests.Jobs
             var rules = services.GetRequiredService<IPlanningRuleRpc>();
             long first = 0;
 
-            await GatedListScreen.RunAsync<PlanningConfigurationsComponentViewModel, PlanningConfigurationsSharedStateService, PlanningConfigurationDataView, PlanningConfiguration2>(
+            await ListScreenJob.RunAsync<PlanningConfigurationsComponentViewModel, PlanningConfigurationsSharedStateService, PlanningConfigurationDataView, PlanningConfiguration2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new PlanningConfigurationEditDialogModel(o), async (state, entity) =>
                 {
                     var saved = await state.SaveEntityAsync(entity);
@@ -83,7 +83,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P2_planning_positions_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
+            await ListScreenJob.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningPositionEditDialogModel(o));
         }
 
@@ -285,7 +285,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P5_planning_simulations_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
+            await ListScreenJob.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.FromDate, o.ToDate) = (text, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)),
                 o => o.Name, o => new PlanningSimulationsEditDialogModel(o),
                 mistake: o => (o.Name, o.FromDate, o.ToDate) = ("Backwards", new DateTime(2026, 3, 31), new DateTime(2026, 3, 1)));
@@ -295,7 +295,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q1_shift_bands_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
+            await ListScreenJob.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
                 await SignInAsync(scope), (o, text) => o.Code = text, o => o.Code, o => new ShiftBandEditDialogModel(o));
         }
 
@@ -309,7 +309,7 @@ namespace Zenrinia.Tests.Jobs
             var unit = await SaveUnitAsync(services, "Q2");
             string[] texts = ["First", "Second", "First edited"];
 
-            await GatedListScreen.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
+            await ListScreenJob.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
                 services, (o, text) => o.Priority = Array.IndexOf(texts, text) + 1, o => texts[o.Priority - 1],
                 o => new BandShiftDemandRuleEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []), o => o.FromDate = new DateTime(1999, 12, 31));
         }
@@ -322,7 +322,7 @@ namespace Zenrinia.Tests.Jobs
             var services = await SignInAsync(scope);
             await SaveUnitAsync(services, "Q4");
 
-            await GatedListScreen.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
+            await ListScreenJob.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new BandShiftModelProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
             var other = await SaveUnitAsync(services, "Q4 other");
             await services.GetRequiredService<BandShiftModelProfilesSharedStateService>().SaveEntityAsync(
@@ -337,7 +337,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q5_rotation_profiles_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
+            await ListScreenJob.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 

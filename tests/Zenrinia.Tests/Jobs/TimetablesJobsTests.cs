@@ -154,7 +154,8 @@ namespace Zenrinia.Tests.Jobs
         {
             var services = await SignedInAsync();
             await ListScreenJob.RunAsync<TimeProfilesComponentViewModel, TimeProfilesSharedStateService, TimeProfileDataView, TimeProfile2>(
-                services, (o, text) => o.Name = text, o => o.Name,
+                // As the dialog sets a new profile: no night time detection.
+                services, (o, text) => (o.Name, o.NightTimeDetectionMode) = (text, NightTimeDetectionMode2.DoNotDetect), o => o.Name,
                 o => new TimeProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
             var timetable = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(
                 new Timetable2 { IdCompaniesGroup = 1, Code = "DAY", Name = "Day" }, new TimetableData());
