@@ -1,5 +1,12 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using FluentValidation;
+using Gallerio.Zenrinia.Model;
+using Gallerio.Zenrinia.Data.Import.DataFileImport;
+using Gallerio.Zenrinia.DomainModel.HR;
+using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -8,6 +15,44 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Application.Authorizations;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.State;
+using Zenrinia.Spa.Rpc.Companies.Company;
+using Zenrinia.Spa.Rpc.Import.DataFileImport;
+using Zenrinia.Spa.Views.Components.Companies.NotificationCenter;
+using Zenrinia.Spa.Views.Components.Companies.PrintSettings;
+using Zenrinia.Spa.Views.Components.Import.Attendance;
+using Zenrinia.Spa.Model.Companies.NotificationCenter;
+using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.ViewModels;
+using Gallerio.Zenrinia.Data.Attendance;
+using Gallerio.Zenrinia.Data.Companies;
+using Gallerio.Zenrinia.DomainModel.Application;
+using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Grpc.Services.Companies.Employee;
+using Zenrinia.Spa.Model.Dialogs;
+using Zenrinia.Spa.Rpc.Application.UserNotifications;
+using Zenrinia.Spa.Rpc.Attendance.Totalizers;
+using Zenrinia.Spa.Rpc.Companies.Employee;
+using Zenrinia.Spa.Rpc.Export.CompaniesFileExport;
+using Zenrinia.Spa.Views.Components.Application.UserMessages;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeFamilyMembers;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeHistories;
+using Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.RemoveTags;
+using Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy;
+using Zenrinia.Spa.Views.Components.Export.Attendance;
+using Zenrinia.Spa.Views.Components.Export.Attendance.EmployeesTimesPlanningExcelReport;
+using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
+using Zenrinia.Spa.Views.Components.Attendance.ClosingDates;
+using Zenrinia.Spa.Views.Components.Attendance.Holidays;
+using Zenrinia.Spa.Views.Components.Companies.CompanySettings;
+using Zenrinia.Spa.Views.Components.Companies.ContractTypes;
+using Zenrinia.Spa.Views.Components.Companies.CostCenters;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeCompetences;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeLevels;
+using Zenrinia.Spa.Views.Components.Companies.Employees;
+using Zenrinia.Spa.Views.Components.Companies.EmployeeTasks;
+using Zenrinia.Spa.Views.Components.Companies.Qualifications;
 
 namespace Zenrinia.Tests.Jobs
 {
@@ -29,16 +74,34 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(1, scope.ServiceProvider.GetRequiredService<IApplicationContextProvider>().IdCompaniesGroup);
         }
 
+        // The tree picks a category; Duplicate saves a copy; a dismissed employee shows only with "show dismissed".
         [Fact]
-        public async Task Employees_screen_lists_the_seeded_employees()
+        public async Task C7_employees_screen_lists_filters_by_tree_duplicates_and_shows_dismissed()
         {
             using var scope = server.Services.CreateScope();
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
+            var services = await SignedInAsync(scope);
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            var screen = services.GetRequiredService<EmployeesGridComponentViewModel>();
+            await screen.InitAsync();
+            Assert.Equal(["Mario Rossi", "Giulia Bianchi", "Luca Verdi", "Sara Russo"], screen.Data.DataItems.Select(o => o.GetFullName()));
 
-            var employees = await scope.ServiceProvider.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
+            screen.ShowIdEmployeeCategoryOnly = 12;
+            await screen.LoadDataFromStateAsync();
+            Assert.Equal(["Luca Verdi", "Sara Russo"], screen.Data.DataItems.Select(o => o.GetFullName()));
+            screen.ShowIdEmployeeCategoryOnly = null;
+            await screen.LoadDataFromStateAsync();
 
-            Assert.Equal(["Mario Rossi", "Giulia Bianchi", "Luca Verdi", "Sara Russo"], employees.Select(o => o.GetFullName()));
+            var copy = screen.GetItemAsCopy(2);
+            copy.DismissalDate = DateTime.Today.AddDays(-1);
+            var saved = await employees.SaveEntityAsync(copy);
+            await screen.LoadDataFromStateAsync();
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == saved.Id);
+            screen.ShowDismissedEmployees = true;
+            await screen.LoadDataFromStateAsync();
+            var row = Assert.Single(screen.Data.DataItems, o => o.Id == saved.Id);
+            await employees.DeleteEntityAsync(saved.Id);
+
+            Assert.Equal(("Giulia", "1002 (2)"), (row.FirstName, row.Badge1));
         }
 
         [Fact]
@@ -73,6 +136,405 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(["activities", "accesses", "company", "timetables", "computations", "admin"],
                 menu.TabPages.Where(o => o.Value).Select(o => o.Key));
             Assert.False(menu.Buttons["license"] || menu.Buttons["api-applications"]);
+        }
+    
+        // The dialog loads the company from the companies cache; OK saves it with its settings.
+        [Fact]
+        public async Task C1_company_configuration_values_kept_on_reopening()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<CompanySettingsEditDialog>(services);
+            await Run(dialog, "SetupModelAsync");
+            var model = ModelOf<CompanySettingsEditDialogModel>(dialog);
+            model.Company.Address = "Via Roma 12";
+            model.Company.City = "Torino";
+            await Run(dialog, "SaveCompanyDataAsync");
+
+            var reopened = Dialog<CompanySettingsEditDialog>(services);
+            await Run(reopened, "SetupModelAsync");
+
+            Assert.Equal(("Via Roma 12", "Torino"), (ModelOf<CompanySettingsEditDialogModel>(reopened).Company.Address,
+                ModelOf<CompanySettingsEditDialogModel>(reopened).Company.City));
+            Assert.Equal("Via Roma 12", (await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync()).Single().Address);
+        }
+
+        // The dialog loads the company and its notification settings; Save writes both.
+        [Fact]
+        public async Task C2_notification_centre_switches_and_recipients_kept()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<NotificationCenterDialog>(services);
+            await Run(dialog, "LoadModelDataAsync");
+            var model = ModelOf<NotificationCenterDialogModel>(dialog);
+            var idUser = Assert.Single(model.CompanyUsers).Value!.Value;
+            model.Company.SendNotificationsToResponsibles = true;
+            model.DueDateTypesToNotifyByIdUser[idUser] = [DueDateTypeForSearch.CourseValidityExpiry];
+            model.AddNotificationRecipient("office@demo.example");
+            model.AddSendingTime(new TimeSpan(9, 30, 0));
+            model.UpdateCompanySettings();
+            model.UpdateNotificationSettings();
+            await services.GetRequiredService<CompaniesSharedStateService>().SaveEntityAsync(model.Company);
+            await services.GetRequiredService<ICompanyRpc>().SaveCompanyNotificationSettingsAsync(1, model.NotificationSettings);
+
+            var reopened = Dialog<NotificationCenterDialog>(services);
+            await Run(reopened, "LoadModelDataAsync");
+            model = ModelOf<NotificationCenterDialogModel>(reopened);
+
+            Assert.True(model.Company.SendNotificationsToResponsibles);
+            Assert.Equal(["office@demo.example"], model.NotificationRecipients.Select(o => (string)o.Value));
+            Assert.Equal([new TimeSpan(9, 30, 0)], model.SendingTimes.Select(o => o.Value.TimeOfDay));
+            Assert.Equal([DueDateTypeForSearch.CourseValidityExpiry], model.DueDateTypesToNotifyByIdUser[idUser]);
+        }
+
+        [Fact]
+        public async Task C3_print_settings_kept()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<PrintSettingsEditDialog>(services);
+            await Run(dialog, "SetupModelAsync");
+            var model = ModelOf<PrintSettingsEditDialogModel>(dialog);
+            model.PrintSettings.CompanyLogoCentered = true;
+            model.PrintSettings.CompanyTextHeader = "Demo Company - Milano";
+            await Run(dialog, "SaveCompanyDataAsync");
+
+            var reopened = Dialog<PrintSettingsEditDialog>(services);
+            await Run(reopened, "SetupModelAsync");
+            model = ModelOf<PrintSettingsEditDialogModel>(reopened);
+
+            Assert.True(model.PrintSettings.CompanyLogoCentered);
+            Assert.Equal("Demo Company - Milano", model.PrintSettings.CompanyTextHeader);
+        }
+
+        [Fact]
+        public async Task C4_period_locking_date_kept_and_an_earlier_date_needs_force()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var companies = services.GetRequiredService<CompaniesSharedStateService>();
+            var validator = services.GetRequiredService<IValidator<ClosingDatesEditDialogModel>>();
+            var model = new ClosingDatesEditDialogModel(await companies.GetEntityAsync(1)) { NewAttendanceClosingDate = new DateTime(2026, 3, 31) };
+            Assert.True(validator.Validate(model).IsValid);
+            model.ApplyChangesToCompany();
+            await companies.SaveEntityAsync(model.GetCompany());
+            await companies.ResetStateAsync();
+
+            var reopened = new ClosingDatesEditDialogModel(await companies.GetEntityAsync(1)) { NewAttendanceClosingDate = new DateTime(2026, 2, 28) };
+
+            Assert.Equal(new DateTime(2026, 3, 31), reopened.AttendanceClosingDate);
+            Assert.False(validator.Validate(reopened).IsValid);
+            reopened.ForceEarlierAttendanceClosingDate = true;
+            Assert.True(validator.Validate(reopened).IsValid);
+        }
+
+        [Fact]
+        public async Task C5_company_holidays_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
+            screen.ShowHolidays = ShowHolidaysMode.CompanyOnly;
+
+            await ListScreenAsync(screen, services.GetRequiredService<HolidaysSharedStateService>(),
+                o => o.Description = "Patron saint", o => o.Description == "Patron saint" && o.IdCompany == 1);
+        }
+
+        // The companies group's holidays (company 0), not the company's own.
+        [Fact]
+        public async Task C6_companies_group_holidays_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
+            var state = services.GetRequiredService<HolidaysSharedStateService>();
+            var own = await state.SaveEntityAsync(new Holiday2 { IdCompany = 1, Description = "Company day", HolidayDate = new DateTime(2026, 9, 1) });
+
+            await ListScreenAsync(screen, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == own.Id);
+            await state.DeleteEntityAsync(own.Id);
+        }
+
+        // Opened from the employee edit dialog for one employee; the edit dialog's saved member is added to its grid.
+        [Fact]
+        public async Task C8_employee_family_members_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var state = services.GetRequiredService<EmployeeFamilyMembersSharedStateService>();
+            var screen = services.GetRequiredService<EmployeeFamilyMembersDialogViewModel>();
+            screen.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(1);
+            await screen.InitAsync();
+
+            var member = screen.GetNewItemForEdit();
+            (member.FirstName, member.LastName) = ("Elena", "Rossi");
+            var saved = await state.SaveEntityAsync(member);
+            await screen.AddOrUpdateEmployeeFamilyMemberAsync(saved);
+            Assert.Contains(screen.Data.DataItems, o => o.Id == saved.Id && o.FirstName == "Elena");
+            var reopened = services.GetRequiredService<EmployeeFamilyMembersDialogViewModel>();
+            reopened.Employee = screen.Employee;
+            await reopened.InitAsync();
+            Assert.Contains(reopened.Data.DataItems, o => o.Id == saved.Id && o.IdEmployee == 1 && o.LastName == "Rossi");
+
+            await state.DeleteEntityAsync(saved.Id);
+            Assert.DoesNotContain(reopened.Data.DataItems, o => o.Id == saved.Id);
+        }
+
+        // The history rows are the back end's: the dialog asks them for the employee and titles them with it.
+        [Fact]
+        public async Task C9_employee_change_history_asked_for_one_employee()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<EmployeeHistoriesDialog>(services);
+
+            await Run(dialog, "LoadModelDataAsync", await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(3));
+
+            Assert.EndsWith(" - Verdi Luca [3]", ModelOf<EmployeeHistoriesDialogModel>(dialog).Title);
+            Assert.NotNull(ModelOf<EmployeeHistoriesDialogModel>(dialog).EmployeeHistories);
+        }
+
+        // The back end applies the bulk changes; the dialogs send them and mirror tags and category in the cache.
+        [Fact]
+        public async Task C10_bulk_edits_tags_settings_and_category_for_the_selected_employees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var employeeRpc = services.GetRequiredService<IEmployeeRpc>();
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            long[] selected = [3, 4];
+
+            var tag = EmployeeBase.NormalizeTagName("night");
+            await employeeRpc.AlterEmployeesTagsAsync(selected, [tag], AlterTagOperation.AlterTagOpeartionAdd);
+            foreach (var employee in (await employees.GetEntitiesAsync()).Where(o => selected.Contains(o.Id)))
+                employee.AddEmployeeTags(tag);
+            var removeTags = Dialog<RemoveEmployeesTagsDialog>(services);
+            await Run(removeTags, "LoadDataModelAsync", selected.AsEnumerable());
+            Assert.Equal([tag], ModelOf<RemoveEmployeesTagsDialogModel>(removeTags).Tags.Select(o => o.Label));
+
+            await employeeRpc.AlterEmployeesTagsAsync(selected, [tag], AlterTagOperation.AlterTagOpeartionRemove);
+            await employeeRpc.AssignEmployeeSettingsAsync(1, selected, new EmployeeApplicableSettings { AssignTimeProfile = true, IdTimeProfile = 1 });
+            await employeeRpc.AssignToEmployeeCategoryAsync(1, selected, 11);
+        }
+
+        // Jobs licence (expenses closing date): driven behind the check.
+        [Fact]
+        public async Task C11_bulk_assign_absence_proof_totalizer_and_expenses_closing_date()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var proofs = Dialog<AbsenceProofsCreationDialog>(services);
+            Set(proofs, "_idCompany", 1L);
+            ((System.Collections.Generic.List<long>)Get(proofs, "_idEmployees")).AddRange([1, 2]);
+            var model = ModelOf<AbsenceProofsCreationModel>(proofs);
+            model.IdVoice = 1;
+            model.DateStart = new DateTime(2026, 5, 4);
+            Assert.True(services.GetRequiredService<IValidator<AbsenceProofsCreationModel>>().Validate(model).IsValid);
+            Assert.True(await (Task<bool>)Call(proofs, "CreateAbsenceProofsForEmployeesAsync", false));
+
+            await services.GetRequiredService<ITotalizersRpc>().AssignTotalizerAsync(1, [1, 2],
+                new AssignedTotalizer2 { IdTotalizerDefinition = 1, BeginDate = new DateTime(2026, 1, 1) }, TotalizerAssignMode.Replace, true);
+
+            var closing = new SimpleClosingDateEditDialogModel();
+            Assert.False(services.GetRequiredService<IValidator<SimpleClosingDateEditDialogModel>>().Validate(closing).IsValid);
+            closing.ClosingDate = new DateTime(2026, 4, 30);
+            Assert.True(services.GetRequiredService<IValidator<SimpleClosingDateEditDialogModel>>().Validate(closing).IsValid);
+            await services.GetRequiredService<IEmployeeRpc>().SetEmployeesExpensesLockingDateAsync(1, [1, 2], closing.ClosingDate!.Value, closing.ForcePreviousDate);
+        }
+
+        [Fact]
+        public async Task C12_message_to_the_selected_employees_and_an_empty_one_refused()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var validator = services.GetRequiredService<IValidator<UserMessageEditDialogModel>>();
+            Assert.False(validator.Validate(new UserMessageEditDialogModel()).IsValid);
+            var model = new UserMessageEditDialogModel { Title = "Canteen", Body = "Closed on Friday" };
+            Assert.True(validator.Validate(model).IsValid);
+
+            var sent = await services.GetRequiredService<IUserNotificationRpc>().CreateEmployeeUserNotificationAsync(
+                new UserNotification { IdDomain = 1, Title = model.Title, Body = model.Body, NotificationType = UserNotificationType.UserMessage }, 1, [1, 2]);
+
+            Assert.True(sent.Id > 0);
+            Assert.Equal("Closed on Friday", sent.Body);
+        }
+
+        // The files are the back end's: each dialog asks them for the selected employees and takes the ticket.
+        [Fact]
+        public async Task C13_employee_times_excel_template_and_planning_report_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var template = Dialog<EmployeesTimesPlanningExcelCreateDialog>(services);
+            Set(template, "_idEmployees", new long[] { 1, 2 });
+            var report = Dialog<EmployeesTimesPlanningExcelReportDialog>(services);
+            var reportModel = ModelOf<EmployeesTimesPlanningExcelReportDialogModel>(report);
+            reportModel.IdEmployees = [1, 2];
+            reportModel.FromDate = new DateTime(2026, 6, 1);
+            reportModel.ToDate = new DateTime(2026, 6, 30);
+
+            Assert.NotNull(await (Task<string>)Call(template, "GenerateExcelFileAsync"));
+            Assert.NotNull(await (Task<string>)Call(report, "GenerateExcelFileAsync"));
+        }
+
+        // Paste sets the pasted rows' responsible; the hierarchy is read again from the server.
+        [Fact]
+        public async Task C14_employees_hierarchy_responsibles_kept_and_export_asked()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var screen = services.GetRequiredService<EmployeesHierarchyComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+            foreach (var row in screen.Data.EmployeesItems.Where(o => o.Id is 3 or 4))
+            {
+                row.IdEmployeeResponsible = 1;
+                row.ApplyChanges();
+                await screen.SaveEmployeeAsync(row.GetSourceEmployee());
+            }
+
+            await services.GetRequiredService<EmployeesSharedStateService>().ResetStateAsync();
+            var reopened = services.GetRequiredService<EmployeesHierarchyComponentViewModel>();
+            reopened.Init();
+            await reopened.InitAsync();
+
+            Assert.Equal([1L, 1L], reopened.Data.EmployeesItems.Where(o => o.Id is 3 or 4).Select(o => o.IdEmployeeResponsible));
+            Assert.False(reopened.ValidateAssignEmployeesToResponsible([1], 3));
+            await services.GetRequiredService<ICompaniesFileExportRpc>().CreateEmployeesHierarchyExcelFileAsync(1, false, false, false, reopened.CurrentHierarchy);
+        }
+
+        [Fact]
+        public async Task C15_qualifications_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<QualificationsComponentViewModel>(), services.GetRequiredService<QualificationsSharedStateService>(),
+                o => (o.Code, o.Name) = ("FOR", "Forklift driver"), o => o.Name == "Forklift driver");
+        }
+
+        [Fact]
+        public async Task C16_levels_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeLevelsComponentViewModel>(), services.GetRequiredService<EmployeeLevelsSharedStateService>(),
+                o => (o.Code, o.Name) = ("L3", "Third level"), o => o.Code == "L3" && o.Name == "Third level");
+        }
+
+        [Fact]
+        public async Task C17_cost_centres_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<CostCentersComponentViewModel>(), services.GetRequiredService<CostCentersSharedStateService>(),
+                o => (o.Code, o.Name) = ("LOG", "Logistics"), o => o.Name == "Logistics");
+        }
+
+        [Fact]
+        public async Task C18_contract_types_list_screen_keeps_the_hours()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<ContractTypesComponentViewModel>(), services.GetRequiredService<ContractTypesSharedStateService>(),
+                o => (o.Name, o.ContractualHoursAsMinutes) = ("Part time 38:30", 38 * 60 + 30), o => o.ContractualHoursAsMinutes == 2310);
+        }
+
+        [Fact]
+        public async Task C19_employee_tasks_list_screen_keeps_risks_and_devices()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeTasksComponentViewModel>(), services.GetRequiredService<EmployeeTasksSharedStateService>(),
+                o =>
+                {
+                    (o.Code, o.Name) = ("WLD", "Welding");
+                    o.SetWorkRisks([2, 5]);
+                    o.SetProtectionDevices([3]);
+                },
+                o => o.Name == "Welding" && o.GetWorkRisks().SequenceEqual([2L, 5L]) && o.GetProtectionDevices().SequenceEqual([3L]));
+        }
+
+        [Fact]
+        public async Task C20_competences_list_screen()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            await ListScreenAsync(services.GetRequiredService<EmployeeCompetencesComponentViewModel>(), services.GetRequiredService<EmployeeCompetencesSharedStateService>(),
+                o => (o.Code, o.Name) = ("FA", "First aid"), o => o.Name == "First aid");
+        }
+
+        // The dialog sends the chosen file's bytes with the kind; its file select takes only the kind's extension.
+        [Fact]
+        public async Task C21_import_sends_the_chosen_file_and_refuses_a_wrong_type()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await SignedInAsync(scope);
+            var dialog = Dialog<AttendanceDataImportDialog>(services);
+            var importType = typeof(AttendanceDataImportDialog).GetField("_importType", BindingFlags.Instance | BindingFlags.NonPublic)!;
+            var allowed = typeof(AttendanceDataImportDialog).GetProperty("AllowedExtensions", BindingFlags.Instance | BindingFlags.NonPublic)!;
+
+            foreach (var (kind, extension) in new[] { (DataFileImportType.EmployeesTimesPlanningExcel, ".xlsx"),
+                         (DataFileImportType.IllnessCertificates, ".xml"), (DataFileImportType.UnitifiedXmlData, ".xml") })
+            {
+                importType.SetValue(dialog, kind);
+                Assert.Equal([extension], (System.Collections.Generic.List<string>)allowed.GetValue(dialog));
+                var result = await services.GetRequiredService<IDataFileImportRpc>().ImportDataFileAsync(1, "<data/>"u8.ToArray(), kind);
+                Assert.NotNull(result);
+            }
+        }
+
+        private async Task<IServiceProvider> SignedInAsync(IServiceScope scope)
+        {
+            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await server.SelectCompanyAsync(scope.ServiceProvider);
+            return scope.ServiceProvider;
+        }
+
+        // A dialog as the renderer makes it: its [Inject] properties from the page's services.
+        private static T Dialog<T>(IServiceProvider services) where T : new()
+        {
+            var dialog = new T();
+            foreach (var property in typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                         .Where(o => o.GetCustomAttribute<InjectAttribute>() != null))
+                property.SetValue(dialog, services.GetRequiredService(property.PropertyType));
+            return dialog;
+        }
+
+        // The dialog's own step (its private load or save), and its model.
+        private static object Call(object dialog, string method, params object[] args) =>
+            dialog.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(dialog, args);
+
+        private static Task Run(object dialog, string method, params object[] args) => (Task)Call(dialog, method, args);
+
+        private static object Get(object dialog, string field) =>
+            dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(dialog);
+
+        private static void Set(object dialog, string field, object value) =>
+            dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(dialog, value);
+
+        private static TModel ModelOf<TModel>(object dialog) =>
+            (TModel)dialog.GetType().GetProperty("Model", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(dialog);
+
+        // A list screen: the row its edit dialog saves is listed by the open screen, again after reopening (loaded
+        // from the server), and no longer after a delete.
+        private static async Task ListScreenAsync<TView, TEntity>(BaseSharedStateGridViewModel<TView, TEntity> screen,
+            IEntitySharedStateServiceBase<TEntity> state, Action<TEntity> fill, Func<TView, bool> shows)
+            where TView : class, IEntity where TEntity : IEntity, new()
+        {
+            await screen.InitAsync();
+            var entity = screen.GetNewItemForEdit();
+            fill(entity);
+            var saved = await state.SaveEntityAsync(entity);
+            Assert.Contains(screen.Data.DataItems, o => o.Id == saved.Id && shows(o));
+
+            await state.ResetStateAsync();
+            await screen.LoadDataFromStateAsync();
+            var row = Assert.Single(screen.Data.DataItems, o => o.Id == saved.Id);
+            Assert.True(shows(row));
+
+            await state.DeleteEntityAsync(saved.Id);
+            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == saved.Id);
         }
     }
 }

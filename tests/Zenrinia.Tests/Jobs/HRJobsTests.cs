@@ -5,8 +5,10 @@ using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Model;
+using Google.Protobuf.WellKnownTypes;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using GrpcModel = Zenrinia.Grpc.Model;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.Rpc.Application.Attachments;
 using Zenrinia.Spa.Rpc.Application.Data;
@@ -22,6 +24,7 @@ using Zenrinia.Spa.Rpc.HR.WorkRisks;
 using Zenrinia.Spa.Model.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Rpc.HR.EmployeeCourses;
 using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
+using Zenrinia.Grpc.Services.Reporting.HRReport;
 using Zenrinia.Spa.Rpc.Reporting.HRReport;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Companies;
@@ -52,29 +55,11 @@ namespace Zenrinia.Tests.Jobs
             return scope.ServiceProvider;
         }
 
-        // A list screen as the user works it: the grid's view model loads its rows, Add gives an item with the
-        // context's ids, the edit dialog saves it through the shared state, Edit saves the row changed, Copy saves
-        // it again as a new row. Answers the rows the grid lists then.
-        internal static async Task<(TEntity Edited, TEntity Copy, TView[] Listed)> AddEditCopyAsync<TViewModel, TView, TEntity, TState>(
-            IServiceProvider services, Action<TEntity> fill, Action<TEntity> edit)
-            where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
-            where TView : class, IEntity
-            where TEntity : IEntity, new()
-            where TState : IEntitySharedStateServiceBase<TEntity>
+        // The app's HR report Rpc over its own client, keeping the requests it sends.
+        private static (HRReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
         {
-            var viewModel = services.GetRequiredService<TViewModel>();
-            var state = services.GetRequiredService<TState>();
-            await viewModel.LoadDataFromStateAsync();
-
-            var item = viewModel.GetNewItemForEdit();
-            fill(item);
-            var saved = await state.SaveEntityAsync(item);
-            var forEdit = viewModel.GetItemForEdit(saved.Id);
-            edit(forEdit);
-            var edited = await state.SaveEntityAsync(forEdit);
-            var copy = await state.SaveEntityAsync(viewModel.GetItemAsCopy(saved.Id));
-
-            return (edited, copy, viewModel.Data.DataItems.ToArray());
+            var sent = new SentRequests();
+            return (new HRReportRpc(sent.Client<HRReportGrpcService.HRReportGrpcServiceClient>(services)), sent);
         }
 
         [Fact]
@@ -99,46 +84,33 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
-        public async Task H2_sanitary_attributes_added_edited_and_copied()
+        public async Task H2_sanitary_attributes_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, listed) = await AddEditCopyAsync<SanitaryAttributesComponentViewModel, SanitaryAttributeDataView, SanitaryAttribute2, SanitaryAttributesSharedStateService>(
-                services, o => o.Name = "Audiometry", o => o.AttributeType = SanitaryAttributeType.Limitation);
-            var stored = await services.GetRequiredService<ISanitaryAttributeRpc>().GetSanitaryAttributesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Audiometry" && o.AttributeType == SanitaryAttributeType.Limitation);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Id != edited.Id && o.Name.StartsWith("Audiometry "));
-            Assert.Equal(2, listed.Count(o => o.Name.StartsWith("Audiometry")));
+            await ListScreenJob.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
+                await SignInAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
+                o => new SanitaryAttributeEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H3_work_risks_added_edited_and_deleted()
+        public async Task H3_work_risks_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, listed) = await AddEditCopyAsync<WorkRisksComponentViewModel, WorkRiskDataView, WorkRisk2, WorkRisksSharedStateService>(
-                services, o => o.Name = "Noise", o => o.Name = "Noise above 85 dB");
-            await services.GetRequiredService<WorkRisksSharedStateService>().DeleteEntityAsync(copy.Id);
-            var stored = await services.GetRequiredService<IWorkRiskRpc>().GetWorkRisksAsync(1);
-
-            Assert.Equal(["Noise above 85 dB"], stored.Where(o => o.Name.StartsWith("Noise")).Select(o => o.Name));
-            Assert.Contains(listed, o => o.Id == edited.Id && o.Name == "Noise above 85 dB");
+            await ListScreenJob.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
         }
 
-        // The device's attachment goes as UploadAttachmentsDialog sends it: upload data asked for the selected file,
-        // its candidate saved once uploaded; AttachmentsManagementDialog then lists the device's files.
         [Fact]
-        public async Task H4_protection_device_keeps_its_uploaded_attachment()
+        public async Task H4_protection_devices_list_screen_and_an_uploaded_attachment()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
             var attachmentRpc = services.GetRequiredService<IAttachmentRpc>();
 
-            var (edited, _, _) = await AddEditCopyAsync<ProtectionDevicesComponentViewModel, ProtectionDeviceDataView, ProtectionDevice2, ProtectionDevicesSharedStateService>(
-                services, o => o.Name = "Ear plugs", o => o.Name = "Ear plugs EN 352");
+            await ListScreenJob.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
+                services, (o, text) => o.Name = text, o => o.Name, o => new ProtectionDeviceEditDialogModel(o));
+            var edited = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(
+                new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Ear plugs EN 352" });
             var uploadArgs = new GetAttachmentsUploadDataArgs { IdCompany = 1, AttachmentStoreKey = edited.Id.ToString(), TargetType = AttachmentTargetType.EmployeeProtectionDevice };
             uploadArgs.Files.Add(new UploadFileDto { FileName = "sheet.pdf", FileSize = 4 });
             var uploadData = Assert.Single((await attachmentRpc.GetAttachmentsUploadDataAsync(uploadArgs)).AttachmentsData);
@@ -146,67 +118,51 @@ namespace Zenrinia.Tests.Jobs
 
             var listed = await attachmentRpc.GetAttachmentsByStoreKeyAndTargetTypeAsync(1, edited.Id.ToString(), AttachmentTargetType.EmployeeProtectionDevice);
 
-            Assert.Equal("Ear plugs EN 352", (await services.GetRequiredService<IProtectionDeviceRpc>().GetProtectionDeviceAsync(edited.Id)).Name);
             Assert.Equal(["sheet.pdf"], listed.Select(o => o.SourceFileName));
         }
 
+        // Then the courses-performed report of a period, as CoursesPerformedReportDialog asks it.
         [Fact]
-        public async Task H5_courses_added_and_edited()
+        public async Task H5_courses_list_screen_and_courses_performed_report()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            await ListScreenJob.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
+                services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
+                o => new CourseEditDialogModel(o));
 
-            var (edited, copy, _) = await AddEditCopyAsync<CoursesComponentViewModel, CourseDataView, Course2, CoursesSharedStateService>(
-                services, o => { o.Code = "FS1"; o.Name = "Fire safety"; o.ValidityYears = 5; o.Minutes = 240; }, o => o.ValidityYears = 3);
-            var stored = await services.GetRequiredService<ICourseRpc>().GetCoursesAsync(1);
+            var (reports, sent) = Reports(services);
+            await reports.PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
 
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Fire safety" && o.ValidityYears == 3 && o.Minutes == 240);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Code == "FS1" && o.ValidityYears == 3);
+            var request = sent.Last<PrintCoursesPerformedReportRequest>();
+            Assert.Equal((1L, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
         }
 
         [Fact]
-        public async Task H6_employee_event_categories_added_and_edited()
+        public async Task H6_employee_event_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, _) = await AddEditCopyAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoryDataView, EmployeeEventsCategory2, EmployeeEventsCategoriesSharedStateService>(
-                services, o => o.Name = "Warnings", o => o.OnlyAuthorizedUsers = true);
-            var stored = await services.GetRequiredService<IEmployeeEventsCategoryRpc>().GetEmployeeEventsCategoriesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Warnings" && o.OnlyAuthorizedUsers);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Id != edited.Id);
+            await ListScreenJob.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H7_due_date_types_added_and_edited()
+        public async Task H7_due_date_types_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, _, listed) = await AddEditCopyAsync<DueDateTypesComponentViewModel, DueDateTypeDataView, DueDateType, DueDateTypesSharedStateService>(
-                services, o => o.Name = "Visa", o => o.Name = "Work visa");
-            var stored = await services.GetRequiredService<IDueDateTypeRpc>().GetDueDateTypesAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Name == "Work visa");
-            Assert.Contains(listed, o => o.Id == edited.Id && o.Name == "Work visa");
+            await ListScreenJob.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
         }
 
         [Fact]
-        public async Task H8_company_assets_added_and_assigned()
+        public async Task H8_company_assets_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-
-            var (edited, copy, _) = await AddEditCopyAsync<CompanyAssetsComponentViewModel, CompanyAssetDataView, CompanyAsset2, CompanyAssetsSharedStateService>(
-                services, o => { o.Code = "LAP-1"; o.Name = "Laptop"; }, o => o.IdAssignedEmployee = 2);
-            var stored = await services.GetRequiredService<ICompanyAssetRpc>().GetCompanyAssetsAsync(1);
-
-            Assert.Contains(stored, o => o.Id == edited.Id && o.Code == "LAP-1" && o.IdAssignedEmployee == 2);
-            Assert.Contains(stored, o => o.Id == copy.Id && o.Name.StartsWith("Laptop "));
+            await ListScreenJob.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
+                await SignInAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
+                o => new CompanyAssetEditDialogModel(o));
         }
-        // As PaymentBatchEditDialog: Edit opens the stored batch and saves it with its items changed; Copy opens it
-        // with every id cleared, so its save adds a batch of its own.
+
         [Fact]
         public async Task H9_payment_batches_edit_changes_copy_adds()
         {
@@ -232,74 +188,87 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([batch.Id, copy.Id], viewModel.Data.DataItems.Where(o => o.Description == "November bonus").Select(o => o.Id));
         }
 
-        // As DueDatesRegisterComponent: the period and the selected employees searched; a row opens its employee.
+        // As DueDatesRegisterComponent: the period and the selected employees searched; the register lists what the
+        // back end found with the employee's name, and the row opens its employee.
         [Fact]
         public async Task H10_due_dates_register_searched_and_a_row_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DueDateWithStateDto { Id = 7, IdEmployee = 2, EntityDescription = "Contract", DueDateType = (int)DueDateTypeForSearch.ContractTerm,
+                Date = Timestamp.FromDateTime(DateTime.UtcNow.Date.AddDays(10)) });
             var viewModel = services.GetRequiredService<DueDatesRegisterComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.FormModel.DueDateType = (int)DueDateTypeForSearch.ContractTerm;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
+            var row = Assert.Single(viewModel.DataItems);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Rossi", (await viewModel.GetEmployeeAsync(1)).LastName);
+            Assert.Equal(("Contract", "Bianchi Giulia"), (row.EntityDescription, DueDateResultDataView.EmployeesLabels[row.IdEmployee]));
+            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(row.IdEmployee)).LastName);
         }
 
-        // As DataVariationsQueryComponent: the audit trail of the selected employees for the chosen period.
+        // As DataVariationsQueryComponent: the audit trail of the selected employees, one row per changed field.
         [Fact]
         public async Task H11_audit_trail_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DataVariationDto { Id = 5, IdCompany = 1, IdCompaniesGroup = 1, IdDomain = 1, IdTargetObject = 2, TargetObjectDescription = "Bianchi Giulia",
+                VariationType = GrpcModel.Application.AuditVariationType.Edited, VariationDateTime = Timestamp.FromDateTime(DateTime.UtcNow),
+                Entries = { new GrpcModel.HR.DataVariationEntryDto { FieldName = "LastName", OldValue = "Bianchi", NewValue = "Bianchi Neri" } } });
             var viewModel = services.GetRequiredService<DataVariationsQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.SearchFormModel.FromDate = new DateTime(2026, 1, 1);
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", "LastName", "Bianchi", "Bianchi Neri"), (row.TargetObjectDescription, row.FieldDescription, row.OldValue, row.NewValue));
         }
 
-        // As EmployeeCoursesQueryComponent: searched, then a course of the result opened with its sessions.
+        // As EmployeeCoursesQueryComponent: searched by keyword, the course the back end found listed with its employee,
+        // then opened with its sessions.
         [Fact]
         public async Task H12_employee_courses_query_searched_and_a_course_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var assigned = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3], new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 },
-                [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null);
+            var assigned = Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3],
+                new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 }, [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null));
+            server.Store.Store(new GrpcModel.Jobs.EmployeeCourseInfoDto { Id = assigned.Id, IdEmployee = 3, Code = "FA", Name = "First aid", Minutes = 120 });
             var viewModel = services.GetRequiredService<EmployeeCoursesQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.SearchKeyword = "aid";
 
             await viewModel.PerformSearchAsync([3]);
-            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(Assert.Single(assigned).Id);
+            var row = Assert.Single(viewModel.DataItems);
+            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(row.Id);
 
-            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("Verdi Luca", EmployeeCourseInfoDataView.EmployeesLabels[row.IdEmployee]);
             Assert.Equal("First aid", course.Name);
             Assert.Equal([120], sessions.Select(o => o.Minutes));
         }
 
+        // As EmployeeHealthChecksQueryComponent: the checks the back end found for the selected employees, listed
+        // with the employee's name.
         [Fact]
         public async Task H13_employee_health_checks_query_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.EmployeeHealthCheckInfoDto { Id = 4, IdEmployee = 2, IsSuitable = true, HasLimitations = true,
+                NextVisitDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
             var viewModel = services.GetRequiredService<EmployeeHealthChecksQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.FilterDateType = EmployeeHealthCheckFilterDateType.NextCheckDate;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(2)).LastName);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", true), (EmployeeHealthCheckInfoDataView.EmployeesLabels[row.IdEmployee], row.HasLimitations));
         }
 
         // As EmployeeCourseAssignDialog for two selected employees (notes left empty, one session of 3 h 30), then
@@ -409,12 +378,15 @@ namespace Zenrinia.Tests.Jobs
             await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = risk.Id }]);
             await protectionDeviceRpc.SaveEmployeeProtectionDevicesAsync(1,
                 [new EmployeeProtectionDevice2 { IdDomain = 1, IdEmployee = 1, IdProtectionDevice = device.Id, Delivered = new DateTime(2026, 11, 4) }]);
-            var report = await services.GetRequiredService<IHRReportRpc>().PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var (reports, sent) = Reports(services);
+            await reports.PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var request = sent.Last<PrintProtectionDevicesDeliveryReportRequest>();
 
             Assert.Equal([risk.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
             Assert.Equal([new DateTime(2026, 11, 4)], (await protectionDeviceRpc.GetEmployeeProtectionDevicesAsync(1)).Select(o => o.Delivered));
             Assert.Empty(await workRiskRpc.GetEmployeeWorkRisksAsync(2));
-            Assert.NotNull(report);
+            Assert.Equal([1L, 2L], request.IdEmployees);
+            Assert.Equal((true, false, new DateTime(2026, 11, 1)), (request.LimitFromDeliveryDate, request.LimitToDeliveryDate, request.FromDeliveryDate.ToDateTime()));
         }
 
         // As PaymentBatchCreationDialog for two selected employees: a new batch, then two employees added to it.
@@ -443,9 +415,11 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
 
-            var result = await services.GetRequiredService<IHRReportRpc>().PrintEmployeesCoursesReportAsync(1, [1, 2]);
+            var (reports, sent) = Reports(services);
 
-            Assert.NotNull(result);
+            await reports.PrintEmployeesCoursesReportAsync(1, [1, 2]);
+
+            Assert.Equal([1L, 2L], sent.Last<PrintEmployeesCoursesReportRequest>().IdEmployees);
         }
     }
 }
