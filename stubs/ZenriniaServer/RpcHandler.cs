@@ -329,8 +329,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                     && DataStore.IdField(type) is { } idField)
                     store.Remove(type, o => ReadNumber(o, idField) is long id && ids.Contains(id));
             }
-            else if (singles.Count == 0 && lists.Count == 0)
-                SaveLinks(method, field, ids, context);
+            else if (singles.Count == 0 && lists.Count == 0 && !SaveLinks(method, field, ids, context))
+                SetOnListed(request, field, ids);
         }
 
         if (IsStoredDto(response.Descriptor) && saved.FirstOrDefault(o => o.Descriptor == response.Descriptor) is { } itself)
@@ -402,12 +402,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// An ids-only save: the DTO the method names holds one record per link (EmployeeClockingTerminalDto: idEmployee,
     /// idClockingTerminal); those of the request's single ids are replaced by one per value of its id list.
     /// </summary>
-    private void SaveLinks(ServiceMethod method, FieldDescriptor list, HashSet<long> ids, IReadOnlyDictionary<string, long> context)
+    private bool SaveLinks(ServiceMethod method, FieldDescriptor list, HashSet<long> ids, IReadOnlyDictionary<string, long> context)
     {
         var linkName = DataStore.Singular(list.Name);
         var type = NamedTypes(method).FirstOrDefault(o => Find(o, linkName) is { IsRepeated: false } && context.Keys.Any(name => Find(o, name) is not null));
         if (type is null)
-            return;
+            return false;
         var owners = context.Where(o => Find(type, o.Key) is not null).ToList();
         store.Remove(type, o => owners.All(owner => ReadId(o, owner.Key) == owner.Value));
         foreach (var id in ids)
@@ -417,6 +417,32 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 Write(link, name, value);
             Write(link, linkName, id);
             store.Store(link, context);
+        }
+
+        return true;
+    }
+
+    /// <summary>
+    /// An ids-only call on records it lists (AssignToPlanningUnit: idEmployees, idPlanningUnit): the request's
+    /// single id fields that the listed records have of their own are set on each of them (an unset nullable one
+    /// clears it).
+    /// </summary>
+    private void SetOnListed(IMessage request, FieldDescriptor list, HashSet<long> ids)
+    {
+        if (!catalogue.Messages.TryGetValue(DataStore.Singular(list.Name[2..]) + "Dto", out var type) || DataStore.IdField(type) is not { } idField)
+            return;
+        var fields = request.Descriptor.Fields.InDeclarationOrder().Where(o => !o.IsRepeated && IsIdName(o.Name)
+            && Find(type, o.Name) is { IsRepeated: false } own && own != idField).ToList();
+        if (fields.Count == 0)
+            return;
+        foreach (var record in store.Query(type, null).Where(o => ReadNumber(o, idField) is long id && ids.Contains(id)))
+        {
+            foreach (var field in fields)
+                if (Find(type, field.Name) is { FieldType: FieldType.Message } wrapper)
+                    wrapper.Accessor.SetValue(record, ReadNumber(request, field));
+                else if (ReadNumber(request, field) is long value and not 0)
+                    Write(record, field.Name, value);
+            store.Store(record);
         }
     }
 

@@ -89,7 +89,7 @@ namespace Zenrinia.Tests.Jobs
 
         // The tree lists a unit and its child unit (a second unit with a code in use is refused); Change planning
         // unit makes an employee a member of the child; Availability hours keep the member's hours off.
-        [Fact(Skip = "Waits on the stand-in: AssignToPlanningUnit (idEmployees, idPlanningUnit) sets no employee's planning unit yet")]
+        [Fact]
         public async Task P3_planning_units_tree_members_and_hours()
         {
             using var scope = server.Services.CreateScope();
