@@ -14,6 +14,10 @@ using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationActions;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationConditions;
+using Gallerio.Zenrinia.DomainModel.Recalculations;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
@@ -69,6 +73,8 @@ namespace Zenrinia.Tests.Spa
             Assert.True(await IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2()) { Notes = "Not needed" }));
             Assert.False(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { DateStart = null }));
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { Notes = "On call" }));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company) { DateStart = null }));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company)));
         }
 
         [Fact]
@@ -83,6 +89,17 @@ namespace Zenrinia.Tests.Spa
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(terminal)));
             Assert.False(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel()));
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel(new AccessWeekModel2 { Description = "Office week" })));
+        }
+
+        [Fact]
+        public async Task Recalculation_conditions_and_actions_need_priority_and_description()
+        {
+            using var scope = server.Services.CreateScope();
+
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2())));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2 { Priority = 1, Description = "Night shift" })));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2())));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2 { Priority = 1, Description = "Night bonus" })));
         }
 
         [Fact]

@@ -31,6 +31,7 @@ using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
@@ -123,6 +124,7 @@ internal class AttendanceModule : IDependencyInjectionModule
         services.AddTransient<IValidator<ClockingRequestModel>, ClockingRequestModelValidator>();
         services.AddTransient<IValidator<OvertimeRequestModel>, OvertimeRequestModelValidator>();
         services.AddTransient<IValidator<AvailabilityRequestModel>, AvailabilityRequestModelValidator>();
+        services.AddTransient<IValidator<FreeRequestModel>, FreeRequestModelValidator>();
         #endregion
         
         #region View Models

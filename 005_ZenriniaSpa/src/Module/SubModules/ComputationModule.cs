@@ -5,6 +5,8 @@ using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Spa.Views.Components.Computation.AssignedRecalculations;
 using Zenrinia.Spa.Views.Components.Computation.Formulas;
 using Zenrinia.Spa.Views.Components.Computation.Recalculations;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationActions;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationConditions;
 using Zenrinia.Spa.Views.Components.Computation.RecalculationFormulas;
 using Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles;
 using Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions;
@@ -24,6 +26,8 @@ internal class ComputationModule : IDependencyInjectionModule
         services.AddTransient<IValidator<FormulaEditDialogModel>, FormulaEditDialogModelValidator>();
         services.AddTransient<IValidator<RecalculationEditDialogModel>, RecalculationEditDialogModelValidator>();
         services.AddTransient<IValidator<RecalculationFormulaEditDialogModel>, RecalculationFormulaEditDialogModelValidator>();
+        services.AddTransient<IValidator<RecalculationConditionEditDialogModel>, RecalculationConditionEditDialogModelValidator>();
+        services.AddTransient<IValidator<RecalculationActionEditDialogModel>, RecalculationActionEditDialogModelValidator>();
         services.AddTransient<IValidator<RecalculationProfileEditDialogModel>, RecalculationProfileEditDialogModelValidator>();
         services.AddTransient<IValidator<TotalizerDefinitionEditDialogModel>, TotalizerDefinitionEditDialogModelValidator>();
 

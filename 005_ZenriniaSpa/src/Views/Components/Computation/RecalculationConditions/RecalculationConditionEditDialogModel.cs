@@ -33,3 +33,17 @@ public class RecalculationConditionEditDialogModel
 
     public bool IsNewEntity => RecalculationCondition.Id == 0L;
 }
+
+/// <summary>
+/// The rules of the recalculation's formulas: a priority of at least 1 and a description.
+/// </summary>
+public class RecalculationConditionEditDialogModelValidator : AbstractValidator<RecalculationConditionEditDialogModel>
+{
+    public RecalculationConditionEditDialogModelValidator()
+    {
+        RuleFor(data => data.RecalculationCondition.Priority).GreaterThan(0)
+                        .WithMessage(string.Format(Localizer.Validation_MinimumValue, 1));
+
+        RuleFor(data => data.RecalculationCondition.Description).AddValidateString(true, 100);
+    }
+}
