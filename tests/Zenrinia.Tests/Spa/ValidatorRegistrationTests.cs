@@ -22,6 +22,9 @@ using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Views.Components.Documents.DocumentsManagement.DocumentEdit;
+using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign;
+using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit;
 using Zenrinia.Tests.Jobs;
 
 namespace Zenrinia.Tests.Spa
@@ -100,6 +103,30 @@ namespace Zenrinia.Tests.Spa
             Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2 { Priority = 1, Description = "Night shift" })));
             Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2())));
             Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2 { Priority = 1, Description = "Night bonus" })));
+        }
+
+        [Fact]
+        public async Task Health_checks_need_their_date()
+        {
+            using var scope = server.Services.CreateScope();
+            var edit = new EmployeeHealthCheckEditDialogModel();
+            var assign = new EmployeeHealthCheckAssignDialogModel();
+
+            Assert.True(await IsValidAsync(scope.ServiceProvider, edit));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, assign));
+            edit.EmployeeHealthCheck.Date = null;
+            assign.EmployeeHealthCheck.Date = null;
+            Assert.False(await IsValidAsync(scope.ServiceProvider, edit));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, assign));
+        }
+
+        [Fact]
+        public async Task Documents_need_a_name()
+        {
+            using var scope = server.Services.CreateScope();
+
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel()));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel { Name = "Contract.pdf" }));
         }
 
         [Fact]

@@ -21,6 +21,8 @@ internal class DocsModule : IDependencyInjectionModule
         // Validators
         services.AddTransient<IValidator<DocumentCategoryEditDialogModel>, DocumentCategoryEditDialogModelValidator>();
         services.AddTransient<IValidator<DocumentRuleEditDialogModel>, DocumentRuleEditDialogModelValidator>();
+        services.AddTransient<IValidator<Views.Components.Documents.DocumentsManagement.DocumentEdit.DocumentEditDialogModel>,
+            Views.Components.Documents.DocumentsManagement.DocumentEdit.DocumentEditDialogModelValidator>();
 
         // View models
         services.AddTransient<DocumentCategoriesComponentViewModel>();

@@ -67,6 +67,10 @@ internal class HRModule : IDependencyInjectionModule
         services.AddTransient<IValidator<WorkRiskEditDialogModel>, WorkRiskEditDialogModelValidator>();
         // Report dialogs go through the same IValidator<T> lookup as edit dialogs.
         services.AddTransient<IValidator<DevicesDeliveryReportDialogModel>, DevicesDeliveryReportDialogModelValidator>();
+        services.AddTransient<IValidator<Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit.EmployeeHealthCheckEditDialogModel>,
+            Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit.EmployeeHealthCheckEditDialogModelValidator>();
+        services.AddTransient<IValidator<Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign.EmployeeHealthCheckAssignDialogModel>,
+            Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign.EmployeeHealthCheckAssignDialogModelValidator>();
 
         // View models
         services.AddTransient<CompanyAssetsComponentViewModel>();
