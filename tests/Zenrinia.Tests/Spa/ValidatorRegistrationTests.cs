@@ -22,6 +22,7 @@ using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Model.Reporting.CoursesPerformed;
 using Zenrinia.Spa.Views.Components.Documents.DocumentsManagement.DocumentEdit;
 using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign;
 using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit;
@@ -106,7 +107,7 @@ namespace Zenrinia.Tests.Spa
         }
 
         [Fact]
-        public async Task Health_checks_need_their_date()
+        public async Task Health_checks_need_their_date_and_the_courses_report_an_ordered_period()
         {
             using var scope = server.Services.CreateScope();
             var edit = new EmployeeHealthCheckEditDialogModel();
@@ -118,6 +119,10 @@ namespace Zenrinia.Tests.Spa
             assign.EmployeeHealthCheck.Date = null;
             Assert.False(await IsValidAsync(scope.ServiceProvider, edit));
             Assert.False(await IsValidAsync(scope.ServiceProvider, assign));
+            var period = new CoursesPerformedReportDialogModel();
+            Assert.True(await IsValidAsync(scope.ServiceProvider, period));
+            period.ToDate = period.FromDate.AddDays(-1);
+            Assert.False(await IsValidAsync(scope.ServiceProvider, period));
         }
 
         [Fact]

@@ -71,6 +71,8 @@ internal class HRModule : IDependencyInjectionModule
             Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit.EmployeeHealthCheckEditDialogModelValidator>();
         services.AddTransient<IValidator<Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign.EmployeeHealthCheckAssignDialogModel>,
             Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign.EmployeeHealthCheckAssignDialogModelValidator>();
+        services.AddTransient<IValidator<Model.Reporting.CoursesPerformed.CoursesPerformedReportDialogModel>,
+            Model.Reporting.CoursesPerformed.CoursesPerformedReportDialogModelValidator>();
 
         // View models
         services.AddTransient<CompanyAssetsComponentViewModel>();
