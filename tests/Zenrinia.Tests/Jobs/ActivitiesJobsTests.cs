@@ -20,6 +20,8 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Bunit;
+using Zenrinia.Spa.Services;
 using Zenrinia.Grpc.Services.Attendance.CurrentResult;
 using Zenrinia.Spa.Rpc.Attendance.CurrentResult;
 using Zenrinia.Spa.Services.Attendance;
@@ -104,24 +106,29 @@ namespace Zenrinia.Tests.Jobs
             Assert.False(await ListScreenJob.IsValidAsync(services, new ResultEditDialogModel()));
         }
 
+        // The screen itself: each employee's day listed by name, a clocking added from an empty cell's menu and the
+        // clocking dialog.
         [Fact]
-        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_their_clockings()
+        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_a_clocking_from_its_cell()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var screen = services.GetRequiredService<DailyTimesheetViewModel>();
-            screen.Init();
-            // As the screen opens: the day of every employee the user sees.
-            screen.Data.IdEmployeesToShow = [1, 2, 3, 4];
-            await screen.InitAsync();
+            await using var browser = new BunitContext();
+            // The page's JavaScript (focus and the like) does nothing here.
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<DailyTimesheetComponent>(o => o.Add(c => c.Settings, new TimesheetSettings { CanEdit = true }));
 
-            var row = screen.Data.TimesheetDataRows.Single(o => o.DayData.IdEmployee == 4).DayData;
-            var clocking = screen.CreateNewManualClocking(row, null);
-            clocking.SourceDateTimeClocking = clocking.FinalDateTimeClocking = row.Date.AddHours(8.5);
-            await screen.SaveClockingAsync(clocking, false);
+            // Mario Rossi's row (the second by name), his first slot.
+            screen.WaitForAssertion(() => Assert.Equal(16, screen.FindAll(".timesheet__clocking").Count));
+            Assert.Equal(["Bianchi Giulia", "Rossi Mario", "Russo Sara", "Verdi Luca"], screen.FindAll(".as-daily-timesheet__employee").Select(o => o.TextContent));
+            screen.FindAll(".timesheet__clocking")[4].ContextMenu();
+            screen.FindAll(".k-menu-link").First(o => o.TextContent == AppStrings.Commons_Add + "...").Click();
+            screen.WaitForElement(".k-window input[type=time]").Change("07:45");
+            screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
 
-            Assert.Equal([2, 1, 4, 3], screen.Data.TimesheetDataRows.Select(o => o.DayData.IdEmployee));
-            Assert.Equal(["08:30 ClockingDirectionIn"], StoredClockings(4));
+            screen.WaitForAssertion(() => Assert.Equal(["07:45 ClockingDirectionIn"], StoredClockings(1)));
         }
 
         [Fact]
