@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 using System.Linq;
 using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
@@ -20,6 +21,8 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.Metadata;
+using Zenrinia.Spa.DataViews.Application;
 using Bunit;
 using Zenrinia.Spa.Services;
 using Zenrinia.Grpc.Services.Attendance.CurrentResult;
@@ -76,6 +79,16 @@ namespace Zenrinia.Tests.Jobs
             await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
             await server.SelectCompanyAsync(scope.ServiceProvider);
             return scope.ServiceProvider;
+        }
+
+        // What the screen's grid shows for a row: each visible column built from the screen's descriptor, read from the
+        // row as it reaches the grid's script (JSON, as Blazor's interop writes it).
+        private static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
+        {
+            descriptor.Build();
+            var json = JsonSerializer.SerializeToElement(row, new JsonSerializerOptions(JsonSerializerDefaults.Web));
+            return new GridBaseHelper().BuildColumnsFromMetadata<TRow>(descriptor.Fields).Where(o => o.Visible)
+                .Select(o => json.GetProperty(JsonNamingPolicy.CamelCase.ConvertName(o.Field)).ToString()).ToArray();
         }
 
         // The clockings the back end holds for an employee: time and direction.
@@ -145,12 +158,9 @@ namespace Zenrinia.Tests.Jobs
 
             await screen.PerformSearchAsync([2]);
 
-            var descriptor = new WorkingDayAnomalyDataViewDescriptor();
-            descriptor.Build();
-            var columns = new GridBaseHelper().BuildColumnsFromMetadata<WorkingDayAnomalyDataView>(descriptor.Fields);
             var row = Assert.Single(screen.DataItems);
-            var cells = columns.Where(o => o.Visible).Select(o => typeof(WorkingDayAnomalyDataView).GetProperty(o.Field)!.GetValue(row)?.ToString());
-            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", row.Date.ToString(), "Even clockings", "Blocking"], cells);
+            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", "2026-03-02T00:00:00", "Even clockings", "Blocking"],
+                GridCells(new WorkingDayAnomalyDataViewDescriptor(), row));
         }
     
 
@@ -252,16 +262,19 @@ namespace Zenrinia.Tests.Jobs
             await screen.LoadTasksAsync();
             var queued = screen.DataItems.Select(o => o.Description).ToArray();
             // Two tasks the back end queued for the user.
-            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days" });
+            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days",
+                Type = TaskType.Computation, TaskState = TaskState.Completed });
             server.Store.Store(new TaskUserInfoDto { Ticket = "T-2", Description = "Monthly timesheet" });
 
             await screen.LoadTasksAsync();
             var listed = screen.DataItems.Select(o => o.Description).ToArray();
+            var cells = GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<TaskDataView>(), screen.DataItems.Single(o => o.Id == first.Id));
             await services.GetRequiredService<ITaskRpc>().DeleteAsync(first.Id);
             await screen.LoadTasksAsync();
 
             Assert.Equal(queued.Append("Compute days").Append("Monthly timesheet").Order(), listed.Order());
             Assert.Equal(queued.Append("Monthly timesheet").Order(), screen.DataItems.Select(o => o.Description).Order());
+            Assert.Equal(["Completed", "Compute days", "Computation"], cells.Take(3));
         }
     
 
