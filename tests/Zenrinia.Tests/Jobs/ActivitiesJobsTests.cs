@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 using System.Linq;
 using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
@@ -20,6 +21,10 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.Metadata;
+using Zenrinia.Spa.DataViews.Application;
+using Bunit;
+using Zenrinia.Spa.Services;
 using Zenrinia.Grpc.Services.Attendance.CurrentResult;
 using Zenrinia.Spa.Rpc.Attendance.CurrentResult;
 using Zenrinia.Spa.Services.Attendance;
@@ -76,6 +81,16 @@ namespace Zenrinia.Tests.Jobs
             return scope.ServiceProvider;
         }
 
+        // What the screen's grid shows for a row: each visible column built from the screen's descriptor, read from the
+        // row as it reaches the grid's script (JSON, as Blazor's interop writes it).
+        private static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
+        {
+            descriptor.Build();
+            var json = JsonSerializer.SerializeToElement(row, new JsonSerializerOptions(JsonSerializerDefaults.Web));
+            return new GridBaseHelper().BuildColumnsFromMetadata<TRow>(descriptor.Fields).Where(o => o.Visible)
+                .Select(o => json.GetProperty(JsonNamingPolicy.CamelCase.ConvertName(o.Field)).ToString()).ToArray();
+        }
+
         // The clockings the back end holds for an employee: time and direction.
         private string[] StoredClockings(long idEmployee) => server.Store.Query(ClockingDto.Descriptor, null).Cast<ClockingDto>()
             .Where(o => o.IdAssociatedEmployee == idEmployee)
@@ -104,24 +119,29 @@ namespace Zenrinia.Tests.Jobs
             Assert.False(await ListScreenJob.IsValidAsync(services, new ResultEditDialogModel()));
         }
 
+        // The screen itself: each employee's day listed by name, a clocking added from an empty cell's menu and the
+        // clocking dialog.
         [Fact]
-        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_their_clockings()
+        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_a_clocking_from_its_cell()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var screen = services.GetRequiredService<DailyTimesheetViewModel>();
-            screen.Init();
-            // As the screen opens: the day of every employee the user sees.
-            screen.Data.IdEmployeesToShow = [1, 2, 3, 4];
-            await screen.InitAsync();
+            await using var browser = new BunitContext();
+            // The page's JavaScript (focus and the like) does nothing here.
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<DailyTimesheetComponent>(o => o.Add(c => c.Settings, new TimesheetSettings { CanEdit = true }));
 
-            var row = screen.Data.TimesheetDataRows.Single(o => o.DayData.IdEmployee == 4).DayData;
-            var clocking = screen.CreateNewManualClocking(row, null);
-            clocking.SourceDateTimeClocking = clocking.FinalDateTimeClocking = row.Date.AddHours(8.5);
-            await screen.SaveClockingAsync(clocking, false);
+            // Mario Rossi's row (the second by name), his first slot.
+            screen.WaitForAssertion(() => Assert.Equal(16, screen.FindAll(".timesheet__clocking").Count));
+            Assert.Equal(["Bianchi Giulia", "Rossi Mario", "Russo Sara", "Verdi Luca"], screen.FindAll(".as-daily-timesheet__employee").Select(o => o.TextContent));
+            screen.FindAll(".timesheet__clocking")[4].ContextMenu();
+            screen.FindAll(".k-menu-link").First(o => o.TextContent == AppStrings.Commons_Add + "...").Click();
+            screen.WaitForElement(".k-window input[type=time]").Change("07:45");
+            screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
 
-            Assert.Equal([2, 1, 4, 3], screen.Data.TimesheetDataRows.Select(o => o.DayData.IdEmployee));
-            Assert.Equal(["08:30 ClockingDirectionIn"], StoredClockings(4));
+            screen.WaitForAssertion(() => Assert.Equal(["07:45 ClockingDirectionIn"], StoredClockings(1)));
         }
 
         [Fact]
@@ -138,12 +158,9 @@ namespace Zenrinia.Tests.Jobs
 
             await screen.PerformSearchAsync([2]);
 
-            var descriptor = new WorkingDayAnomalyDataViewDescriptor();
-            descriptor.Build();
-            var columns = new GridBaseHelper().BuildColumnsFromMetadata<WorkingDayAnomalyDataView>(descriptor.Fields);
             var row = Assert.Single(screen.DataItems);
-            var cells = columns.Where(o => o.Visible).Select(o => typeof(WorkingDayAnomalyDataView).GetProperty(o.Field)!.GetValue(row)?.ToString());
-            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", row.Date.ToString(), "Even clockings", "Blocking"], cells);
+            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", "2026-03-02T00:00:00", "Even clockings", "Blocking"],
+                GridCells(new WorkingDayAnomalyDataViewDescriptor(), row));
         }
     
 
@@ -245,16 +262,19 @@ namespace Zenrinia.Tests.Jobs
             await screen.LoadTasksAsync();
             var queued = screen.DataItems.Select(o => o.Description).ToArray();
             // Two tasks the back end queued for the user.
-            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days" });
+            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days",
+                Type = TaskType.Computation, TaskState = TaskState.Completed });
             server.Store.Store(new TaskUserInfoDto { Ticket = "T-2", Description = "Monthly timesheet" });
 
             await screen.LoadTasksAsync();
             var listed = screen.DataItems.Select(o => o.Description).ToArray();
+            var cells = GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<TaskDataView>(), screen.DataItems.Single(o => o.Id == first.Id));
             await services.GetRequiredService<ITaskRpc>().DeleteAsync(first.Id);
             await screen.LoadTasksAsync();
 
             Assert.Equal(queued.Append("Compute days").Append("Monthly timesheet").Order(), listed.Order());
             Assert.Equal(queued.Append("Monthly timesheet").Order(), screen.DataItems.Select(o => o.Description).Order());
+            Assert.Equal(["Completed", "Compute days", "Computation"], cells.Take(3));
         }
     
 
