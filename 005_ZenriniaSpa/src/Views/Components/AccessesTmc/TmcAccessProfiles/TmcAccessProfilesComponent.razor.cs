@@ -164,7 +164,7 @@ public sealed class TmcAccessProfilesComponent : ComponentBase, IDisposable
         __builder.AddAttribute(6, "class", "as-tmc-access-profiles__grid-container as-grid__container");
         __builder.OpenComponent<JsGridBase<TmcAccessProfileDataView>>(7);
         __builder.AddAttribute(8, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleCommandButtonClicked));
-        __builder.AddAttribute(9, "GridId", "access-profiles");
+        __builder.AddAttribute(9, "GridId", "tmc-access-profiles");
         __builder.AddComponentReferenceCapture(10, __value =>
         {
             JsGrid = (JsGridBase<TmcAccessProfileDataView>)__value;
