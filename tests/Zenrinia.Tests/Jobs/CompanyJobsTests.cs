@@ -189,7 +189,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
-        public async Task C3_print_settings_kept()
+        public async Task C3_print_settings_kept_and_a_logo_uploaded()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignedInAsync(scope);
@@ -198,6 +198,8 @@ namespace Zenrinia.Tests.Jobs
             var model = ModelOf<PrintSettingsEditDialogModel>(dialog);
             model.PrintSettings.CompanyLogoCentered = true;
             model.PrintSettings.CompanyTextHeader = "Demo Company - Milano";
+            model.NewCompanyLogoImageFileName = "logo.png";
+            model.NewCompanyLogoImageData = [0x89, 0x50, 0x4E, 0x47];
             await Run(dialog, "SaveCompanyDataAsync");
 
             var reopened = Dialog<PrintSettingsEditDialog>(services);
@@ -206,6 +208,7 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.True(model.PrintSettings.CompanyLogoCentered);
             Assert.Equal("Demo Company - Milano", model.PrintSettings.CompanyTextHeader);
+            Assert.NotEmpty(model.CompanyLogoImageUri);
         }
 
         [Fact]
