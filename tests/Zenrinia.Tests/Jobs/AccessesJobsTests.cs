@@ -33,20 +33,11 @@ namespace Zenrinia.Tests.Jobs
     // The jobs of the accesses ribbon tab, as admin on the seeded company.
     [Collection(StandInServerCollection.Name)]
     public class AccessesJobsTests(StandInServer server) : IClassFixture<StandInServer>
-    {
-        private async Task<IServiceProvider> SignedInAsync()
-        {
-            var services = server.Services.CreateScope().ServiceProvider;
-            await server.SignInAsync(services, "admin@demo", "admin");
-            await server.SelectCompanyAsync(services);
-            return services;
-        }
-
-        // As CompanyAccessesConfigurationEditDialog: the stored configuration, or a new one for the company the first time.
+    {        // As CompanyAccessesConfigurationEditDialog: the stored configuration, or a new one for the company the first time.
         [Fact]
         public async Task X1_company_access_configuration_is_kept_also_the_first_time()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var state = services.GetRequiredService<CompanyAccessesConfigurationSharedStateService>();
             var context = services.GetRequiredService<IApplicationContextProvider>();
 
@@ -68,7 +59,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X2_access_terminals_list_screen()
         {
             await ListScreenJob.RunAsync<AccessClockingTerminalsComponentViewModel, ClockingTerminalsSharedStateService, AccessClockingTerminalDataView, ClockingTerminal2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Name = text; o.TerminalId = "T" + text.Length; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..3]; o.Name = text; o.TerminalId = "T" + text.Length; },
                 o => o.Name, o => new AccessClockingTerminalEditDialogModel(o));
         }
 
@@ -76,7 +67,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X3_terminal_access_configurations_list_screen()
         {
             await ListScreenJob.RunAsync<AccessConfigurationsComponentViewModel, AccessConfigurationsSharedStateService, AccessConfigurationDataView, AccessConfiguration2>(
-                await SignedInAsync(), (o, text) => { o.Description = text; o.TerminalIds = "1,2"; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Description = text; o.TerminalIds = "1,2"; },
                 o => o.Description, o => new AccessConfigurationEditDialogModel(o));
         }
 
@@ -84,7 +75,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task Access_configuration_dialog_keeps_the_texts_it_shows()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var configuration = new AccessConfiguration2 { Id = 7, Description = "Main door", RelExt = "R1", TerminalIds = "1,2" };
             await using var renderer = new HtmlRenderer(services, services.GetRequiredService<ILoggerFactory>());
 
@@ -103,7 +94,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X4_day_models_list_screen()
         {
             await ListScreenJob.RunAsync<AccessDayModelsComponentViewModel, AccessDayModelsSharedStateService, AccessDayModelDataView, AccessDayModel2>(
-                await SignedInAsync(), (o, text) => o.Description = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new AccessDayModelEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -111,7 +102,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X5_week_models_list_screen()
         {
             await ListScreenJob.RunAsync<AccessWeekModelsComponentViewModel, AccessWeekModelsSharedStateService, AccessWeekModelDataView, AccessWeekModel2>(
-                await SignedInAsync(), (o, text) => o.Description = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new AccessWeekModelEditDialogModel(o));
         }
 
@@ -119,7 +110,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X6_access_profiles_list_screen()
         {
             await ListScreenJob.RunAsync<AccessProfilesComponentViewModel, AccessProfilesSharedStateService, AccessProfileDataView, AccessProfile2>(
-                await SignedInAsync(), (o, text) => o.Description = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new AccessProfileEditDialogModel(o), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -127,7 +118,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X7_tmc_week_models_list_screen()
         {
             await ListScreenJob.RunAsync<TmcAccessWeekModelsComponentViewModel, TmcAccessWeekModelsSharedStateService, TmcAccessWeekModelDataView, TmcAccessWeekModel>(
-                await SignedInAsync(), (o, text) => o.Name = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Name = text,
                 o => o.Name, o => new TmcAccessWeekModelEditDialogModel(o));
         }
 
@@ -135,7 +126,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task X8_tmc_authorisation_groups_list_screen()
         {
             await ListScreenJob.RunAsync<TmcAccessAuthGroupsComponentViewModel, TmcAccessAuthGroupsSharedStateService, TmcAccessAuthGroupDataView, TmcAccessAuthGroup>(
-                await SignedInAsync(), (o, text) => o.Name = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Name = text,
                 o => o.Name, o => new TmcAccessAuthGroupEditDialogModel(o));
         }
 
@@ -143,7 +134,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task X9_tmc_access_profiles_list_screen_keeps_the_groups()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<TmcAccessProfilesComponentViewModel, TmcAccessProfilesSharedStateService, TmcAccessProfileDataView, TmcAccessProfile>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new TmcAccessProfileEditDialogModel(o));
             var group = await services.GetRequiredService<TmcAccessAuthGroupsSharedStateService>().SaveEntityAsync(new TmcAccessAuthGroup { IdCompany = 1, Name = "Main door" });
@@ -166,7 +157,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task X10_accesses_report_is_printed()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
 
             var result = await services.GetRequiredService<IAccessesReportRpc>().PrintAccessesReportAsync(new PrintAccessesReportArgs
             {

@@ -32,7 +32,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A1_users_list_screen_with_assigned_company_kept()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var users = services.GetRequiredService<UsersSharedStateService>();
             await ListScreenJob.RunAsync<Zenrinia.Spa.Views.Components.Administration.Users.UsersComponentViewModel, UsersSharedStateService, UserDataView, User2>(
                 services, (o, text) => { o.Name = text.Replace(" ", string.Empty).ToLowerInvariant(); o.Description = text; },
@@ -50,7 +50,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A2_clocking_custom_formats_list_screen()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<ClockingCustomFormatsComponentViewModel, ClockingCustomFormatsSharedStateService, ClockingCustomFormatDataView, ClockingCustomFormat2>(
                 services, (o, text) => { o.Description = text; o.ClockingFormat = "BBBBDDMMYYhhmm"; },
                 o => o.Description, o => new ClockingCustomFormatEditDialogModel(o));
@@ -60,7 +60,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A3_domain_licence_shows_the_licence_state()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
 
             var state = await services.GetRequiredService<ILicenseRpc>().GetLicenseStateAsync();
 
@@ -74,7 +74,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A4_api_applications_list_screen()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<ApiApplicationsComponentViewModel, ApiApplicationsSharedStateService, ApiApplicationDataView, ApiApplication2>(
                 services, (o, text) => o.ApplicationName = text,
                 o => o.ApplicationName, o => new ApiApplicationEditDialogModel(o));
@@ -84,7 +84,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A5_companies_list_screen_and_token_renewed_after_a_new_company()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var companies = services.GetRequiredService<CompaniesSharedStateService>();
             var authState = services.GetRequiredService<UserAuthStateService>();
             var tokenBefore = authState.State.Token;
@@ -108,17 +108,9 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task A6_companies_groups_list_screen()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<CompaniesGroupsComponentViewModel, CompaniesGroupsSharedStateService, CompaniesGroupDataView, CompaniesGroup2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new CompaniesGroupEditDialogModel(o));
-        }
-
-        private async Task<IServiceProvider> SignedInAsync()
-        {
-            var services = server.Services.CreateScope().ServiceProvider;
-            await server.SignInAsync(services, "admin@demo", "admin");
-            await server.SelectCompanyAsync(services);
-            return services;
         }
     }
 }

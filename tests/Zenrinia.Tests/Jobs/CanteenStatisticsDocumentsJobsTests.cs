@@ -44,19 +44,12 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class CanteenStatisticsDocumentsJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
-        }
-
         [Fact]
         public async Task M1_meal_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<MealCategoriesComponentViewModel, MealCategoriesSharedStateService, MealCategoryDataView, MealCategory2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new MealCategoryEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new MealCategoryEditDialogModel(o));
         }
 
         // A voice belongs to a meal category, whose name the grid shows beside it.
@@ -64,7 +57,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task M2_meal_voices_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var category = await services.GetRequiredService<MealCategoriesSharedStateService>()
                 .SaveEntityAsync(new MealCategory2 { IdCompaniesGroup = 1, Name = "Lunch" });
 
@@ -80,7 +73,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task M3_guest_meal_reservation_saved_and_searched()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var category = await services.GetRequiredService<MealCategoriesSharedStateService>().SaveEntityAsync(new MealCategory2 { IdCompaniesGroup = 1, Name = "Dinner" });
             var voice = await services.GetRequiredService<MealVoicesSharedStateService>().SaveEntityAsync(new MealVoice2 { IdCompaniesGroup = 1, IdMealCategory = category.Id, Name = "Soup" });
             var sent = new SentRequests();
@@ -119,7 +112,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var sent = new SentRequests();
-            var screen = await StatsScreenAsync<WorkedDaysComponentViewModel>(await SignInAsync(scope), sent);
+            var screen = await StatsScreenAsync<WorkedDaysComponentViewModel>(await server.SignInAsAdminAsync(scope), sent);
             (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
             screen.SelectedWeekdays = [6, 7];
 
@@ -137,7 +130,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var sent = new SentRequests();
-            var screen = await StatsScreenAsync<OvertimeNotAuthorizedComponentViewModel>(await SignInAsync(scope), sent);
+            var screen = await StatsScreenAsync<OvertimeNotAuthorizedComponentViewModel>(await server.SignInAsAdminAsync(scope), sent);
             (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 2, 1), new DateTime(2026, 2, 28));
             screen.SelectedWeekdays = [1];
 
@@ -155,7 +148,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var sent = new SentRequests();
-            var screen = await StatsScreenAsync<ResultsComponentViewModel>(await SignInAsync(scope), sent);
+            var screen = await StatsScreenAsync<ResultsComponentViewModel>(await server.SignInAsAdminAsync(scope), sent);
             (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
             screen.SelectedResultTypes = [BaseVoiceType2.Overtime, BaseVoiceType2.Absence];
 
@@ -173,7 +166,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var sent = new SentRequests();
-            var screen = await StatsScreenAsync<ActiveEmployeesComponentViewModel>(await SignInAsync(scope), sent);
+            var screen = await StatsScreenAsync<ActiveEmployeesComponentViewModel>(await server.SignInAsAdminAsync(scope), sent);
             screen.SearchFormModel.Year = 2025;
 
             await screen.PerformSearchAsync([1, 2, 3, 4]);
@@ -189,7 +182,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<DocumentCategoriesComponentViewModel, DocumentCategoriesSharedStateService, DocumentCategoryDataView, DocumentCategory2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentCategoryEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentCategoryEditDialogModel(o));
         }
 
         [Fact]
@@ -197,7 +190,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentRuleEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentRuleEditDialogModel(o));
         }
 
         // As DocumentsUploadDialog: a file of a type it does not take is refused before any upload; each of two
@@ -206,7 +199,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task D3_two_documents_uploaded_and_a_wrong_type_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var category = await services.GetRequiredService<DocumentCategoriesSharedStateService>().SaveEntityAsync(new DocumentCategory2 { IdCompaniesGroup = 1, IdCompany = 1, Name = "Contracts" });
             var chosen = new[] { new DocumentUploadItem("setup.exe") { Size = 4 }, new DocumentUploadItem("contract.pdf") { Size = 4 } };
             foreach (var item in chosen)
@@ -236,7 +229,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task D4_document_management_searched_assigned_and_given_metadata()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var screen = ActivatorUtilities.CreateInstance<DocumentsManagementComponentViewModel>(services,
                 (IDocumentRpc)new DocumentRpc(sent.Client<DocumentGrpcService.DocumentGrpcServiceClient>(services)),

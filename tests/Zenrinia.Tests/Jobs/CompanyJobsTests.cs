@@ -79,7 +79,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C7_employees_screen_lists_filters_by_tree_duplicates_and_shows_dismissed()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
             var screen = services.GetRequiredService<EmployeesGridComponentViewModel>();
             await screen.InitAsync();
@@ -143,7 +143,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C1_company_configuration_values_kept_on_reopening()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var dialog = Dialog<CompanySettingsEditDialog>(services);
             await Run(dialog, "SetupModelAsync");
             var model = ModelOf<CompanySettingsEditDialogModel>(dialog);
@@ -164,7 +164,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C2_notification_centre_switches_and_recipients_kept()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var dialog = Dialog<NotificationCenterDialog>(services);
             await Run(dialog, "LoadModelDataAsync");
             var model = ModelOf<NotificationCenterDialogModel>(dialog);
@@ -192,7 +192,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C3_print_settings_kept_and_a_logo_uploaded()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var dialog = Dialog<PrintSettingsEditDialog>(services);
             await Run(dialog, "SetupModelAsync");
             var model = ModelOf<PrintSettingsEditDialogModel>(dialog);
@@ -215,7 +215,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C4_period_locking_date_kept_and_an_earlier_date_needs_force()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var companies = services.GetRequiredService<CompaniesSharedStateService>();
             var validator = services.GetRequiredService<IValidator<ClosingDatesEditDialogModel>>();
             var model = new ClosingDatesEditDialogModel(await companies.GetEntityAsync(1)) { NewAttendanceClosingDate = new DateTime(2026, 3, 31) };
@@ -236,7 +236,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C5_company_holidays_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<HolidaysComponentViewModel>();
             screen.ShowHolidays = ShowHolidaysMode.CompanyOnly;
 
@@ -249,7 +249,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C6_companies_group_holidays_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<HolidaysComponentViewModel>();
             var state = services.GetRequiredService<HolidaysSharedStateService>();
             var own = await state.SaveEntityAsync(new Holiday2 { IdCompany = 1, Description = "Company day", HolidayDate = new DateTime(2026, 9, 1) });
@@ -264,7 +264,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C8_employee_family_members_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<EmployeeFamilyMembersSharedStateService>();
             var screen = services.GetRequiredService<EmployeeFamilyMembersDialogViewModel>();
             screen.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(1);
@@ -289,7 +289,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C9_employee_change_history_asked_for_one_employee()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var dialog = Dialog<EmployeeHistoriesDialog>(services);
 
             await Run(dialog, "LoadModelDataAsync", await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(3));
@@ -303,7 +303,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C10_bulk_edits_tags_settings_and_category_for_the_selected_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var employeeRpc = services.GetRequiredService<IEmployeeRpc>();
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
             long[] selected = [3, 4];
@@ -326,7 +326,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C11_bulk_assign_absence_proof_totalizer_and_expenses_closing_date()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var proofs = Dialog<AbsenceProofsCreationDialog>(services);
             Set(proofs, "_idCompany", 1L);
             ((System.Collections.Generic.List<long>)Get(proofs, "_idEmployees")).AddRange([1, 2]);
@@ -350,7 +350,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C12_message_to_the_selected_employees_and_an_empty_one_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var validator = services.GetRequiredService<IValidator<UserMessageEditDialogModel>>();
             Assert.False(validator.Validate(new UserMessageEditDialogModel()).IsValid);
             var model = new UserMessageEditDialogModel { Title = "Canteen", Body = "Closed on Friday" };
@@ -368,7 +368,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C13_employee_times_excel_template_and_planning_report_asked()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var template = Dialog<EmployeesTimesPlanningExcelCreateDialog>(services);
             Set(template, "_idEmployees", new long[] { 1, 2 });
             var report = Dialog<EmployeesTimesPlanningExcelReportDialog>(services);
@@ -386,7 +386,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C14_employees_hierarchy_responsibles_kept_and_export_asked()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<EmployeesHierarchyComponentViewModel>();
             screen.Init();
             await screen.InitAsync();
@@ -411,7 +411,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C15_qualifications_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<QualificationsComponentViewModel>(), services.GetRequiredService<QualificationsSharedStateService>(),
                 o => (o.Code, o.Name) = ("FOR", "Forklift driver"), o => o.Name == "Forklift driver");
         }
@@ -420,7 +420,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C16_levels_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<EmployeeLevelsComponentViewModel>(), services.GetRequiredService<EmployeeLevelsSharedStateService>(),
                 o => (o.Code, o.Name) = ("L3", "Third level"), o => o.Code == "L3" && o.Name == "Third level");
         }
@@ -429,7 +429,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C17_cost_centres_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<CostCentersComponentViewModel>(), services.GetRequiredService<CostCentersSharedStateService>(),
                 o => (o.Code, o.Name) = ("LOG", "Logistics"), o => o.Name == "Logistics");
         }
@@ -438,7 +438,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C18_contract_types_list_screen_keeps_the_hours()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<ContractTypesComponentViewModel>(), services.GetRequiredService<ContractTypesSharedStateService>(),
                 o => (o.Name, o.ContractualHoursAsMinutes) = ("Part time 38:30", 38 * 60 + 30), o => o.ContractualHoursAsMinutes == 2310);
         }
@@ -447,7 +447,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C19_employee_tasks_list_screen_keeps_risks_and_devices()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<EmployeeTasksComponentViewModel>(), services.GetRequiredService<EmployeeTasksSharedStateService>(),
                 o =>
                 {
@@ -462,7 +462,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C20_competences_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenAsync(services.GetRequiredService<EmployeeCompetencesComponentViewModel>(), services.GetRequiredService<EmployeeCompetencesSharedStateService>(),
                 o => (o.Code, o.Name) = ("FA", "First aid"), o => o.Name == "First aid");
         }
@@ -472,7 +472,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task C21_import_sends_the_chosen_file_and_refuses_a_wrong_type()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignedInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var dialog = Dialog<AttendanceDataImportDialog>(services);
             var importType = typeof(AttendanceDataImportDialog).GetField("_importType", BindingFlags.Instance | BindingFlags.NonPublic)!;
             var allowed = typeof(AttendanceDataImportDialog).GetProperty("AllowedExtensions", BindingFlags.Instance | BindingFlags.NonPublic)!;
@@ -485,13 +485,6 @@ namespace Zenrinia.Tests.Jobs
                 var result = await services.GetRequiredService<IDataFileImportRpc>().ImportDataFileAsync(1, "<data/>"u8.ToArray(), kind);
                 Assert.NotNull(result);
             }
-        }
-
-        private async Task<IServiceProvider> SignedInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
         }
 
         // A dialog as the renderer makes it: its [Inject] properties from the page's services.

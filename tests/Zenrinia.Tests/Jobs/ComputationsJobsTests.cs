@@ -33,19 +33,11 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class ComputationsJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignedInAsync()
-        {
-            var services = server.Services.CreateScope().ServiceProvider;
-            await server.SignInAsync(services, "admin@demo", "admin");
-            await server.SelectCompanyAsync(services);
-            return services;
-        }
-
         [Fact]
         public async Task K1_variable_definitions_list_screen()
         {
             await ListScreenJob.RunAsync<VariablesComponentViewModel, VariablesSharedStateService, VariableDataView, Variable2>(
-                await SignedInAsync(), (o, text) => { o.Name = text.Replace(" ", "_"); o.Description = text; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Name = text.Replace(" ", "_"); o.Description = text; },
                 o => o.Description, o => new VariableEditDialogModel(o));
         }
 
@@ -53,7 +45,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task K2_variable_values_dates_added_and_deleted()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var rpc = services.GetRequiredService<IVariableRpc>();
             var variable = await services.GetRequiredService<VariablesSharedStateService>().SaveEntityAsync(
                 new Variable2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "HOURS", Description = "Hours" });
@@ -89,7 +81,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task K3_computed_voices_list_screen()
         {
             await ListScreenJob.RunAsync<ComputedVoicesComponentViewModel, ComputedVoicesSharedStateService, ComputedVoiceDataView, ComputedVoice2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Description = text; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..3]; o.Description = text; },
                 o => o.Description, o => new ComputedVoiceEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -98,7 +90,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task K4_recalculations_with_conditions_actions_formulas()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var recalculation = await services.GetRequiredService<RecalculationsSharedStateService>().SaveEntityAsync(
                 new Recalculation2 { IdCompaniesGroup = 1, Description = "Overtime to bank" });
             var formula = await services.GetRequiredService<RecalculationFormulasSharedStateService>().SaveEntityAndReorderFormulasAsync(
@@ -127,7 +119,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task K5_custom_computation_profiles_list_screen()
         {
             await ListScreenJob.RunAsync<CustomComputationProfilesComponentViewModel, CustomComputationProfilesSharedStateService, CustomComputationProfileDataView, CustomComputationProfile>(
-                await SignedInAsync(), (o, text) => { o.Name = text; o.ExternalReference = string.Empty; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Name = text; o.ExternalReference = string.Empty; },
                 o => o.Name, o => new CustomComputationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -135,7 +127,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task K6_reclassification_schemas_list_screen()
         {
             await ListScreenJob.RunAsync<ReclassificationSchemasComponentViewModel, ReclassificationSchemasSharedStateService, ReclassificationSchemaDataView, ReclassificationSchema2>(
-                await SignedInAsync(), (o, text) => o.Description = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new ReclassificationSchemaEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -143,7 +135,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task K7_recalculation_profiles_list_screen()
         {
             await ListScreenJob.RunAsync<RecalculationProfilesComponentViewModel, RecalculationProfilesSharedStateService, RecalculationProfileDataView, RecalculationProfile2>(
-                await SignedInAsync(), (o, text) => o.Description = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new RecalculationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -151,7 +143,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task K8_totalizer_definitions_list_screen()
         {
             await ListScreenJob.RunAsync<TotalizerDefinitionsComponentViewModel, TotalizerDefinitionsSharedStateService, TotalizerDefinitionDataView, TotalizerDefinition2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Description = text; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..3]; o.Description = text; },
                 o => o.Description, o => new TotalizerDefinitionEditDialogModel(o), (state, o) => state.SaveEntityAsync(o, []));
         }
     }

@@ -48,13 +48,6 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class HRJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
-        }
-
         // The app's HR report Rpc over its own client, keeping the requests it sends.
         private static (HRReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
         {
@@ -67,7 +60,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using (var scope = server.Services.CreateScope())
             {
-                var services = await SignInAsync(scope);
+                var services = await server.SignInAsAdminAsync(scope);
                 var state = services.GetRequiredService<CompanyHRConfigurationSharedStateService>();
                 // As HrConfigurationEditDialog: the stored configuration, else a new one for the company.
                 var config = (await state.GetEntitiesAsync()).FirstOrDefault() ?? new CompanyHRConfiguration { IdCompany = 1 };
@@ -88,7 +81,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
-                await SignInAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
                 o => new SanitaryAttributeEditDialogModel(o));
         }
 
@@ -97,14 +90,14 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
         }
 
         [Fact]
         public async Task H4_protection_devices_list_screen_and_an_uploaded_attachment()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var attachmentRpc = services.GetRequiredService<IAttachmentRpc>();
 
             await ListScreenJob.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
@@ -126,7 +119,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H5_courses_list_screen_and_courses_performed_report()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await ListScreenJob.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
                 services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
                 o => new CourseEditDialogModel(o));
@@ -143,7 +136,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
         }
 
         [Fact]
@@ -151,7 +144,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
         }
 
         [Fact]
@@ -159,7 +152,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
-                await SignInAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
                 o => new CompanyAssetEditDialogModel(o));
         }
 
@@ -167,7 +160,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H9_payment_batches_edit_changes_copy_adds()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<PaymentBatchesSharedStateService>();
             var batch = await state.SaveEntityAsync(new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "November", PaymentDate = new DateTime(2026, 11, 1) },
                 [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1, Amount = 100 }]);
@@ -194,7 +187,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H10_due_dates_register_searched_and_a_row_opened()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             server.Store.Store(new GrpcModel.HR.DueDateWithStateDto { Id = 7, IdEmployee = 2, EntityDescription = "Contract", DueDateType = (int)DueDateTypeForSearch.ContractTerm,
                 Date = Timestamp.FromDateTime(DateTime.UtcNow.Date.AddDays(10)) });
             var viewModel = services.GetRequiredService<DueDatesRegisterComponentViewModel>();
@@ -213,7 +206,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H11_audit_trail_searched()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             server.Store.Store(new GrpcModel.HR.DataVariationDto { Id = 5, IdCompany = 1, IdCompaniesGroup = 1, IdDomain = 1, IdTargetObject = 2, TargetObjectDescription = "Bianchi Giulia",
                 VariationType = GrpcModel.Application.AuditVariationType.Edited, VariationDateTime = Timestamp.FromDateTime(DateTime.UtcNow),
                 Entries = { new GrpcModel.HR.DataVariationEntryDto { FieldName = "LastName", OldValue = "Bianchi", NewValue = "Bianchi Neri" } } });
@@ -233,7 +226,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H12_employee_courses_query_searched_and_a_course_opened()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var assigned = Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3],
                 new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 }, [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null));
             server.Store.Store(new GrpcModel.Jobs.EmployeeCourseInfoDto { Id = assigned.Id, IdEmployee = 3, Code = "FA", Name = "First aid", Minutes = 120 });
@@ -257,7 +250,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H13_employee_health_checks_query_searched()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             server.Store.Store(new GrpcModel.HR.EmployeeHealthCheckInfoDto { Id = 4, IdEmployee = 2, IsSuitable = true, HasLimitations = true,
                 NextVisitDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
             var viewModel = services.GetRequiredService<EmployeeHealthChecksQueryComponentViewModel>();
@@ -277,7 +270,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H14_employee_courses_assigned_to_two_employees_edited_and_deleted()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var course = await services.GetRequiredService<CoursesSharedStateService>().SaveEntityAsync(
                 new Course2 { IdDomain = 1, IdCompaniesGroup = 1, Code = "FL", Name = "Forklift", Minutes = 210, ValidityYears = 5 });
             var assign = new EmployeeCourseAssignDialogModel([1, 2], await services.GetRequiredService<CoursesSharedStateService>().GetEntitiesAsync())
@@ -310,7 +303,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H15_employee_health_checks_assigned_to_two_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var attribute = await services.GetRequiredService<SanitaryAttributesSharedStateService>().SaveEntityAsync(
                 new SanitaryAttribute2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "No lifting", AttributeType = SanitaryAttributeType.Limitation });
 
@@ -335,7 +328,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H16_employee_due_dates_and_events_kept_per_employee()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var category = await services.GetRequiredService<EmployeeEventsCategoriesSharedStateService>().SaveEntityAsync(
                 new EmployeeEventsCategory2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Praise" });
             var dueDates = services.GetRequiredService<EmployeeDueDatesDialogViewModel>();
@@ -369,7 +362,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H17_risks_and_devices_kept_and_delivery_form_asked()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var risk = await services.GetRequiredService<WorkRisksSharedStateService>().SaveEntityAsync(new WorkRisk2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Dust" });
             var device = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Mask" });
             var workRiskRpc = services.GetRequiredService<IWorkRiskRpc>();
@@ -394,7 +387,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H18_generate_payments_creates_a_batch_and_adds_to_it()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<PaymentBatchesSharedStateService>();
 
             var batch = await state.SaveEntityAsync(new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "December", PaymentDate = new DateTime(2026, 12, 1) },
@@ -413,7 +406,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H19_employees_courses_print_asked_for_two_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
 
             var (reports, sent) = Reports(services);
 

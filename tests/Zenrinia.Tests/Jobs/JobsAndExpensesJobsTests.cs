@@ -28,19 +28,12 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class JobsAndExpensesJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
-        }
-
         // As CompanyJobsConfigurationEditDialog: the company's single configuration, the first time too.
         [Fact]
         public async Task J1_jobs_configuration_keeps_its_values()
         {
             using var scope = server.Services.CreateScope();
-            var state = (await SignInAsync(scope)).GetRequiredService<CompanyJobsConfigurationSharedStateService>();
+            var state = (await server.SignInAsAdminAsync(scope)).GetRequiredService<CompanyJobsConfigurationSharedStateService>();
 
             var configuration = (await state.GetEntitiesAsync()).Single();
             configuration.JobsResultRoundingInterval = 15;
@@ -55,7 +48,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<CustomersComponentViewModel, CustomersSharedStateService, CustomerDataView, Customer2>(
-                await SignInAsync(scope), (o, text) => (o.Name, o.ExternalReference) = (text, "C-" + text.Length), o => o.Name,
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Name, o.ExternalReference) = (text, "C-" + text.Length), o => o.Name,
                 o => new CustomerEditDialogModel(o));
         }
 
@@ -64,7 +57,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<JobTypesComponentViewModel, JobTypesSharedStateService, JobTypeDataView, JobType2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobTypeEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobTypeEditDialogModel(o));
         }
 
         [Fact]
@@ -72,7 +65,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<JobAreasComponentViewModel, JobAreasSharedStateService, JobAreaDataView, JobArea2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobAreaEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new JobAreaEditDialogModel(o));
         }
 
         // The jobs list screen; then, as JobEditDialog saves a job with a sub-job added in its grid and
@@ -81,7 +74,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J5_jobs_list_screen_with_sub_jobs_and_employees_assigned()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<JobsSharedStateService>();
             await ListScreenJob.RunAsync<JobsComponentViewModel, JobsSharedStateService, JobDataView, Job2>(
                 services, (o, text) => (o.Code, o.Name) = (text[..3], text), o => o.Name, o => new JobEditDialogModel(o, [], [], [], [], []));
@@ -102,7 +95,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J6_weekly_job_times_kept()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<JobsSharedStateService>();
             var first = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "W1", Name = "Warehouse" });
             var second = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "W2", Name = "Workshop" });
@@ -134,7 +127,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J7_job_totals_asked()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var state = services.GetRequiredService<JobsSharedStateService>();
             var job = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "TOT", Name = "Totals" });
             var subJob = await state.SaveEntityAsync(new Job2 { IdCompany = 1, IdParent = job.Id, Level = 1, Code = "TOT-1", Name = "Totals part" });
@@ -156,7 +149,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<ExpenseCausalsComponentViewModel, ExpenseCausalsSharedStateService, ExpenseCausalDataView, ExpenseCausal2>(
-                await SignInAsync(scope), (o, text) => (o.Name, o.CausalType) = (text, ExpenseCausalType2.Standard), o => o.Name,
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Name, o.CausalType) = (text, ExpenseCausalType2.Standard), o => o.Name,
                 o => new ExpenseCausalEditDialogModel(o, []));
         }
 
@@ -166,7 +159,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J9_expense_notes_entered_and_one_approved()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var causal = await services.GetRequiredService<ExpenseCausalsSharedStateService>().SaveEntityAsync(
                 new ExpenseCausal2 { IdCompaniesGroup = 1, Name = "Meals", CausalType = ExpenseCausalType2.Standard });
             var editor = services.GetRequiredService<ExpenseEntriesEditorViewModel>();
@@ -195,7 +188,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task J10_expense_totals_asked()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             server.Store.Store(new ExpenseEntryInfoDto { Id = 21, IdEmployee = 2, Amount = 12.50m, Description = "Taxi",
                 EntryDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
             var totals = services.GetRequiredService<ExpenseTotalsComponentViewModel>();

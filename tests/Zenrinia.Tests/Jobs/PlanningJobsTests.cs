@@ -46,13 +46,6 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class PlanningJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
-        }
-
         // A planning unit of the company, saved as the planning units screen saves it.
         private static Task<PlanningUnit2> SaveUnitAsync(IServiceProvider services, string code) =>
             services.GetRequiredService<PlanningUnitsSharedStateService>().SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = code, Name = "Unit " + code });
@@ -63,7 +56,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P1_planning_configurations_list_screen_with_rules()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var rules = services.GetRequiredService<IPlanningRuleRpc>();
             long first = 0;
 
@@ -84,7 +77,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningPositionEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningPositionEditDialogModel(o));
         }
 
         // The tree lists a unit and its child unit (a second unit with a code in use is refused); Change planning
@@ -93,7 +86,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P3_planning_units_tree_members_and_hours()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var units = services.GetRequiredService<PlanningUnitsSharedStateService>();
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
             var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "P3", Name = "Warehouse" };
@@ -126,7 +119,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P4_shift_models_of_a_planning_unit()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "P4");
             var state = services.GetRequiredService<ShiftModelsSharedStateService>();
             var screen = services.GetRequiredService<ShiftModelsComponentViewModel>();
@@ -167,7 +160,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q3_band_shift_models_of_a_planning_unit()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "Q3");
             var state = services.GetRequiredService<BandShiftModelsSharedStateService>();
             var screen = services.GetRequiredService<BandShiftModelsComponentViewModel>();
@@ -211,7 +204,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P6_planning_board_generate_edit_and_repair()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "P6");
             var sent = new SentRequests();
             var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
@@ -251,7 +244,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P7_export_planning_asked_for_the_selected_units()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
 
@@ -267,7 +260,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P8_export_planned_time_distribution_asked_for_the_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var rpc = new PlannedShiftRpc(sent.Client<PlannedShiftGrpcService.PlannedShiftGrpcServiceClient>(services));
 
@@ -286,7 +279,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
-                await SignInAsync(scope), (o, text) => (o.Name, o.FromDate, o.ToDate) = (text, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)),
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Name, o.FromDate, o.ToDate) = (text, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)),
                 o => o.Name, o => new PlanningSimulationsEditDialogModel(o),
                 mistake: o => (o.Name, o.FromDate, o.ToDate) = ("Backwards", new DateTime(2026, 3, 31), new DateTime(2026, 3, 1)));
         }
@@ -296,7 +289,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
-                await SignInAsync(scope), (o, text) => o.Code = text, o => o.Code, o => new ShiftBandEditDialogModel(o));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Code = text, o => o.Code, o => new ShiftBandEditDialogModel(o));
         }
 
         // Rules are listed for the planning unit the screen selects (the first); a rule has no name, its priority
@@ -305,7 +298,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q2_band_shift_demand_rules_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "Q2");
             string[] texts = ["First", "Second", "First edited"];
 
@@ -319,7 +312,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q4_shift_model_profiles_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await SaveUnitAsync(services, "Q4");
 
             await ListScreenJob.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
@@ -338,7 +331,7 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+                await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
         // The per-band board of a unit, this month: Generate asks the back end for the month with the chosen
@@ -348,7 +341,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q6_per_band_shift_planning_generate_edit_and_repair()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "Q6");
             var band = await services.GetRequiredService<ShiftBandsSharedStateService>().SaveEntityAsync(new ShiftBand2 { IdDomain = 1, IdCompany = 1, Code = "Q6" });
             var sent = new SentRequests();
@@ -390,7 +383,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q7_export_band_shift_planning_asked_for_the_selected_units()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var rpc = new PlannedBandShiftRpc(sent.Client<BandShifts.PlannedBandShiftGrpcService.PlannedBandShiftGrpcServiceClient>(services));
 

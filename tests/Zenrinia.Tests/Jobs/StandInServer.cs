@@ -68,6 +68,14 @@ namespace Zenrinia.Tests.Jobs
             return scope.GetRequiredService<UserAuthStateService>();
         }
 
+        // Admin signed in on the seeded company in that scope (a page load), as most jobs begin.
+        public async Task<IServiceProvider> SignInAsAdminAsync(IServiceScope scope)
+        {
+            await SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+            await SelectCompanyAsync(scope.ServiceProvider);
+            return scope.ServiceProvider;
+        }
+
         // As CompanySelectionDialog does: the user's only company, the user's assignment to it, then the selection,
         // which loads the companies group's licence.
         public async Task<Company2> SelectCompanyAsync(IServiceProvider services)

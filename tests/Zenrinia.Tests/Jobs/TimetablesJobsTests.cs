@@ -32,19 +32,11 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class TimetablesJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignedInAsync()
-        {
-            var services = server.Services.CreateScope().ServiceProvider;
-            await server.SignInAsync(services, "admin@demo", "admin");
-            await server.SelectCompanyAsync(services);
-            return services;
-        }
-
         [Fact]
         public async Task TT1_clocking_causals_list_screen()
         {
             await ListScreenJob.RunAsync<ClockingCausalsComponentViewModel, ClockingCausalsSharedStateService, ClockingCausalDataView, ClockingCausal2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..2]; o.Description = text; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..2]; o.Description = text; },
                 o => o.Description, o => new ClockingCausalEditDialogModel(o, [], []));
         }
 
@@ -52,7 +44,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task TT2_clocking_terminals_list_screen()
         {
             await ListScreenJob.RunAsync<ClockingTerminalsComponentViewModel, ClockingTerminalsSharedStateService, ClockingTerminalDataView, ClockingTerminal2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Name = text; o.TerminalId = "T" + text.Length; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..3]; o.Name = text; o.TerminalId = "T" + text.Length; },
                 o => o.Name, o => new ClockingTerminalEditDialogModel(o));
         }
 
@@ -60,7 +52,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task TT3_base_voices_list_screen()
         {
             await ListScreenJob.RunAsync<BaseVoicesComponentViewModel, BaseVoicesSharedStateService, BaseVoiceDataView, BaseVoice2>(
-                await SignedInAsync(), (o, text) => { o.Code = text[..3]; o.Description = text; },
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Code = text[..3]; o.Description = text; },
                 o => o.Description, o => new BaseVoiceEditDialogModel(o));
         }
 
@@ -68,7 +60,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task TT4_time_bands_daily_and_total_time_kept()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var state = services.GetRequiredService<BandCausalsSharedStateService>();
 
             var morning = await state.SaveEntityAsync(new BandCausal2 { IdCompaniesGroup = 1, CausalType = BandCausalType2.Daily, Name = "Morning" });
@@ -89,7 +81,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task TT5_time_bands_to_base_voices_kept()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             var bands = services.GetRequiredService<BandCausalsSharedStateService>();
             var voices = services.GetRequiredService<BaseVoicesSharedStateService>();
             var state = services.GetRequiredService<BandCausalsVoicesSharedStateService>();
@@ -113,7 +105,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task TT6_timetables_list_screen_keeps_intervals_roundings_pauses()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<TimetablesComponentViewModel, TimetablesSharedStateService, TimetableDataView, Timetable2>(
                 services, (o, text) => { o.Code = text[..3]; o.Name = text; }, o => o.Name,
                 o => new TimetableEditDialogModel(o, new TimetableData()), (state, o) => state.SaveEntityAsync(o, new TimetableData()));
@@ -143,7 +135,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task TT7_timetable_groups_list_screen()
         {
             await ListScreenJob.RunAsync<TimetablesGroupsComponentViewModel, TimetablesGroupsSharedStateService, TimetablesGroupDataView, TimetablesGroup2>(
-                await SignedInAsync(), (o, text) => o.Name = text,
+                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Name = text,
                 o => o.Name, o => new TimetablesGroupEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
@@ -152,7 +144,7 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task TT8_time_profiles_weekly_and_rotating_keep_their_day_items()
         {
-            var services = await SignedInAsync();
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<TimeProfilesComponentViewModel, TimeProfilesSharedStateService, TimeProfileDataView, TimeProfile2>(
                 // As the dialog sets a new profile: no night time detection.
                 services, (o, text) => (o.Name, o.NightTimeDetectionMode) = (text, NightTimeDetectionMode2.DoNotDetect), o => o.Name,
