@@ -33,7 +33,8 @@ namespace Zenrinia.Tests.Jobs
     // The jobs of the accesses ribbon tab, as admin on the seeded company.
     [Collection(StandInServerCollection.Name)]
     public class AccessesJobsTests(StandInServer server) : IClassFixture<StandInServer>
-    {        // As CompanyAccessesConfigurationEditDialog: the stored configuration, or a new one for the company the first time.
+    {
+        // As CompanyAccessesConfigurationEditDialog: the stored configuration, or a new one for the company the first time.
         [Fact]
         public async Task X1_company_access_configuration_is_kept_also_the_first_time()
         {
