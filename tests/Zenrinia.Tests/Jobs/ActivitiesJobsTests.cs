@@ -88,7 +88,7 @@ namespace Zenrinia.Tests.Jobs
             descriptor.Build();
             var json = JsonSerializer.SerializeToElement(row, new JsonSerializerOptions(JsonSerializerDefaults.Web));
             return new GridBaseHelper().BuildColumnsFromMetadata<TRow>(descriptor.Fields).Where(o => o.Visible)
-                .Select(o => json.GetProperty(JsonNamingPolicy.CamelCase.ConvertName(o.Field)).ToString()).ToArray();
+                .Select(o => json.TryGetProperty(JsonNamingPolicy.CamelCase.ConvertName(o.Field), out var value) ? value.ToString() : null).ToArray();
         }
 
         // The clockings the back end holds for an employee: time and direction.
@@ -101,11 +101,11 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            // As the timesheet page gives it the employees the user sees.
+            var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
             var screen = services.GetRequiredService<TimesheetViewModel>();
             screen.Init();
             await screen.InitAsync();
-            // As the timesheet page gives it the employees the user sees.
-            var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
             await screen.SetEmployeesItemsAsync(employees.ToValueLabels().ToValueLabels());
 
             await screen.SetEmployeeAndPeriodAsync(3, 2026, 2);
@@ -178,7 +178,7 @@ namespace Zenrinia.Tests.Jobs
             screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
 
             await screen.PerformSearchAsync([1, 2]);
-            var listed = screen.DataItems.Select(o => AbsenceProofDataView.EmployeesLabels[o.IdEmployee]).ToArray();
+            var listed = screen.DataItems.Select(o => GridCells(new AbsenceProofDataViewDescriptor(), o)[1]).ToArray();
             await absenceProofRpc.DeleteAbsenceProofAsync(first.Id);
             await screen.PerformSearchAsync([1, 2]);
 
@@ -241,13 +241,13 @@ namespace Zenrinia.Tests.Jobs
             screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
 
             await screen.PerformSearchAsync([1, 2]);
-            var listed = screen.DataItems.Select(o => o.Notes).ToArray();
+            var listed = screen.DataItems.Select(o => (GridCells(new PlannedTimeDataViewDescriptor(), o)[2], o.Notes)).ToArray();
             first.Notes = "First edited";
             await plannedTimeRpc.SavePlannedTimeAsync(first);
             await plannedTimeRpc.DeletePlannedTimesAsync([screen.DataItems.Single(o => o.IdEmployee == 2).Id]);
             await screen.PerformSearchAsync([1, 2]);
 
-            Assert.Equal(["First", "Second"], listed);
+            Assert.Equal([("Rossi Mario", "First"), ("Bianchi Giulia", "Second")], listed);
             Assert.Equal(["First edited"], screen.DataItems.Select(o => o.Notes));
             Assert.False(await ListScreenJob.IsValidAsync(services, new PlannedTimesCreationModel { DateStart = day, DateEnd = day.AddDays(-1) }));
         }
@@ -406,6 +406,7 @@ namespace Zenrinia.Tests.Jobs
             await screen.RejectRequestsAsync([ids[1]]);
 
             Assert.Equal(types, screen.Data.DataItems.Select(o => o.RequestType));
+            Assert.Contains("Bianchi Giulia", GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<EmployeeRequestDataView>(), screen.Data.DataItems[0]));
             Assert.Equal([(true, ids[0]), (false, ids[1])], sent.Requests.OfType<ApproveRejectByOfficeRequest>().Select(o => (o.Approved, o.IdRequests.Single())));
             Assert.False(await ListScreenJob.IsValidAsync(services, new ClockingRequestModel(company) { DateClocking = null }));
         }

@@ -1,9 +1,11 @@
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Attendance;
 
 /// <summary>
-/// Grid row of a planned time: the entity's own fields, copied from it.
+/// Grid row of a planned time: the entity's own fields, copied from it, and the employee's name the grid shows in
+/// place of the id.
 /// </summary>
 public class PlannedTimeDataView : PlannedTime2
 {
@@ -17,4 +19,7 @@ public class PlannedTimeDataView : PlannedTime2
     }
 
     public static Dictionary<long, string> EmployeesLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee, IdEmployee.ToString());
 }
