@@ -81,6 +81,9 @@ namespace Zenrinia.Tests.Jobs
             var bands = await state.GetEntitiesAsync();
 
             Assert.Equal([("Early morning", BandCausalType2.Daily), ("Over 8h", BandCausalType2.DailyTotalTime)], bands.Select(o => (o.Name, o.CausalType)));
+            // The timetable's day intervals and daily total time intervals offer them.
+            Assert.Equal(["Early morning"], (await state.GetDailyBandCausals()).Select(o => o.Name));
+            Assert.Equal(["Over 8h"], (await state.GetDailyTimeBandCausals()).Select(o => o.Name));
             Assert.False(await ListScreenJob.IsValidAsync(services, new BandCausalEditDialogModel(new BandCausal2())));
         }
 

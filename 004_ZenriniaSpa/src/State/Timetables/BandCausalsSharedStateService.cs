@@ -74,7 +74,7 @@ public class BandCausalsSharedStateService : EntitySharedStateServiceBase<BandCa
     public async Task<BandCausal2[]> GetDailyTimeBandCausals()
     {
         var bandCausals = await GetEntitiesAsync();
-        var dailyTimeBandCausals = bandCausals.Where(o => o.CausalType == BandCausalType2.DailyTime).ToArray();
+        var dailyTimeBandCausals = bandCausals.Where(o => o.CausalType == BandCausalType2.DailyTotalTime).ToArray();
 
         return dailyTimeBandCausals;
     }
