@@ -55,7 +55,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task M1_meal_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<MealCategoriesComponentViewModel, MealCategoriesSharedStateService, MealCategoryDataView, MealCategory2>(
+            await ListScreenJob.RunAsync<MealCategoriesComponentViewModel, MealCategoriesSharedStateService, MealCategoryDataView, MealCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new MealCategoryEditDialogModel(o));
         }
 
@@ -68,7 +68,7 @@ namespace Zenrinia.Tests.Jobs
             var category = await services.GetRequiredService<MealCategoriesSharedStateService>()
                 .SaveEntityAsync(new MealCategory2 { IdCompaniesGroup = 1, Name = "Lunch" });
 
-            await GatedListScreen.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
+            await ListScreenJob.RunAsync<MealVoicesComponentViewModel, MealVoicesSharedStateService, MealVoiceDataView, MealVoice2>(
                 services, (o, text) => (o.Name, o.IdMealCategory) = (text, category.Id), o => o.Name, o => new MealVoiceEditDialogModel(o));
             Assert.Equal("Lunch", MealVoiceDataView.MealCategoriesLabels[category.Id]);
         }
@@ -86,9 +86,9 @@ namespace Zenrinia.Tests.Jobs
             var sent = new SentRequests();
             var rpc = new MealReservationRpc(sent.Client<MealReservationGrpcService.MealReservationGrpcServiceClient>(services));
             var reservation = new MealReservation2 { IdCompany = 1, ReservationDate = new DateTime(2026, 3, 2, 20, 0, 0) };
-            var nameless = await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, []));
+            var nameless = await ListScreenJob.IsValidAsync(services, new MealReservationEditDialogModel(reservation, []));
             reservation.GuestName = "Visitor";
-            Assert.True(await GatedListScreen.IsValidAsync(services, new MealReservationEditDialogModel(reservation, [])));
+            Assert.True(await ListScreenJob.IsValidAsync(services, new MealReservationEditDialogModel(reservation, [])));
 
             var saved = await rpc.SaveMealReservationAsync(reservation, [new MealReservationItem2 { IdMealVoice = voice.Id }]);
             var screen = ActivatorUtilities.CreateInstance<MealReservationsComponentViewModel>(services, (IMealReservationRpc)rpc);
@@ -188,7 +188,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task D1_document_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DocumentCategoriesComponentViewModel, DocumentCategoriesSharedStateService, DocumentCategoryDataView, DocumentCategory2>(
+            await ListScreenJob.RunAsync<DocumentCategoriesComponentViewModel, DocumentCategoriesSharedStateService, DocumentCategoryDataView, DocumentCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentCategoryEditDialogModel(o));
         }
 
@@ -196,13 +196,13 @@ namespace Zenrinia.Tests.Jobs
         public async Task D2_document_rules_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
+            await ListScreenJob.RunAsync<DocumentRulesComponentViewModel, DocumentRulesSharedStateService, DocumentRuleDataView, DocumentRule2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DocumentRuleEditDialogModel(o));
         }
 
         // As DocumentsUploadDialog: a file of a type it does not take is refused before any upload; each of two
         // files gets its own reserved document and upload address, and is confirmed with the chosen category.
-        [Fact(Skip = "Waits on the stand-in: CreateDocumentsUploadData answers no upload address nor entry per file yet")]
+        [Fact]
         public async Task D3_two_documents_uploaded_and_a_wrong_type_refused()
         {
             using var scope = server.Services.CreateScope();

@@ -5,8 +5,10 @@ using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Model;
+using Google.Protobuf.WellKnownTypes;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using GrpcModel = Zenrinia.Grpc.Model;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.Rpc.Application.Attachments;
 using Zenrinia.Spa.Rpc.Application.Data;
@@ -22,6 +24,7 @@ using Zenrinia.Spa.Rpc.HR.WorkRisks;
 using Zenrinia.Spa.Model.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Rpc.HR.EmployeeCourses;
 using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
+using Zenrinia.Grpc.Services.Reporting.HRReport;
 using Zenrinia.Spa.Rpc.Reporting.HRReport;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Companies;
@@ -52,6 +55,13 @@ namespace Zenrinia.Tests.Jobs
             return scope.ServiceProvider;
         }
 
+        // The app's HR report Rpc over its own client, keeping the requests it sends.
+        private static (HRReportRpc Rpc, SentRequests Sent) Reports(IServiceProvider services)
+        {
+            var sent = new SentRequests();
+            return (new HRReportRpc(sent.Client<HRReportGrpcService.HRReportGrpcServiceClient>(services)), sent);
+        }
+
         [Fact]
         public async Task H1_hr_configuration_keeps_its_values()
         {
@@ -77,7 +87,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H2_sanitary_attributes_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
+            await ListScreenJob.RunAsync<SanitaryAttributesComponentViewModel, SanitaryAttributesSharedStateService, SanitaryAttributeDataView, SanitaryAttribute2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.AttributeType) = (text, SanitaryAttributeType.Limitation), o => o.Name,
                 o => new SanitaryAttributeEditDialogModel(o));
         }
@@ -86,7 +96,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H3_work_risks_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
+            await ListScreenJob.RunAsync<WorkRisksComponentViewModel, WorkRisksSharedStateService, WorkRiskDataView, WorkRisk2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new WorkRiskEditDialogModel(o));
         }
 
@@ -97,7 +107,7 @@ namespace Zenrinia.Tests.Jobs
             var services = await SignInAsync(scope);
             var attachmentRpc = services.GetRequiredService<IAttachmentRpc>();
 
-            await GatedListScreen.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
+            await ListScreenJob.RunAsync<ProtectionDevicesComponentViewModel, ProtectionDevicesSharedStateService, ProtectionDeviceDataView, ProtectionDevice2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new ProtectionDeviceEditDialogModel(o));
             var edited = await services.GetRequiredService<ProtectionDevicesSharedStateService>().SaveEntityAsync(
                 new ProtectionDevice2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Ear plugs EN 352" });
@@ -117,20 +127,22 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            await GatedListScreen.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
+            await ListScreenJob.RunAsync<CoursesComponentViewModel, CoursesSharedStateService, CourseDataView, Course2>(
                 services, (o, text) => (o.Code, o.Name, o.ValidityYears, o.Minutes) = (text[..3], text, 5, 240), o => o.Name,
                 o => new CourseEditDialogModel(o));
 
-            var report = await services.GetRequiredService<IHRReportRpc>().PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
+            var (reports, sent) = Reports(services);
+            await reports.PrintCoursesPerformedReportAsync(1, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
 
-            Assert.NotNull(report);
+            var request = sent.Last<PrintCoursesPerformedReportRequest>();
+            Assert.Equal((1L, new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)), (request.IdCompany, request.FromDate.ToDateTime(), request.ToDate.ToDateTime()));
         }
 
         [Fact]
         public async Task H6_employee_event_categories_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
+            await ListScreenJob.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
         }
 
@@ -138,7 +150,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H7_due_date_types_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
+            await ListScreenJob.RunAsync<DueDateTypesComponentViewModel, DueDateTypesSharedStateService, DueDateTypeDataView, DueDateType>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new DueDateTypeEditDialogModel(o));
         }
 
@@ -146,7 +158,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task H8_company_assets_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
+            await ListScreenJob.RunAsync<CompanyAssetsComponentViewModel, CompanyAssetsSharedStateService, CompanyAssetDataView, CompanyAsset2>(
                 await SignInAsync(scope), (o, text) => (o.Code, o.Name, o.IdAssignedEmployee) = (text[..3], text, 2), o => o.Name,
                 o => new CompanyAssetEditDialogModel(o));
         }
@@ -176,74 +188,87 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([batch.Id, copy.Id], viewModel.Data.DataItems.Where(o => o.Description == "November bonus").Select(o => o.Id));
         }
 
-        // As DueDatesRegisterComponent: the period and the selected employees searched; a row opens its employee.
+        // As DueDatesRegisterComponent: the period and the selected employees searched; the register lists what the
+        // back end found with the employee's name, and the row opens its employee.
         [Fact]
         public async Task H10_due_dates_register_searched_and_a_row_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DueDateWithStateDto { Id = 7, IdEmployee = 2, EntityDescription = "Contract", DueDateType = (int)DueDateTypeForSearch.ContractTerm,
+                Date = Timestamp.FromDateTime(DateTime.UtcNow.Date.AddDays(10)) });
             var viewModel = services.GetRequiredService<DueDatesRegisterComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.FormModel.DueDateType = (int)DueDateTypeForSearch.ContractTerm;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
+            var row = Assert.Single(viewModel.DataItems);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Rossi", (await viewModel.GetEmployeeAsync(1)).LastName);
+            Assert.Equal(("Contract", "Bianchi Giulia"), (row.EntityDescription, DueDateResultDataView.EmployeesLabels[row.IdEmployee]));
+            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(row.IdEmployee)).LastName);
         }
 
-        // As DataVariationsQueryComponent: the audit trail of the selected employees for the chosen period.
+        // As DataVariationsQueryComponent: the audit trail of the selected employees, one row per changed field.
         [Fact]
         public async Task H11_audit_trail_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.DataVariationDto { Id = 5, IdCompany = 1, IdCompaniesGroup = 1, IdDomain = 1, IdTargetObject = 2, TargetObjectDescription = "Bianchi Giulia",
+                VariationType = GrpcModel.Application.AuditVariationType.Edited, VariationDateTime = Timestamp.FromDateTime(DateTime.UtcNow),
+                Entries = { new GrpcModel.HR.DataVariationEntryDto { FieldName = "LastName", OldValue = "Bianchi", NewValue = "Bianchi Neri" } } });
             var viewModel = services.GetRequiredService<DataVariationsQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
-            viewModel.SearchFormModel.FromDate = new DateTime(2026, 1, 1);
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", "LastName", "Bianchi", "Bianchi Neri"), (row.TargetObjectDescription, row.FieldDescription, row.OldValue, row.NewValue));
         }
 
-        // As EmployeeCoursesQueryComponent: searched, then a course of the result opened with its sessions.
+        // As EmployeeCoursesQueryComponent: searched by keyword, the course the back end found listed with its employee,
+        // then opened with its sessions.
         [Fact]
         public async Task H12_employee_courses_query_searched_and_a_course_opened()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
-            var assigned = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3], new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 },
-                [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null);
+            var assigned = Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync([3],
+                new EmployeeCourse2 { Code = "FA", Name = "First aid", Minutes = 120 }, [new EmployeeCourseSession2 { Minutes = 120, SessionDate = new DateTime(2026, 11, 3) }], null));
+            server.Store.Store(new GrpcModel.Jobs.EmployeeCourseInfoDto { Id = assigned.Id, IdEmployee = 3, Code = "FA", Name = "First aid", Minutes = 120 });
             var viewModel = services.GetRequiredService<EmployeeCoursesQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.SearchKeyword = "aid";
 
             await viewModel.PerformSearchAsync([3]);
-            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(Assert.Single(assigned).Id);
+            var row = Assert.Single(viewModel.DataItems);
+            var (course, sessions) = await viewModel.LoadEmployeeCourseWithSessionsAsync(row.Id);
 
-            Assert.NotNull(viewModel.DataItems);
+            Assert.Equal("Verdi Luca", EmployeeCourseInfoDataView.EmployeesLabels[row.IdEmployee]);
             Assert.Equal("First aid", course.Name);
             Assert.Equal([120], sessions.Select(o => o.Minutes));
         }
 
+        // As EmployeeHealthChecksQueryComponent: the checks the back end found for the selected employees, listed
+        // with the employee's name.
         [Fact]
         public async Task H13_employee_health_checks_query_searched()
         {
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
+            server.Store.Store(new GrpcModel.HR.EmployeeHealthCheckInfoDto { Id = 4, IdEmployee = 2, IsSuitable = true, HasLimitations = true,
+                NextVisitDate = Timestamp.FromDateTime(DateTime.UtcNow.Date) });
             var viewModel = services.GetRequiredService<EmployeeHealthChecksQueryComponentViewModel>();
             viewModel.Init();
             await viewModel.InitAsync();
             viewModel.SearchFormModel.FilterDateType = EmployeeHealthCheckFilterDateType.NextCheckDate;
 
-            await viewModel.PerformSearchAsync([1, 2]);
+            await viewModel.PerformSearchAsync([2]);
 
-            Assert.NotNull(viewModel.DataItems);
-            Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(2)).LastName);
+            var row = Assert.Single(viewModel.DataItems);
+            Assert.Equal(("Bianchi Giulia", true), (EmployeeHealthCheckInfoDataView.EmployeesLabels[row.IdEmployee], row.HasLimitations));
         }
 
         // As EmployeeCourseAssignDialog for two selected employees (notes left empty, one session of 3 h 30), then
@@ -353,12 +378,15 @@ namespace Zenrinia.Tests.Jobs
             await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = risk.Id }]);
             await protectionDeviceRpc.SaveEmployeeProtectionDevicesAsync(1,
                 [new EmployeeProtectionDevice2 { IdDomain = 1, IdEmployee = 1, IdProtectionDevice = device.Id, Delivered = new DateTime(2026, 11, 4) }]);
-            var report = await services.GetRequiredService<IHRReportRpc>().PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var (reports, sent) = Reports(services);
+            await reports.PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
+            var request = sent.Last<PrintProtectionDevicesDeliveryReportRequest>();
 
             Assert.Equal([risk.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
             Assert.Equal([new DateTime(2026, 11, 4)], (await protectionDeviceRpc.GetEmployeeProtectionDevicesAsync(1)).Select(o => o.Delivered));
             Assert.Empty(await workRiskRpc.GetEmployeeWorkRisksAsync(2));
-            Assert.NotNull(report);
+            Assert.Equal([1L, 2L], request.IdEmployees);
+            Assert.Equal((true, false, new DateTime(2026, 11, 1)), (request.LimitFromDeliveryDate, request.LimitToDeliveryDate, request.FromDeliveryDate.ToDateTime()));
         }
 
         // As PaymentBatchCreationDialog for two selected employees: a new batch, then two employees added to it.
@@ -387,9 +415,11 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             var services = await SignInAsync(scope);
 
-            var result = await services.GetRequiredService<IHRReportRpc>().PrintEmployeesCoursesReportAsync(1, [1, 2]);
+            var (reports, sent) = Reports(services);
 
-            Assert.NotNull(result);
+            await reports.PrintEmployeesCoursesReportAsync(1, [1, 2]);
+
+            Assert.Equal([1L, 2L], sent.Last<PrintEmployeesCoursesReportRequest>().IdEmployees);
         }
     }
 }

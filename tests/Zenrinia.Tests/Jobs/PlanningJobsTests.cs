@@ -67,7 +67,7 @@ namespace Zenrinia.Tests.Jobs
             var rules = services.GetRequiredService<IPlanningRuleRpc>();
             long first = 0;
 
-            await GatedListScreen.RunAsync<PlanningConfigurationsComponentViewModel, PlanningConfigurationsSharedStateService, PlanningConfigurationDataView, PlanningConfiguration2>(
+            await ListScreenJob.RunAsync<PlanningConfigurationsComponentViewModel, PlanningConfigurationsSharedStateService, PlanningConfigurationDataView, PlanningConfiguration2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new PlanningConfigurationEditDialogModel(o), async (state, entity) =>
                 {
                     var saved = await state.SaveEntityAsync(entity);
@@ -79,18 +79,17 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(["Rest"], (await rules.GetPlanningRulesAsync(first)).Select(o => o.Name));
         }
 
-        // The position dialog has no validator: it saves what it is given.
         [Fact]
         public async Task P2_planning_positions_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
-                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, null);
+            await ListScreenJob.RunAsync<PlanningPositionsComponentViewModel, PlanningPositionsSharedStateService, PlanningPositionDataView, PlanningPosition2>(
+                await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningPositionEditDialogModel(o));
         }
 
         // The tree lists a unit and its child unit (a second unit with a code in use is refused); Change planning
         // unit makes an employee a member of the child; Availability hours keep the member's hours off.
-        [Fact(Skip = "Waits on the stand-in: AssignToPlanningUnit (idEmployees, idPlanningUnit) stores nothing yet")]
+        [Fact(Skip = "Waits on the stand-in: AssignToPlanningUnit (idEmployees, idPlanningUnit) sets no employee's planning unit yet")]
         public async Task P3_planning_units_tree_members_and_hours()
         {
             using var scope = server.Services.CreateScope();
@@ -98,10 +97,10 @@ namespace Zenrinia.Tests.Jobs
             var units = services.GetRequiredService<PlanningUnitsSharedStateService>();
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
             var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "P3", Name = "Warehouse" };
-            Assert.True(await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
+            Assert.True(await ListScreenJob.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
             parent = await units.SaveEntityAsync(parent);
             var child = await units.SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, IdParent = parent.Id, Code = "P3A", Name = "Loading bay" });
-            var duplicate = await GatedListScreen.IsValidAsync(services, new PlanningUnitEditDialogModel(new PlanningUnit2 { IdCompany = 1, Code = "P3", Name = "Other" }, []));
+            var duplicate = await ListScreenJob.IsValidAsync(services, new PlanningUnitEditDialogModel(new PlanningUnit2 { IdCompany = 1, Code = "P3", Name = "Other" }, []));
 
             var employee = (await employees.GetEntitiesAsync()).First();
             await services.GetRequiredService<IEmployeeRpc>().AssignToPlanningUnitAsync(1, [employee.Id], child.Id);
@@ -138,7 +137,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<ShiftModel2> SaveAsync(ShiftModel2 model, string name)
             {
                 model.Name = name;
-                Assert.True(await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(model)));
+                Assert.True(await ListScreenJob.IsValidAsync(services, new ShiftModelEditDialogModel(model)));
                 model = await state.SaveEntityAsync(model);
                 await screen.UpdateShiftModelsListAsync();
                 return model;
@@ -151,7 +150,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetSelectedShiftModel(), "Early");
             screen.IdSelectedShiftModel = evening.Id;
             await screen.DeleteSelectedShiftModelAsync();
-            var refused = !await GatedListScreen.IsValidAsync(services, new ShiftModelEditDialogModel(new ShiftModel2 { IdPlanningUnit = unit.Id }));
+            var refused = !await ListScreenJob.IsValidAsync(services, new ShiftModelEditDialogModel(new ShiftModel2 { IdPlanningUnit = unit.Id }));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<ShiftModelsComponentViewModel>();
             await reopened.InitAsync();
@@ -179,7 +178,7 @@ namespace Zenrinia.Tests.Jobs
             async Task<BandShiftModel2> SaveAsync(BandShiftModel2 model, string name)
             {
                 model.Name = name;
-                Assert.True(await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(model)));
+                Assert.True(await ListScreenJob.IsValidAsync(services, new BandShiftModelEditDialogModel(model)));
                 model = await state.SaveEntityAsync(model);
                 await screen.UpdateBandShiftModelsListAsync();
                 return model;
@@ -192,7 +191,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetSelectedBandShiftModel(), "Early");
             screen.IdSelectedBandShiftModel = evening.Id;
             await screen.DeleteSelectedBandShiftModelAsync();
-            var refused = !await GatedListScreen.IsValidAsync(services, new BandShiftModelEditDialogModel(new BandShiftModel2 { IdPlanningUnit = unit.Id }));
+            var refused = !await ListScreenJob.IsValidAsync(services, new BandShiftModelEditDialogModel(new BandShiftModel2 { IdPlanningUnit = unit.Id }));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<BandShiftModelsComponentViewModel>();
             await reopened.InitAsync();
@@ -286,7 +285,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task P5_planning_simulations_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
+            await ListScreenJob.RunAsync<PlanningSimulationsComponentViewModel, PlanningSimulationsSharedStateService, PlanningSimulationDataView, PlanningSimulation2>(
                 await SignInAsync(scope), (o, text) => (o.Name, o.FromDate, o.ToDate) = (text, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)),
                 o => o.Name, o => new PlanningSimulationsEditDialogModel(o),
                 mistake: o => (o.Name, o.FromDate, o.ToDate) = ("Backwards", new DateTime(2026, 3, 31), new DateTime(2026, 3, 1)));
@@ -296,7 +295,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q1_shift_bands_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
+            await ListScreenJob.RunAsync<ShiftBandsComponentViewModel, ShiftBandsSharedStateService, ShiftBandDataView, ShiftBand2>(
                 await SignInAsync(scope), (o, text) => o.Code = text, o => o.Code, o => new ShiftBandEditDialogModel(o));
         }
 
@@ -310,7 +309,7 @@ namespace Zenrinia.Tests.Jobs
             var unit = await SaveUnitAsync(services, "Q2");
             string[] texts = ["First", "Second", "First edited"];
 
-            await GatedListScreen.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
+            await ListScreenJob.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
                 services, (o, text) => o.Priority = Array.IndexOf(texts, text) + 1, o => texts[o.Priority - 1],
                 o => new BandShiftDemandRuleEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []), o => o.FromDate = new DateTime(1999, 12, 31));
         }
@@ -323,7 +322,7 @@ namespace Zenrinia.Tests.Jobs
             var services = await SignInAsync(scope);
             await SaveUnitAsync(services, "Q4");
 
-            await GatedListScreen.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
+            await ListScreenJob.RunAsync<BandShiftModelProfilesComponentViewModel, BandShiftModelProfilesSharedStateService, BandShiftModelProfileDataView, BandShiftModelProfile2>(
                 services, (o, text) => o.Name = text, o => o.Name, o => new BandShiftModelProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
             var other = await SaveUnitAsync(services, "Q4 other");
             await services.GetRequiredService<BandShiftModelProfilesSharedStateService>().SaveEntityAsync(
@@ -338,7 +337,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task Q5_rotation_profiles_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            await GatedListScreen.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
+            await ListScreenJob.RunAsync<PlanningRotationProfilesComponentViewModel, PlanningRotationProfilesSharedStateService, PlanningRotationProfileDataView, PlanningRotationProfile2>(
                 await SignInAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new PlanningRotationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
         }
 
