@@ -74,13 +74,6 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class ActivitiesJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
-        {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
-        }
-
         // What the screen's grid shows for a row: each visible column built from the screen's descriptor, read from the
         // row as it reaches the grid's script (JSON, as Blazor's interop writes it).
         private static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
@@ -100,7 +93,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T1_monthly_timesheet_adds_a_clocking_to_a_day_and_refuses_an_empty_result()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             // As the timesheet page gives it the employees the user sees.
             var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
             var screen = services.GetRequiredService<TimesheetViewModel>();
@@ -125,7 +118,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_a_clocking_from_its_cell()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             await using var browser = new BunitContext();
             // The page's JavaScript (focus and the like) does nothing here.
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
@@ -148,7 +141,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T3_anomalies_are_listed_with_the_employees_names()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             // What the back end's computation found for Giulia Bianchi (2).
             server.Store.Store(new WorkingDayAnomalyDataDto { IdEmployee = 2, Date = Timestamp.FromDateTime(new DateTime(2026, 3, 2, 0, 0, 0, DateTimeKind.Utc)),
                 AnomalyType = WorkingDayAnomalyType.EvenClockings, AnomalyLevel = WorkingDayAnomalyLevel.Blocking });
@@ -168,7 +161,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T4_absence_proofs_are_listed_for_the_period_and_deleted()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var absenceProofRpc = services.GetRequiredService<IAbsenceProofRpc>();
             var day = new DateTime(2026, 4, 6);
             var first = await absenceProofRpc.SaveAbsenceProofAsync(new AbsenceProof2 { IdEmployee = 1, BeginTime = day, EndTime = day.AddDays(1), IdVoice = 1 });
@@ -190,7 +183,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T12_absent_present_employees_are_asked_by_state_and_category()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             // What the back end finds from the clockings: Giulia Bianchi (2, Office) present.
             server.Store.Store(new AbsentPresentDto { IdEmployee = 2, IsPresent = true });
             var screen = services.GetRequiredService<AbsentsPresentsComponentViewModel>();
@@ -209,7 +202,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T13_voice_totals_are_asked_for_the_period_and_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var totals = ActivatorUtilities.CreateInstance<ResultTotalsService>(services,
                 (ICurrentResultRpc)new CurrentResultRpc(sent.Client<CurrentResultGrpcService.CurrentResultGrpcServiceClient>(services)));
@@ -231,7 +224,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T5_availabilities_are_listed_edited_and_deleted_and_reversed_dates_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var plannedTimeRpc = services.GetRequiredService<IPlannedTimeRpc>();
             var day = new DateTime(2026, 5, 4);
             var first = await plannedTimeRpc.SavePlannedTimeAsync(new PlannedTime2 { IdEmployee = 1, BeginTime = day.AddHours(9), EndTime = day.AddHours(13), Notes = "First" });
@@ -256,7 +249,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T11_processing_queue_lists_the_queued_tasks_and_deletes_one()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<TasksQueueComponentViewModel>();
             await screen.InitAsync();
             await screen.LoadTasksAsync();
@@ -282,7 +275,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T14_absence_plan_shows_the_chosen_month()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<EmployeesAbsencePlanComponentViewModel>();
             screen.Init();
             await screen.InitAsync();
@@ -307,7 +300,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T9_attendances_report_is_printed_and_queued_for_the_chosen_month()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
             // As the dialog opens: the company's report options.
             var options = await reports.GetAttendancesReportOptionsAsync(1);
@@ -324,7 +317,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T10_processing_requests_queue_a_compute_and_a_recompute_and_refuse_a_reversed_period()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var tasks = new TaskRpc(sent.Client<TaskGrpcService.TaskGrpcServiceClient>(services));
             var reversed = new ProcessingComputeDialogModel { FromDate = new DateTime(2026, 3, 10), ToDate = new DateTime(2026, 3, 1) };
@@ -344,7 +337,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T16_timesheet_prints_send_the_monthly_weekly_and_daily_choices()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
 
             await reports.PrintMonthlyTimesheetReportAsync(new PrintMonthlyTimesheetReportArgs
@@ -366,7 +359,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T17_yearly_totals_by_type_are_asked_for_the_year_and_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
             var model = new YearlyTotalsByTypeReportDialogModel { Year = 2025, CreateAsPrintingTask = true };
 
@@ -383,7 +376,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T6_employee_requests_of_each_type_are_listed_approved_and_rejected_and_an_empty_one_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var company = await server.SelectCompanyAsync(services);
             var day = new DateTime(2026, 6, 8);
             EmployeeRequestType2[] types = [EmployeeRequestType2.AbsenceProof, EmployeeRequestType2.Clocking, EmployeeRequestType2.Overtime,
@@ -416,7 +409,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T7_planned_times_keep_the_timetables_planned_for_two_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var timetable = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(
                 new Timetable2 { IdCompaniesGroup = 1, Code = "MOR", Name = "Morning", AvailableForManualPlanning = true }, new TimetableData());
             var screen = services.GetRequiredService<EmployeesTimePlannerViewModel>();
@@ -444,7 +437,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T8_pay_export_keeps_its_configurations_and_asks_the_export_and_refuses_no_format()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var configurations = services.GetRequiredService<PayExportConfigurationsSharedStateService>();
             var first = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Monthly", ExportPayCodes1 = true });
             var second = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Weekly", ExportPayCodes2 = true });
@@ -475,7 +468,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T15_totalizer_results_list_the_assigned_totalizers_edited_and_deleted()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
                 new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
             var totalizers = services.GetRequiredService<ITotalizersRpc>();
