@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 using System.Linq;
 using System.Threading.Tasks;
 using Google.Protobuf.WellKnownTypes;
@@ -20,6 +21,10 @@ using Zenrinia.Spa.Views.Components.Attendance.ResultTotals;
 using Zenrinia.Spa.Views.Components.Companies.AbsentsPresents;
 using Zenrinia.Spa.Rpc.Attendance.AbsenceProof;
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Gallerio.Zenrinia.Metadata;
+using Zenrinia.Spa.DataViews.Application;
+using Bunit;
+using Zenrinia.Spa.Services;
 using Zenrinia.Grpc.Services.Attendance.CurrentResult;
 using Zenrinia.Spa.Rpc.Attendance.CurrentResult;
 using Zenrinia.Spa.Services.Attendance;
@@ -69,11 +74,14 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class ActivitiesJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private async Task<IServiceProvider> SignInAsync(IServiceScope scope)
+        // What the screen's grid shows for a row: each visible column built from the screen's descriptor, read from the
+        // row as it reaches the grid's script (JSON, as Blazor's interop writes it).
+        private static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
         {
-            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
-            await server.SelectCompanyAsync(scope.ServiceProvider);
-            return scope.ServiceProvider;
+            descriptor.Build();
+            var json = JsonSerializer.SerializeToElement(row, new JsonSerializerOptions(JsonSerializerDefaults.Web));
+            return new GridBaseHelper().BuildColumnsFromMetadata<TRow>(descriptor.Fields).Where(o => o.Visible)
+                .Select(o => json.TryGetProperty(JsonNamingPolicy.CamelCase.ConvertName(o.Field), out var value) ? value.ToString() : null).ToArray();
         }
 
         // The clockings the back end holds for an employee: time and direction.
@@ -85,12 +93,12 @@ namespace Zenrinia.Tests.Jobs
         public async Task T1_monthly_timesheet_adds_a_clocking_to_a_day_and_refuses_an_empty_result()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
+            // As the timesheet page gives it the employees the user sees.
+            var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
             var screen = services.GetRequiredService<TimesheetViewModel>();
             screen.Init();
             await screen.InitAsync();
-            // As the timesheet page gives it the employees the user sees.
-            var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
             await screen.SetEmployeesItemsAsync(employees.ToValueLabels().ToValueLabels());
 
             await screen.SetEmployeeAndPeriodAsync(3, 2026, 2);
@@ -104,31 +112,36 @@ namespace Zenrinia.Tests.Jobs
             Assert.False(await ListScreenJob.IsValidAsync(services, new ResultEditDialogModel()));
         }
 
+        // The screen itself: each employee's day listed by name, a clocking added from an empty cell's menu and the
+        // clocking dialog.
         [Fact]
-        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_their_clockings()
+        public async Task T2_daily_timesheet_lists_the_days_employees_and_adds_a_clocking_from_its_cell()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
-            var screen = services.GetRequiredService<DailyTimesheetViewModel>();
-            screen.Init();
-            // As the screen opens: the day of every employee the user sees.
-            screen.Data.IdEmployeesToShow = [1, 2, 3, 4];
-            await screen.InitAsync();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = new BunitContext();
+            // The page's JavaScript (focus and the like) does nothing here.
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<DailyTimesheetComponent>(o => o.Add(c => c.Settings, new TimesheetSettings { CanEdit = true }));
 
-            var row = screen.Data.TimesheetDataRows.Single(o => o.DayData.IdEmployee == 4).DayData;
-            var clocking = screen.CreateNewManualClocking(row, null);
-            clocking.SourceDateTimeClocking = clocking.FinalDateTimeClocking = row.Date.AddHours(8.5);
-            await screen.SaveClockingAsync(clocking, false);
+            // Mario Rossi's row (the second by name), his first slot.
+            screen.WaitForAssertion(() => Assert.Equal(16, screen.FindAll(".timesheet__clocking").Count));
+            Assert.Equal(["Bianchi Giulia", "Rossi Mario", "Russo Sara", "Verdi Luca"], screen.FindAll(".as-daily-timesheet__employee").Select(o => o.TextContent));
+            screen.FindAll(".timesheet__clocking")[4].ContextMenu();
+            screen.FindAll(".k-menu-link").First(o => o.TextContent == AppStrings.Commons_Add + "...").Click();
+            screen.WaitForElement(".k-window input[type=time]").Change("07:45");
+            screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
 
-            Assert.Equal([2, 1, 4, 3], screen.Data.TimesheetDataRows.Select(o => o.DayData.IdEmployee));
-            Assert.Equal(["08:30 ClockingDirectionIn"], StoredClockings(4));
+            screen.WaitForAssertion(() => Assert.Equal(["07:45 ClockingDirectionIn"], StoredClockings(1)));
         }
 
         [Fact]
         public async Task T3_anomalies_are_listed_with_the_employees_names()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             // What the back end's computation found for Giulia Bianchi (2).
             server.Store.Store(new WorkingDayAnomalyDataDto { IdEmployee = 2, Date = Timestamp.FromDateTime(new DateTime(2026, 3, 2, 0, 0, 0, DateTimeKind.Utc)),
                 AnomalyType = WorkingDayAnomalyType.EvenClockings, AnomalyLevel = WorkingDayAnomalyLevel.Blocking });
@@ -138,12 +151,9 @@ namespace Zenrinia.Tests.Jobs
 
             await screen.PerformSearchAsync([2]);
 
-            var descriptor = new WorkingDayAnomalyDataViewDescriptor();
-            descriptor.Build();
-            var columns = new GridBaseHelper().BuildColumnsFromMetadata<WorkingDayAnomalyDataView>(descriptor.Fields);
             var row = Assert.Single(screen.DataItems);
-            var cells = columns.Where(o => o.Visible).Select(o => typeof(WorkingDayAnomalyDataView).GetProperty(o.Field)!.GetValue(row)?.ToString());
-            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", row.Date.ToString(), "Even clockings", "Blocking"], cells);
+            Assert.Equal([row.Id.ToString(), "Bianchi Giulia", "2026-03-02T00:00:00", "Even clockings", "Blocking"],
+                GridCells(new WorkingDayAnomalyDataViewDescriptor(), row));
         }
     
 
@@ -151,7 +161,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T4_absence_proofs_are_listed_for_the_period_and_deleted()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var absenceProofRpc = services.GetRequiredService<IAbsenceProofRpc>();
             var day = new DateTime(2026, 4, 6);
             var first = await absenceProofRpc.SaveAbsenceProofAsync(new AbsenceProof2 { IdEmployee = 1, BeginTime = day, EndTime = day.AddDays(1), IdVoice = 1 });
@@ -161,7 +171,7 @@ namespace Zenrinia.Tests.Jobs
             screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
 
             await screen.PerformSearchAsync([1, 2]);
-            var listed = screen.DataItems.Select(o => AbsenceProofDataView.EmployeesLabels[o.IdEmployee]).ToArray();
+            var listed = screen.DataItems.Select(o => GridCells(new AbsenceProofDataViewDescriptor(), o)[1]).ToArray();
             await absenceProofRpc.DeleteAbsenceProofAsync(first.Id);
             await screen.PerformSearchAsync([1, 2]);
 
@@ -173,7 +183,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T12_absent_present_employees_are_asked_by_state_and_category()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             // What the back end finds from the clockings: Giulia Bianchi (2, Office) present.
             server.Store.Store(new AbsentPresentDto { IdEmployee = 2, IsPresent = true });
             var screen = services.GetRequiredService<AbsentsPresentsComponentViewModel>();
@@ -192,7 +202,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T13_voice_totals_are_asked_for_the_period_and_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var totals = ActivatorUtilities.CreateInstance<ResultTotalsService>(services,
                 (ICurrentResultRpc)new CurrentResultRpc(sent.Client<CurrentResultGrpcService.CurrentResultGrpcServiceClient>(services)));
@@ -214,7 +224,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T5_availabilities_are_listed_edited_and_deleted_and_reversed_dates_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var plannedTimeRpc = services.GetRequiredService<IPlannedTimeRpc>();
             var day = new DateTime(2026, 5, 4);
             var first = await plannedTimeRpc.SavePlannedTimeAsync(new PlannedTime2 { IdEmployee = 1, BeginTime = day.AddHours(9), EndTime = day.AddHours(13), Notes = "First" });
@@ -224,13 +234,13 @@ namespace Zenrinia.Tests.Jobs
             screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
 
             await screen.PerformSearchAsync([1, 2]);
-            var listed = screen.DataItems.Select(o => o.Notes).ToArray();
+            var listed = screen.DataItems.Select(o => (GridCells(new PlannedTimeDataViewDescriptor(), o)[2], o.Notes)).ToArray();
             first.Notes = "First edited";
             await plannedTimeRpc.SavePlannedTimeAsync(first);
             await plannedTimeRpc.DeletePlannedTimesAsync([screen.DataItems.Single(o => o.IdEmployee == 2).Id]);
             await screen.PerformSearchAsync([1, 2]);
 
-            Assert.Equal(["First", "Second"], listed);
+            Assert.Equal([("Rossi Mario", "First"), ("Bianchi Giulia", "Second")], listed);
             Assert.Equal(["First edited"], screen.DataItems.Select(o => o.Notes));
             Assert.False(await ListScreenJob.IsValidAsync(services, new PlannedTimesCreationModel { DateStart = day, DateEnd = day.AddDays(-1) }));
         }
@@ -239,22 +249,25 @@ namespace Zenrinia.Tests.Jobs
         public async Task T11_processing_queue_lists_the_queued_tasks_and_deletes_one()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<TasksQueueComponentViewModel>();
             await screen.InitAsync();
             await screen.LoadTasksAsync();
             var queued = screen.DataItems.Select(o => o.Description).ToArray();
             // Two tasks the back end queued for the user.
-            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days" });
+            var first = (TaskUserInfoDto)server.Store.Store(new TaskUserInfoDto { Ticket = "T-1", Description = "Compute days",
+                Type = TaskType.Computation, TaskState = TaskState.Completed });
             server.Store.Store(new TaskUserInfoDto { Ticket = "T-2", Description = "Monthly timesheet" });
 
             await screen.LoadTasksAsync();
             var listed = screen.DataItems.Select(o => o.Description).ToArray();
+            var cells = GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<TaskDataView>(), screen.DataItems.Single(o => o.Id == first.Id));
             await services.GetRequiredService<ITaskRpc>().DeleteAsync(first.Id);
             await screen.LoadTasksAsync();
 
             Assert.Equal(queued.Append("Compute days").Append("Monthly timesheet").Order(), listed.Order());
             Assert.Equal(queued.Append("Monthly timesheet").Order(), screen.DataItems.Select(o => o.Description).Order());
+            Assert.Equal(["Completed", "Compute days", "Computation"], cells.Take(3));
         }
     
 
@@ -262,7 +275,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T14_absence_plan_shows_the_chosen_month()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var screen = services.GetRequiredService<EmployeesAbsencePlanComponentViewModel>();
             screen.Init();
             await screen.InitAsync();
@@ -287,7 +300,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T9_attendances_report_is_printed_and_queued_for_the_chosen_month()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
             // As the dialog opens: the company's report options.
             var options = await reports.GetAttendancesReportOptionsAsync(1);
@@ -304,7 +317,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T10_processing_requests_queue_a_compute_and_a_recompute_and_refuse_a_reversed_period()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var sent = new SentRequests();
             var tasks = new TaskRpc(sent.Client<TaskGrpcService.TaskGrpcServiceClient>(services));
             var reversed = new ProcessingComputeDialogModel { FromDate = new DateTime(2026, 3, 10), ToDate = new DateTime(2026, 3, 1) };
@@ -324,7 +337,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T16_timesheet_prints_send_the_monthly_weekly_and_daily_choices()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
 
             await reports.PrintMonthlyTimesheetReportAsync(new PrintMonthlyTimesheetReportArgs
@@ -346,7 +359,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T17_yearly_totals_by_type_are_asked_for_the_year_and_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var (reports, sent) = Reports(services);
             var model = new YearlyTotalsByTypeReportDialogModel { Year = 2025, CreateAsPrintingTask = true };
 
@@ -363,7 +376,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T6_employee_requests_of_each_type_are_listed_approved_and_rejected_and_an_empty_one_refused()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var company = await server.SelectCompanyAsync(services);
             var day = new DateTime(2026, 6, 8);
             EmployeeRequestType2[] types = [EmployeeRequestType2.AbsenceProof, EmployeeRequestType2.Clocking, EmployeeRequestType2.Overtime,
@@ -386,6 +399,7 @@ namespace Zenrinia.Tests.Jobs
             await screen.RejectRequestsAsync([ids[1]]);
 
             Assert.Equal(types, screen.Data.DataItems.Select(o => o.RequestType));
+            Assert.Contains("Bianchi Giulia", GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<EmployeeRequestDataView>(), screen.Data.DataItems[0]));
             Assert.Equal([(true, ids[0]), (false, ids[1])], sent.Requests.OfType<ApproveRejectByOfficeRequest>().Select(o => (o.Approved, o.IdRequests.Single())));
             Assert.False(await ListScreenJob.IsValidAsync(services, new ClockingRequestModel(company) { DateClocking = null }));
         }
@@ -395,7 +409,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T7_planned_times_keep_the_timetables_planned_for_two_employees()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var timetable = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(
                 new Timetable2 { IdCompaniesGroup = 1, Code = "MOR", Name = "Morning", AvailableForManualPlanning = true }, new TimetableData());
             var screen = services.GetRequiredService<EmployeesTimePlannerViewModel>();
@@ -423,7 +437,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T8_pay_export_keeps_its_configurations_and_asks_the_export_and_refuses_no_format()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var configurations = services.GetRequiredService<PayExportConfigurationsSharedStateService>();
             var first = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Monthly", ExportPayCodes1 = true });
             var second = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Weekly", ExportPayCodes2 = true });
@@ -454,7 +468,7 @@ namespace Zenrinia.Tests.Jobs
         public async Task T15_totalizer_results_list_the_assigned_totalizers_edited_and_deleted()
         {
             using var scope = server.Services.CreateScope();
-            var services = await SignInAsync(scope);
+            var services = await server.SignInAsAdminAsync(scope);
             var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
                 new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
             var totalizers = services.GetRequiredService<ITotalizersRpc>();

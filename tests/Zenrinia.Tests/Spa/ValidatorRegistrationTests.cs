@@ -14,10 +14,18 @@ using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AvailabilityRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.CancellationRequest;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.ClockingRequest;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationActions;
+using Zenrinia.Spa.Views.Components.Computation.RecalculationConditions;
+using Gallerio.Zenrinia.DomainModel.Recalculations;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.DayResultsEdit;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ReplaceResultsInSelection;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
+using Zenrinia.Spa.Model.Reporting.CoursesPerformed;
+using Zenrinia.Spa.Views.Components.Documents.DocumentsManagement.DocumentEdit;
+using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckAssign;
+using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCheckEdit;
 using Zenrinia.Tests.Jobs;
 
 namespace Zenrinia.Tests.Spa
@@ -69,6 +77,8 @@ namespace Zenrinia.Tests.Spa
             Assert.True(await IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2()) { Notes = "Not needed" }));
             Assert.False(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { DateStart = null }));
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { Notes = "On call" }));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company) { DateStart = null }));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company)));
         }
 
         [Fact]
@@ -83,6 +93,45 @@ namespace Zenrinia.Tests.Spa
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(terminal)));
             Assert.False(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel()));
             Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel(new AccessWeekModel2 { Description = "Office week" })));
+        }
+
+        [Fact]
+        public async Task Recalculation_conditions_and_actions_need_priority_and_description()
+        {
+            using var scope = server.Services.CreateScope();
+
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2())));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2 { Priority = 1, Description = "Night shift" })));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2())));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2 { Priority = 1, Description = "Night bonus" })));
+        }
+
+        [Fact]
+        public async Task Health_checks_need_their_date_and_the_courses_report_an_ordered_period()
+        {
+            using var scope = server.Services.CreateScope();
+            var edit = new EmployeeHealthCheckEditDialogModel();
+            var assign = new EmployeeHealthCheckAssignDialogModel();
+
+            Assert.True(await IsValidAsync(scope.ServiceProvider, edit));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, assign));
+            edit.EmployeeHealthCheck.Date = null;
+            assign.EmployeeHealthCheck.Date = null;
+            Assert.False(await IsValidAsync(scope.ServiceProvider, edit));
+            Assert.False(await IsValidAsync(scope.ServiceProvider, assign));
+            var period = new CoursesPerformedReportDialogModel();
+            Assert.True(await IsValidAsync(scope.ServiceProvider, period));
+            period.ToDate = period.FromDate.AddDays(-1);
+            Assert.False(await IsValidAsync(scope.ServiceProvider, period));
+        }
+
+        [Fact]
+        public async Task Documents_need_a_name()
+        {
+            using var scope = server.Services.CreateScope();
+
+            Assert.False(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel()));
+            Assert.True(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel { Name = "Contract.pdf" }));
         }
 
         [Fact]
