@@ -91,6 +91,14 @@ public sealed class DataStore
     public static bool IsKeptByContext(MessageDescriptor type) =>
         type.Name.EndsWith("Dto") && !IsStorable(type) && !MessageFieldsOf(type).Any(o => IsStorable(o.MessageType));
 
+    /// <summary>
+    /// An item of a list kept whole by the context of its request (AuthorizationItem: a user's denied permissions):
+    /// no DTO, with no key fields and no message inside.
+    /// </summary>
+    public static bool IsListItem(MessageDescriptor type) =>
+        !type.Name.EndsWith("Dto") && !IsStorable(type) && !MessageFieldsOf(type).Any()
+        && !type.FullName.StartsWith("google.protobuf.", StringComparison.Ordinal);
+
     /// <summary>The request's non-zero id fields and period fields (year, month), by name.</summary>
     public static IReadOnlyDictionary<string, long> ContextOf(IMessage? request)
     {
@@ -144,6 +152,20 @@ public sealed class DataStore
         }
 
         return Clone(stored);
+    }
+
+    /// <summary>Stores copies of the list items in place of those kept with the same context; none without a context.</summary>
+    public void StoreList(MessageDescriptor type, IEnumerable<IMessage> items, IReadOnlyDictionary<string, long> context)
+    {
+        var kept = context.Where(o => DtoField(type, o.Key) is null).ToDictionary(o => o.Key, o => o.Value, StringComparer.OrdinalIgnoreCase);
+        if (kept.Count == 0)
+            return;
+        lock (_lock)
+        {
+            var list = Items(type);
+            list.RemoveAll(o => SameContext(o.Context, kept));
+            list.AddRange(items.Select(o => new Entry(Clone(o), kept)));
+        }
     }
 
     /// <summary>Removes the DTOs of that type with that DTO's key.</summary>

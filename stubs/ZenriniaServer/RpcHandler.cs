@@ -12,7 +12,8 @@ namespace ZenriniaServer;
 /// <summary>
 /// <c>Get…</c>/<c>Search…</c> fill the response's DTO fields, and those of the messages that hold DTOs, with the
 /// stored DTOs of their type that match the request's non-zero id and period fields (a repeated field gets all, a
-/// single one the first, else a new record carrying the request's id fields); <c>GetCurrentUser…</c> answers
+/// single one the first, else a new record carrying the request's id fields) and their lists of items kept whole
+/// (AuthorizationItem) with those kept under the request's id fields; <c>GetCurrentUser…</c> answers
 /// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c>, <c>Update…</c> and <c>Assign…</c> store what
 /// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> removes. Auth signs in, App
 /// encrypts, decrypts, tells the time and renews a password, the licence service refuses (every flag false).
@@ -131,7 +132,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         foreach (var field in MessageFieldsOf(message.Descriptor))
         {
-            if (IsRecord(field.MessageType))
+            if (IsRecord(field.MessageType) || field.IsRepeated && DataStore.IsListItem(field.MessageType))
             {
                 var found = store.Query(field.MessageType, request);
                 WriteMessages(message, field, FoundOrNew(found, field.MessageType, field.IsRepeated, request));
@@ -261,7 +262,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// (idTimetable of TimetableDto) is that record's child list: stored under its id, in place of the list stored
     /// before. A list sent with a fromDate and toDate replaces the records of its type stored for that period.
     /// The client's temporary negative ids get new ids, also where another record of the request names them.
-    /// An "idXsToDelete" list removes those XDtos. A request carrying ids only (idEmployee, idClockingTerminals)
+    /// A list of items with no key fields and no DTO name (AuthorizationItem) is kept whole under the request's id
+    /// fields, in place of the list kept before. An "idXsToDelete" list removes those XDtos. A request carrying ids only (idEmployee, idClockingTerminals)
     /// stores the set of links of the record the method names.
     /// </summary>
     private void AnswerStore(ServiceMethod method, IMessage? request, IMessage response)
@@ -319,6 +321,9 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 }
             }
         }
+
+        foreach (var field in MessageFieldsOf(request.Descriptor).Where(o => o.IsRepeated && DataStore.IsListItem(o.MessageType)))
+            store.StoreList(field.MessageType, ((System.Collections.IEnumerable)field.Accessor.GetValue(request)).Cast<IMessage>(), context);
 
         foreach (var field in request.Descriptor.Fields.InDeclarationOrder().Where(o => o.IsRepeated && IsIdName(o.Name)))
         {

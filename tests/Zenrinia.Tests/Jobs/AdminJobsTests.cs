@@ -10,8 +10,10 @@ using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Helpers;
+using Zenrinia.Spa.Model.Application;
 using Zenrinia.Spa.Model.Application.Dialogs;
 using Zenrinia.Spa.Rpc.Application.Licenses;
+using Zenrinia.Spa.Rpc.Application.UserAuthorizations;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.State.Companies;
@@ -27,8 +29,6 @@ namespace Zenrinia.Tests.Jobs
     [Collection(StandInServerCollection.Name)]
     public class AdminJobsTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        // The permissions the dialog saves (UserAuthorizationGrpcService/SaveUserAuthorizationsDenied) are not asserted:
-        // the stand-in keeps no AuthorizationItem list yet.
         [Fact]
         public async Task A1_users_list_screen_with_assigned_company_kept()
         {
@@ -39,12 +39,15 @@ namespace Zenrinia.Tests.Jobs
                 o => o.Description, o => new UserEditDialogModel(o), (o, user) => o.SaveEntityAsync(user, "secret"));
             var idUser = (await users.GetEntitiesAsync()).Single(o => o.Description == "First edited").Id;
 
-            // As the dialog's OK after the user: the assigned companies.
+            // As the dialog's OK after the user: the assigned companies and the permissions denied.
             var assignments = services.GetRequiredService<UserAssignedCompanySharedStateService>();
+            var authorizations = services.GetRequiredService<IUserAuthorizationRpc>();
             await assignments.SaveEntitiesAsync(idUser, [new UserAssignedCompany2 { IdUser = idUser, IdCompany = 1 }]);
+            await authorizations.SaveUserAuthorizationsAsync(idUser, [new UserAuthorization(12, 3)]);
             await assignments.ResetStateAsync();
 
             Assert.Equal([1L], (await assignments.GetForUserAsync(idUser)).Select(o => o.IdCompany));
+            Assert.Equal([(12, 3)], (await authorizations.GetUserAuthorizationsAsync(idUser)).Select(o => (o.ObjectId, o.AuthorizationId)));
         }
 
         [Fact]
