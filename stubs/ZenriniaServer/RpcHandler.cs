@@ -132,7 +132,16 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         foreach (var field in MessageFieldsOf(message.Descriptor))
         {
-            if (IsRecord(field.MessageType) || field.IsRepeated && DataStore.IsListItem(field.MessageType))
+            if (field.IsRepeated && IsDay(field.MessageType))
+                WriteMessages(message, field, Days(field.MessageType, request));
+            else if (field.IsRepeated && depth > 0 && MessageFieldsOf(field.MessageType).Any(o => IsDay(o.MessageType))
+                     && Create(field.MessageType) is { } days)
+            {
+                // A list of holders of days (GetDailyTimesheetData's results): one holder, with the days of all.
+                FillFromStore(request, days, depth - 1);
+                WriteMessages(message, field, [days]);
+            }
+            else if (IsRecord(field.MessageType) || field.IsRepeated && DataStore.IsListItem(field.MessageType))
             {
                 var found = store.Query(field.MessageType, request);
                 WriteMessages(message, field, FoundOrNew(found, field.MessageType, field.IsRepeated, request));
@@ -191,6 +200,48 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 var found = store.Query(part.MessageType, request);
                 WriteMessages(about, part, FoundOrNew(found, part.MessageType, part.IsRepeated, request));
             }
+    }
+
+    /// <summary>A day's message (TimesheetDayDto): a date, an idEmployee and lists of records.</summary>
+    private static bool IsDay(MessageDescriptor type) =>
+        Find(type, "date") is { FieldType: FieldType.Message, IsRepeated: false } date && date.MessageType.FullName == Timestamp.Descriptor.FullName
+        && Find(type, "idEmployee") is { IsRepeated: false } && type.Fields.InDeclarationOrder().Any(o => o.IsRepeated && DataStore.IsStorable(o.MessageType));
+
+    /// <summary>
+    /// The days of the request's employees (idEmployee, idEmployees) in its period (fromDate to toDate, or date) that
+    /// have stored records: each list holds the employee's records (by their idEmployee, else their one "id…Employee"
+    /// field) whose last time field falls in that day (a clocking's final time). A second list of a type already
+    /// given (otherClockings) stays empty: sorting records out is the back end's work.
+    /// </summary>
+    private IEnumerable<IMessage> Days(MessageDescriptor type, IMessage? request)
+    {
+        if (request is null || (ReadTime(request, Find(request.Descriptor, "fromDate")) ?? ReadTime(request, Find(request.Descriptor, "date")))
+            is not { } from)
+            yield break;
+        var to = ReadTime(request, Find(request.Descriptor, "toDate")) ?? from;
+        var employees = new[] { "idEmployee", "idEmployees" }.Select(o => Find(request.Descriptor, o)).Where(o => o is not null)
+            .SelectMany(o => o!.IsRepeated ? ReadNumbers(request, o) : [ReadNumber(request, o) ?? 0]).Where(o => o != 0).ToList();
+        var lists = type.Fields.InDeclarationOrder().Where(o => o.IsRepeated && DataStore.IsStorable(o.MessageType))
+            .DistinctBy(o => o.MessageType.FullName)
+            .Select(o => (List: o, Employee: Find(o.MessageType, "idEmployee") ?? o.MessageType.Fields.InDeclarationOrder()
+                    .SingleOrDefault(f => !f.IsRepeated && IsIdName(f.Name) && f.Name.EndsWith("Employee", StringComparison.Ordinal)),
+                Time: o.MessageType.Fields.InDeclarationOrder().LastOrDefault(f => f is { FieldType: FieldType.Message, IsRepeated: false }
+                    && f.MessageType.FullName == Timestamp.Descriptor.FullName)))
+            .Where(o => o.Employee is not null && o.Time is not null)
+            .Select(o => (o.List, o.Employee, o.Time, Records: store.Query(o.List.MessageType, null)))
+            .ToList();
+        foreach (var idEmployee in employees)
+        for (var date = from.Date; date <= to.Date; date = date.AddDays(1))
+        {
+            var day = Create(type)!;
+            foreach (var (list, employee, time, records) in lists)
+                WriteMessages(day, list, records.Where(o => ReadNumber(o, employee!) == idEmployee && ReadTime(o, time)?.Date == date));
+            if (lists.All(o => ((System.Collections.ICollection)o.List.Accessor.GetValue(day)).Count == 0))
+                continue;
+            Write(day, "idEmployee", idEmployee);
+            Find(type, "date")!.Accessor.SetValue(day, Timestamp.FromDateTime(DateTime.SpecifyKind(date, DateTimeKind.Utc)));
+            yield return day;
+        }
     }
 
     /// <summary>The first field of a message that is about one record: that single record (DocumentDataDto's document).</summary>

@@ -109,6 +109,10 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal(28, screen.Data.TimesheetDataRows.Count());
             Assert.Equal(["17:00 ClockingDirectionOut"], StoredClockings(3));
+            // Listed again on reload.
+            await screen.SetEmployeeAndPeriodAsync(3, 2026, 2);
+            Assert.Equal([day.Date.AddHours(17)], screen.Data.TimesheetDataRows.Select(o => o.DayData)
+                .Single(o => o.Date == day.Date).ValidClockings.Select(o => o.FinalDateTimeClocking));
             Assert.False(await ListScreenJob.IsValidAsync(services, new ResultEditDialogModel()));
         }
 
@@ -135,6 +139,8 @@ namespace Zenrinia.Tests.Jobs
             screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
 
             screen.WaitForAssertion(() => Assert.Equal(["07:45 ClockingDirectionIn"], StoredClockings(1)));
+            // Listed again in its cell once the day is reloaded.
+            screen.WaitForAssertion(() => Assert.Contains("07:45", screen.FindAll(".timesheet__clocking")[4].TextContent));
         }
 
         [Fact]
