@@ -103,7 +103,11 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         else if (method.Name.StartsWith("GetCurrentUser", StringComparison.Ordinal))
             AnswerCurrentUser(response, session!);
         else if (QueryPrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
+        {
             AnswerQuery(request, response);
+            if (request is not null)
+                AnswerLinked(method, request, response);
+        }
         else if (StorePrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
             AnswerStore(method, request, response);
         else if (method.Name.StartsWith("Delete", StringComparison.Ordinal))
@@ -144,6 +148,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             else if (IsRecord(field.MessageType) || field.IsRepeated && DataStore.IsListItem(field.MessageType))
             {
                 var found = store.Query(field.MessageType, request);
+                if (field.IsRepeated)
+                    found = [..found, ..InfoViews(field.MessageType, request, found)];
                 WriteMessages(message, field, FoundOrNew(found, field.MessageType, field.IsRepeated, request));
             }
             else if (MainRecordField(field.MessageType) is { } main)
@@ -200,6 +206,61 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 var found = store.Query(part.MessageType, request);
                 WriteMessages(about, part, FoundOrNew(found, part.MessageType, part.IsRepeated, request));
             }
+    }
+
+    /// <summary>
+    /// The stored XDto records as XInfoDto (JobEntryDto as JobEntryInfoDto), with their same-named fields (what the
+    /// back end adds, as a job's customer or the time as text, stays empty), that match the request's ids and its
+    /// period (fromDate to toDate) by their first time field; none for those stored as XInfoDto already.
+    /// </summary>
+    private IEnumerable<IMessage> InfoViews(MessageDescriptor type, IMessage? request, IReadOnlyList<IMessage> stored)
+    {
+        if (!type.Name.EndsWith("InfoDto", StringComparison.Ordinal) || request is null
+            || !catalogue.Messages.TryGetValue(type.Name[..^"InfoDto".Length] + "Dto", out var source) || DataStore.IdField(source) is null)
+            yield break;
+        var from = ReadTime(request, Find(request.Descriptor, "fromDate"));
+        var to = ReadTime(request, Find(request.Descriptor, "toDate"));
+        var time = source.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
+            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
+        var ids = stored.Select(o => ReadId(o, "id")).ToHashSet();
+        foreach (var record in store.Query(source, request).Where(o => !ids.Contains(ReadId(o, "id"))))
+        {
+            if (time is not null && ReadTime(record, time) is { } date && (date.Date < from?.Date || date.Date > to?.Date))
+                continue;
+            var view = Create(type)!;
+            foreach (var field in source.Fields.InDeclarationOrder().Where(o => !o.IsRepeated))
+                if (type.FindFieldByName(field.Name) is { IsRepeated: false } same && same.FieldType == field.FieldType
+                    && (field.FieldType != FieldType.Message || same.MessageType.FullName == field.MessageType.FullName))
+                    same.Accessor.SetValue(view, field.Accessor.GetValue(record));
+            yield return view;
+        }
+    }
+
+    /// <summary>
+    /// A query whose name names a link record (GetEmployeeJobs: EmployeeJobDto, idEmployee and idJob) answers in its
+    /// first list of the linked type (JobDto) the records linked to the request's id; a second list of that type
+    /// (otherJobsInUse) stays empty: which other records are in use is the back end's work.
+    /// </summary>
+    private void AnswerLinked(ServiceMethod method, IMessage request, IMessage response)
+    {
+        foreach (var link in NamedTypes(method))
+        {
+            var owners = DataStore.ContextOf(request).Keys.Where(o => Find(link, o) is { IsRepeated: false }).ToList();
+            var lists = MessageFieldsOf(response.Descriptor).Where(o => o.IsRepeated && DataStore.IdField(o.MessageType) is not null
+                && Find(link, "id" + Entity(o.MessageType)) is { IsRepeated: false } && !owners.Contains("id" + Entity(o.MessageType)))
+                .GroupBy(o => o.MessageType.FullName);
+            if (owners.Count == 0)
+                continue;
+            foreach (var group in lists)
+            {
+                var type = group.First().MessageType;
+                var idLinked = Find(link, "id" + Entity(type))!;
+                var ids = store.Query(link, request).Select(o => ReadNumber(o, idLinked)).ToHashSet();
+                foreach (var field in group)
+                    ((System.Collections.IList)field.Accessor.GetValue(response)).Clear();
+                WriteMessages(response, group.First(), store.Query(type, null).Where(o => ids.Contains(ReadId(o, "id"))));
+            }
+        }
     }
 
     /// <summary>A day's message (TimesheetDayDto): a date, an idEmployee and lists of records.</summary>

@@ -91,7 +91,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // As JobEntriesWeeklyEditorPageComponent: the employee's week, two jobs on two days each, saved and reloaded.
-        [Fact(Skip = "Waits on the stand-in: GetEmployeeJobs answering the employee's linked jobs (not every job in both lists) and GetJobEntriesInfo answering the stored job entries of the employees and period")]
+        [Fact]
         public async Task J6_weekly_job_times_kept()
         {
             using var scope = server.Services.CreateScope();
