@@ -71,5 +71,27 @@ namespace Zenrinia.Tests.Spa
             Assert.Contains($"[ID {jobType.Id}]", Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Edit));
             Assert.Equal(MainStrings.JobTypeEditDialog_TitleNew, Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Duplicate));
         }
+
+        // The month and year chosen in the absence plan's pickers stay chosen, and the plan takes that month's days.
+        [Fact]
+        public async Task Absence_plan_takes_the_month_and_year_chosen_in_its_pickers()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = Browser(services);
+            var screen = browser.Render<EmployeeAbsencePlanComponent>();
+
+            void Choose(string picker, string label)
+            {
+                screen.Find($".employees-absence-plan-component__{picker} button.k-input-inner").Click();
+                screen.FindAll($".employees-absence-plan-component__{picker} .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
+            }
+            Choose("year", "2028");
+            Choose("month", "February");
+
+            Assert.Equal(["2028", "February"], screen.FindAll(".employees-absence-plan-component__grid-header-left button.k-input-inner").Select(o => o.FirstChild!.TextContent));
+            // The employee's column and the 29 days of February 2028.
+            Assert.Equal(30, screen.FindAll(".employees-absence-plan-component__grid-container th").Count);
+        }
     }
 }
