@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,6 +9,7 @@ using Gallerio.Zenrinia.DomainModel.Jobs;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Resources;
@@ -81,15 +83,18 @@ namespace Zenrinia.Tests.Spa
             await using var browser = Browser(services);
             var screen = browser.Render<EmployeeAbsencePlanComponent>();
 
+            string[] Shown() => screen.FindAll(".employees-absence-plan-component__grid-header-left button.k-input-inner").Select(o => o.FirstChild!.TextContent).ToArray();
             void Choose(string picker, string label)
             {
                 screen.Find($".employees-absence-plan-component__{picker} button.k-input-inner").Click();
-                screen.FindAll($".employees-absence-plan-component__{picker} .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
+                screen.WaitForElements($".employees-absence-plan-component__{picker} .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
             }
+            // The plan opens on the current month, shown in its pickers.
+            Assert.Equal([DateTime.Today.Year.ToString(), UtilFormat.ToUpperFirst(CultureInfo.CurrentUICulture.DateTimeFormat.GetMonthName(DateTime.Today.Month))], Shown());
             Choose("year", "2028");
             Choose("month", "February");
 
-            Assert.Equal(["2028", "February"], screen.FindAll(".employees-absence-plan-component__grid-header-left button.k-input-inner").Select(o => o.FirstChild!.TextContent));
+            Assert.Equal(["2028", "February"], Shown());
             // The employee's column and the 29 days of February 2028.
             Assert.Equal(30, screen.FindAll(".employees-absence-plan-component__grid-container th").Count);
         }
