@@ -1,15 +1,14 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Bunit;
+using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
-using Zenrinia.Commons.Util;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Resources;
@@ -19,7 +18,7 @@ using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.State.JobsAndExpenses;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
-using Zenrinia.Spa.Views.Components.Attendance.EmployeeAbsencePlan;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.PlannedShiftsGeneration;
@@ -33,7 +32,7 @@ namespace Zenrinia.Tests.Spa
     public class ScreenSlipsTests(StandInServer server) : IClassFixture<StandInServer>
     {
         // The browser: the signed-in app's services, its page JavaScript doing nothing but what a test sets up.
-        private static BunitContext Browser(IServiceProvider services)
+        private BunitContext Browser(IServiceProvider services)
         {
             var browser = new BunitContext();
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
@@ -41,6 +40,11 @@ namespace Zenrinia.Tests.Spa
             browser.Services.AddScoped<IModuleImporterInteropService, ShimModuleImporterInteropService>();
             browser.Services.AddScoped<IJsInteropObjectsFactoryService, JsInteropObjectsFactoryService>();
             browser.Services.AddFallbackServiceProvider(services);
+            // The forms' validator finds the app's validators through the container it is given, which the fallback is not.
+            foreach (var validator in server.ServiceCollection.Where(o => o.ServiceType.IsGenericType && o.ServiceType.GetGenericTypeDefinition() == typeof(IValidator<>)))
+            {
+                browser.Services.AddTransient(validator.ServiceType, _ => services.GetRequiredService(validator.ServiceType));
+            }
             return browser;
         }
 
@@ -74,29 +78,56 @@ namespace Zenrinia.Tests.Spa
             Assert.Equal(MainStrings.JobTypeEditDialog_TitleNew, Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Duplicate));
         }
 
-        // The month and year chosen in the absence plan's pickers stay chosen, and the plan takes that month's days.
+        // The end month and year chosen in the absence plan's export dialog stay chosen and reach the export. (The plan's
+        // own pickers sit beside its employees tree, whose expand timer renders from a timer thread, which a test host
+        // does not survive.)
         [Fact]
-        public async Task Absence_plan_takes_the_month_and_year_chosen_in_its_pickers()
+        public async Task Absence_plan_export_takes_the_end_month_and_year_chosen_in_its_pickers()
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
             await using var browser = Browser(services);
-            var screen = browser.Render<EmployeeAbsencePlanComponent>();
+            var dialog = browser.Render<AbsencesExportDialog>();
+            AbsencesExportDialogModel exported = null;
+            await dialog.InvokeAsync(() => dialog.Instance.Show((ok, model) => { exported = model; return Task.CompletedTask; }));
 
-            string[] Shown() => screen.FindAll(".employees-absence-plan-component__grid-header-left button.k-input-inner").Select(o => o.FirstChild!.TextContent).ToArray();
-            void Choose(string picker, string label)
+            void Choose(int picker, string label)
             {
-                screen.Find($".employees-absence-plan-component__{picker} button.k-input-inner").Click();
-                screen.WaitForElements($".employees-absence-plan-component__{picker} .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
+                dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner")[picker].Click();
+                dialog.WaitForElements(".absences-export-dialog__to-period .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
             }
-            // The plan opens on the current month, shown in its pickers.
-            Assert.Equal([DateTime.Today.Year.ToString(), UtilFormat.ToUpperFirst(CultureInfo.CurrentUICulture.DateTimeFormat.GetMonthName(DateTime.Today.Month))], Shown());
-            Choose("year", "2028");
-            Choose("month", "February");
+            Choose(0, "February");
+            Choose(1, "2028");
 
-            Assert.Equal(["2028", "February"], Shown());
-            // The employee's column and the 29 days of February 2028.
-            Assert.Equal(30, screen.FindAll(".employees-absence-plan-component__grid-container th").Count);
+            Assert.Equal(["February", "2028"], dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner").Select(o => o.FirstChild!.TextContent));
+            dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+            Assert.Equal((2028, 2), (exported.YearTo, exported.MonthTo));
+        }
+
+        // A refused input shows its message and leaves the dialog open: a reversed period in Processing requests ▸
+        // compute, no configuration nor profile in the per-band shift generation (a planning unit with neither).
+        [Fact]
+        public async Task Compute_and_shift_generation_dialogs_show_why_they_refuse_OK()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = Browser(services);
+
+            string[] PressOk(IRenderedComponent<IComponent> dialog)
+            {
+                dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+                return dialog.WaitForElements(".k-window .validation-message").Select(o => o.TextContent).ToArray();
+            }
+
+            var compute = browser.Render<ActionProcessingComputeComponent>(o => o.Add(c => c.IdEmployees, [2]));
+            compute.WaitForElements(".k-window input.k-datepicker")[0].Change("2026-03-10");
+            compute.FindAll(".k-window input.k-datepicker")[1].Change("2026-03-01");
+            Assert.Equal([AppStrings.Validation_InvalidDatesSequence], PressOk(compute));
+
+            var generation = browser.Render<PlannedShiftsGenerationDialog>();
+            await generation.InvokeAsync(() => generation.Instance.Show(999, null, 2026, 3, _ => { }));
+            generation.WaitForElement(".k-window");
+            Assert.Equal([AppStrings.Validation_GenericFieldRequired, AppStrings.Validation_GenericFieldRequired], PressOk(generation));
         }
     }
 }
