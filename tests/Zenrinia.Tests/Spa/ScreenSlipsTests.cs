@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -96,10 +97,11 @@ namespace Zenrinia.Tests.Spa
                 dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner")[picker].Click();
                 dialog.WaitForElements(".absences-export-dialog__to-period .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
             }
-            Choose(0, "February");
+            var february = CultureInfo.CurrentUICulture.DateTimeFormat.GetMonthName(2);
+            Choose(0, february);
             Choose(1, "2028");
 
-            Assert.Equal(["February", "2028"], dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner").Select(o => o.FirstChild!.TextContent));
+            Assert.Equal([february, "2028"], dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner").Select(o => o.FirstChild!.TextContent), StringComparer.OrdinalIgnoreCase);
             dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
             Assert.Equal((2028, 2), (exported.YearTo, exported.MonthTo));
         }
