@@ -1,0 +1,135 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Bunit;
+using FluentValidation;
+using Gallerio.Zenrinia.DomainModel.HR;
+using Gallerio.Zenrinia.DomainModel.Jobs;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Zenrinia.Spa.DataViews.HR;
+using Zenrinia.Spa.DataViews.JobsAndExpenses;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Services;
+using Zenrinia.Spa.Services.JsInterop;
+using Zenrinia.Spa.State.HR;
+using Zenrinia.Spa.State.JobsAndExpenses;
+using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
+using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
+using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
+using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.PlannedShiftsGeneration;
+using Zenrinia.Tests.Jobs;
+
+namespace Zenrinia.Tests.Spa
+{
+    // Slips that only show on a rendered screen (issue 15): the real components over the app's own registered services,
+    // against the stand-in server, doing what the user does.
+    [Collection(StandInServerCollection.Name)]
+    public class ScreenSlipsTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        // The browser: the signed-in app's services, its page JavaScript doing nothing but what a test sets up.
+        private BunitContext Browser(IServiceProvider services)
+        {
+            var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<IModuleImporterInteropService, ShimModuleImporterInteropService>();
+            browser.Services.AddScoped<IJsInteropObjectsFactoryService, JsInteropObjectsFactoryService>();
+            browser.Services.AddFallbackServiceProvider(services);
+            // The forms' validator finds the app's validators through the container it is given, which the fallback is not.
+            foreach (var validator in server.ServiceCollection.Where(o => o.ServiceType.IsGenericType && o.ServiceType.GetGenericTypeDefinition() == typeof(IValidator<>)))
+            {
+                browser.Services.AddTransient(validator.ServiceType, _ => services.GetRequiredService(validator.ServiceType));
+            }
+            return browser;
+        }
+
+        // Edit on a selected row opens that record (its id in the title), Copy a new one, on both list screens.
+        [Fact]
+        public async Task Payment_batches_and_job_types_Edit_opens_the_record_and_Copy_a_new_one()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var batch = await services.GetRequiredService<PaymentBatchesSharedStateService>().SaveEntityAsync(
+                new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "October", PaymentDate = new DateTime(2026, 10, 1) },
+                [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1, Amount = 100 }]);
+            var jobType = await services.GetRequiredService<JobTypesSharedStateService>().SaveEntityAsync(new JobType2 { IdCompany = 1, Name = "Repair" });
+            await using var browser = Browser(services);
+
+            string Open<TScreen, TRow>(long id, string command) where TScreen : class, IComponent
+            {
+                browser.JSInterop.Setup<long[]>("getSelectedIds").SetResult([id]);
+                var screen = browser.Render<TScreen>();
+                // The row selected once the screen has set its grid up, which enables the grid's buttons.
+                var grid = screen.FindComponent<JsGridBase<TRow>>();
+                Assert.True(SpinWait.SpinUntil(() => grid.Instance.JsGridCreated, 5000));
+                grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
+                screen.Find($"button[title='{command}']").Click();
+                return screen.WaitForElement(".k-window-title").TextContent.Trim();
+            }
+
+            Assert.Contains($"[ID {batch.Id}]", Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Edit));
+            Assert.Equal(MainStrings.PaymentBatchEditDialog_TitleNew, Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Duplicate));
+            Assert.Contains($"[ID {jobType.Id}]", Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Edit));
+            Assert.Equal(MainStrings.JobTypeEditDialog_TitleNew, Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Duplicate));
+        }
+
+        // The end month and year chosen in the absence plan's export dialog stay chosen and reach the export. (The plan's
+        // own pickers sit beside its employees tree, whose expand timer renders from a timer thread, which a test host
+        // does not survive.)
+        [Fact]
+        public async Task Absence_plan_export_takes_the_end_month_and_year_chosen_in_its_pickers()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = Browser(services);
+            var dialog = browser.Render<AbsencesExportDialog>();
+            AbsencesExportDialogModel exported = null;
+            await dialog.InvokeAsync(() => dialog.Instance.Show((ok, model) => { exported = model; return Task.CompletedTask; }));
+
+            void Choose(int picker, string label)
+            {
+                dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner")[picker].Click();
+                dialog.WaitForElements(".absences-export-dialog__to-period .k-list-item").First(o => string.Equals(o.TextContent.Trim(), label, StringComparison.OrdinalIgnoreCase)).Click();
+            }
+            var february = CultureInfo.CurrentUICulture.DateTimeFormat.GetMonthName(2);
+            Choose(0, february);
+            Choose(1, "2028");
+
+            Assert.Equal([february, "2028"], dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner").Select(o => o.FirstChild!.TextContent), StringComparer.OrdinalIgnoreCase);
+            dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+            Assert.Equal((2028, 2), (exported.YearTo, exported.MonthTo));
+        }
+
+        // A refused input shows its message and leaves the dialog open: a reversed period in Processing requests ▸
+        // compute, no configuration nor profile in the per-band shift generation (a planning unit with neither).
+        [Fact]
+        public async Task Compute_and_shift_generation_dialogs_show_why_they_refuse_OK()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = Browser(services);
+
+            string[] PressOk(IRenderedComponent<IComponent> dialog)
+            {
+                dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+                return dialog.WaitForElements(".k-window .validation-message").Select(o => o.TextContent).ToArray();
+            }
+
+            var compute = browser.Render<ActionProcessingComputeComponent>(o => o.Add(c => c.IdEmployees, [2]));
+            compute.WaitForElements(".k-window input.k-datepicker")[0].Change("2026-03-10");
+            compute.FindAll(".k-window input.k-datepicker")[1].Change("2026-03-01");
+            Assert.Equal([AppStrings.Validation_InvalidDatesSequence], PressOk(compute));
+
+            var generation = browser.Render<PlannedShiftsGenerationDialog>();
+            await generation.InvokeAsync(() => generation.Instance.Show(999, null, 2026, 3, _ => { }));
+            generation.WaitForElement(".k-window");
+            Assert.Equal([AppStrings.Validation_GenericFieldRequired, AppStrings.Validation_GenericFieldRequired], PressOk(generation));
+        }
+    }
+}
