@@ -29,6 +29,8 @@ using Gallerio.Zenrinia.Data.Companies;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Grpc.Services.Companies.Employee;
+using Zenrinia.Spa.DataViews.Companies;
+using Zenrinia.Spa.Model.Companies.Dialogs;
 using Zenrinia.Spa.Model.Dialogs;
 using Zenrinia.Spa.Rpc.Application.UserNotifications;
 using Zenrinia.Spa.Rpc.Attendance.Totalizers;
@@ -407,31 +409,34 @@ namespace Zenrinia.Tests.Jobs
             await services.GetRequiredService<ICompaniesFileExportRpc>().CreateEmployeesHierarchyExcelFileAsync(1, false, false, false, reopened.CurrentHierarchy);
         }
 
+        // The code from the record's text, as a user types one of a few letters.
+        private static string CodeOf(string text) => text[..3].ToUpperInvariant();
+
         [Fact]
         public async Task C15_qualifications_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<QualificationsComponentViewModel>(), services.GetRequiredService<QualificationsSharedStateService>(),
-                o => (o.Code, o.Name) = ("FOR", "Forklift driver"), o => o.Name == "Forklift driver");
+            await ListScreenJob.RunAsync<QualificationsComponentViewModel, QualificationsSharedStateService, QualificationDataView, Qualification2>(
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Code, o.Name) = (CodeOf(text), text), o => o.Name,
+                o => new QualificationEditDialogModel(o));
         }
 
         [Fact]
         public async Task C16_levels_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<EmployeeLevelsComponentViewModel>(), services.GetRequiredService<EmployeeLevelsSharedStateService>(),
-                o => (o.Code, o.Name) = ("L3", "Third level"), o => o.Code == "L3" && o.Name == "Third level");
+            await ListScreenJob.RunAsync<EmployeeLevelsComponentViewModel, EmployeeLevelsSharedStateService, EmployeeLevelDataView, EmployeeLevel2>(
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Code, o.Name) = (CodeOf(text), text), o => o.Name,
+                o => new EmployeeLevelEditDialogModel(o));
         }
 
         [Fact]
         public async Task C17_cost_centres_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<CostCentersComponentViewModel>(), services.GetRequiredService<CostCentersSharedStateService>(),
-                o => (o.Code, o.Name) = ("LOG", "Logistics"), o => o.Name == "Logistics");
+            await ListScreenJob.RunAsync<CostCentersComponentViewModel, CostCentersSharedStateService, CostCenterDataView, CostCenter2>(
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Code, o.Name) = (CodeOf(text), text), o => o.Name,
+                o => new CostCenterEditDialogModel(o));
         }
 
         [Fact]
@@ -439,8 +444,12 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<ContractTypesComponentViewModel>(), services.GetRequiredService<ContractTypesSharedStateService>(),
-                o => (o.Name, o.ContractualHoursAsMinutes) = ("Part time 38:30", 38 * 60 + 30), o => o.ContractualHoursAsMinutes == 2310);
+            await ListScreenJob.RunAsync<ContractTypesComponentViewModel, ContractTypesSharedStateService, ContractTypeDataView, ContractType2>(
+                services, (o, text) => (o.Name, o.ContractualHoursAsMinutes) = (text, 38 * 60 + 30), o => o.Name,
+                o => new ContractTypeEditDialogModel(o));
+
+            Assert.Equal(2310, (await services.GetRequiredService<ContractTypesSharedStateService>().GetEntitiesAsync())
+                .Single(o => o.Name == "First edited").ContractualHoursAsMinutes);
         }
 
         [Fact]
@@ -448,23 +457,26 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<EmployeeTasksComponentViewModel>(), services.GetRequiredService<EmployeeTasksSharedStateService>(),
-                o =>
+            await ListScreenJob.RunAsync<EmployeeTasksComponentViewModel, EmployeeTasksSharedStateService, EmployeeTaskDataView, EmployeeTask2>(
+                services, (o, text) =>
                 {
-                    (o.Code, o.Name) = ("WLD", "Welding");
+                    (o.Code, o.Name) = (CodeOf(text), text);
                     o.SetWorkRisks([2, 5]);
                     o.SetProtectionDevices([3]);
-                },
-                o => o.Name == "Welding" && o.GetWorkRisks().SequenceEqual([2L, 5L]) && o.GetProtectionDevices().SequenceEqual([3L]));
+                }, o => o.Name, o => new EmployeeTaskEditDialogModel(o));
+
+            var task = (await services.GetRequiredService<EmployeeTasksSharedStateService>().GetEntitiesAsync()).Single(o => o.Name == "First edited");
+            Assert.Equal([2L, 5L], task.GetWorkRisks());
+            Assert.Equal([3L], task.GetProtectionDevices());
         }
 
         [Fact]
         public async Task C20_competences_list_screen()
         {
             using var scope = server.Services.CreateScope();
-            var services = await server.SignInAsAdminAsync(scope);
-            await ListScreenAsync(services.GetRequiredService<EmployeeCompetencesComponentViewModel>(), services.GetRequiredService<EmployeeCompetencesSharedStateService>(),
-                o => (o.Code, o.Name) = ("FA", "First aid"), o => o.Name == "First aid");
+            await ListScreenJob.RunAsync<EmployeeCompetencesComponentViewModel, EmployeeCompetencesSharedStateService, EmployeeCompetenceDataView, EmployeeCompetence2>(
+                await server.SignInAsAdminAsync(scope), (o, text) => (o.Code, o.Name) = (CodeOf(text), text), o => o.Name,
+                o => new EmployeeCompetenceEditDialogModel(o));
         }
 
         // The dialog sends the chosen file's bytes with the kind; its file select takes only the kind's extension.

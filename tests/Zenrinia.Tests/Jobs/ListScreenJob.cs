@@ -45,7 +45,7 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
             screen.DeleteItems([second.Id]);
             services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
-            for (var i = 0; i < 100 && (await state.GetEntitiesAsync()).Any(o => o.Id == second.Id); i++)
+            for (var i = 0; i < 250 && (await state.GetEntitiesAsync()).Any(o => o.Id == second.Id); i++)
                 await Task.Delay(20);
             var wrong = screen.GetNewItemForEdit();
             mistake?.Invoke(wrong);

@@ -22,7 +22,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
             _contractTypesState = contractTypesState;
 
             RuleFor(data => data.ContractType.Name)
-                .AddValidateString(required: false)
+                .AddValidateString()
                 .MustAsync(HasNoDuplicatedNameAsync)
                 .WithMessage(AppStrings.Validation_NameAlreadyInUse);
         }
