@@ -29,6 +29,7 @@ using Gallerio.Zenrinia.Data.Companies;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Grpc.Services.Companies.Employee;
+using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Model.Companies.Dialogs;
 using Zenrinia.Spa.Model.Dialogs;
@@ -234,16 +235,21 @@ namespace Zenrinia.Tests.Jobs
             Assert.True(validator.Validate(reopened).IsValid);
         }
 
+        // A holiday as its dialog fills it: a description and a fixed date.
+        private static void FillHoliday(Holiday2 holiday, string text) =>
+            (holiday.Description, holiday.HolidayDate) = (text, new DateTime(2026, 8, text.Length));
+
         [Fact]
         public async Task C5_company_holidays_list_screen()
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
-            screen.ShowHolidays = ShowHolidaysMode.CompanyOnly;
 
-            await ListScreenAsync(screen, services.GetRequiredService<HolidaysSharedStateService>(),
-                o => o.Description = "Patron saint", o => o.Description == "Patron saint" && o.IdCompany == 1);
+            await ListScreenJob.RunAsync<HolidaysComponentViewModel, HolidaysSharedStateService, HolidayDataView, Holiday2>(services,
+                FillHoliday, o => o.Description, o => new HolidayEditDialogModel(o, []), open: o => o.ShowHolidays = ShowHolidaysMode.CompanyOnly);
+
+            Assert.Contains(await services.GetRequiredService<HolidaysSharedStateService>().GetEntitiesAsync(),
+                o => o.Description == "First edited" && o.IdCompany == 1);
         }
 
         // The companies group's holidays (company 0), not the company's own.
@@ -252,11 +258,15 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
             var state = services.GetRequiredService<HolidaysSharedStateService>();
             var own = await state.SaveEntityAsync(new Holiday2 { IdCompany = 1, Description = "Company day", HolidayDate = new DateTime(2026, 9, 1) });
 
-            await ListScreenAsync(screen, state, o => o.Description = "Liberation day", o => o.Description == "Liberation day" && o.IdCompany == 0);
+            await ListScreenJob.RunAsync<HolidaysComponentViewModel, HolidaysSharedStateService, HolidayDataView, Holiday2>(services,
+                FillHoliday, o => o.Description, o => new HolidayEditDialogModel(o, []));
+
+            var screen = services.GetRequiredService<HolidaysComponentViewModel>();
+            await screen.InitAsync();
+            Assert.Equal(0, screen.Data.DataItems.Single(o => o.Description == "First edited").IdCompany);
             Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == own.Id);
             await state.DeleteEntityAsync(own.Id);
         }
@@ -523,26 +533,5 @@ namespace Zenrinia.Tests.Jobs
 
         private static TModel ModelOf<TModel>(object dialog) =>
             (TModel)dialog.GetType().GetProperty("Model", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(dialog);
-
-        // A list screen: the row its edit dialog saves is listed by the open screen, again after reopening (loaded
-        // from the server), and no longer after a delete.
-        private static async Task ListScreenAsync<TView, TEntity>(BaseSharedStateGridViewModel<TView, TEntity> screen,
-            IEntitySharedStateServiceBase<TEntity> state, Action<TEntity> fill, Func<TView, bool> shows)
-            where TView : class, IEntity where TEntity : IEntity, new()
-        {
-            await screen.InitAsync();
-            var entity = screen.GetNewItemForEdit();
-            fill(entity);
-            var saved = await state.SaveEntityAsync(entity);
-            Assert.Contains(screen.Data.DataItems, o => o.Id == saved.Id && shows(o));
-
-            await state.ResetStateAsync();
-            await screen.LoadDataFromStateAsync();
-            var row = Assert.Single(screen.Data.DataItems, o => o.Id == saved.Id);
-            Assert.True(shows(row));
-
-            await state.DeleteEntityAsync(saved.Id);
-            Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == saved.Id);
-        }
     }
 }

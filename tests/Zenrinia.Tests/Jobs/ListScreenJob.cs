@@ -15,12 +15,13 @@ namespace Zenrinia.Tests.Jobs
     // view model lists the stored rows; two new records (the view model's new item, filled) pass the dialog's
     // validator and are saved through the shared state (or the dialog's own save); one is edited from its row, the
     // other deleted from the grid with the user's confirmation; the dialog's validator refuses the empty form (or the
-    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit.
+    // given mistake); the screen reopened on state reloaded from the server lists the stored rows and the edit. The
+    // screen opens as its page sets it up (open: its mode, say).
     internal static class ListScreenJob
     {
         public static async Task RunAsync<TViewModel, TState, TView, TEntity>(IServiceProvider services,
             Action<TEntity, string> fill, Func<TView, string> label, Func<TEntity, object> dialogModel,
-            Func<TState, TEntity, Task<TEntity>> save = null, Action<TEntity> mistake = null)
+            Func<TState, TEntity, Task<TEntity>> save = null, Action<TEntity> mistake = null, Action<TViewModel> open = null)
             where TViewModel : BaseSharedStateGridViewModel<TView, TEntity>
             where TState : IEntitySharedStateServiceBase<TEntity>
             where TView : class, IEntity
@@ -29,6 +30,7 @@ namespace Zenrinia.Tests.Jobs
             var state = services.GetRequiredService<TState>();
             save ??= (o, entity) => o.SaveEntityAsync(entity);
             var screen = services.GetRequiredService<TViewModel>();
+            open?.Invoke(screen);
             await screen.InitAsync();
             var stored = screen.Data.DataItems.Select(label).ToArray();
 
@@ -52,6 +54,7 @@ namespace Zenrinia.Tests.Jobs
             var refused = !await IsValidAsync(services, dialogModel(wrong));
             await state.ResetStateAsync();
             var reopened = services.GetRequiredService<TViewModel>();
+            open?.Invoke(reopened);
             await reopened.InitAsync();
 
             Assert.Equal([.. stored, "First", "Second"], listed);

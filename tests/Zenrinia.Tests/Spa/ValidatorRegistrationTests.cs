@@ -35,9 +35,6 @@ namespace Zenrinia.Tests.Spa
     [Collection(StandInServerCollection.Name)]
     public class ValidatorRegistrationTests(StandInServer server) : IClassFixture<StandInServer>
     {
-        private static async Task<bool> IsValidAsync<T>(IServiceProvider services, T model) =>
-            (await services.GetRequiredService<IValidator<T>>().ValidateAsync(model)).IsValid;
-
         [Fact]
         public void Every_validator_class_of_the_app_is_registered()
         {
@@ -55,12 +52,12 @@ namespace Zenrinia.Tests.Spa
             var voice = new BaseVoice2 { Id = 7, Code = "STR", ComputingType = VoiceUnitType2.AsHours };
             var replace = new ReplaceResultsInSelectionDialogModel([voice], [7]) { IdVoiceToReplace = 7, DeleteResultInsteadOfReplacingIt = true };
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new ResultEditDialogModel(new CurrentResult2 { ResultValue = 60 }, [voice])));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new ResultEditDialogModel(new CurrentResult2 { IdVoice = 7, ResultValue = 60 }, [voice])));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new DayResultsEditDialogModel(1, DateTime.Today, null, [new CurrentResult2 { ResultValue = 60 }], [voice])));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new DayResultsEditDialogModel(1, DateTime.Today, null, [new CurrentResult2 { IdVoice = 7, ResultValue = 60 }], [voice])));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new ReplaceResultsInSelectionDialogModel([voice], [7])));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, replace));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new ResultEditDialogModel(new CurrentResult2 { ResultValue = 60 }, [voice])));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new ResultEditDialogModel(new CurrentResult2 { IdVoice = 7, ResultValue = 60 }, [voice])));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new DayResultsEditDialogModel(1, DateTime.Today, null, [new CurrentResult2 { ResultValue = 60 }], [voice])));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new DayResultsEditDialogModel(1, DateTime.Today, null, [new CurrentResult2 { IdVoice = 7, ResultValue = 60 }], [voice])));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new ReplaceResultsInSelectionDialogModel([voice], [7])));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, replace));
         }
 
         [Fact]
@@ -69,16 +66,16 @@ namespace Zenrinia.Tests.Spa
             using var scope = server.Services.CreateScope();
             var company = new Company2 { ClockingRequestNotesRequired = true, CancellationRequestNotesRequired = true, AvailabilityRequestNotesRequired = true };
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new AbsenceRequestModel(company)));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new AbsenceRequestModel(company) { IdVoice = 7 }));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new ClockingRequestModel(company)));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new ClockingRequestModel(company) { Notes = "Forgot the badge" }));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2())));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2()) { Notes = "Not needed" }));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { DateStart = null }));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { Notes = "On call" }));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company) { DateStart = null }));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company)));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AbsenceRequestModel(company)));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AbsenceRequestModel(company) { IdVoice = 7 }));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new ClockingRequestModel(company)));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new ClockingRequestModel(company) { Notes = "Forgot the badge" }));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2())));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new CancellationRequestModel(company, new EmployeeRequest2()) { Notes = "Not needed" }));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { DateStart = null }));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AvailabilityRequestModel(company) { Notes = "On call" }));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company) { DateStart = null }));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new FreeRequestModel(company)));
         }
 
         [Fact]
@@ -89,10 +86,10 @@ namespace Zenrinia.Tests.Spa
             await server.SelectCompanyAsync(scope.ServiceProvider);
             var terminal = new ClockingTerminal2 { TerminalType = ClockingTerminalType2.Access, Code = "GATE9", Name = "Gate nine", TerminalId = "09" };
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(new ClockingTerminal2 { TerminalType = ClockingTerminalType2.Access })));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(terminal)));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel()));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel(new AccessWeekModel2 { Description = "Office week" })));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(new ClockingTerminal2 { TerminalType = ClockingTerminalType2.Access })));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AccessClockingTerminalEditDialogModel(terminal)));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel()));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new AccessWeekModelEditDialogModel(new AccessWeekModel2 { Description = "Office week" })));
         }
 
         [Fact]
@@ -100,10 +97,10 @@ namespace Zenrinia.Tests.Spa
         {
             using var scope = server.Services.CreateScope();
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2())));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2 { Priority = 1, Description = "Night shift" })));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2())));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2 { Priority = 1, Description = "Night bonus" })));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2())));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new RecalculationConditionEditDialogModel(new RecalculationCondition2 { Priority = 1, Description = "Night shift" })));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2())));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new RecalculationActionEditDialogModel(new RecalculationAction2 { Priority = 1, Description = "Night bonus" })));
         }
 
         [Fact]
@@ -113,16 +110,16 @@ namespace Zenrinia.Tests.Spa
             var edit = new EmployeeHealthCheckEditDialogModel();
             var assign = new EmployeeHealthCheckAssignDialogModel();
 
-            Assert.True(await IsValidAsync(scope.ServiceProvider, edit));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, assign));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, edit));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, assign));
             edit.EmployeeHealthCheck.Date = null;
             assign.EmployeeHealthCheck.Date = null;
-            Assert.False(await IsValidAsync(scope.ServiceProvider, edit));
-            Assert.False(await IsValidAsync(scope.ServiceProvider, assign));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, edit));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, assign));
             var period = new CoursesPerformedReportDialogModel();
-            Assert.True(await IsValidAsync(scope.ServiceProvider, period));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, period));
             period.ToDate = period.FromDate.AddDays(-1);
-            Assert.False(await IsValidAsync(scope.ServiceProvider, period));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, period));
         }
 
         [Fact]
@@ -130,8 +127,8 @@ namespace Zenrinia.Tests.Spa
         {
             using var scope = server.Services.CreateScope();
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel()));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel { Name = "Contract.pdf" }));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel()));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new DocumentEditDialogModel { Name = "Contract.pdf" }));
         }
 
         [Fact]
@@ -139,8 +136,8 @@ namespace Zenrinia.Tests.Spa
         {
             using var scope = server.Services.CreateScope();
 
-            Assert.False(await IsValidAsync(scope.ServiceProvider, new PlanningPositionEditDialogModel()));
-            Assert.True(await IsValidAsync(scope.ServiceProvider, new PlanningPositionEditDialogModel(new PlanningPosition2 { Name = "Cashier" })));
+            Assert.False(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new PlanningPositionEditDialogModel()));
+            Assert.True(await ListScreenJob.IsValidAsync(scope.ServiceProvider, new PlanningPositionEditDialogModel(new PlanningPosition2 { Name = "Cashier" })));
         }
     }
 }
