@@ -315,7 +315,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// <summary>
     /// The records found, else for a single field a new record carrying the request's id fields (a company's
     /// configuration not saved yet); none where the request names the record by its own id (GetEmployeeCourse of a
-    /// deleted course), which the callers read as not found.
+    /// deleted course), or a query names it by ids the record has none of (GetCompanyHRConfiguration's
+    /// idCompaniesGroup), which the callers read as not found.
     /// </summary>
     private static IReadOnlyList<IMessage> FoundOrNew(IReadOnlyList<IMessage> found, MessageDescriptor type, bool repeated,
         IMessage? request) =>
@@ -323,7 +324,10 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
     private static bool AsksById(MessageDescriptor type, IMessage? request) =>
         request is not null && DataStore.IdField(type) is not null
-                            && (ReadId(request, "id") != 0 || ReadId(request, "id" + Entity(type)) != 0);
+                            && (ReadId(request, "id") != 0 || ReadId(request, "id" + Entity(type)) != 0
+                                || QueryPrefixes.Any(o => request.Descriptor.Name.StartsWith(o, StringComparison.Ordinal))
+                                && DataStore.ContextOf(request).Keys.Where(IsIdName).ToList() is [_, ..] ids
+                                && ids.All(o => DataStore.DtoField(type, o) is null));
 
     /// <summary>A record not stored yet: empty, with the request's id and period fields that it has.</summary>
     private static IMessage NewRecord(MessageDescriptor type, IMessage? request)

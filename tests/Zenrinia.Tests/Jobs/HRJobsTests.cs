@@ -62,16 +62,22 @@ namespace Zenrinia.Tests.Jobs
             {
                 var services = await server.SignInAsAdminAsync(scope);
                 var state = services.GetRequiredService<CompanyHRConfigurationSharedStateService>();
-                // As HrConfigurationEditDialog: the stored configuration, else a new one for the company.
-                var config = (await state.GetEntitiesAsync()).FirstOrDefault() ?? new CompanyHRConfiguration { IdCompany = 1 };
-                config.SetDueDatesUrgencySettings(new Dictionary<DueDateTypeForSearch, int> { [DueDateTypeForSearch.ContractTerm] = 45 });
-                config.SetRequiredAuditingCommentsTargets(new Dictionary<AuditObjectType, string[]> { [AuditObjectType.Employee] = ["LastName"] });
-                await state.SaveEntityAsync(config);
+                // As EmployeeEditDialog reads it: none stored yet.
+                Assert.Null(await state.GetEntityAsync(0, false));
+                // As HrConfigurationEditDialog, OK twice: the stored configuration, else a new one for the company.
+                foreach (var days in new[] { 60, 45 })
+                {
+                    var config = (await state.GetEntitiesAsync()).FirstOrDefault() ?? new CompanyHRConfiguration { IdCompany = 1 };
+                    config.SetDueDatesUrgencySettings(new Dictionary<DueDateTypeForSearch, int> { [DueDateTypeForSearch.ContractTerm] = days });
+                    config.SetRequiredAuditingCommentsTargets(new Dictionary<AuditObjectType, string[]> { [AuditObjectType.Employee] = ["LastName"] });
+                    await state.SaveEntityAsync(config);
+                }
             }
 
             var stored = await server.Services.CreateScope().ServiceProvider.GetRequiredService<ICompanyHRConfigurationRpc>()
                 .GetCompanyHRConfigurationAsync(1);
 
+            Assert.Equal(1, stored.IdCompany);
             Assert.Equal(45, stored.GetDueDatesUrgencySettings()[DueDateTypeForSearch.ContractTerm]);
             Assert.Equal(["LastName"], stored.GetRequiredAuditingCommentsTargets()[AuditObjectType.Employee]);
         }

@@ -38,6 +38,8 @@ namespace Zenrinia.Tests.Jobs
             var configuration = (await state.GetEntitiesAsync()).Single();
             configuration.JobsResultRoundingInterval = 15;
             await state.SaveEntityAsync(configuration);
+            // Reopened in the same session, it still finds a single one.
+            Assert.Single(await state.GetEntitiesAsync());
             await state.ResetStateAsync();
 
             Assert.Equal(15, (await state.GetEntitiesAsync()).Single().JobsResultRoundingInterval);

@@ -65,11 +65,18 @@ namespace Zenrinia.Tests.Jobs
                 {
                     var saved = await state.SaveEntityAsync(entity);
                     if (first == 0)
-                        await rules.SavePlanningConfigurationRulesAsync(first = saved.Id, [new PlanningRule2 { Id = -1, IdDomain = 1, IdPlanningConfiguration = saved.Id, Name = "Rest", Active = true, RuleType = PlanningRuleType.FreeAfterWorkedDays }]);
+                    {
+                        var rule = new PlanningRule2 { Id = -1, IdDomain = 1, IdPlanningConfiguration = saved.Id, Name = "Rest", Active = true, RuleType = PlanningRuleType.FreeAfterWorkedDays };
+                        // As the new rule's panel keeps what is typed in it.
+                        var setting = rule.GetConfiguration();
+                        setting["freeDaysCount"] = new(2);
+                        rule.SetConfiguration(setting);
+                        await rules.SavePlanningConfigurationRulesAsync(first = saved.Id, [rule]);
+                    }
                     return saved;
                 });
 
-            Assert.Equal(["Rest"], (await rules.GetPlanningRulesAsync(first)).Select(o => o.Name));
+            Assert.Equal([("Rest", 2)], (await rules.GetPlanningRulesAsync(first)).Select(o => (o.Name, o.GetConfiguration()["freeDaysCount"].AsInt())));
         }
 
         [Fact]

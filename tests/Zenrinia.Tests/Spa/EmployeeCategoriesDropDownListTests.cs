@@ -1,10 +1,7 @@
-using System.Collections.Generic;
+using Bunit;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging;
 using Xunit;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.Views.Components.Companies;
@@ -26,11 +23,18 @@ namespace Zenrinia.Tests.Spa
             var office = (await scope.ServiceProvider.GetRequiredService<EmployeeCategoriesSharedStateService>().GetEntitiesAsync())
                 .Single(o => o.Name == "Office");
 
-            await using var renderer = new HtmlRenderer(scope.ServiceProvider, scope.ServiceProvider.GetRequiredService<ILoggerFactory>());
-            var html = await renderer.Dispatcher.InvokeAsync(async () =>
-                (await renderer.RenderComponentAsync<EmployeeCategoriesDropDownList>(ParameterView.FromDictionary(
-                    new Dictionary<string, object> { ["IdSelectedEmployeeCategory"] = (long?)office.Id }))).ToHtmlString());
+            // Picked in a parent that does not pass the pick back (as the category selection dialog's window): it is told,
+            // and the list keeps showing it.
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddFallbackServiceProvider(scope.ServiceProvider);
+            long? picked = null;
+            var list = browser.Render<EmployeeCategoriesDropDownList>(o => o.Add(c => c.IdSelectedEmployeeCategoryChanged, value => picked = value));
+            list.Find("button.k-input-inner").Click();
+            list.WaitForElements(".k-list-item").Single(o => o.TextContent.Trim() == "- Office").Click();
+            var html = list.Markup;
 
+            Assert.Equal(office.Id, picked);
             Assert.Contains("<span style=\"margin-left: 0px;\">- Office</span>", html);
             Assert.DoesNotContain("&lt;span", html);
         }

@@ -49,7 +49,8 @@ namespace Zenrinia.Tests.Spa
             return browser;
         }
 
-        // Edit on a selected row opens that record (its id in the title), Copy a new one, on both list screens.
+        // Edit on a selected row opens that record (its id in the title), Copy a new one (of a batch with two payments), on
+        // both list screens; each closes unchanged.
         [Fact]
         public async Task Payment_batches_and_job_types_Edit_opens_the_record_and_Copy_a_new_one()
         {
@@ -57,7 +58,7 @@ namespace Zenrinia.Tests.Spa
             var services = await server.SignInAsAdminAsync(scope);
             var batch = await services.GetRequiredService<PaymentBatchesSharedStateService>().SaveEntityAsync(
                 new PaymentBatch { IdDomain = 1, IdCompany = 1, Description = "October", PaymentDate = new DateTime(2026, 10, 1) },
-                [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1, Amount = 100 }]);
+                [new PaymentBatchItem { IdDomain = 1, IdEmployee = 1, Amount = 100 }, new PaymentBatchItem { IdDomain = 1, IdEmployee = 2, Amount = 80 }]);
             var jobType = await services.GetRequiredService<JobTypesSharedStateService>().SaveEntityAsync(new JobType2 { IdCompany = 1, Name = "Repair" });
             await using var browser = Browser(services);
 
@@ -70,7 +71,11 @@ namespace Zenrinia.Tests.Spa
                 Assert.True(SpinWait.SpinUntil(() => grid.Instance.JsGridCreated, 5000));
                 grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
                 screen.Find($"button[title='{command}']").Click();
-                return screen.WaitForElement(".k-window-title").TextContent.Trim();
+                var title = screen.WaitForElement(".k-window-title").TextContent.Trim();
+                // Closed unchanged, it goes without asking.
+                screen.FindAll(".k-window button").Last(o => o.TextContent.Trim() is var text && (text == AppStrings.Commons_Close || text == AppStrings.Commons_Cancel)).Click();
+                Assert.Empty(screen.FindAll(".k-window"));
+                return title;
             }
 
             Assert.Contains($"[ID {batch.Id}]", Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Edit));

@@ -77,6 +77,8 @@ public class CompanyJobsConfigurationSharedStateService : EntitySharedStateServi
 		var isNew = entity.IsNew();
 
 		entity = await _jobRpc.SaveCompanyJobsConfigurationAsync(entity);
+		// The saved configuration replaces the one loaded (unsaved the first time), so the list keeps a single one.
+		GetDataEntitiesList()?.Clear();
 		await SetEntityAsync(entity, isNew);
 
 		return entity;

@@ -37,9 +37,10 @@ public class CompanyHRConfigurationSharedStateService : EntitySharedStateService
             result = entities.FirstOrDefault();
         if (result is null)
         {
-            // Unlike the other services, this result is cached without a null check.
+            // Null when none is stored yet; only a configuration is cached.
             result = await _companyHRConfigurationRpc.GetCompanyHRConfigurationAsync(_applicationContextProvider.IdCompany);
-            await SetEntityAsync(result);
+            if (result is not null)
+                await SetEntityAsync(result);
         }
         return result;
     }
@@ -55,6 +56,8 @@ public class CompanyHRConfigurationSharedStateService : EntitySharedStateService
         bool isNew = entity.IsNew();
         // The saved entity returned by the server replaces the one passed in before it is cached.
         entity = await _companyHRConfigurationRpc.SaveCompanyHRConfigurationAsync(entity);
+        // The saved configuration replaces the one loaded, so the cache keeps at most one.
+        GetDataEntitiesList()?.Clear();
         await SetEntityAsync(entity, isNew);
         return entity;
     }

@@ -53,10 +53,12 @@ namespace Zenrinia.Commons.Util
         }
 
         /// <summary>
-        /// Reads the XML written by DictionariesToXml.
+        /// Reads the XML written by DictionariesToXml. Null or blank text gives no dictionary.
         /// </summary>
         public static Dictionary<string, SimpleValue>[] DictionariesFromXml(string xml)
         {
+            if (string.IsNullOrWhiteSpace(xml))
+                return [];
             XElement root = XElement.Parse(xml);
             return root.Elements("dictionary")
                 .Select(dictionary => dictionary.Elements("value")

@@ -62,7 +62,8 @@ public sealed class EmployeeCategoriesDropDownList : ComponentBase
         builder.AddAttribute(4, "Items", _items);
         builder.AddAttribute(5, "Validate", Validate);
         builder.AddAttribute(6, "Value", IdSelectedEmployeeCategory);
-        builder.AddAttribute(7, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => IdSelectedEmployeeCategoryChanged.InvokeAsync(value)));
+        // The pick is kept, so this list's own re-render after it shows it, whether or not the parent passes it back.
+        builder.AddAttribute(7, "ValueChanged", EventCallback.Factory.Create<long?>(this, value => IdSelectedEmployeeCategoryChanged.InvokeAsync(IdSelectedEmployeeCategory = value)));
         // The spaced labels are markup (an indented span per level).
         builder.AddAttribute(8, "IsHtmlText", true);
         builder.CloseComponent();

@@ -370,7 +370,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 			IdProvider.Reset();
 			if (AppCommons.AppContext.License.HasHRModule)
 			{
-				var hrConfig = await CompanyHRConfigurationState.GetEntityAsync(0, false)!;
+				// None stored yet: no comment is required.
+				var hrConfig = await CompanyHRConfigurationState.GetEntityAsync(0, false) ?? new Gallerio.Zenrinia.DomainModel.HR.CompanyHRConfiguration();
 				_changesAuditingHelper = new EntityChangesAuditingHelper<Employee2>(hrConfig, Gallerio.Zenrinia.DomainModel.Application.AuditObjectType.Employee);
 				_changesAuditingHelper.ResetChanges(employee);
 			}

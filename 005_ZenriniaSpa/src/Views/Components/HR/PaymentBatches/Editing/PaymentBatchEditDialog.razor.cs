@@ -185,8 +185,7 @@ public class PaymentBatchEditDialog : ComponentBase
 			return true;
 		}
 		
-		// A count mismatch means rows were deleted; it is checked first because the lookup below
-		// expects exactly one source item per grid row.
+		// A count mismatch means rows were deleted.
 		if (Model.PaymentBatchItems.Count != Model.GridData.Count)
 		{
 			return true;
@@ -194,9 +193,8 @@ public class PaymentBatchEditDialog : ComponentBase
 			
 		foreach (var gridItem in Model.GridData)
 		{
-			// Single throws if the ids are not unique. In a copy every id is zero, so with more
-			// than one row this lookup can throw.
-			var itemToCompare = Model.PaymentBatchItems.Where(o => o.Id == gridItem.IdPaymentBatchItem).Single();
+			// Each row's own source item: in a copy every id is zero, so the ids cannot tell them apart.
+			var itemToCompare = gridItem.SourceItem;
 
 			// Only amount and remarks are compared, because they are the only editable grid
 			// columns.
