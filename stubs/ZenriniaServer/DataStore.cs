@@ -4,6 +4,7 @@
 using System.Text.Json;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
+using Google.Protobuf.WellKnownTypes;
 using static ZenriniaServer.MessageFields;
 
 namespace ZenriniaServer;
@@ -111,13 +112,14 @@ public sealed class DataStore
         return context;
     }
 
-    /// <summary>Copies of the stored DTOs of that type that match the request's id and period fields.</summary>
+    /// <summary>Copies of the stored DTOs of that type that match the request's id and period fields and dates.</summary>
     public IReadOnlyList<IMessage> Query(MessageDescriptor type, IMessage? request)
     {
         var filters = FiltersFor(request, type);
         var context = ContextOf(request).Where(o => DtoField(type, o.Key) is null).ToList();
         lock (_lock)
-            return Items(type).Where(o => Matches(o.Dto, filters) && InContext(o, context)).Select(o => Clone(o.Dto)).ToList();
+            return Items(type).Where(o => Matches(o.Dto, filters) && InContext(o, context) && InPeriod(o.Dto, request))
+                .Select(o => Clone(o.Dto)).ToList();
     }
 
     /// <summary>
@@ -176,14 +178,16 @@ public sealed class DataStore
             return Items(dto.Descriptor).RemoveAll(o => keys.All(key => ReadNumber(o.Dto, key) == ReadNumber(dto, key)));
     }
 
-    /// <summary>Removes the DTOs of that type matching the request's id fields; nothing where no id field applies.</summary>
+    /// <summary>
+    /// Removes the DTOs of that type matching the request's id fields and dates; nothing where no id field applies.
+    /// </summary>
     public int Remove(MessageDescriptor type, IMessage request)
     {
         var filters = FiltersFor(request, type);
         if (filters.Count == 0)
             return 0;
         lock (_lock)
-            return Items(type).RemoveAll(o => Matches(o.Dto, filters));
+            return Items(type).RemoveAll(o => Matches(o.Dto, filters) && InPeriod(o.Dto, request));
     }
 
     /// <summary>Removes the DTOs of that type for which the predicate holds.</summary>
@@ -274,6 +278,21 @@ public sealed class DataStore
 
     private static bool Matches(IMessage dto, List<(FieldDescriptor Field, HashSet<object> Values)> filters) =>
         filters.All(o => ValueOf(dto, o.Field) is { } value && o.Values.Contains(value));
+
+    /// <summary>
+    /// Whether the DTO's first time field (a planned shift's start) falls in the days of the request's period
+    /// (fromDate to toDate); true where the request has no such period or the DTO no such time.
+    /// </summary>
+    private static bool InPeriod(IMessage dto, IMessage? request)
+    {
+        DateTime? TimeOf(IMessage message, FieldDescriptor? field) =>
+            field?.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime().Date : null;
+        var first = dto.Descriptor.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
+            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
+        return request is null || TimeOf(request, Find(request.Descriptor, "fromDate")) is not { } from
+            || TimeOf(request, Find(request.Descriptor, "toDate")) is not { } to || TimeOf(dto, first) is not { } date
+            || date >= from && date <= to;
+    }
 
     /// <summary>A whole number (also a choice) as a long, a text as itself; null for other kinds or an unset wrapper.</summary>
     private static object? ValueOf(IMessage message, FieldDescriptor field) => field.FieldType switch

@@ -129,8 +129,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
     /// <summary>
     /// Fills the message's DTO fields from the store (a single one with no match gets a new record carrying the
-    /// request's id fields), and the DTO fields of the single messages that hold DTOs (GetTimetableData's
-    /// timetableData), a few levels deep.
+    /// request's id fields; a second list of a type already given stays empty), and the DTO fields of the single
+    /// messages that hold DTOs (GetTimetableData's timetableData), a few levels deep.
     /// </summary>
     private void FillFromStore(IMessage? request, IMessage message, int depth)
     {
@@ -144,6 +144,12 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 // A list of holders of days (GetDailyTimesheetData's results): one holder, with the days of all.
                 FillFromStore(request, days, depth - 1);
                 WriteMessages(message, field, [days]);
+            }
+            else if (field.IsRepeated && IsRecord(field.MessageType) && MessageFieldsOf(message.Descriptor).TakeWhile(o => o != field)
+                         .Any(o => o.IsRepeated && o.MessageType.FullName == field.MessageType.FullName))
+            {
+                // A second list of a type already given (externalShifts: those of other units) stays empty: sorting
+                // records out is the back end's work.
             }
             else if (IsRecord(field.MessageType) || field.IsRepeated && DataStore.IsListItem(field.MessageType))
             {

@@ -67,9 +67,14 @@ namespace Zenrinia.Tests.Jobs
         [Fact]
         public async Task X3_terminal_access_configurations_list_screen()
         {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
             await ListScreenJob.RunAsync<AccessConfigurationsComponentViewModel, AccessConfigurationsSharedStateService, AccessConfigurationDataView, AccessConfiguration2>(
-                await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Description = text; o.TerminalIds = "1,2"; },
+                services, (o, text) => { o.Description = text; o.TerminalIds = "1,2"; },
                 o => o.Description, o => new AccessConfigurationEditDialogModel(o));
+
+            // The terminal ids typed in the dialog are kept.
+            var stored = await services.GetRequiredService<AccessConfigurationsSharedStateService>().GetEntitiesAsync();
+            Assert.Equal("1,2", stored.Single(o => o.Description == "First edited").TerminalIds);
         }
 
         // The edit dialog opened on a stored configuration shows its texts and leaves them as they are.

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Model;
 using Google.Protobuf.WellKnownTypes;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using GrpcModel = Zenrinia.Grpc.Model;
@@ -107,11 +109,22 @@ namespace Zenrinia.Tests.Jobs
             var uploadArgs = new GetAttachmentsUploadDataArgs { IdCompany = 1, AttachmentStoreKey = edited.Id.ToString(), TargetType = AttachmentTargetType.EmployeeProtectionDevice };
             uploadArgs.Files.Add(new UploadFileDto { FileName = "sheet.pdf", FileSize = 4 });
             var uploadData = Assert.Single((await attachmentRpc.GetAttachmentsUploadDataAsync(uploadArgs)).AttachmentsData);
-            await attachmentRpc.SaveAttachmentAsync(uploadData.AttachmentCandidate);
+            // Posted as UploadAttachmentsDialog posts it: to the app's UploadBaseUrl (else S3BaseUrl), read from the
+            // settings the browser loads, with the upload data's fields.
+            var http = services.GetRequiredService<HttpClient>();
+            var settings = new ConfigurationBuilder().AddJsonStream(await http.GetStreamAsync("appsettings.json")).Build();
+            using var form = new MultipartFormDataContent();
+            foreach (var header in uploadData.PostHttpHeaders)
+                form.Add(new StringContent(header.Value), header.Key);
+            form.Add(new ByteArrayContent("%PDF"u8.ToArray()), "file", "sheet.pdf");
+            using var posted = await http.PostAsync(string.IsNullOrWhiteSpace(settings["UploadBaseUrl"]) ? settings["S3BaseUrl"] : settings["UploadBaseUrl"], form);
+            var saved = await attachmentRpc.SaveAttachmentAsync(uploadData.AttachmentCandidate);
 
             var listed = await attachmentRpc.GetAttachmentsByStoreKeyAndTargetTypeAsync(1, edited.Id.ToString(), AttachmentTargetType.EmployeeProtectionDevice);
 
             Assert.Equal(["sheet.pdf"], listed.Select(o => o.SourceFileName));
+            Assert.True(posted.IsSuccessStatusCode, posted.StatusCode.ToString());
+            Assert.Equal("%PDF", await http.GetStringAsync(await attachmentRpc.GetAttachmentDownloadUrlAsync(saved.Id)));
         }
 
         // Then the courses-performed report of a period, as CoursesPerformedReportDialog asks it.

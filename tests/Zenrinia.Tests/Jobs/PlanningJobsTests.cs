@@ -230,11 +230,20 @@ namespace Zenrinia.Tests.Jobs
             var reopened = await OpenBoardAsync();
             var repair = ActivatorUtilities.CreateInstance<RepairShiftAnomaliesViewModel>(services, (IPlannedShiftRpc)rpc);
             await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+            // Delete planned shifts of this month keeps a shift of the next month, which this month's load leaves out.
+            var next = end.AddDays(1);
+            await rpc.SavePlannedShiftAsync(new PlannedShift2 { IdPlanningUnit = unit.Id, IdEmployee = 1, FromDateTime = next.AddHours(8), ToDateTime = next.AddHours(16) });
+            await reopened.DeleteCurrentPlanningAsync();
+            var month = await rpc.GetPlannedShiftsDataAsync(1, unit.Id, null, start, end, []);
+            var nextMonth = await rpc.GetPlannedShiftsDataAsync(1, unit.Id, null, next, next.GetEndOfMonth(), []);
 
             var generate = sent.Last<GenerateRealTimePlanningRequest>();
             Assert.Equal((1, unit.Id, start, end, 7, 8), (generate.IdCompany, generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModel));
             var shift = Assert.Single(reopened.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).GetPlannedShifts(1));
             Assert.Equal((day.AddHours(8), day.AddHours(16), unit.Id), (shift.FromDateTime, shift.ToDateTime, shift.IdPlanningUnit));
+            Assert.Empty(reopened.CascadeData.PlanningData.ExternalShiftsByDate);
+            Assert.Empty(month.Shifts);
+            Assert.Equal([next.AddHours(8)], nextMonth.Shifts.Select(o => o.FromDateTime));
             var anomalies = sent.Last<GetAnomalousShiftsRepairDataRequest>();
             Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
         }
@@ -369,11 +378,19 @@ namespace Zenrinia.Tests.Jobs
             var reopened = await OpenBoardAsync();
             var repair = ActivatorUtilities.CreateInstance<RepairBandShiftAnomaliesViewModel>(services, (IPlannedBandShiftRpc)rpc);
             await repair.InitDataAndLoadShiftRepairsData(unit.Id, null, start, end, 7);
+            // Delete planned shifts of this month keeps a band shift of the next month, which this month's load leaves out.
+            var next = end.AddDays(1);
+            await rpc.SavePlannedBandShiftAsync(new PlannedBandShift2 { IdPlanningUnit = unit.Id, IdEmployee = 2, IdShiftBand = band.Id, DayDate = next });
+            await reopened.DeleteCurrentPlanningAsync();
+            var month = await rpc.GetPlannedBandShiftsAsync(1, unit.Id, null, start, end);
+            var nextMonth = await rpc.GetPlannedBandShiftsAsync(1, unit.Id, null, next, next.GetEndOfMonth());
 
             var generate = sent.Last<BandShifts.GeneratePlannedBandShiftsRequest>();
             Assert.Equal((unit.Id, start, end, 7, 9), (generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModelProfile));
             var shift = Assert.Single(reopened.CascadeData.PlanningData.PlanningDataByIdEmployee[2].GetPlannedBandShifts(day));
             Assert.Equal((band.Id, unit.Id), (shift.IdShiftBand, shift.IdPlanningUnit));
+            Assert.Empty(month.PlannedBandShifts);
+            Assert.Equal([next], nextMonth.PlannedBandShifts.Select(o => o.DayDate));
             var anomalies = sent.Last<BandShifts.GetAnomalousShiftRepairDataRequest>();
             Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
         }

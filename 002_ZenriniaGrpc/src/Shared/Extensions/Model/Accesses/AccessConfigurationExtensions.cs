@@ -15,6 +15,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Accesses
                 Description = dto.Description,
                 BitSettings = dto.BitSettings,
                 RelExt = dto.RelExt,
+                TerminalIds = dto.TerminalIds,
             };
         }
 
@@ -26,7 +27,8 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Accesses
                 Description = entity.Description,
                 Id = entity.Id,
                 IdCompany = entity.IdCompany,
-                RelExt = entity.RelExt
+                RelExt = entity.RelExt,
+                TerminalIds = entity.TerminalIds
             };
         }
 
