@@ -13,6 +13,7 @@ using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Metadata.Attendance;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Components.Attendance.WorkingDayAnomalies;
+using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Attendance.DailyTimesheet;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet;
 using Zenrinia.Spa.Views.Components.Attendance.Timesheet.ResultEdit;
@@ -477,23 +478,34 @@ namespace Zenrinia.Tests.Jobs
             var services = await server.SignInAsAdminAsync(scope);
             var holidays = await services.GetRequiredService<TotalizerDefinitionsSharedStateService>().SaveEntityAsync(
                 new TotalizerDefinition2 { IdCompaniesGroup = 1, Code = "HOL", Description = "Holidays" }, []);
-            var totalizers = services.GetRequiredService<ITotalizersRpc>();
-            // As the assign dialog does, for Mario Rossi (1) and for Luca Verdi (3): 20 hours, kept in minutes.
-            foreach (var idEmployee in new long[] { 1, 3 })
-                await totalizers.AssignTotalizerAsync(1, [idEmployee], new AssignedTotalizer2 { IdEmployee = idEmployee, IdTotalizerDefinition = holidays.Id,
-                    BeginDate = new DateTime(2026, 1, 1), InitialValue = 20 * 60 }, TotalizerAssignMode.Replace, true);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var dialog = browser.Render<AssignedTotalizerEditDialog>();
+            // The dialog's hours box typed, then OK.
+            void TypeHoursAndSave(string hours)
+            {
+                dialog.WaitForElement(".as-assigned-totalizer-edit-dialog__initial-value .as-hours-minutes-input__hours-input").Change(hours);
+                dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+                dialog.WaitForAssertion(() => Assert.Empty(dialog.FindAll(".k-window")));
+            }
+            // Assigned to Mario Rossi (1) and Luca Verdi (3): 16:00.
+            await dialog.InvokeAsync(() => dialog.Instance.Show([1, 3]));
+            dialog.WaitForElement("#assigned-totalizer-definition").Click();
+            dialog.FindAll(".k-list-item").Single(o => o.TextContent.Contains("Holidays")).Click();
+            TypeHoursAndSave("16");
             var screen = services.GetRequiredService<EmployeesTotalizersComponentViewModel>();
             screen.Init();
             await screen.InitAsync();
             var listed = screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.TotalizerDefinitionLabel, o.InitialValue)).ToArray();
 
-            var edited = await totalizers.GetAssignedTotalizerAsync(screen.Data.DataItems.Single(o => o.IdEmployee == 1).Id);
-            edited.InitialValue = 25 * 60;
-            await totalizers.AssignTotalizerAsync(1, [1], edited, TotalizerAssignMode.Update, true);
+            await dialog.InvokeAsync(() => dialog.Instance.Show([1], screen.Data.DataItems.Single(o => o.IdEmployee == 1).Id));
+            TypeHoursAndSave("25");
             await screen.DeleteTotalizersAsync([screen.Data.DataItems.Single(o => o.IdEmployee == 3).Id]);
             await screen.LoadTotalizerValuesAsync(false);
 
-            Assert.Equal([("Rossi Mario", "Holidays", 20m), ("Verdi Luca", "Holidays", 20m)], listed.Order());
+            Assert.Equal([("Rossi Mario", "Holidays", 16m), ("Verdi Luca", "Holidays", 16m)], listed.Order());
             Assert.Equal([("Rossi Mario", 25m)], screen.Data.DataItems.Select(o => (o.EmployeeLabel, o.InitialValue)));
         }
     }

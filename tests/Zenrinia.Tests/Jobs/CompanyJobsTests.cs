@@ -35,6 +35,8 @@ using Zenrinia.Spa.Model.Companies.Dialogs;
 using Zenrinia.Spa.Model.Dialogs;
 using Zenrinia.Spa.Rpc.Application.UserNotifications;
 using Zenrinia.Spa.Rpc.Attendance.Totalizers;
+using Zenrinia.Spa.Model.Attendance.Totalizers;
+using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.Rpc.Export.CompaniesFileExport;
 using Zenrinia.Spa.Views.Components.Application.UserMessages;
@@ -348,8 +350,15 @@ namespace Zenrinia.Tests.Jobs
             Assert.True(services.GetRequiredService<IValidator<AbsenceProofsCreationModel>>().Validate(model).IsValid);
             Assert.True(await (Task<bool>)Call(proofs, "CreateAbsenceProofsForEmployeesAsync", false));
 
-            await services.GetRequiredService<ITotalizersRpc>().AssignTotalizerAsync(1, [1, 2],
-                new AssignedTotalizer2 { IdTotalizerDefinition = 1, BeginDate = new DateTime(2026, 1, 1) }, TotalizerAssignMode.Replace, true);
+            var totalizer = Dialog<AssignedTotalizerEditDialog>(services);
+            Set(totalizer, "_idEmployees", new long[] { 1, 2 });
+            await Run(totalizer, "LoadModelDataAsync", (long?)null);
+            var totalizerModel = ModelOf<AssignedTotalizerEditDialogModel>(totalizer);
+            totalizerModel.IdTotalizerDefinition = 1;
+            totalizerModel.BeginDate = null;
+            Assert.False(services.GetRequiredService<IValidator<AssignedTotalizerEditDialogModel>>().Validate(totalizerModel).IsValid);
+            totalizerModel.BeginDate = new DateTime(2026, 1, 1);
+            Assert.Equal([1L, 2L], (await (Task<IEnumerable<AssignedTotalizer2>>)Call(totalizer, "AssignAsync")).Select(o => o.IdEmployee));
 
             var closing = new SimpleClosingDateEditDialogModel();
             Assert.False(services.GetRequiredService<IValidator<SimpleClosingDateEditDialogModel>>().Validate(closing).IsValid);

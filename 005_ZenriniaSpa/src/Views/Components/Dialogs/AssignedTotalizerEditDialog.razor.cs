@@ -4,10 +4,12 @@ using Gallerio.Zenrinia.DomainModel.Attendance;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Extensions;
+using Zenrinia.Spa.Model.Attendance.Totalizers;
 using Zenrinia.Spa.Rpc.Attendance.Totalizers;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Attendance;
+using Zenrinia.Spa.Views.Bases.Validation;
 
 namespace Zenrinia.Spa.Views.Components.Dialogs;
 
@@ -32,9 +34,9 @@ public partial class AssignedTotalizerEditDialog : ComponentBase
 
     private bool IsVisible { get; set; }
 
-    private AssignedTotalizer2 AssignedTotalizer { get; set; } = new();
+    private AssignedTotalizerEditDialogModel Model { get; set; } = new();
 
-    private IEnumerable<LongValueLabel> TotalizerDefinitions { get; set; } = Enumerable.Empty<LongValueLabel>();
+    private AsFluentValidator Validator { get; set; } = null!;
 
     /// <summary>
     /// Opens the dialog for the given employees; with an assigned totalizer id its values are loaded for editing.
@@ -45,36 +47,57 @@ public partial class AssignedTotalizerEditDialog : ComponentBase
         _idEmployees = idEmployees.ToArray();
         _closedCallback = closedCallback;
 
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
-        {
-            TotalizerDefinitions = (await TotalizerDefinitionsState.GetEntitiesAsync()).ToValueLabels().ToList();
-
-            AssignedTotalizer = idAssignedTotalizer is > 0
-                ? await TotalizersRpc.GetAssignedTotalizerAsync(idAssignedTotalizer.Value)
-                : new AssignedTotalizer2 { BeginDate = UtilDateTime.Today };
-        });
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+            () => LoadModelDataAsync(idAssignedTotalizer));
 
         IsVisible = true;
         StateHasChanged();
     }
 
+    private async Task LoadModelDataAsync(long? idAssignedTotalizer)
+    {
+        // A new model per opening; the definitions' tags tell it each one's unit and computation mode.
+        Model = new AssignedTotalizerEditDialogModel
+        {
+            TotalizersDefinitions = (await TotalizerDefinitionsState.GetEntitiesAsync()).ToValueLabels().ToList()
+        };
+
+        if (idAssignedTotalizer is > 0)
+        {
+            Model.AssignedTotalizerModel = await TotalizersRpc.GetAssignedTotalizerAsync(idAssignedTotalizer.Value);
+            Model.AssignedTotalizerUnmodified = Model.AssignedTotalizerModel.ShallowCopy();
+        }
+        else
+        {
+            Model.BeginDate = UtilDateTime.Today;
+        }
+    }
+
     private async Task HandleOkClicked()
     {
+        if (!await Validator.ValidateAsync())
+            return;
+
         IEnumerable<AssignedTotalizer2> assignedTotalizers = Enumerable.Empty<AssignedTotalizer2>();
 
         var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
         {
-            // An existing totalizer is updated; a new one replaces what the employees had for that definition.
-            var assignMode = AssignedTotalizer.Id > 0 ? TotalizerAssignMode.Update : TotalizerAssignMode.Replace;
-
-            assignedTotalizers = await TotalizersRpc.AssignTotalizerAsync(AppCommons.AppContext.IdCompany, _idEmployees,
-                AssignedTotalizer, assignMode, true);
+            assignedTotalizers = await AssignAsync();
         });
 
         if (error is not null)
             return;
 
         CloseAndNotify(DialogResult.Ok, assignedTotalizers);
+    }
+
+    private Task<IEnumerable<AssignedTotalizer2>> AssignAsync()
+    {
+        // An existing totalizer is updated; a new one replaces what the employees had for that definition.
+        var assignMode = Model.IsNewEntity ? TotalizerAssignMode.Replace : TotalizerAssignMode.Update;
+
+        return TotalizersRpc.AssignTotalizerAsync(AppCommons.AppContext.IdCompany, _idEmployees,
+            Model.AssignedTotalizerModel, assignMode, true);
     }
 
     private void HandleCancelClicked()
