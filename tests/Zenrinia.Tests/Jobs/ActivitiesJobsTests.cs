@@ -76,7 +76,7 @@ namespace Zenrinia.Tests.Jobs
     {
         // What the screen's grid shows for a row: each visible column built from the screen's descriptor, read from the
         // row as it reaches the grid's script (JSON, as Blazor's interop writes it).
-        private static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
+        internal static string[] GridCells<TRow>(ITableDescriptor descriptor, TRow row)
         {
             descriptor.Build();
             var json = JsonSerializer.SerializeToElement(row, new JsonSerializerOptions(JsonSerializerDefaults.Web));

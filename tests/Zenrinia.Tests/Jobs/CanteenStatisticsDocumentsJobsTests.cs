@@ -68,7 +68,7 @@ namespace Zenrinia.Tests.Jobs
 
         // As MealReservationEditDialog saves a guest's reservation (no employee chosen: the guest name is required)
         // with its meal; the search, which the back end answers, is asked for the form's dates and the checked
-        // employees.
+        // employees, and its row shows the meal by name.
         [Fact]
         public async Task M3_guest_meal_reservation_saved_and_searched()
         {
@@ -95,6 +95,7 @@ namespace Zenrinia.Tests.Jobs
             var search = sent.Last<SearchMealReservationsItemsRequest>();
             Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (search.IdCompany, search.FromDate.ToDateTime(), search.ToDate.ToDateTime()));
             Assert.Equal([1, 2], search.IdEmployees);
+            Assert.Contains("Soup", ActivitiesJobsTests.GridCells(new MealReservationItemInfosTableDescriptor(), Assert.Single(screen.DataItems)));
         }
 
         // A statistics screen's view model over the app's Stats client, its requests kept as sent.

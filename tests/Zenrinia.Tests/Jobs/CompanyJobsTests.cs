@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Spa.Metadata.Companies;
 using Zenrinia.Spa.Rpc.Companies.EmployeeCategory;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Application.Authorizations;
@@ -77,7 +78,8 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(1, scope.ServiceProvider.GetRequiredService<IApplicationContextProvider>().IdCompaniesGroup);
         }
 
-        // The tree picks a category; Duplicate saves a copy; a dismissed employee shows only with "show dismissed".
+        // The tree picks a category; Duplicate saves a copy; a dismissed employee shows only with "show dismissed", its
+        // cost centre by name.
         [Fact]
         public async Task C7_employees_screen_lists_filters_by_tree_duplicates_and_shows_dismissed()
         {
@@ -105,6 +107,7 @@ namespace Zenrinia.Tests.Jobs
             await employees.DeleteEntityAsync(saved.Id);
 
             Assert.Equal(("Giulia", "1002 (2)"), (row.FirstName, row.Badge1));
+            Assert.Contains("Administration", ActivitiesJobsTests.GridCells(new EmployeeTableDescriptor(), row));
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Grpc.Model.Jobs;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
+using Zenrinia.Spa.Metadata.JobsAndExpenses;
 using Zenrinia.Spa.Model.JobsAndExpenses.JobEntriesWeeklyEditor;
 using Zenrinia.Spa.Rpc.Jobs.Job;
 using Zenrinia.Spa.State.JobsAndExpenses;
@@ -141,7 +142,7 @@ namespace Zenrinia.Tests.Jobs
 
             var row = Assert.Single(totals.DataItems);
             Assert.Equal((job.Id, subJob.Id, 90), (row.IdJobLevel1, row.IdJobLevel2, row.Minutes));
-            Assert.Equal("Bianchi Giulia", JobTotalEntryDataView.EmployeesLabels[row.IdEmployee]);
+            Assert.Contains("Bianchi Giulia", ActivitiesJobsTests.GridCells(new JobTotalEntryDataViewDescriptor(), row));
         }
 
         [Fact]
@@ -183,7 +184,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // As ExpenseTotalsBaseComponent: the expense totals of the selected employees asked for the chosen period; the
-        // entry the back end found is listed with its amount and the employee's name.
+        // entry the back end found is listed with its amount, the employee's name and its approval state.
         [Fact]
         public async Task J10_expense_totals_asked()
         {
@@ -199,7 +200,9 @@ namespace Zenrinia.Tests.Jobs
 
             var row = Assert.Single(totals.DataItems);
             Assert.Equal(("Taxi", 12.50m), (row.Description, row.Amount));
-            Assert.Equal("Bianchi Giulia", ExpenseTotalEntryDataView.EmployeesLabels[row.IdEmployee]);
+            var cells = ActivitiesJobsTests.GridCells(new ExpenseTotalEntryDataViewDescriptor(), row);
+            Assert.Contains("Bianchi Giulia", cells);
+            Assert.Contains("New", cells);
         }
     }
 }

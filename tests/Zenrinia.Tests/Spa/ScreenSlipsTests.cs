@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bunit;
 using FluentValidation;
+using Gallerio.Zenrinia.Metadata;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Microsoft.AspNetCore.Components;
@@ -21,6 +22,7 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.PlannedShiftsGeneration;
 using Zenrinia.Tests.Jobs;
@@ -130,6 +132,22 @@ namespace Zenrinia.Tests.Spa
             await generation.InvokeAsync(() => generation.Instance.Show(999, null, 2026, 3, _ => { }));
             generation.WaitForElement(".k-window");
             Assert.Equal([AppStrings.Validation_GenericFieldRequired, AppStrings.Validation_GenericFieldRequired], PressOk(generation));
+        }
+
+        // The jobs screen shows each job's customer by name: the customers' labels are loaded as the screen opens.
+        [Fact]
+        public async Task Jobs_screen_shows_the_customer_by_name()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var customer = await services.GetRequiredService<CustomersSharedStateService>().SaveEntityAsync(new Customer2 { IdCompany = 1, Name = "Acme" });
+            var job = await services.GetRequiredService<JobsSharedStateService>().SaveEntityAsync(new Job2 { IdCompany = 1, Code = "ACM", Name = "Works", IdCustomer = customer.Id });
+            await using var browser = Browser(services);
+
+            browser.Render<JobsComponent>();
+            Assert.True(SpinWait.SpinUntil(() => browser.JSInterop.Invocations["setDataSource"].Any(), 5000));
+            var row = ((object[])browser.JSInterop.Invocations["setDataSource"].Last().Arguments[0]).Cast<JobDataView>().Single(o => o.Id == job.Id);
+            Assert.Contains("Acme", ActivitiesJobsTests.GridCells(TableDescriptorsStaticCatalogue.GetTableDescriptor<Job2>(), row));
         }
     }
 }

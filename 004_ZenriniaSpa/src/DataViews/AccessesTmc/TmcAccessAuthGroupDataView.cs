@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.AccessesTmc;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.AccessesTmc;
 
@@ -17,4 +18,7 @@ public class TmcAccessAuthGroupDataView : TmcAccessAuthGroup
     }
 
     public static Dictionary<long, string> ClockingTerminalsLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdClockingTerminal))]
+    public string ClockingTerminalLabel => ClockingTerminalsLabels.GetValueOrDefault(IdClockingTerminal, IdClockingTerminal.ToString());
 }

@@ -1,5 +1,7 @@
 using Gallerio.Zenrinia.DomainModel.Application;
 using Zenrinia.Spa.Rpc.Application.Data;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Application;
 
@@ -93,4 +95,16 @@ public class DataVariationDataView
             ? description
             : string.Empty;
     }
+
+    [LabelFor(nameof(IdUser))]
+    public string UserLabel => UserLabels.GetValueOrDefault(IdUser, IdUser.ToString());
+
+    [LabelFor(nameof(AuditVariationType))]
+    public string AuditVariationTypeLabel => AuditVariationType.GetEnumLabel();
+
+    [LabelFor(nameof(TargetObjectType))]
+    public string TargetObjectTypeLabel => TargetObjectType.GetEnumLabel();
+
+    [LabelFor(nameof(ParentObjectType))]
+    public string ParentObjectTypeLabel => ParentObjectType?.GetEnumLabel() ?? string.Empty;
 }

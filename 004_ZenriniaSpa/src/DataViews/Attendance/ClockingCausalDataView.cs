@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Attendance;
 
@@ -19,4 +21,13 @@ public class ClockingCausalDataView : ClockingCausal2
     public static Dictionary<long, string> BaseVoicesLabels { get; set; } = new();
 
     public static Dictionary<long, string> ReclassificationSchemasLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdBaseVoice))]
+    public string BaseVoiceLabel => BaseVoicesLabels.GetValueOrDefault(IdBaseVoice, IdBaseVoice.ToString());
+
+    [LabelFor(nameof(IdReclassificationSchema))]
+    public string ReclassificationSchemaLabel => ReclassificationSchemasLabels.GetValueOrDefault(IdReclassificationSchema, IdReclassificationSchema.ToString());
+
+    [LabelFor(nameof(CausalType))]
+    public string CausalTypeLabel => CausalType.GetEnumLabel();
 }

@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Attendance;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Attendance;
 
@@ -17,4 +19,10 @@ public class HolidayDataView : Holiday2
     }
 
     public static Dictionary<long, string> EmployeeCategoriesLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory ?? 0, IdEmployeeCategory.ToString());
+
+    [LabelFor(nameof(MobileHoliday))]
+    public string MobileHolidayLabel => MobileHoliday.GetEnumLabel();
 }

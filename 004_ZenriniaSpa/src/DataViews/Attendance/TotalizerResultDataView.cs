@@ -1,6 +1,7 @@
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Attendance;
 
@@ -52,9 +53,11 @@ public class TotalizerResultDataView
 
     public TotalizerDefinition2 SourceTotalizerDefinition { get; }
 
+    [LabelFor(nameof(IdTotalizerDefinition))]
     public string TotalizerDefinitionLabel =>
         TotalizerDefinitionsLabels.TryGetValue(IdTotalizerDefinition, out var label) ? label : SourceTotalizerDefinition.Description;
 
+    [LabelFor(nameof(IdEmployee))]
     public string EmployeeLabel => EmployeesLabels.TryGetValue(IdEmployee, out var label) ? label : string.Empty;
 
     public long Id { get; }
@@ -90,4 +93,10 @@ public class TotalizerResultDataView
     public decimal Expected { get; }
 
     public decimal ExpectedRemaining { get; }
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory, IdEmployeeCategory.ToString());
+
+    [LabelFor(nameof(IdEmployeeLevel))]
+    public string EmployeeLevelLabel => EmployeeLevelLabels.GetValueOrDefault(IdEmployeeLevel, IdEmployeeLevel.ToString());
 }

@@ -1,5 +1,6 @@
 using Gallerio.Zenrinia.Dto.Canteen;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Canteen;
 
@@ -32,4 +33,13 @@ public class MealReservationItemInfoDataView : MealReservationItemInfo
         var employee = IdEmployee.HasValue ? EmployeesLabels.GetValueOrDefault(IdEmployee.Value, IdEmployee.Value.ToString()) : string.Empty;
         return $"{ReservationDate:d} - {employee} {GuestName}".Trim();
     }
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee ?? 0, IdEmployee.ToString());
+
+    [LabelFor(nameof(IdMealCategory))]
+    public string MealCategoryLabel => MealCategoriesLabels.GetValueOrDefault(IdMealCategory, IdMealCategory.ToString());
+
+    [LabelFor(nameof(IdMealVoice))]
+    public string MealVoiceLabel => MealVoicesLabels.GetValueOrDefault(IdMealVoice, IdMealVoice.ToString());
 }

@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.Canteen;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Canteen;
 
@@ -17,4 +18,7 @@ public class MealVoiceDataView : MealVoice2
     }
 
     public static Dictionary<long, string> MealCategoriesLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdMealCategory))]
+    public string MealCategoryLabel => MealCategoriesLabels.GetValueOrDefault(IdMealCategory, IdMealCategory.ToString());
 }

@@ -1,6 +1,7 @@
 using Gallerio.Zenrinia.Data.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Companies;
 
@@ -45,4 +46,16 @@ public class AbsentPresentDataView : AbsentPresentData
     public string Badge { get; set; } = string.Empty;
 
     public long IdEmployeeCategory { get; set; }
+
+    [LabelFor(nameof(IdClockingCausal))]
+    public string ClockingCausalLabel => ClockingCausalsLabels.GetValueOrDefault(IdClockingCausal ?? 0, IdClockingCausal.ToString());
+
+    [LabelFor(nameof(TerminalId))]
+    public string TerminalLabel => ClockingTerminalsLabels.GetValueOrDefault(TerminalId, TerminalId);
+
+    [LabelFor(nameof(AccessTerminalId))]
+    public string AccessTerminalLabel => AccessClockingTerminalsLabels.GetValueOrDefault(AccessTerminalId, AccessTerminalId);
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory, IdEmployeeCategory.ToString());
 }

@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Companies;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Companies;
 
@@ -17,4 +19,13 @@ public class ClockingTerminalDataView : ClockingTerminal2
     }
 
     public static Dictionary<long, string> ClockingCausalLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdAssignedEnterClockingCausal))]
+    public string AssignedEnterClockingCausalLabel => ClockingCausalLabels.GetValueOrDefault(IdAssignedEnterClockingCausal ?? 0, IdAssignedEnterClockingCausal.ToString());
+
+    [LabelFor(nameof(IdAssignedExitClockingCausal))]
+    public string AssignedExitClockingCausalLabel => ClockingCausalLabels.GetValueOrDefault(IdAssignedExitClockingCausal ?? 0, IdAssignedExitClockingCausal.ToString());
+
+    [LabelFor(nameof(TerminalType))]
+    public string TerminalTypeLabel => TerminalType.GetEnumLabel();
 }

@@ -1,5 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Companies;
 
@@ -18,4 +19,7 @@ public class EmployeeHistoryDataView : EmployeeHistory2
     }
 
     public static Dictionary<long, string> UsersLabels { get; set; } = new();
+
+    [LabelFor(nameof(ChangedByIdUser))]
+    public string ChangedByUserLabel => UsersLabels.GetValueOrDefault(ChangedByIdUser, ChangedByIdUser.ToString());
 }

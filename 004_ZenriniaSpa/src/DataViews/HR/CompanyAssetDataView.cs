@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.HR;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.HR;
 
@@ -17,4 +18,7 @@ public class CompanyAssetDataView : CompanyAsset2
     }
 
     public static Dictionary<long, string> EmployeesLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdAssignedEmployee))]
+    public string AssignedEmployeeLabel => EmployeesLabels.GetValueOrDefault(IdAssignedEmployee ?? 0, IdAssignedEmployee.ToString());
 }

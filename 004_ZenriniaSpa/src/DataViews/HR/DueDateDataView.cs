@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.HR;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.HR;
 
@@ -17,4 +18,7 @@ public class DueDateDataView : DueDate
     }
 
     public static Dictionary<long, string> DueDateTypeLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdDueDateType))]
+    public string DueDateTypeLabel => DueDateTypeLabels.GetValueOrDefault(IdDueDateType ?? 0, IdDueDateType.ToString());
 }

@@ -1,5 +1,7 @@
 using Gallerio.Zenrinia.Data.HR;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.HR;
 
@@ -21,4 +23,16 @@ public class DueDateResultDataView : DueDateWithState
     public static Dictionary<long, string> EmployeesLabels { get; set; } = new();
 
     public static Dictionary<long, string> DueDateTypeLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee, IdEmployee.ToString());
+
+    [LabelFor(nameof(IdDueDateType))]
+    public string DueDateTypeLabel => DueDateTypeLabels.GetValueOrDefault(IdDueDateType ?? 0, IdDueDateType.ToString());
+
+    [LabelFor(nameof(DueDateType))]
+    public string DueDateKindLabel => DueDateType.GetEnumLabel();
+
+    [LabelFor(nameof(DueDateState))]
+    public string DueDateStateLabel => DueDateState.GetEnumLabel();
 }

@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.HR;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.HR;
 
@@ -17,4 +18,7 @@ public class EmployeeEventDataView : EmployeeEvent2
     }
 
     public static Dictionary<long, string> EmployeeEventsCategoryLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdEmployeeEventsCategory))]
+    public string EmployeeEventsCategoryLabel => EmployeeEventsCategoryLabels.GetValueOrDefault(IdEmployeeEventsCategory, IdEmployeeEventsCategory.ToString());
 }

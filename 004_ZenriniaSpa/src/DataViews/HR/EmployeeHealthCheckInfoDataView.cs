@@ -2,6 +2,7 @@ using Gallerio.Zenrinia.Data.HR;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Rpc.HR.Data;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.HR;
 
@@ -27,4 +28,10 @@ public class EmployeeHealthCheckInfoDataView : EmployeeHealthCheckInfoData
     public static Dictionary<long, string> EmployeeCategoriesLabels { get; set; } = new();
 
     public long IdEmployeeCategory { get; set; }
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee, IdEmployee.ToString());
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory, IdEmployeeCategory.ToString());
 }

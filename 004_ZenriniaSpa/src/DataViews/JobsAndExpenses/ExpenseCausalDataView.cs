@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Jobs;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.JobsAndExpenses;
 
@@ -17,4 +19,10 @@ public class ExpenseCausalDataView : ExpenseCausal2
     }
 
     public static Dictionary<long, string> BaseVoicesLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdBaseVoice))]
+    public string BaseVoiceLabel => BaseVoicesLabels.GetValueOrDefault(IdBaseVoice ?? 0, IdBaseVoice.ToString());
+
+    [LabelFor(nameof(CausalType))]
+    public string CausalTypeLabel => CausalType.GetEnumLabel();
 }

@@ -1,5 +1,7 @@
 using Gallerio.Zenrinia.Data.Jobs;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.JobsAndExpenses;
 
@@ -24,4 +26,22 @@ public class ExpenseTotalEntryDataView : ExpenseEntryInfoData
     public static Dictionary<long, string> CustomersLabels { get; set; } = new();
 
     public static Dictionary<long, string> UserLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee, IdEmployee.ToString());
+
+    [LabelFor(nameof(IdCustomer))]
+    public string CustomerLabel => CustomersLabels.GetValueOrDefault(IdCustomer, IdCustomer.ToString());
+
+    [LabelFor(nameof(IdExpenseCausal))]
+    public string ExpenseCausalLabel => ExpenseCausalLabels.GetValueOrDefault(IdExpenseCausal, IdExpenseCausal.ToString());
+
+    [LabelFor(nameof(IdUserCreated))]
+    public string UserCreatedLabel => UserLabels.GetValueOrDefault(IdUserCreated ?? 0, IdUserCreated.ToString());
+
+    [LabelFor(nameof(IdUserUpdated))]
+    public string UserUpdatedLabel => UserLabels.GetValueOrDefault(IdUserUpdated ?? 0, IdUserUpdated.ToString());
+
+    [LabelFor(nameof(ApprovalState))]
+    public string ApprovalStateLabel => ApprovalState.GetEnumLabel();
 }

@@ -1,5 +1,7 @@
 using Gallerio.Zenrinia.Data.Jobs;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.JobsAndExpenses;
 
@@ -32,4 +34,31 @@ public class JobTotalEntryDataView : JobEntryInfoData
     public long IdJobLevel1 { get; set; }
 
     public long IdJobLevel2 { get; set; }
+
+    [LabelFor(nameof(IdEmployee))]
+    public string EmployeeLabel => EmployeesLabels.GetValueOrDefault(IdEmployee, IdEmployee.ToString());
+
+    [LabelFor(nameof(IdJobLevel1))]
+    public string JobLevel1Label => JobsLabels.GetValueOrDefault(IdJobLevel1, IdJobLevel1.ToString());
+
+    [LabelFor(nameof(IdJobLevel2))]
+    public string JobLevel2Label => JobsLabels.GetValueOrDefault(IdJobLevel2, IdJobLevel2.ToString());
+
+    [LabelFor(nameof(IdCustomer))]
+    public string CustomerLabel => CustomersLabels.GetValueOrDefault(IdCustomer ?? 0, IdCustomer.ToString());
+
+    [LabelFor(nameof(IdSecondaryCustomer))]
+    public string SecondaryCustomerLabel => CustomersLabels.GetValueOrDefault(IdSecondaryCustomer ?? 0, IdSecondaryCustomer.ToString());
+
+    [LabelFor(nameof(IdJobArea))]
+    public string JobAreaLabel => JobAreasLabels.GetValueOrDefault(IdJobArea ?? 0, IdJobArea.ToString());
+
+    [LabelFor(nameof(IdJobType))]
+    public string JobTypeLabel => JobTypesLabels.GetValueOrDefault(IdJobType ?? 0, IdJobType.ToString());
+
+    [LabelFor(nameof(ApprovalState))]
+    public string ApprovalStateLabel => ApprovalState.GetEnumLabel();
+
+    [LabelFor(nameof(ApprovalActor))]
+    public string ApprovalActorLabel => ApprovalActor.GetEnumLabel();
 }

@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 
@@ -17,4 +19,10 @@ public class BandShiftDemandRuleDataView : BandShiftDemandRule2
     }
 
     public static Dictionary<long, string> PlanningUnitsLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdPlanningUnit))]
+    public string PlanningUnitLabel => PlanningUnitsLabels.GetValueOrDefault(IdPlanningUnit, IdPlanningUnit.ToString());
+
+    [LabelFor(nameof(RuleType))]
+    public string RuleTypeLabel => RuleType.GetEnumLabel();
 }

@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 
@@ -17,4 +18,7 @@ public class BandShiftModelProfileDataView : BandShiftModelProfile2
     }
 
     public static Dictionary<long, string> PlanningUnitLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdPlanningUnit))]
+    public string PlanningUnitLabel => PlanningUnitLabels.GetValueOrDefault(IdPlanningUnit, IdPlanningUnit.ToString());
 }

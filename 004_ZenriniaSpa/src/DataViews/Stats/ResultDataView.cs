@@ -1,6 +1,7 @@
 using Gallerio.Zenrinia.Data.Stats.Results;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Stats;
 
@@ -31,4 +32,10 @@ public class ResultDataView : ResultData
     public string EmployeeName { get; set; } = string.Empty;
 
     public long IdEmployeeCategory { get; set; }
+
+    [LabelFor(nameof(IdBaseVoice))]
+    public string BaseVoiceLabel => BaseVoicesLabels.GetValueOrDefault(IdBaseVoice, IdBaseVoice.ToString());
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory, IdEmployeeCategory.ToString());
 }

@@ -1,6 +1,7 @@
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Gallerio.Zenrinia.Data.Stats.WorkedDays;
 using Zenrinia.Commons.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Stats;
 
@@ -26,4 +27,7 @@ public class WorkedDaysEmployeeDataView : WorkedDaysEmployeeData
     public string EmployeeName { get; set; } = string.Empty;
 
     public long IdEmployeeCategory { get; set; }
+
+    [LabelFor(nameof(IdEmployeeCategory))]
+    public string EmployeeCategoryLabel => EmployeeCategoriesLabels.GetValueOrDefault(IdEmployeeCategory, IdEmployeeCategory.ToString());
 }

@@ -1,4 +1,6 @@
 using Gallerio.Zenrinia.DomainModel.Timetables;
+using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Timetables;
 
@@ -19,4 +21,16 @@ public class TimeProfileDataView : TimeProfile2
     public static Dictionary<long, string> CustomComputationProfileLabels { get; set; } = new();
 
     public static Dictionary<long, string> TimetableLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdCustomComputationProfile))]
+    public string CustomComputationProfileLabel => CustomComputationProfileLabels.GetValueOrDefault(IdCustomComputationProfile ?? 0, IdCustomComputationProfile.ToString());
+
+    [LabelFor(nameof(IdWorkedHolidayTimetable))]
+    public string WorkedHolidayTimetableLabel => TimetableLabels.GetValueOrDefault(IdWorkedHolidayTimetable, IdWorkedHolidayTimetable.ToString());
+
+    [LabelFor(nameof(ProfileType))]
+    public string ProfileTypeLabel => ProfileType.GetEnumLabel();
+
+    [LabelFor(nameof(NightTimeDetectionMode))]
+    public string NightTimeDetectionModeLabel => NightTimeDetectionMode.GetEnumLabel();
 }

@@ -1,4 +1,5 @@
 using Gallerio.Zenrinia.DomainModel.Timetables;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.DataViews.Timetables;
 
@@ -17,4 +18,7 @@ public class TimetablesGroupDataView : TimetablesGroup2
     }
 
     public static Dictionary<long, string> CustomComputationProfileLabels { get; set; } = new();
+
+    [LabelFor(nameof(IdCustomComputationProfile))]
+    public string CustomComputationProfileLabel => CustomComputationProfileLabels.GetValueOrDefault(IdCustomComputationProfile ?? 0, IdCustomComputationProfile.ToString());
 }

@@ -70,7 +70,7 @@ public sealed class BaseVoicesComponent: ComponentBase, IDisposable
     // RunAsync returns the failure instead of throwing, so a null result means InitAsync
     // completed.
     if (await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
-      async () => await ViewModel.LoadDataFromStateAsync()) is null)
+      async () => await ViewModel.InitAsync()) is null)
       this._loadDataInGrid = true;
     }
 

@@ -82,7 +82,7 @@ public sealed class ClockingCausalsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataFromStateAsync();
+        await ViewModel.InitAsync();
         _loadDataInGrid = true;
     }
 

@@ -53,7 +53,7 @@ public sealed partial class ClockingTerminalsComponent: ComponentBase, IDisposab
         
     protected override async Task OnInitializedAsync()
     {
-        Exception? creationException = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        Exception? creationException = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
         
         // If the grid data could not be created, the grid is never set up or filled.
         if(creationException is null)

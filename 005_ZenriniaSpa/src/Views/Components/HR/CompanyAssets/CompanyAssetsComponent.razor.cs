@@ -52,7 +52,7 @@ public sealed class CompanyAssetsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+        await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
 
         _loadDataInGrid = true;
     }

@@ -42,7 +42,7 @@ public sealed partial class ExpenseCausalsComponent : ComponentBase, IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataFromStateAsync();
+        await ViewModel.InitAsync();
 
         _loadDataInGrid = true;
     }

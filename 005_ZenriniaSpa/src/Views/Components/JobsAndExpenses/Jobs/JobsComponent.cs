@@ -73,7 +73,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs
         {
             try
             {
-                await ViewModel.LoadDataFromStateAsync();
+                await ViewModel.InitAsync();
                 // Only reached when loading succeeds; on failure the grid is never set up.
                 _loadDataInGrid = true;
             }

@@ -61,7 +61,7 @@ public sealed partial class
 
     protected override async Task OnInitializedAsync()
     {
-        await ViewModel.LoadDataFromStateAsync();
+        await ViewModel.InitAsync();
 
         // Set after data has loaded; the render that follows pushes it into the grid.
         _loadDataInGrid = true;

@@ -57,9 +57,9 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 
     protected override async Task OnInitializedAsync()
     {
-      // LoadDataFromStateAsync is started here and its failures go through the application state facade
+      // InitAsync (the rows and their labels) is started here and its failures go through the application state facade
       // instead of breaking initialization.
-      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.LoadDataFromStateAsync);
+      await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, ViewModel.InitAsync);
     }
 
 

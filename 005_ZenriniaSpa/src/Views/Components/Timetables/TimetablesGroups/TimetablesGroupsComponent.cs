@@ -53,7 +53,7 @@ public sealed class TimetablesGroupsComponent : ComponentBase, IDisposable
     {
         await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
         {
-            await ViewModel.LoadDataFromStateAsync();
+            await ViewModel.InitAsync();
             _loadDataInGrid = true;
         });
     }
