@@ -493,6 +493,7 @@ namespace Zenrinia.Tests.Jobs
             // Assigned to Mario Rossi (1) and Luca Verdi (3): 16:00.
             await dialog.InvokeAsync(() => dialog.Instance.Show([1, 3]));
             dialog.WaitForElement("#assigned-totalizer-definition").Click();
+            dialog.WaitForAssertion(() => Assert.Contains(dialog.FindAll(".k-list-item"), o => o.TextContent.Contains("Holidays")));
             dialog.FindAll(".k-list-item").Single(o => o.TextContent.Contains("Holidays")).Click();
             TypeHoursAndSave("16");
             var screen = services.GetRequiredService<EmployeesTotalizersComponentViewModel>();
