@@ -76,7 +76,7 @@ namespace Zenrinia.Tests.Spa
                 var title = screen.WaitForElement(".k-window-title").TextContent.Trim();
                 // Closed unchanged, it goes without asking.
                 screen.FindAll(".k-window button").Last(o => o.TextContent.Trim() is var text && (text == AppStrings.Commons_Close || text == AppStrings.Commons_Cancel)).Click();
-                Assert.Empty(screen.FindAll(".k-window"));
+                screen.WaitForAssertion(() => Assert.Empty(screen.FindAll(".k-window")));
                 return title;
             }
 
