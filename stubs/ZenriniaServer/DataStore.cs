@@ -111,11 +111,17 @@ public sealed class DataStore
         return context;
     }
 
-    /// <summary>Copies of the stored DTOs of that type that match the request's id and period fields.</summary>
+    /// <summary>
+    /// Copies of the stored DTOs of that type that match the request's id and period fields; none for a request about
+    /// a record not saved yet (an id field 0 and none other set: GetUserAuthorizationsDenied of a new user).
+    /// </summary>
     public IReadOnlyList<IMessage> Query(MessageDescriptor type, IMessage? request)
     {
         var filters = FiltersFor(request, type);
         var context = ContextOf(request).Where(o => DtoField(type, o.Key) is null).ToList();
+        var ids = request?.Descriptor.Fields.InDeclarationOrder().Where(o => IsIdName(o.Name)).ToList() ?? [];
+        if (ids.Any(o => ReadNumber(request!, o) == 0) && ids.All(o => ReadNumber(request!, o) is null or 0 && !ReadNumbers(request!, o).Any()))
+            return [];
         lock (_lock)
             return Items(type).Where(o => Matches(o.Dto, filters) && InContext(o, context)).Select(o => Clone(o.Dto)).ToList();
     }

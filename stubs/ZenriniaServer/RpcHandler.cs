@@ -15,7 +15,7 @@ namespace ZenriniaServer;
 /// single one the first, else a new record carrying the request's id fields) and their lists of items kept whole
 /// (AuthorizationItem) with those kept under the request's id fields; <c>GetCurrentUser…</c> answers
 /// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c>, <c>Update…</c> and <c>Assign…</c> store what
-/// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> removes. Auth signs in, App
+/// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> and <c>Remove…</c> remove. Auth signs in, App
 /// encrypts, decrypts, tells the time and renews a password, the licence service refuses (every flag false).
 /// Anything else gets an empty response. Every unset single message field of an answer is an empty message. Every
 /// call but sign-in, password renewal (which checks the old password) and the session-restore decrypt needs a
@@ -110,7 +110,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         }
         else if (StorePrefixes.Any(o => method.Name.StartsWith(o, StringComparison.Ordinal)))
             AnswerStore(method, request, response);
-        else if (method.Name.StartsWith("Delete", StringComparison.Ordinal))
+        else if (method.Name.StartsWith("Delete", StringComparison.Ordinal) || method.Name.StartsWith("Remove", StringComparison.Ordinal))
             AnswerDelete(method, request);
     }
 
@@ -372,7 +372,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// id and period fields as their context. A single record is stored once per value of a request's id list that
     /// it leaves unset (idEmployees: one course per employee). A list whose records name a single record's type
     /// (idTimetable of TimetableDto) is that record's child list: stored under its id, in place of the list stored
-    /// before. A list sent with a fromDate and toDate replaces the records of its type stored for that period.
+    /// before, also when it comes empty. A list sent with a fromDate and toDate replaces the records of its type stored
+    /// for that period; one sent with the id of the record owning its items (idShiftModel) replaces that owner's.
     /// The client's temporary negative ids get new ids, also where another record of the request names them.
     /// A list of items with no key fields and no DTO name (AuthorizationItem) is kept whole under the request's id
     /// fields, in place of the list kept before. An "idXsToDelete" list removes those XDtos. A request carrying ids only (idEmployee, idClockingTerminals)
@@ -385,7 +386,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         var context = DataStore.ContextOf(request);
         var singles = new List<IMessage>();
         var lists = new List<IMessage>();
-        CarriedRecords(request, singles, lists);
+        var listTypes = new List<MessageDescriptor>();
+        CarriedRecords(request, singles, lists, listTypes);
         var newIds = new Dictionary<long, long>();
         var saved = new List<IMessage>();
 
@@ -406,14 +408,15 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         foreach (var copy in Assigned(request, single))
             parents.Add(Save(copy));
 
-        foreach (var group in lists.GroupBy(o => o.Descriptor.FullName))
+        foreach (var type in listTypes.DistinctBy(o => o.FullName))
         {
-            var type = group.First().Descriptor;
+            var group = lists.Where(o => o.Descriptor.FullName == type.FullName).ToList();
             var linked = parents.Select(o => (Parent: o, Link: Find(type, "id" + Entity(o.Descriptor))))
                 .Where(o => o.Link is { IsRepeated: false }).ToList();
             if (linked.Count == 0)
             {
                 RemovePeriod(request, type, context);
+                RemoveOwned(request, type, context, group);
                 foreach (var item in group)
                     Save(item);
                 continue;
@@ -422,7 +425,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             foreach (var (parent, link) in linked)
             {
                 var idParent = ReadId(parent, "id");
-                store.Remove(type, o => ReadNumber(o, link!) == idParent);
+                RemoveAllBut(type, linked.Count > 1 ? [] : group, o => ReadNumber(o, link!) == idParent);
                 foreach (var item in group)
                 {
                     var child = Clone(item);
@@ -462,7 +465,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// The records a message carries: stored DTO types (and DTOs kept by context) as singles or lists, looked for
     /// inside the other messages it holds.
     /// </summary>
-    private static void CarriedRecords(IMessage message, List<IMessage> singles, List<IMessage> lists)
+    private static void CarriedRecords(IMessage message, List<IMessage> singles, List<IMessage> lists, List<MessageDescriptor> listTypes)
     {
         foreach (var field in MessageFieldsOf(message.Descriptor))
         {
@@ -473,8 +476,32 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 (field.IsRepeated ? lists : singles).AddRange(items);
             else
                 foreach (var holder in items)
-                    CarriedRecords(holder, singles, lists);
+                    CarriedRecords(holder, singles, lists, listTypes);
+            if (IsRecord(field.MessageType) && field.IsRepeated)
+                listTypes.Add(field.MessageType);
         }
+    }
+
+    /// <summary>
+    /// Before a list sent with the ids of the records owning its items (idShiftModel of ShiftModelItemDto, idEmployee)
+    /// is stored, where it has no period and no "idXsToDelete" list: removes those owners' other items of its type.
+    /// </summary>
+    private void RemoveOwned(IMessage request, MessageDescriptor type, IReadOnlyDictionary<string, long> context, List<IMessage> sent)
+    {
+        var owners = context.Where(o => IsIdName(o.Key) && Find(type, o.Key) is { IsRepeated: false }).ToList();
+        if (owners.Count > 0 && Find(request.Descriptor, "fromDate") is null
+            && !request.Descriptor.Fields.InDeclarationOrder().Any(o => o.Name.EndsWith(ToDelete, StringComparison.Ordinal)))
+            RemoveAllBut(type, sent, o => owners.All(owner => ReadId(o, owner.Key) == owner.Value));
+    }
+
+    /// <summary>
+    /// Removes the stored records of that type that the predicate picks but those sent again (by their id), which keep
+    /// their ids when stored, as a list sent in their place; new records then get ids above theirs.
+    /// </summary>
+    private void RemoveAllBut(MessageDescriptor type, IEnumerable<IMessage> sent, Func<IMessage, bool> picked)
+    {
+        var ids = sent.Select(o => ReadId(o, "id")).Where(o => o > 0).ToHashSet();
+        store.Remove(type, o => picked(o) && !ids.Contains(ReadId(o, "id")));
     }
 
     /// <summary>The record once per value of a request's id list "idXs" whose "idX" it leaves unset, else itself.</summary>
@@ -565,8 +592,9 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
 
     /// <summary>
     /// Removes the request's DTOs, else the DTOs named by the method (DeleteX: XDto), else those that the service's
-    /// queries list where they list one type (DeleteUserTask: the tasks of GetCompanyUserTasks), matching its id
-    /// fields.
+    /// queries list where they list one type (DeleteUserTask: the tasks of GetCompanyUserTasks), else the service's
+    /// own (DocumentAssignedGrpcService: DocumentAssignedDto), matching its id fields, or those with the ids of its
+    /// one id list that names none of their fields (idAssignments); with the child lists kept under them.
     /// </summary>
     private void AnswerDelete(ServiceMethod method, IMessage? request)
     {
@@ -574,7 +602,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             return;
         var dtos = DtosIn(request).ToList();
         foreach (var dto in dtos)
-            store.Remove(dto);
+            if (store.Remove(dto) > 0)
+                RemoveChildren(dto.Descriptor, [ReadId(dto, "id")]);
         if (dtos.Count > 0)
             return;
 
@@ -588,9 +617,57 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             if (listed.Count == 1)
                 types = listed;
         }
+        if (types.Count == 0 && catalogue.Messages.TryGetValue(method.ServiceName.Split('.')[^1].Replace("GrpcService", "Dto"), out var served))
+            types = [served];
 
         foreach (var type in types)
-            store.Remove(type, request);
+        {
+            var byIds = request.Descriptor.Fields.InDeclarationOrder().Where(o => o.IsRepeated && IsIdName(o.Name)
+                && DataStore.DtoField(type, DataStore.Singular(o.Name)) is null).Select(o => ReadNumbers(request, o).ToHashSet()).ToList();
+            if (byIds is [var ids] && DataStore.IdField(type) is not null)
+            {
+                if (store.Remove(type, o => ids.Contains(ReadId(o, "id"))) > 0)
+                    RemoveChildren(type, ids);
+            }
+            else
+            {
+                var matched = store.Query(type, request).Select(o => ReadId(o, "id")).ToHashSet();
+                if (store.Remove(type, request) > 0)
+                    RemoveChildren(type, matched);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Removes the child lists kept under the records of that type with those ids, and theirs: the lists that saves
+    /// carry beside such a record and whose records name it (MealReservationItemDto by idMealReservation).
+    /// </summary>
+    private void RemoveChildren(MessageDescriptor type, HashSet<long> ids)
+    {
+        foreach (var method in catalogue.Methods.Where(o => StorePrefixes.Any(prefix => o.Name.StartsWith(prefix, StringComparison.Ordinal))))
+        {
+            var (singles, lists) = (new List<MessageDescriptor>(), new List<MessageDescriptor>());
+            CarriedTypes(method.Input, singles, lists, 3);
+            if (singles.Any(o => o.FullName == type.FullName))
+                foreach (var child in lists.Where(o => o.FullName != type.FullName))
+                    if (Find(child, "id" + Entity(type)) is { IsRepeated: false } link)
+                    {
+                        bool Owned(IMessage o) => ReadNumber(o, link) is long id && ids.Contains(id);
+                        var removed = store.Query(child, null).Where(Owned).Select(o => ReadId(o, "id")).ToHashSet();
+                        if (store.Remove(child, Owned) > 0)
+                            RemoveChildren(child, removed);
+                    }
+        }
+    }
+
+    /// <summary>The record types a message carries, singles and lists, as <see cref="CarriedRecords"/> finds them.</summary>
+    private static void CarriedTypes(MessageDescriptor message, List<MessageDescriptor> singles, List<MessageDescriptor> lists, int depth)
+    {
+        foreach (var field in MessageFieldsOf(message))
+            if (IsRecord(field.MessageType))
+                (field.IsRepeated ? lists : singles).Add(field.MessageType);
+            else if (depth > 0)
+                CarriedTypes(field.MessageType, singles, lists, depth - 1);
     }
 
     /// <summary>

@@ -48,6 +48,8 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal([1L], (await assignments.GetForUserAsync(idUser)).Select(o => o.IdCompany));
             Assert.Equal([(12, 3)], (await authorizations.GetUserAuthorizationsAsync(idUser)).Select(o => (o.ObjectId, o.AuthorizationId)));
+            // The new-user dialog asks for user 0's.
+            Assert.Empty(await authorizations.GetUserAuthorizationsAsync(0));
         }
 
         [Fact]

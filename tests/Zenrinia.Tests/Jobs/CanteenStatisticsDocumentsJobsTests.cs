@@ -88,10 +88,17 @@ namespace Zenrinia.Tests.Jobs
             await screen.InitAsync();
             (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
             await screen.PerformSearchAsync(1, [1, 2]);
+            var (stored, items) = (await rpc.GetMealReservationAsync(saved.Id), await rpc.GetMealReservationItemsAsync(saved.Id));
+            var listed = screen.DataItems.Where(o => o.IdMealReservation == saved.Id).Select(o => o.IdMealVoice).ToArray();
+            // The dialog's "Delete all", then the search again.
+            await rpc.DeleteMealReservationsAsync([saved.Id]);
+            await screen.PerformSearchAsync(1, [1, 2]);
 
             Assert.False(nameless);
-            Assert.Equal(("Visitor", (long?)null), ((await rpc.GetMealReservationAsync(saved.Id)).GuestName, (await rpc.GetMealReservationAsync(saved.Id)).IdEmployee));
-            Assert.Equal([voice.Id], (await rpc.GetMealReservationItemsAsync(saved.Id)).Select(o => o.IdMealVoice));
+            Assert.Equal(("Visitor", (long?)null), (stored.GuestName, stored.IdEmployee));
+            Assert.Equal([voice.Id], items.Select(o => o.IdMealVoice));
+            Assert.Equal([voice.Id], listed);
+            Assert.DoesNotContain(screen.DataItems, o => o.IdMealReservation == saved.Id);
             var search = sent.Last<SearchMealReservationsItemsRequest>();
             Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (search.IdCompany, search.FromDate.ToDateTime(), search.ToDate.ToDateTime()));
             Assert.Equal([1, 2], search.IdEmployees);
@@ -242,6 +249,13 @@ namespace Zenrinia.Tests.Jobs
             await screen.PerformSearchAsync();
             await screen.AssignDocumentsAsync([11, 12], [1, 2], false);
             await screen.SetDocumentsMetadataAsync([11, 12], 2026, 4, category.Id, false);
+            // Remove: a stored document's assignment (the back end's) removed, then the search again.
+            var document = (Zenrinia.Grpc.Model.Docs.DocumentDto)server.Store.Store(new Zenrinia.Grpc.Model.Docs.DocumentDto { IdCompany = 1, Year = 2026, Month = 3 });
+            var assigned = (Zenrinia.Grpc.Model.Docs.DocumentAssignedDto)server.Store.Store(new Zenrinia.Grpc.Model.Docs.DocumentAssignedDto { IdDocument = document.Id, IdEmployee = 2 });
+            await screen.PerformSearchAsync();
+            var assignments = screen.GetItemById(document.Id).GetAssignments().Select(o => o.Id).ToArray();
+            await screen.RemoveDocumentsAssignmentsAsync([assigned.Id]);
+            await screen.PerformSearchAsync();
 
             Assert.Contains(screen.SearchFormModel.DocumentCategories, o => o.Value == category.Id && o.Label == "Payslips");
             var search = sent.Last<SearchDocumentsRequest>();
@@ -252,6 +266,8 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(([1, 2], false), (assign.IdEmployeesAssignees, assign.AssignToCompany));
             var metadata = sent.Last<SetDocumentsMetadataRequest>();
             Assert.Equal(((int?)2026, (int?)4, (long?)category.Id, false), (metadata.Year, metadata.Month, metadata.IdDocumentCategory, metadata.RemoveDocumentCategory));
+            Assert.Equal([assigned.Id], assignments);
+            Assert.Empty(screen.GetItemById(document.Id).GetAssignments());
         }
     }
 }

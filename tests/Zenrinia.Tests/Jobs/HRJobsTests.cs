@@ -369,13 +369,18 @@ namespace Zenrinia.Tests.Jobs
             var protectionDeviceRpc = services.GetRequiredService<IProtectionDeviceRpc>();
 
             await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = risk.Id }]);
+            var kept = (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk).ToArray();
+            // "Set from employee task" in Replace mode: the task's risks, as new rows, in place of the employee's.
+            var noise = await services.GetRequiredService<WorkRisksSharedStateService>().SaveEntityAsync(new WorkRisk2 { IdDomain = 1, IdCompaniesGroup = 1, Name = "Noise" });
+            await workRiskRpc.SaveEmployeeWorkRisksAsync(1, [new EmployeeWorkRisk2 { IdDomain = 1, IdEmployee = 1, IdWorkRisk = noise.Id }]);
             await protectionDeviceRpc.SaveEmployeeProtectionDevicesAsync(1,
                 [new EmployeeProtectionDevice2 { IdDomain = 1, IdEmployee = 1, IdProtectionDevice = device.Id, Delivered = new DateTime(2026, 11, 4) }]);
             var (reports, sent) = Reports(services);
             await reports.PrintProtectionDevicesDeliveryReportAsync(1, [1, 2], new DateTime(2026, 11, 1), null);
             var request = sent.Last<PrintProtectionDevicesDeliveryReportRequest>();
 
-            Assert.Equal([risk.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
+            Assert.Equal([risk.Id], kept);
+            Assert.Equal([noise.Id], (await workRiskRpc.GetEmployeeWorkRisksAsync(1)).Select(o => o.IdWorkRisk));
             Assert.Equal([new DateTime(2026, 11, 4)], (await protectionDeviceRpc.GetEmployeeProtectionDevicesAsync(1)).Select(o => o.Delivered));
             Assert.Empty(await workRiskRpc.GetEmployeeWorkRisksAsync(2));
             Assert.Equal([1L, 2L], request.IdEmployees);

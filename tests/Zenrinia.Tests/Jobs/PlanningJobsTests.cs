@@ -149,11 +149,23 @@ namespace Zenrinia.Tests.Jobs
             await reopened.InitAsync();
             reopened.IdSelectedPlanningUnit = unit.Id;
             await reopened.UpdateShiftModelsListAsync();
+            // A cell of "Early" given times and saved, then cleared and saved.
+            var cell = screen.CascadeData.GetOrCreateShiftModelItem(1, 1, 1);
+            (cell.FromTime, cell.ToTime) = (new DateTime(2026, 1, 5, 8, 0, 0), new DateTime(2026, 1, 5, 12, 0, 0));
+            await screen.SaveShiftModelItemsAsync();
+            await screen.LoadShiftModelItemsAsync();
+            var cells = screen.CascadeData.ShiftModelItems.Count();
+            cell = screen.CascadeData.GetOrCreateShiftModelItem(1, 1, 1);
+            (cell.FromTime, cell.ToTime) = (cell.FromTime.Date, cell.ToTime.Date);
+            await screen.SaveShiftModelItemsAsync();
+            await screen.LoadShiftModelItemsAsync();
 
             Assert.Equal(["Evening", "Morning"], listed);
             Assert.Equal(["Early"], screen.SelectedUnitShiftModels.Select(o => o.Label));
             Assert.Equal(["Early"], reopened.SelectedUnitShiftModels.Select(o => o.Label));
             Assert.True(refused);
+            Assert.Equal(1, cells);
+            Assert.Empty(screen.CascadeData.ShiftModelItems);
         }
 
         [Fact]

@@ -128,10 +128,17 @@ namespace Zenrinia.Tests.Jobs
             data.PrepareForSave();
             var saved = await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(dialog.Timetable, data);
             var reopened = await screen.GetTimetableDataAsync(saved.Id);
+            // Edited: a pause added before the kept one, the rounding interval deleted.
+            var edited = await screen.GetTimetableDataAsync(saved.Id);
+            (edited.TimePauses, edited.DayRoundingIntervals) = ([new TimePause2 { Description = "Coffee" }, ..edited.TimePauses], []);
+            await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(saved, edited);
+            edited = await screen.GetTimetableDataAsync(saved.Id);
 
             Assert.Equal([1], reopened.DayIntervals.Select(o => o.PriorityForTotalTime));
             Assert.Equal([(15, 5)], reopened.DayRoundingIntervals.Select(o => (o.RoundingInterval, o.Tolerance)));
             Assert.Equal([("Lunch", 30, 60)], reopened.TimePauses.Select(o => (o.Description, o.MinTime, o.MaxTime)));
+            Assert.Equal(["Coffee", "Lunch"], edited.TimePauses.Select(o => o.Description).Order());
+            Assert.Empty(edited.DayRoundingIntervals);
         }
 
         [Fact]
