@@ -90,6 +90,7 @@ namespace Zenrinia.Tests.Jobs
             await screen.PerformSearchAsync(1, [1, 2]);
             var (stored, items) = (await rpc.GetMealReservationAsync(saved.Id), await rpc.GetMealReservationItemsAsync(saved.Id));
             var listed = screen.DataItems.Where(o => o.IdMealReservation == saved.Id).Select(o => o.IdMealVoice).ToArray();
+            var cells = ActivitiesJobsTests.GridCells(new MealReservationItemInfosTableDescriptor(), Assert.Single(screen.DataItems));
             // The dialog's "Delete all", then the search again.
             await rpc.DeleteMealReservationsAsync([saved.Id]);
             await screen.PerformSearchAsync(1, [1, 2]);
@@ -102,7 +103,7 @@ namespace Zenrinia.Tests.Jobs
             var search = sent.Last<SearchMealReservationsItemsRequest>();
             Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (search.IdCompany, search.FromDate.ToDateTime(), search.ToDate.ToDateTime()));
             Assert.Equal([1, 2], search.IdEmployees);
-            Assert.Contains("Soup", ActivitiesJobsTests.GridCells(new MealReservationItemInfosTableDescriptor(), Assert.Single(screen.DataItems)));
+            Assert.Contains("Soup", cells);
         }
 
         // A statistics screen's view model over the app's Stats client, its requests kept as sent.
