@@ -11,6 +11,7 @@ using Gallerio.Zenrinia.DomainModel.Jobs;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Grpc.Model.HR;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Resources;
@@ -52,7 +53,8 @@ namespace Zenrinia.Tests.Spa
         }
 
         // Edit on a selected row opens that record (its id in the title), Copy a new one (of a batch with two payments), on
-        // both list screens; each closes unchanged.
+        // both list screens; each closes unchanged. In the batch's copy (every payment's id 0) the second payment's amount
+        // changed and the first deleted, saved, keep that payment alone with its new amount.
         [Fact]
         public async Task Payment_batches_and_job_types_Edit_opens_the_record_and_Copy_a_new_one()
         {
@@ -64,7 +66,7 @@ namespace Zenrinia.Tests.Spa
             var jobType = await services.GetRequiredService<JobTypesSharedStateService>().SaveEntityAsync(new JobType2 { IdCompany = 1, Name = "Repair" });
             await using var browser = Browser(services);
 
-            string Open<TScreen, TRow>(long id, string command) where TScreen : class, IComponent
+            string Open<TScreen, TRow>(long id, string command, Action<IRenderedComponent<TScreen>> change = null) where TScreen : class, IComponent
             {
                 browser.JSInterop.Setup<long[]>("getSelectedIds").SetResult([id]);
                 var screen = browser.Render<TScreen>();
@@ -74,14 +76,24 @@ namespace Zenrinia.Tests.Spa
                 grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
                 screen.Find($"button[title='{command}']").Click();
                 var title = screen.WaitForElement(".k-window-title").TextContent.Trim();
-                // Closed unchanged, it goes without asking.
+                change?.Invoke(screen);
+                // Closed unchanged (or saved), it goes without asking.
                 screen.FindAll(".k-window button").Last(o => o.TextContent.Trim() is var text && (text == AppStrings.Commons_Close || text == AppStrings.Commons_Cancel)).Click();
                 screen.WaitForAssertion(() => Assert.Empty(screen.FindAll(".k-window")));
                 return title;
             }
 
             Assert.Contains($"[ID {batch.Id}]", Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Edit));
-            Assert.Equal(MainStrings.PaymentBatchEditDialog_TitleNew, Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Duplicate));
+            Assert.Equal(MainStrings.PaymentBatchEditDialog_TitleNew, Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Duplicate, screen =>
+            {
+                screen.FindAll(".k-tabstrip-items .k-item")[1].Click();
+                screen.FindAll(".k-window tr.k-master-row")[1].Children[2].Click();
+                screen.Find(".k-window .k-grid-edit-cell").Change("90");
+                screen.FindAll(".k-window .k-grid-delete")[0].Click();
+                screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
+                screen.WaitForAssertion(() => Assert.Equal([(2L, 90m)], server.Store.Query(PaymentBatchItemDto.Descriptor, null).Cast<PaymentBatchItemDto>()
+                    .Where(o => o.IdPaymentBatch > batch.Id).Select(o => (o.IdEmployee, (decimal)o.Amount))));
+            }));
             Assert.Contains($"[ID {jobType.Id}]", Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Edit));
             Assert.Equal(MainStrings.JobTypeEditDialog_TitleNew, Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Duplicate));
         }

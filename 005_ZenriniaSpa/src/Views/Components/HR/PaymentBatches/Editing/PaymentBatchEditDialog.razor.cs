@@ -76,9 +76,9 @@ public class PaymentBatchEditDialog : ComponentBase
 	private void HandleGridUpdateItem(GridCommandEventArgs args)
 	{
 		var item = (PaymentItemData) args.Item;
-		// Single requires exactly one row with this id. The edited values are copied onto the row
-		// held in GridData, because the grid passes in a separate item instance.
-		var itemToUpdate = Model.GridData.Where(o => o.IdPaymentBatchItem == item.IdPaymentBatchItem).Single();
+		// The row is found by its own source item (in a copy every id is zero). The edited values are
+		// copied onto the row held in GridData, because the grid passes in a separate item instance.
+		var itemToUpdate = Model.GridData.Where(o => o.SourceItem == item.SourceItem).Single();
 		UtilReflection.ShallowCopy(item, itemToUpdate);
 	}
 		
@@ -86,8 +86,8 @@ public class PaymentBatchEditDialog : ComponentBase
 	{
 		var itemDeleted = (PaymentItemData) args.Item;
 		// The list is replaced rather than changed in place, so the grid sees a new Data reference
-		// and re-renders. The id is recorded so the save can remove the item from the source list.
-		var newItems    = Model.GridData.Where(o => o.IdPaymentBatchItem != itemDeleted.IdPaymentBatchItem).ToList();
+		// and re-renders. The id is recorded so the save asks the server to delete the item.
+		var newItems    = Model.GridData.Where(o => o.SourceItem != itemDeleted.SourceItem).ToList();
 		Model.GridData = newItems;
 		Model.IdPaymentBatchItemsDeleted.Add(itemDeleted.IdPaymentBatchItem);        
 	}
@@ -155,16 +155,8 @@ public class PaymentBatchEditDialog : ComponentBase
 	private async Task SaveChangesAsync()
 	{
 		// Deleted rows are removed from the source list before grid edits are committed, so that
-		// removed items are not written back. Ids with no matching item are skipped, which covers
-		// rows deleted twice or copies whose ids are zero.
-		foreach (var idToDelete in Model.IdPaymentBatchItemsDeleted)
-		{
-			var itemToDelete = Model.PaymentBatchItems.SingleOrDefault(o => o.Id == idToDelete);
-			if (itemToDelete != null)
-			{
-				Model.PaymentBatchItems.Remove(itemToDelete);
-			}
-		}
+		// removed items are not written back: every item no grid row holds (in a copy every id is zero).
+		Model.PaymentBatchItems.RemoveAll(o => Model.GridData.All(gridItem => gridItem.SourceItem != o));
 			
 		foreach (var gridItem in Model.GridData)
 		{

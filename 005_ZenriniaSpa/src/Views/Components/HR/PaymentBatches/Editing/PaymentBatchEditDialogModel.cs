@@ -23,8 +23,9 @@ public class PaymentBatchEditDialogModel
         PaymentBatch = paymentBatch;
         PaymentBatchItems = paymentBatchItems.ToList();
 
-        // GridData is built in the same order as the items, one row per item.
-        foreach (var item in paymentBatchItems)
+        // GridData is built in the same order as the items, one row per item of the list (whose
+        // items the rows' SourceItem are, not new ones from enumerating the sequence again).
+        foreach (var item in PaymentBatchItems)
         {
             // Single throws when no employee or more than one employee matches the item's
             // IdEmployee, so every batch item needs exactly one employee in the list.
