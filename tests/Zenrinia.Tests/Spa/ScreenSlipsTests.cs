@@ -8,6 +8,7 @@ using FluentValidation;
 using Gallerio.Zenrinia.Metadata;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.DomainModel.Jobs;
+using Gallerio.Zenrinia.DomainModel.Planning;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -19,12 +20,14 @@ using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.JsInterop;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.State.JobsAndExpenses;
+using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
+using Zenrinia.Spa.Views.Components.Planning.Controls;
 using Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannings.PlannedShiftsGeneration;
 using Zenrinia.Tests.Jobs;
 
@@ -96,6 +99,20 @@ namespace Zenrinia.Tests.Spa
             }));
             Assert.Contains($"[ID {jobType.Id}]", Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Edit));
             Assert.Equal(MainStrings.JobTypeEditDialog_TitleNew, Open<JobTypesComponent, JobTypeDataView>(jobType.Id, AppStrings.Commons_Duplicate));
+        }
+
+        // The planning unit picker (planning board, per-band shift planning) shows the unit's name, indented by its level, not
+        // the markup that indents it.
+        [Fact]
+        public async Task Planning_unit_picker_shows_the_unit_name_not_markup()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await services.GetRequiredService<PlanningUnitsSharedStateService>().SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "RC", Name = "Reception" });
+            await using var browser = Browser(services);
+            var picker = browser.Render<PlanningUnitsDropDownList>();
+
+            Assert.Equal("Reception", picker.WaitForElement("button.k-input-inner span[style]").TextContent);
         }
 
         // The end month and year chosen in the absence plan's export dialog stay chosen and reach the export. (The plan's
