@@ -96,7 +96,8 @@ namespace Zenrinia.Tests.Jobs
             var services = await server.SignInAsAdminAsync(scope);
             var units = services.GetRequiredService<PlanningUnitsSharedStateService>();
             var employees = services.GetRequiredService<EmployeesSharedStateService>();
-            var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, Code = "P3", Name = "Warehouse" };
+            // As the tree's New branch on the company node makes a top-level unit: parent id 0.
+            var parent = new PlanningUnit2 { IdDomain = 1, IdCompany = 1, IdParent = 0, Code = "P3", Name = "Warehouse" };
             Assert.True(await ListScreenJob.IsValidAsync(services, new PlanningUnitEditDialogModel(parent, [])));
             parent = await units.SaveEntityAsync(parent);
             var child = await units.SaveEntityAsync(new PlanningUnit2 { IdDomain = 1, IdCompany = 1, IdParent = parent.Id, Code = "P3A", Name = "Loading bay" });

@@ -66,10 +66,10 @@ namespace Zenrinia.Spa.Util.DomainModel.Planning
         /// <param name="entities">Collection of planning unit entities.</param>
         private static List<PlanningUnit2> CreatePlanningUnitsSequence(IEnumerable<PlanningUnit2> entities)
         {
-            // Roots are units with a null IdParent. A unit whose parent is missing from entities
-            // is never reached, so it is left out of the result.
+            // Roots are units with no positive IdParent (the tree saves a top-level unit with 0). A
+            // unit whose parent is missing from entities is never reached, so it is left out of the result.
             List<PlanningUnit2> treeEntities = entities
-                .Where(o => o.IdParent == null)
+                .Where(o => !(o.IdParent > 0))
                 .OrderBy(o => o.Name)
                 .ToList();
             Queue<PlanningUnit2> eq = new(treeEntities);
