@@ -134,6 +134,16 @@ namespace Zenrinia.Tests.Jobs
             await ListScreenJob.RunAsync<TmcAccessAuthGroupsComponentViewModel, TmcAccessAuthGroupsSharedStateService, TmcAccessAuthGroupDataView, TmcAccessAuthGroup>(
                 await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Name = text,
                 o => o.Name, o => new TmcAccessAuthGroupEditDialogModel(o));
+
+            // The grid is sent its rows when the screen's data first changes: the terminal's name shows by then.
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var terminal = await services.GetRequiredService<ClockingTerminalsSharedStateService>().SaveEntityAsync(new ClockingTerminal2 { IdCompany = 1, Code = "GAT", Name = "Gate" });
+            await services.GetRequiredService<TmcAccessAuthGroupsSharedStateService>().SaveEntityAsync(new TmcAccessAuthGroup { IdCompany = 1, Name = "Gate group", IdClockingTerminal = terminal.Id });
+            var screen = services.GetRequiredService<TmcAccessAuthGroupsComponentViewModel>();
+            string[] shown = null;
+            screen.DataChanged += () => { shown ??= screen.Data.DataItems.Where(o => o.Name == "Gate group").Select(o => o.ClockingTerminalLabel).ToArray(); return Task.CompletedTask; };
+            await screen.InitAsync();
+            Assert.Equal(["Gate"], shown);
         }
 
         // The profile dialog keeps the groups chosen in its slots; Edit reads them from the listed row.

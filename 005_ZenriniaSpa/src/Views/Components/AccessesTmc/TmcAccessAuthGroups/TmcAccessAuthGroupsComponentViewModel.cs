@@ -43,11 +43,10 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups
         /// <inheritdoc />
         protected override async Task OnInitAsync()
         {
-            // The base load runs first, then the terminal labels, so the first grid data can exist
-            // before labels are filled in.
-            await base.OnInitAsync();
-
+            // The terminal labels load first, so the grid data the base load sends shows them.
             await LoadClockingTerminalsAsync();
+
+            await base.OnInitAsync();
             // Later changes to clocking terminals rebuild the label map through the same loader.
             _clockingTerminalsSharedState.Subscribe(HandleClockingTerminalsStateChanged);
         }
