@@ -139,6 +139,16 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([("Lunch", 30, 60)], reopened.TimePauses.Select(o => (o.Description, o.MinTime, o.MaxTime)));
             Assert.Equal(["Coffee", "Lunch"], edited.TimePauses.Select(o => o.Description).Order());
             Assert.Empty(edited.DayRoundingIntervals);
+
+            // The grid is sent its rows when the screen's data first changes: the overtime voice's name shows by then.
+            services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var voice = await services.GetRequiredService<BaseVoicesSharedStateService>().SaveEntityAsync(new BaseVoice2 { IdCompaniesGroup = 1, Code = "OVT", Description = "Overtime" });
+            await services.GetRequiredService<TimetablesSharedStateService>().SaveEntityAsync(new Timetable2 { IdCompaniesGroup = 1, Code = "N", Name = "Night", IdOvertimeVoice = voice.Id }, new TimetableData());
+            screen = services.GetRequiredService<TimetablesComponentViewModel>();
+            string[] shown = null;
+            screen.DataChanged += () => { shown ??= screen.Data.DataItems.Where(o => o.Name == "Night").Select(o => o.OvertimeVoiceLabel).ToArray(); return Task.CompletedTask; };
+            await screen.InitAsync();
+            Assert.Equal(["OVT - Overtime"], shown);
         }
 
         [Fact]

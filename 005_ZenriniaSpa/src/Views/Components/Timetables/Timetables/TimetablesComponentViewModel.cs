@@ -44,8 +44,6 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 
     protected override async Task OnInitAsync()
     {
-      await base.OnInitAsync();
-
       await LoadCustomComputationProfilesAsync();
 
       // Subscribing after the first load so the labels exist before any change notification
@@ -54,6 +52,9 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables
 
       await LoadBaseVoicesAsync();
       _baseVoicesState.Subscribe(HandleBaseVoicesStateChanged);
+
+      // Last, so the grid data the base load sends shows the labels.
+      await base.OnInitAsync();
     }
 
     /// <summary>
