@@ -85,6 +85,10 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             case "GetZenriniaTime":
                 WriteTime(response, DateTime.UtcNow);
                 return;
+            case "GetTaskState":
+                // The stand-in runs no task: a task asked about has completed (having computed nothing).
+                Write(response, "state", 3);
+                return;
             case "RenewUserPassword":
                 var renewed = tokens.RenewPassword(Text(request, "username"), Text(request, "oldPassword"),
                     Text(request, "newPassword"));

@@ -108,8 +108,8 @@ namespace Zenrinia.Spa.Views.Components.Dialogs
 
         // Id of the task.
         private long _idTask;
-        // Timer.
-        private readonly TimerHelper _timer = new TimerHelper(TimeSpan.FromMilliseconds(250), repeat: false, startTimerImmediately: true);
+        // Timer: ticks while the dialog is shown (Show starts it, a final state stops it).
+        private readonly TimerHelper _timer = new TimerHelper(TimeSpan.FromMilliseconds(250), repeat: true, startTimerImmediately: false);
         // Description of the currently running task.
         private string TaskDescription { get; set; } = string.Empty;
 
