@@ -32,6 +32,7 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.ViewModels;
+using Zenrinia.Spa.Metadata.HR;
 using Zenrinia.Spa.ViewModels.HR;
 using Zenrinia.Spa.Views.Components.HR.CompanyAssets;
 using Zenrinia.Spa.Views.Components.HR.Courses;
@@ -298,12 +299,14 @@ namespace Zenrinia.Tests.Jobs
                 Sessions = [new EmployeeCourseSession2 { Id = -1, Minutes = 210, SessionDate = new DateTime(2026, 11, 2) }],
             };
             var sessionsSent = assign.Sessions.Select(o => { o.Id = 0; return o; }).ToArray();
+            assign.CourseModel.CompletionDate = new DateTime(2026, 11, 2);
 
             var created = await services.GetRequiredService<IEmployeeCourseRpc>().AssignEmployeeCourseAsync(assign.IdEmployees, assign.CourseModel, sessionsSent, null);
             var dialog = services.GetRequiredService<EmployeeCoursesDialogViewModel>();
             dialog.Employee = await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(2);
             await dialog.InitAsync();
             var forEdit = dialog.GetItemForEdit(Assert.Single(dialog.Data.DataItems).Id);
+            var cells = ActivitiesJobsTests.GridCells(new EmployeeCourseDataViewDescriptor(), Assert.Single(dialog.Data.DataItems));
             var sessions = (await dialog.GetEmployeeCourseSessionsAsync(forEdit.Id)).Append(new EmployeeCourseSession2 { Minutes = 60, SessionDate = new DateTime(2026, 11, 9) });
             await services.GetRequiredService<EmployeeCoursesSharedStateService>().SaveEntityAsync(forEdit, sessions.ToArray());
             var keptSessions = await dialog.GetEmployeeCourseSessionsAsync(forEdit.Id);
@@ -311,6 +314,7 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal([1L, 2L], created.Select(o => o.IdEmployee).Order());
             Assert.Equal("Forklift", forEdit.Name);
+            Assert.Contains("2026-11-02T00:00:00", cells);
             Assert.Equal([60, 210], keptSessions.Select(o => o.Minutes).Order());
             Assert.Empty(await services.GetRequiredService<IEmployeeCourseRpc>().GetEmployeeCoursesAsync(2, false));
             Assert.Single(await services.GetRequiredService<IEmployeeCourseRpc>().GetEmployeeCoursesAsync(1, false), o => o.Name == "Forklift");

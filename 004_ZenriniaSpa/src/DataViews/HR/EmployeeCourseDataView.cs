@@ -1,3 +1,4 @@
+using System;
 using Gallerio.Zenrinia.DomainModel.HR;
 
 namespace Zenrinia.Spa.DataViews.HR;
@@ -15,4 +16,6 @@ public class EmployeeCourseDataView : EmployeeCourse2
     {
         entity.CopyTo(this);
     }
+
+    public DateTime? CompletionDateValue => CompletionDate;
 }
