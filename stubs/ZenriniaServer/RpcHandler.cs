@@ -235,13 +235,21 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         var ids = stored.Select(o => ReadId(o, "id")).ToHashSet();
         foreach (var record in store.Query(source, request).Where(o => !ids.Contains(ReadId(o, "id"))))
         {
-            if (time is not null && ReadTime(record, time) is { } date && (date.Date < from?.Date || date.Date > to?.Date))
-                continue;
             var view = Create(type)!;
-            foreach (var field in source.Fields.InDeclarationOrder().Where(o => !o.IsRepeated))
-                if (type.FindFieldByName(field.Name) is { IsRepeated: false } same && same.FieldType == field.FieldType
-                    && (field.FieldType != FieldType.Message || same.MessageType.FullName == field.MessageType.FullName))
-                    same.Accessor.SetValue(view, field.Accessor.GetValue(record));
+            // Its own fields, then those it lacks from the records it names (a meal item's reservation: date, guest).
+            var named = source.Fields.InDeclarationOrder().Where(o => o.Name.StartsWith("id") && o.Name != "id" && !o.IsRepeated)
+                .Select(o => catalogue.Messages.TryGetValue(o.Name[2..] + "Dto", out var owner) && DataStore.IdField(owner) is not null
+                    ? store.Query(owner, null).FirstOrDefault(p => ReadId(p, "id") == ReadId(record, o.Name)) : null);
+            foreach (var given in named.OfType<IMessage>().Prepend(record))
+                foreach (var field in given.Descriptor.Fields.InDeclarationOrder().Where(o => !o.IsRepeated
+                             && (given == record || o.Name != "id" && source.FindFieldByName(o.Name) is null)))
+                    if (type.FindFieldByName(field.Name) is { IsRepeated: false } same && same.FieldType == field.FieldType
+                        && (field.FieldType != FieldType.Message || same.MessageType.FullName == field.MessageType.FullName))
+                        same.Accessor.SetValue(view, field.Accessor.GetValue(given));
+            var date = ReadTime(record, time) ?? ReadTime(view, type.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
+                    && o.MessageType.FullName == Timestamp.Descriptor.FullName));
+            if (date is { } day && (day.Date < from?.Date || day.Date > to?.Date))
+                continue;
             yield return view;
         }
     }

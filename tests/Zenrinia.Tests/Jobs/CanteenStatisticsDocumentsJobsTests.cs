@@ -89,7 +89,7 @@ namespace Zenrinia.Tests.Jobs
             (screen.SearchFormModel.FromDate, screen.SearchFormModel.ToDate) = (new DateTime(2026, 3, 1), new DateTime(2026, 3, 31));
             await screen.PerformSearchAsync(1, [1, 2]);
             var (stored, items) = (await rpc.GetMealReservationAsync(saved.Id), await rpc.GetMealReservationItemsAsync(saved.Id));
-            var listed = screen.DataItems.Where(o => o.IdMealReservation == saved.Id).Select(o => o.IdMealVoice).ToArray();
+            var listed = screen.DataItems.Where(o => o.IdMealReservation == saved.Id).Select(o => (o.IdMealVoice, o.IdMealCategory, o.GuestName, o.ReservationDate)).ToArray();
             var cells = ActivitiesJobsTests.GridCells(new MealReservationItemInfosTableDescriptor(), Assert.Single(screen.DataItems));
             // The dialog's "Delete all", then the search again.
             await rpc.DeleteMealReservationsAsync([saved.Id]);
@@ -98,7 +98,7 @@ namespace Zenrinia.Tests.Jobs
             Assert.False(nameless);
             Assert.Equal(("Visitor", (long?)null), (stored.GuestName, stored.IdEmployee));
             Assert.Equal([voice.Id], items.Select(o => o.IdMealVoice));
-            Assert.Equal([voice.Id], listed);
+            Assert.Equal([(voice.Id, category.Id, "Visitor", reservation.ReservationDate.Date)], listed);
             Assert.DoesNotContain(screen.DataItems, o => o.IdMealReservation == saved.Id);
             var search = sent.Last<SearchMealReservationsItemsRequest>();
             Assert.Equal((1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31)), (search.IdCompany, search.FromDate.ToDateTime(), search.ToDate.ToDateTime()));
