@@ -15,7 +15,8 @@ namespace ZenriniaServer;
 /// single one the first, else a new record carrying the request's id fields) and their lists of items kept whole
 /// (AuthorizationItem) with those kept under the request's id fields; <c>GetCurrentUser…</c> answers
 /// from the token's user; <c>Save…</c>, <c>Add…</c>, <c>Create…</c>, <c>Update…</c> and <c>Assign…</c> store what
-/// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> and <c>Remove…</c> remove. Auth signs in, App
+/// the request carries (see <see cref="AnswerStore"/>) and return it; <c>Delete…</c> and <c>Remove…</c> remove; a
+/// request that has a task run queues it for the user, done (see <see cref="QueueTask"/>). Auth signs in, App
 /// encrypts, decrypts, tells the time and renews a password, the licence service refuses (every flag false).
 /// Anything else gets an empty response. Every unset single message field of an answer is an empty message. Every
 /// call but sign-in, password renewal (which checks the old password) and the session-restore decrypt needs a
@@ -97,6 +98,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                 return;
         }
 
+        if (request is not null && session is not null)
+            QueueTask(method, request, session);
         if (request is not null && method.Name.EndsWith("UploadData", StringComparison.Ordinal))
             AnswerUploadData(request, response, context.GetHttpContext().Request);
         else if (request is not null && method.Name.StartsWith("Confirm", StringComparison.Ordinal)
@@ -116,6 +119,32 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             AnswerStore(method, request, response);
         else if (method.Name.StartsWith("Delete", StringComparison.Ordinal) || method.Name.StartsWith("Remove", StringComparison.Ordinal))
             AnswerDelete(method, request);
+    }
+
+    /// <summary>
+    /// A request that has the back end run a task (<c>CreateTask…</c>, or one with a true "createAs…Task" flag: a print
+    /// queued as a printing task) queues a TaskUserInfoDto under the request's idCompany and the token's user (as
+    /// GetCompanyUserTasks' idOwnerUser), described by the method's name (CreateTaskComputeDays: "Compute days"), with
+    /// a ticket, typed computation (<c>CreateTask…</c>) or export (<c>…Export…</c>), completed at once and empty: the
+    /// stand-in computes nothing.
+    /// </summary>
+    private void QueueTask(ServiceMethod method, IMessage request, Session session)
+    {
+        const string createTask = "CreateTask";
+        if (!method.Name.StartsWith(createTask, StringComparison.Ordinal) && !request.Descriptor.Fields.InDeclarationOrder().Any(o =>
+                o.Name.StartsWith("createAs", StringComparison.Ordinal) && o.Name.EndsWith("Task", StringComparison.Ordinal)
+                && ReadBool(request, o.Name))
+            || !catalogue.Messages.TryGetValue("TaskUserInfoDto", out var type))
+            return;
+        var task = Create(type)!;
+        var name = method.Name.StartsWith(createTask, StringComparison.Ordinal) ? method.Name[createTask.Length..] : method.Name;
+        Write(task, "description", string.Concat(name.Select((o, i) => i > 0 && char.IsUpper(o) ? " " + char.ToLower(o) : o.ToString())));
+        Write(task, "ticket", Guid.NewGuid().ToString("N"));
+        Write(task, "type", method.Name.StartsWith(createTask, StringComparison.Ordinal) ? 2
+            : method.Name.Contains("Export", StringComparison.Ordinal) ? 1 : 0);
+        Write(task, "taskState", 3);
+        Write(task, "creationTime", DateTime.UtcNow);
+        store.Store(task, new Dictionary<string, long> { ["idCompany"] = ReadId(request, "idCompany"), ["idOwnerUser"] = session.IdUser });
     }
 
     private void AnswerQuery(IMessage? request, IMessage response)

@@ -332,7 +332,11 @@ namespace Zenrinia.Tests.Jobs
 
             await tasks.CreateTaskComputeDaysAsync(1, [2, 4], new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true);
             await tasks.CreateTaskRecalculationEmployeesAsync(1, [2]);
+            // As the processing queue (T11) opens: both tasks queued for the user.
+            var queue = services.GetRequiredService<TasksQueueComponentViewModel>();
+            await queue.InitAsync();
 
+            Assert.Superset(new HashSet<string> { "Compute days", "Recalculation employees" }, queue.DataItems.Select(o => o.Description).ToHashSet());
             var compute = Assert.IsType<CreateTaskComputeDaysRequest>(sent.Requests[0]);
             Assert.Equal(("2,4", new DateTime(2026, 3, 1), new DateTime(2026, 3, 10), true), (string.Join(",", compute.IdEmployees),
                 compute.FromDate.ToDateTime(), compute.ToDate.ToDateTime(), compute.ForceRecalculate));
