@@ -90,8 +90,9 @@ namespace Zenrinia.Tests.Spa
             Assert.Equal(MainStrings.PaymentBatchEditDialog_TitleNew, Open<PaymentBatchesComponent, PaymentBatchDataView>(batch.Id, AppStrings.Commons_Duplicate, screen =>
             {
                 screen.FindAll(".k-tabstrip-items .k-item")[1].Click();
+                screen.WaitForAssertion(() => Assert.Equal(2, screen.FindAll(".k-window tr.k-master-row").Count));
                 screen.FindAll(".k-window tr.k-master-row")[1].Children[2].Click();
-                screen.Find(".k-window .k-grid-edit-cell").Change("90");
+                screen.WaitForElement(".k-window .k-grid-edit-cell").Change("90");
                 screen.FindAll(".k-window .k-grid-delete")[0].Click();
                 screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Save).Click();
                 screen.WaitForAssertion(() => Assert.Equal([(2L, 90m)], server.Store.Query(PaymentBatchItemDto.Descriptor, null).Cast<PaymentBatchItemDto>()
