@@ -4,7 +4,6 @@
 using System.Text.Json;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
-using Google.Protobuf.WellKnownTypes;
 using static ZenriniaServer.MessageFields;
 
 namespace ZenriniaServer;
@@ -285,16 +284,10 @@ public sealed class DataStore
     /// Whether the DTO's first time field (a planned shift's start) falls in the days of the request's period
     /// (fromDate to toDate); true where the request has no such period or the DTO no such time.
     /// </summary>
-    private static bool InPeriod(IMessage dto, IMessage? request)
-    {
-        DateTime? TimeOf(IMessage message, FieldDescriptor? field) =>
-            field?.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime().Date : null;
-        var first = dto.Descriptor.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
-            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
-        return request is null || TimeOf(request, Find(request.Descriptor, "fromDate")) is not { } from
-            || TimeOf(request, Find(request.Descriptor, "toDate")) is not { } to || TimeOf(dto, first) is not { } date
-            || date >= from && date <= to;
-    }
+    private static bool InPeriod(IMessage dto, IMessage? request) =>
+        request is null || ReadTime(request, Find(request.Descriptor, "fromDate"))?.Date is not { } from
+        || ReadTime(request, Find(request.Descriptor, "toDate"))?.Date is not { } to
+        || ReadTime(dto, FirstTimeField(dto.Descriptor))?.Date is not { } date || date >= from && date <= to;
 
     /// <summary>A whole number (also a choice) as a long, a text as itself; null for other kinds or an unset wrapper.</summary>
     private static object? ValueOf(IMessage message, FieldDescriptor field) => field.FieldType switch

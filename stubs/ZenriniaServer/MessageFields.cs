@@ -61,6 +61,14 @@ public static class MessageFields
             ? (string)field.Accessor.GetValue(message)
             : null;
 
+    public static DateTime? ReadTime(IMessage message, FieldDescriptor? field) =>
+        field is not null && field.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime() : null;
+
+    /// <summary>The message's first single time field (a planned shift's start), if any.</summary>
+    public static FieldDescriptor? FirstTimeField(MessageDescriptor descriptor) =>
+        descriptor.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
+            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
+
     public static long ReadId(IMessage message, string name) =>
         Find(message.Descriptor, name) is { } field ? ReadNumber(message, field) ?? 0 : 0;
 

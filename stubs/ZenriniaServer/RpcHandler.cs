@@ -131,17 +131,17 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     private void QueueTask(ServiceMethod method, IMessage request, Session session)
     {
         const string createTask = "CreateTask";
-        if (!method.Name.StartsWith(createTask, StringComparison.Ordinal) && !request.Descriptor.Fields.InDeclarationOrder().Any(o =>
+        var created = method.Name.StartsWith(createTask, StringComparison.Ordinal);
+        if (!created && !request.Descriptor.Fields.InDeclarationOrder().Any(o =>
                 o.Name.StartsWith("createAs", StringComparison.Ordinal) && o.Name.EndsWith("Task", StringComparison.Ordinal)
                 && ReadBool(request, o.Name))
             || !catalogue.Messages.TryGetValue("TaskUserInfoDto", out var type))
             return;
         var task = Create(type)!;
-        var name = method.Name.StartsWith(createTask, StringComparison.Ordinal) ? method.Name[createTask.Length..] : method.Name;
+        var name = created ? method.Name[createTask.Length..] : method.Name;
         Write(task, "description", string.Concat(name.Select((o, i) => i > 0 && char.IsUpper(o) ? " " + char.ToLower(o) : o.ToString())));
         Write(task, "ticket", Guid.NewGuid().ToString("N"));
-        Write(task, "type", method.Name.StartsWith(createTask, StringComparison.Ordinal) ? 2
-            : method.Name.Contains("Export", StringComparison.Ordinal) ? 1 : 0);
+        Write(task, "type", created ? 2 : method.Name.Contains("Export", StringComparison.Ordinal) ? 1 : 0);
         Write(task, "taskState", 3);
         Write(task, "creationTime", DateTime.UtcNow);
         store.Store(task, new Dictionary<string, long> { ["idCompany"] = ReadId(request, "idCompany"), ["idOwnerUser"] = session.IdUser });
@@ -259,8 +259,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             yield break;
         var from = ReadTime(request, Find(request.Descriptor, "fromDate"));
         var to = ReadTime(request, Find(request.Descriptor, "toDate"));
-        var time = source.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
-            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
+        var time = FirstTimeField(source);
         var ids = stored.Select(o => ReadId(o, "id")).ToHashSet();
         foreach (var record in store.Query(source, request).Where(o => !ids.Contains(ReadId(o, "id"))))
         {
@@ -275,8 +274,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
                     if (type.FindFieldByName(field.Name) is { IsRepeated: false } same && same.FieldType == field.FieldType
                         && (field.FieldType != FieldType.Message || same.MessageType.FullName == field.MessageType.FullName))
                         same.Accessor.SetValue(view, field.Accessor.GetValue(given));
-            var date = ReadTime(record, time) ?? ReadTime(view, type.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
-                    && o.MessageType.FullName == Timestamp.Descriptor.FullName));
+            var date = ReadTime(record, time) ?? ReadTime(view, FirstTimeField(type));
             if (date is { } day && (day.Date < from?.Date || day.Date > to?.Date))
                 continue;
             yield return view;
@@ -585,8 +583,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     {
         if (ReadTime(request, Find(request.Descriptor, "fromDate")) is not { } from
             || ReadTime(request, Find(request.Descriptor, "toDate")) is not { } to
-            || type.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
-                && o.MessageType.FullName == Timestamp.Descriptor.FullName) is not { } timeField)
+            || FirstTimeField(type) is not { } timeField)
             return;
         var owners = context.Select(o => (Field: DataStore.DtoField(type, o.Key), o.Value)).Where(o => o.Field is not null).ToList();
         store.Remove(type, o => owners.All(owner => ReadNumber(o, owner.Field!) == owner.Value)
@@ -857,9 +854,6 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     }
 
     private static string Entity(MessageDescriptor type) => type.Name.EndsWith("Dto") ? type.Name[..^3] : type.Name;
-
-    private static DateTime? ReadTime(IMessage message, FieldDescriptor? field) =>
-        field is not null && field.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime() : null;
 
     /// <summary>The storable DTOs a request carries, single or repeated.</summary>
     private static IEnumerable<IMessage> DtosIn(IMessage request)
