@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bunit;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Microsoft.Extensions.DependencyInjection;
@@ -19,6 +20,7 @@ using Zenrinia.Spa.Rpc.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.State.PlanningWithBandShifts;
+using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations;
 using Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.PlanningConfigurationEdit;
 using Zenrinia.Spa.Views.Components.Planning.PlanningPositions;
@@ -243,7 +245,23 @@ namespace Zenrinia.Tests.Jobs
 
             var board = await OpenBoardAsync();
             var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
-            await rpc.GenerateRealTimePlanningAsync(1, start, end, null, unit.Id, 7, 8);
+            var generated = await rpc.GenerateRealTimePlanningAsync(1, start, end, null, unit.Id, 7, 8);
+            // As the board waits for the generation task, done at the first check: its completion message alone shows,
+            // without the wait window over it, and its Close reports the task completed.
+            bool? completed = null;
+            await using (var browser = new BunitContext())
+            {
+                browser.JSInterop.Mode = JSRuntimeMode.Loose;
+                browser.Services.AddFallbackServiceProvider(services);
+                var messages = browser.Render<GlobalDialogsComponent>();
+                var wait = browser.Render<TaskCompletionWaitDialog>();
+                await wait.InvokeAsync(() => wait.Instance.Show(generated.IdTask, o => completed = o));
+                messages.WaitForAssertion(() => Assert.Contains("Elaborazione completata.", messages.Find(".as-message-dialog").TextContent));
+                await wait.InvokeAsync(() => { });
+                Assert.Empty(wait.FindAll(".task-completion-wait-dialog"));
+                messages.Find(".as-message-dialog button").Click();
+                messages.WaitForAssertion(() => Assert.Empty(messages.FindAll(".k-window")));
+            }
             var day = start.AddDays(2);
             board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { IdEmployee = 1, FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
             await board.SavePlannedShiftsAsync();
@@ -257,6 +275,7 @@ namespace Zenrinia.Tests.Jobs
             var month = await rpc.GetPlannedShiftsDataAsync(1, unit.Id, null, start, end, []);
             var nextMonth = await rpc.GetPlannedShiftsDataAsync(1, unit.Id, null, next, next.GetEndOfMonth(), []);
 
+            Assert.True(completed);
             var generate = sent.Last<GenerateRealTimePlanningRequest>();
             Assert.Equal((1, unit.Id, start, end, 7, 8), (generate.IdCompany, generate.IdPlanningUnit, generate.FromDate.ToDateTime(), generate.ToDate.ToDateTime(), generate.IdPlanningConfiguration, generate.IdShiftModel));
             var shift = Assert.Single(reopened.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).GetPlannedShifts(1));

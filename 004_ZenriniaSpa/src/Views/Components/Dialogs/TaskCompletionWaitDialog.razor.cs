@@ -244,7 +244,12 @@ namespace Zenrinia.Spa.Views.Components.Dialogs
             DialogState = ProcessingState.Waiting;
             // The first query is awaited before the timer restarts and before the dialog becomes
             // visible, so the dialog opens already showing the server's description and state.
+            // A first query that ends the wait has shown its message: the dialog stays hidden.
             await CheckTaskStateAsync();
+            if (DialogState == ProcessingState.Success || DialogState == ProcessingState.Error)
+            {
+                return;
+            }
             _timer.StartOrReset();
             IsVisible = true;
             StateHasChanged();
