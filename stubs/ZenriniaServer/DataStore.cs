@@ -282,11 +282,11 @@ public sealed class DataStore
 
     /// <summary>
     /// Whether the DTO's first time field (a planned shift's start) falls in the days of the request's period
-    /// (fromDate to toDate); true where the request has no such period or the DTO no such time.
+    /// (fromDate to toDate or untilDate); true where the request has no such period or the DTO no such time.
     /// </summary>
     private static bool InPeriod(IMessage dto, IMessage? request) =>
         request is null || ReadTime(request, Find(request.Descriptor, "fromDate"))?.Date is not { } from
-        || ReadTime(request, Find(request.Descriptor, "toDate"))?.Date is not { } to
+        || ReadPeriodEnd(request)?.Date is not { } to
         || ReadTime(dto, FirstTimeField(dto.Descriptor))?.Date is not { } date || date >= from && date <= to;
 
     /// <summary>A whole number (also a choice) as a long, a text as itself; null for other kinds or an unset wrapper.</summary>

@@ -64,10 +64,18 @@ public static class MessageFields
     public static DateTime? ReadTime(IMessage message, FieldDescriptor? field) =>
         field is not null && field.Accessor.GetValue(message) is Timestamp time ? time.ToDateTime() : null;
 
-    /// <summary>The message's first single time field (a planned shift's start), if any.</summary>
+    /// <summary>The end of the message's period: its toDate, or untilDate.</summary>
+    public static DateTime? ReadPeriodEnd(IMessage message) =>
+        ReadTime(message, Find(message.Descriptor, "toDate") ?? Find(message.Descriptor, "untilDate"));
+
+    /// <summary>
+    /// The message's first single time field that dates it (a planned shift's start, an employee request's day), if
+    /// any: not one of when it was created or approved.
+    /// </summary>
     public static FieldDescriptor? FirstTimeField(MessageDescriptor descriptor) =>
         descriptor.Fields.InDeclarationOrder().FirstOrDefault(o => o is { FieldType: FieldType.Message, IsRepeated: false }
-            && o.MessageType.FullName == Timestamp.Descriptor.FullName);
+            && o.MessageType.FullName == Timestamp.Descriptor.FullName
+            && !o.Name.Contains("created", StringComparison.OrdinalIgnoreCase) && !o.Name.Contains("approval", StringComparison.OrdinalIgnoreCase));
 
     public static long ReadId(IMessage message, string name) =>
         Find(message.Descriptor, name) is { } field ? ReadNumber(message, field) ?? 0 : 0;

@@ -258,7 +258,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             || !catalogue.Messages.TryGetValue(type.Name[..^"InfoDto".Length] + "Dto", out var source) || DataStore.IdField(source) is null)
             yield break;
         var from = ReadTime(request, Find(request.Descriptor, "fromDate"));
-        var to = ReadTime(request, Find(request.Descriptor, "toDate"));
+        var to = ReadPeriodEnd(request);
         var time = FirstTimeField(source);
         var ids = stored.Select(o => ReadId(o, "id")).ToHashSet();
         foreach (var record in store.Query(source, request).Where(o => !ids.Contains(ReadId(o, "id"))))
@@ -324,7 +324,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         if (request is null || (ReadTime(request, Find(request.Descriptor, "fromDate")) ?? ReadTime(request, Find(request.Descriptor, "date")))
             is not { } from)
             yield break;
-        var to = ReadTime(request, Find(request.Descriptor, "toDate")) ?? from;
+        var to = ReadPeriodEnd(request) ?? from;
         var employees = new[] { "idEmployee", "idEmployees" }.Select(o => Find(request.Descriptor, o)).Where(o => o is not null)
             .SelectMany(o => o!.IsRepeated ? ReadNumbers(request, o) : [ReadNumber(request, o) ?? 0]).Where(o => o != 0).ToList();
         var lists = type.Fields.InDeclarationOrder().Where(o => o.IsRepeated && DataStore.IsStorable(o.MessageType))
@@ -582,7 +582,7 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     private void RemovePeriod(IMessage request, MessageDescriptor type, IReadOnlyDictionary<string, long> context)
     {
         if (ReadTime(request, Find(request.Descriptor, "fromDate")) is not { } from
-            || ReadTime(request, Find(request.Descriptor, "toDate")) is not { } to
+            || ReadPeriodEnd(request) is not { } to
             || FirstTimeField(type) is not { } timeField)
             return;
         var owners = context.Select(o => (Field: DataStore.DtoField(type, o.Key), o.Value)).Where(o => o.Field is not null).ToList();

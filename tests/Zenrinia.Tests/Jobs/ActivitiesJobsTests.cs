@@ -173,6 +173,7 @@ namespace Zenrinia.Tests.Jobs
             var day = new DateTime(2026, 4, 6);
             var first = await absenceProofRpc.SaveAbsenceProofAsync(new AbsenceProof2 { IdEmployee = 1, BeginTime = day, EndTime = day.AddDays(1), IdVoice = 1 });
             await absenceProofRpc.SaveAbsenceProofAsync(new AbsenceProof2 { IdEmployee = 2, BeginTime = day, EndTime = day.AddDays(1), IdVoice = 1 });
+            await absenceProofRpc.SaveAbsenceProofAsync(new AbsenceProof2 { IdEmployee = 2, BeginTime = day.AddMonths(-1), EndTime = day.AddMonths(-1).AddDays(1), IdVoice = 1 });
             var screen = services.GetRequiredService<AbsenceProofsComponentViewModel>();
             await screen.InitAsync();
             screen.SearchFormModel.FromDate = screen.SearchFormModel.ToDate = day;
@@ -392,10 +393,10 @@ namespace Zenrinia.Tests.Jobs
             var day = new DateTime(2026, 6, 8);
             EmployeeRequestType2[] types = [EmployeeRequestType2.AbsenceProof, EmployeeRequestType2.Clocking, EmployeeRequestType2.Overtime,
                 EmployeeRequestType2.FreeRequest, EmployeeRequestType2.Availability];
-            // As each request dialog saves its request for Giulia Bianchi (2).
-            foreach (var type in types)
+            // As each request dialog saves its request for Giulia Bianchi (2), and one more, still pending, a month before.
+            foreach (var (type, date) in types.Select(o => (o, day)).Append((types[0], day.AddMonths(-1))))
                 await services.GetRequiredService<IEmployeeRequestRpc>().SaveEmployeeRequestAsync(1,
-                    new EmployeeRequest2 { IdEmployee = 2, RequestType = type, DateTime1 = day.AddHours(8), DateTime2 = day.AddHours(12), Notes = type.ToString() }, null);
+                    new EmployeeRequest2 { IdEmployee = 2, RequestType = type, DateTime1 = date.AddHours(8), DateTime2 = date.AddHours(12), Notes = type.ToString() }, null);
             var sent = new SentRequests();
             var screen = ActivatorUtilities.CreateInstance<EmployeeRequestsComponentViewModel>(services,
                 (IEmployeeRequestRpc)new EmployeeRequestRpc(sent.Client<EmployeeRequestGrpcService.EmployeeRequestGrpcServiceClient>(services)));
