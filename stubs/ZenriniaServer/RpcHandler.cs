@@ -126,15 +126,17 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
     /// queued as a printing task) queues a TaskUserInfoDto under the request's idCompany and the token's user (as
     /// GetCompanyUserTasks' idOwnerUser), described by the method's name (CreateTaskComputeDays: "Compute days"), with
     /// a ticket, typed computation (<c>CreateTask…</c>) or export (<c>…Export…</c>), completed at once and empty: the
-    /// stand-in computes nothing.
+    /// stand-in computes nothing. The flag and idCompany are also read one message down (CreatePayExportFile's args).
     /// </summary>
     private void QueueTask(ServiceMethod method, IMessage request, Session session)
     {
         const string createTask = "CreateTask";
         var created = method.Name.StartsWith(createTask, StringComparison.Ordinal);
-        if (!created && !request.Descriptor.Fields.InDeclarationOrder().Any(o =>
+        IMessage[] levels = [request, ..MessageFieldsOf(request.Descriptor).Where(o => !o.IsRepeated)
+            .Select(o => o.Accessor.GetValue(request)).OfType<IMessage>()];
+        if (!created && !levels.Any(m => m.Descriptor.Fields.InDeclarationOrder().Any(o =>
                 o.Name.StartsWith("createAs", StringComparison.Ordinal) && o.Name.EndsWith("Task", StringComparison.Ordinal)
-                && ReadBool(request, o.Name))
+                && ReadBool(m, o.Name)))
             || !catalogue.Messages.TryGetValue("TaskUserInfoDto", out var type))
             return;
         var task = Create(type)!;
@@ -144,7 +146,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
         Write(task, "type", created ? 2 : method.Name.Contains("Export", StringComparison.Ordinal) ? 1 : 0);
         Write(task, "taskState", 3);
         Write(task, "creationTime", DateTime.UtcNow);
-        store.Store(task, new Dictionary<string, long> { ["idCompany"] = ReadId(request, "idCompany"), ["idOwnerUser"] = session.IdUser });
+        store.Store(task, new Dictionary<string, long>
+            { ["idCompany"] = levels.Select(o => ReadId(o, "idCompany")).FirstOrDefault(o => o != 0), ["idOwnerUser"] = session.IdUser });
     }
 
     private void AnswerQuery(IMessage? request, IMessage response)

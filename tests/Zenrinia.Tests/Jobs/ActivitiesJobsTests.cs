@@ -464,8 +464,12 @@ namespace Zenrinia.Tests.Jobs
 
             await payExport.CreatePayExportFileAsync(new PayExportArgs { IdCompany = 1, IdEmployees = [1, 2], FromDate = model.FromDate, ToDate = model.ToDate,
                 PayFileExportFormat = model.PayFileFormatSelected, IdCustomConfigurationPayFileExportFormat = model.IdCustomPayFormat,
-                IdPayExportConfiguration = model.IdPayExportConfiguration, FileName = model.Filename });
+                IdPayExportConfiguration = model.IdPayExportConfiguration, FileName = model.Filename, CreateAsProcessTask = true });
+            // As the processing queue (T11) opens: the export queued for the user.
+            var queue = services.GetRequiredService<TasksQueueComponentViewModel>();
+            await queue.InitAsync();
 
+            Assert.Contains("Create pay export file", queue.DataItems.Select(o => o.Description));
             Assert.Equal(["Monthly", "Weekly"], listed);
             Assert.Equal(["Monthly edited"], (await configurations.GetEntitiesAsync()).Select(o => o.Name));
             var args = Assert.IsType<CreatePayExportFileRequest>(Assert.Single(sent.Requests)).Args;
