@@ -11,6 +11,8 @@ using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Spa.Metadata.Companies;
+using Gallerio.Zenrinia.Metadata;
+using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Rpc.Companies.EmployeeCategory;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Services.Application.Authorizations;
@@ -274,6 +276,14 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(0, screen.Data.DataItems.Single(o => o.Description == "First edited").IdCompany);
             Assert.DoesNotContain(screen.Data.DataItems, o => o.Id == own.Id);
             await state.DeleteEntityAsync(own.Id);
+
+            // The screen's grid, its columns built from the holidays' descriptor, has no employee category column.
+            var grid = new GridBaseHelper();
+            var page = new HolidaysComponent { ShowHolidays = ShowHolidaysMode.CompaniesGroupOnly };
+            grid.ColumnFromFieldCreated += o => Call(page, "HandleGridBaseColumnFromFieldCreated", o);
+            var descriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor(screen.EntityType);
+            descriptor.Build();
+            Assert.DoesNotContain(grid.BuildColumnsFromMetadata<HolidayDataView>(descriptor.Fields), o => o.Title == "Employee category");
         }
 
         // Opened from the employee edit dialog for one employee; the edit dialog's saved member is added to its grid.

@@ -5,6 +5,7 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.ViewModels;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Accesses.AccessClockingTerminals;
 
@@ -63,7 +64,7 @@ public sealed partial class AccessClockingTerminalsComponent : ComponentBase, ID
 
         GridColumnDefinition column = args.Column;
 
-        switch (args.Field.Name)
+        switch (UtilFormat.ToLowerFirst(args.Field.Name))
         {
         case "id":
             column.Width = "70px";

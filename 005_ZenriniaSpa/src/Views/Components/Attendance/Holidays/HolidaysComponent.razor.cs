@@ -11,6 +11,7 @@ using Zenrinia.Spa.State;
 using Zenrinia.Spa.ViewModels.Attendance.HolidaysComponent;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Attendance.Holidays;
 
@@ -81,7 +82,7 @@ public sealed class HolidaysComponent : ComponentBase, IDisposable
         if (args.Field == null) return;
 
         var col = args.Column;
-        switch (args.Field.Name)
+        switch (UtilFormat.ToLowerFirst(args.Field.Name))
         {
             case "id":
                 col.Width = "70px"; break;

@@ -8,6 +8,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.State;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.ClockingTerminals;
 
@@ -70,7 +71,7 @@ public sealed partial class ClockingTerminalsComponent: ComponentBase, IDisposab
         if(args.Field == null) return;
 
         GridColumnDefinition definition = args.Column;
-        switch(args.Field.Name)
+        switch(UtilFormat.ToLowerFirst(args.Field.Name))
         {
             case "id":
                 definition.Width = "70px";

@@ -9,6 +9,7 @@ using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
 {
@@ -121,9 +122,9 @@ namespace Zenrinia.Spa.Views.Components.Companies.CompaniesGroups
             FieldDescriptor field = args.Field;
             GridColumnDefinition column = args.Column;
 
-            switch (field.Name)
+            switch (UtilFormat.ToLowerFirst(field.Name))
             {
-                // Field names are matched exactly; any other field keeps its default width.
+                // Field names are matched with their first letter lowered; any other field keeps its default width.
                 case "id":
                     {
                         column.Width = "70px";

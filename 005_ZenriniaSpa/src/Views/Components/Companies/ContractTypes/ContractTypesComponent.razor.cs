@@ -11,6 +11,7 @@ using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.State;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
 {
@@ -82,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
 
             FieldDescriptor field = args.Field;
             var column = args.Column;
-            switch (field.Name)
+            switch (UtilFormat.ToLowerFirst(field.Name))
             {
                 case "id":
                     column.Width = "70px"; break;

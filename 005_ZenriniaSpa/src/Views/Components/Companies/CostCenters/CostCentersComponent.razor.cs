@@ -6,6 +6,7 @@ using Gallerio.Zenrinia.Metadata;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Zenrinia.Spa.State;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
 {
@@ -107,7 +108,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
         /// </summary>
         private static void HandleGridBaseColumnFromFieldCreated(ColumnFromFieldCreatedEventArgs args)
         {
-            switch (args.Field?.Name)
+            switch (UtilFormat.ToLowerFirst(args.Field?.Name))
             {
                 case "id":
                     args.Column.Width = "70px";
