@@ -10,6 +10,7 @@ using Zenrinia.Spa.Views.Bases.JsGrid;
 using Gallerio.Zenrinia.DomainModel;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Zenrinia.Spa.State;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeCompetences;
 
@@ -157,7 +158,7 @@ public sealed class EmployeeCompetencesComponent : ComponentBase, IDisposable
 
 		var column = args.Column;
 
-		switch (field.Name)
+		switch (UtilFormat.ToLowerFirst(field.Name))
 		{
 			case "id":
 				column.Width = "70px";

@@ -8,6 +8,7 @@ using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.State;
+using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels;
 
@@ -100,7 +101,7 @@ public sealed class EmployeeLevelsComponent : ComponentBase, IDisposable {
         }
         var field = args.Field;
         var column = args.Column;
-        switch (field.Name) {
+        switch (UtilFormat.ToLowerFirst(field.Name)) {
             case "id": {
                     column.Width = "70px";
                     break;

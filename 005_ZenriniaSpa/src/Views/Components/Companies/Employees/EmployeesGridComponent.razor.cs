@@ -21,6 +21,7 @@ using Zenrinia.Commons.Collections;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Util;
+using Zenrinia.Commons.Util;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
 using Zenrinia.Spa.Views.Components.Attendance.Totalizers;
@@ -582,9 +583,9 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             var field = args.Field;
             var column = args.Column;
 
-            // Field names are the camelCase names from the table descriptor. Any field not listed
-            // gets 150px, and a renamed field silently falls back to that width.
-            column.Width = field.Name switch
+            // Field names are the table descriptor's property names, matched with their first letter lowered. Any
+            // field not listed gets 150px.
+            column.Width = UtilFormat.ToLowerFirst(field.Name) switch
             {
                 "id" => "70px",
                 "badge1" or "code" => "100px",
