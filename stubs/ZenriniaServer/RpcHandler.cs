@@ -469,7 +469,8 @@ public sealed class RpcHandler(DataStore store, TokenService tokens, ServiceCata
             {
                 RemovePeriod(request, type, context);
                 RemoveOwned(request, type, context, group);
-                foreach (var item in group)
+                // Records sent again first, so new ones get ids above theirs.
+                foreach (var item in group.OrderBy(o => ReadId(o, "id") <= 0))
                     Save(item);
                 continue;
             }

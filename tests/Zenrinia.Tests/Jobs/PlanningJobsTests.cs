@@ -411,6 +411,10 @@ namespace Zenrinia.Tests.Jobs
             var (start, end) = (board.CascadeData.StartPeriod, board.CascadeData.EndPeriod);
             await rpc.GeneratePlannedBandShiftsAsync(1, unit.Id, null, 7, 9, start, end);
             var day = start.AddDays(3);
+            // Stored before: band shifts of the next day, this employee's and another's, saved again with the new one.
+            foreach (var idEmployee in new long[] { 2, 1 })
+                await rpc.SavePlannedBandShiftAsync(new PlannedBandShift2 { IdPlanningUnit = unit.Id, IdEmployee = idEmployee, IdShiftBand = band.Id, DayDate = day.AddDays(1) });
+            board = await OpenBoardAsync();
             board.CascadeData.PlanningData.GetOrCreateEmployeePlanningData(board.AllEmployeesById[2])
                 .AddPlannedBandShift(day, new PlannedBandShift2 { IdEmployee = 2, IdShiftBand = band.Id, DayDate = day });
             await board.SaveAllDataAsync();
