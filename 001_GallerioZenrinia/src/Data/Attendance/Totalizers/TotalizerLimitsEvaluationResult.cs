@@ -28,7 +28,7 @@ namespace Gallerio.Zenrinia.Data.Attendance.Totalizers
         /// Returns true if the quota under consideration has exceeded the limits. False otherwise.<para />
         /// A correct evaluation must also, and necessarily, take into account the minutes of carried over quotas. Carry over minutes are computed separetely.
         /// </summary>
-        public bool HasLimitsViolations => RemainingMinutes < 0 || MaximumExceededMinutes > 0;
+        public bool HasLimitsViolations => LimitExceededMinutes > 0 || MaximumExceededMinutes > 0;
 
         /// <summary>
         /// Static instance with no violations and no rest left.
