@@ -99,13 +99,13 @@ namespace Gallerio.Zenrinia.DomainModel.Application
         /// <returns></returns>
         public List<string> GetDomainPortalIPAddressesWhiteList()
         {
-            // Splits the whitelist on ';' and drops empty entries. Entries are not trimmed, so "a;
-            // b" yields " b" with a leading space.
+            // Splits the whitelist on ';' and drops empty entries. Entries are trimmed, so "a;
+            // b" yields "b" without a leading space.
             if(string.IsNullOrWhiteSpace(DomainPortalIPAddressesWhiteList))
             {
                 return new List<string>();
             }
-            return DomainPortalIPAddressesWhiteList.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            return DomainPortalIPAddressesWhiteList.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(ip => ip.Trim()).ToList();
         }
 
         /// <summary>
