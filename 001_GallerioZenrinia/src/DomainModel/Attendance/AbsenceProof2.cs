@@ -62,6 +62,7 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
 
                 case AbsenceProofType2.Complete:
                 case AbsenceProofType2.CompleteFlexible:
+                case AbsenceProofType2.CompleteNoClockings:
                     // El tiempo de presencia programado para el día
                     total = fullDayMinutes;
                     break;
