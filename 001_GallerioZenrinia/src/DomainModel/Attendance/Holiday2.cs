@@ -66,8 +66,8 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
 
 			if (IsRecurrent)
 			{
-				// A recurring 29 February throws in years that are not leap years.
-				return new DateTime(year, this.HolidayDate.Month, this.HolidayDate.Day);
+				// In years that are not leap years, a recurring 29 February falls on 28 February.
+				return new DateTime(year, this.HolidayDate.Month, Math.Min(this.HolidayDate.Day, DateTime.DaysInMonth(year, this.HolidayDate.Month)));
 			}
 
 			return HolidayDate;
@@ -130,9 +130,8 @@ namespace Gallerio.Zenrinia.DomainModel.Attendance
 				}
 			}
 
-			// Global means IdCompany is 0. These may include category-specific holidays of other
-			// categories that were not already filtered out.
-			var holidaysGlobals = holidays.Where(o => o.IdCompany == 0);
+			// Global means IdCompany is 0 and no employee category is assigned.
+			var holidaysGlobals = holidays.Where(o => o.IdCompany == 0 && o.IdEmployeeCategory == null);
 			foreach (var holidayGlobal in holidaysGlobals)
 			{
 				var key = holidayGlobal.GetHolidayKey();
