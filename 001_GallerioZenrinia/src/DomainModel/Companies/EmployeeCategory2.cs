@@ -24,7 +24,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
 
         /// <summary>
         /// Walks the hierarchy breadth-first, one level per pass, and returns every descendant id
-        /// but not the start id itself. A cycle in IdParent links would keep this loop running.
+        /// but not the start id itself. Ids already collected are skipped, so a cycle in IdParent links ends the loop.
         /// </summary>
         public static List<long> GetIdsChildCategories(IEnumerable<EmployeeCategory2> categories, long idEmployeeCategory)
         {
@@ -36,7 +36,7 @@ namespace Gallerio.Zenrinia.DomainModel.Companies
             {
                 // Each pass looks up only the children of the ids found in the previous pass, so
                 // the result is ordered by depth.
-                long[] t = categories.Where(o => idParentsToCheck.Contains(o.IdParent))
+                long[] t = categories.Where(o => idParentsToCheck.Contains(o.IdParent) && !s.Contains(o.Id))
                     .Select(o => o.Id)
                     .ToArray();
 
