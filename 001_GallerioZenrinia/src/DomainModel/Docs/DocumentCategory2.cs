@@ -70,7 +70,7 @@ public class DocumentCategory2 : BaseEntity
         {
             return false;
         }
-        for(int i = 0; i < Pattern.Length; i++)
+        for(int i = 0; i < Pattern.Length && i < fileName.Length; i++)
         {
             var chrFromPattern = Pattern[i];
             // A character after the trimmed length is read from the file name only when it is not
