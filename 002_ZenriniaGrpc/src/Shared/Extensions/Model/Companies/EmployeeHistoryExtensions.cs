@@ -18,8 +18,8 @@ public static class EmployeeHistoryExtensions
     /// NotNull variant, so they always get a value. ChangedDateTime and LastNotificationSent are
     /// the two points in time: they are read back as local time here and sent out through
     /// AsTimestampUtc in ToDto. Any new point-in-time field should follow that same pair, and any
-    /// new date field should follow the NoUtc pair. DismissalDate, HiringDate and the three
-    /// TimeProfile valid-from dates are read with ToDateTime instead of a date helper.
+    /// new date field should follow the NoUtc pair. HiringDate and TimeProfileValidFrom are
+    /// read with ToDateTime instead of a date helper.
     /// PortalSettings arrives as an integer and is cast to EmployeePortalSetting2. A C# enum cast
     /// never checks the value, so an undefined number passes through unchanged and does not throw.
     /// A null dto throws NullReferenceException on the first property read.
@@ -62,7 +62,7 @@ public static class EmployeeHistoryExtensions
             DisableMobileClocking = dto.DisableMobileClocking,
             DisableMobilePortal = dto.DisableMobilePortal,
             DisableWebPortal = dto.DisableWebPortal,
-            DismissalDate = dto.DismissalDate.ToDateTime(),
+            DismissalDate = dto.DismissalDate.AsDateNoUtcNotNull(),
             District = dto.District,
             DomicileAddress = dto.DomicileAddress,
             DomicileCity = dto.DomicileCity,
@@ -140,9 +140,9 @@ public static class EmployeeHistoryExtensions
             Telephone = dto.Telephone,
             TelephoneCountryCode = dto.TelephoneCountryCode,
             TimeProfile2TurnationShift = dto.TimeProfile2TurnationShift,
-            TimeProfile2ValidFrom = dto.TimeProfile2ValidFrom.ToDateTime(),
+            TimeProfile2ValidFrom = dto.TimeProfile2ValidFrom.AsDateNoUtcNotNull(),
             TimeProfile3TurnationShift = dto.TimeProfile3TurnationShift,
-            TimeProfile3ValidFrom = dto.TimeProfile3ValidFrom.ToDateTime(),
+            TimeProfile3ValidFrom = dto.TimeProfile3ValidFrom.AsDateNoUtcNotNull(),
             TimeProfileTurnationShift = dto.TimeProfileTurnationShift,
             TimeProfileValidFrom = dto.TimeProfileValidFrom.ToDateTime(),
             TrialPeriodExpiry = dto.TrialPeriodExpiry.AsDateNoUtc(),
