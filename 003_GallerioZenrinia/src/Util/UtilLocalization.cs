@@ -37,12 +37,15 @@ namespace Gallerio.Zenrinia.Util
         {
             // Translations are built once per enum type, on the first request, and reused after
             // that.
-            if (!_dicEnumTranslations.ContainsKey(enumType))
+            lock (_dicEnumTranslations)
             {
-                Dictionary<object, string> dicTranslations = BuildEnumTranslations(enumType);
-                _dicEnumTranslations.Add(enumType, dicTranslations);
+                if (!_dicEnumTranslations.ContainsKey(enumType))
+                {
+                    Dictionary<object, string> dicTranslations = BuildEnumTranslations(enumType);
+                    _dicEnumTranslations.Add(enumType, dicTranslations);
+                }
+                return _dicEnumTranslations[enumType];
             }
-            return _dicEnumTranslations[enumType];
 
         }
 
