@@ -57,9 +57,10 @@ internal class ComponentsMessengerService : IComponentsMessengerService
                 _logger.LogInformation("Stored deferred message for component {ComponentType}", type.Name);
             }
 
-            // Clearing first keeps at most one pending message per component type. A newer post
-            // replaces the older one.
-            messages.Clear();
+            // Unless multiple messages are allowed, clearing first keeps at most one pending message
+            // per component type. A newer post replaces the older one.
+            if (!allowMultipleMessagesPerComponent)
+                messages.Clear();
             messages.Add(message);
         }
     }
