@@ -187,7 +187,7 @@ public class ResultTotalsService : IResultTotalsService
             row.TryAdd("Qualification", strQualification);
             row.TryAdd("EmployeeCategory", strEmployeeCategory);
             // Keeps only the first letter of the translated caption, upper-cased.
-            row.TryAdd("Sex", strSex.FirstOrDefault().ToString().ToUpper());
+            row.TryAdd("Sex", string.IsNullOrEmpty(strSex) ? string.Empty : strSex.Substring(0, 1).ToUpper());
             row.TryAdd("EmployeeCategory1", strLevel1);
             row.TryAdd("EmployeeCategory2", strLevel2);
             row.TryAdd("EmployeeCategory3", strLevel3);
