@@ -43,10 +43,10 @@ public class JobNamingBuilder
             }
             else
             {
-                // Single throws unless the parent appears exactly once in the same input. The
-                // label uses the parent's GetJobLabel, not its built name, giving " - C2 (parent
-                // label)".
-                var parentJob = jobs.Where(o => o.Id == job.IdParent).Single();
+                // First throws unless the parent appears in the same input; a duplicate parent id
+                // uses its first entry. The label uses the parent's GetJobLabel, not its built name,
+                // giving " - C2 (parent label)".
+                var parentJob = jobs.Where(o => o.Id == job.IdParent).First();
                 var parentJobLabel = parentJob.GetJobLabel();
 
                 resultingDictionary.Add(job.Id, $" - {job.Code} ({parentJobLabel})");
