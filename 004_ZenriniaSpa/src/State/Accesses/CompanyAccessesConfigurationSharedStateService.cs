@@ -77,8 +77,8 @@ public class CompanyAccessesConfigurationSharedStateService(IApplicationContextP
     private async Task<List<CompanyAccessesConfiguration>> LoadCompanyAccessesConfigurationAsync()
     {
         var company = await _accessRpc.GetCompanyAccessesConfigurationAsync(_applicationContextProvider.IdCompany);
-        // The store always holds exactly one item, whatever this call returns.
-        return new() { company };
+        // The store holds one item, or none when this call returns null.
+        return company is null ? new List<CompanyAccessesConfiguration>() : new() { company };
     }
 
     private Task<List<CompanyAccessesConfiguration>> GetOrLoadCachedEntitiesAsync()
