@@ -50,8 +50,9 @@ public class EmployeesTreeNodesSharedStateService : SharedStateServiceBase {
         var hasChanged = false;
 
         foreach (var cacheKey in cacheKeys) {
+            var employeeTree = cacheKey == _storeKeyFullTree ? null : _cache.GetData<Data.TreeNodesForEmployeeData>(cacheKey);
             // Copied into a list so new nodes can be appended before the result is written back.
-            var nodes = _cache.GetData<IEnumerable<EmployeesTreeNodeData>>(cacheKey)?.ToList();
+            var nodes = (cacheKey == _storeKeyFullTree ? _cache.GetData<IEnumerable<EmployeesTreeNodeData>>(cacheKey) : employeeTree?.Nodes)?.ToList();
             if (nodes != null) {
                 foreach (var employee in employees) {
                     var isEmployeeActive = employee.IsCurrentlyActiveInDate(UtilDateTime.Today);
@@ -90,9 +91,12 @@ public class EmployeesTreeNodesSharedStateService : SharedStateServiceBase {
                     }
                 }
 
-                // Written back even when nothing changed, so the cached entry always becomes an
+                // Written back even when nothing changed, so the cached nodes always become an
                 // array.
-                _cache.SetData(cacheKey, nodes.ToArray());
+                if (employeeTree != null)
+                    _cache.SetData(cacheKey, new Data.TreeNodesForEmployeeData(employeeTree.IdEmployee, nodes.ToArray()));
+                else
+                    _cache.SetData(cacheKey, nodes.ToArray());
             }
         }
 
