@@ -62,7 +62,7 @@ namespace Zenrinia.Spa.State
 
             // Handlers are awaited one after another. A throwing handler is logged and the rest
             // still run.
-            foreach (StateChangedDelegate eventHandler in _stateChangedHandlers)
+            foreach (StateChangedDelegate eventHandler in _stateChangedHandlers.ToArray())
             {
                 try
                 {
