@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -58,14 +59,14 @@ namespace Zenrinia.Spa.Views.Bases.Buttons
             }
         }
 
-        private void OkButtonClicked()
+        private Task OkButtonClicked()
         {
-            OnClickOk.InvokeAsync();
+            return OnClickOk.InvokeAsync();
         }
 
-        private void CancelButtonClicked()
+        private Task CancelButtonClicked()
         {
-            OnClickCancel.InvokeAsync();
+            return OnClickCancel.InvokeAsync();
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
