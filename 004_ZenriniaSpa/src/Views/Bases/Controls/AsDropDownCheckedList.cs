@@ -126,8 +126,8 @@ namespace Zenrinia.Spa.Views.Bases.Controls
             set
             {
                 // Lists compare by reference here, so only assigning a different list instance
-                // raises ValuesChanged. SetChecked edits the current list in place and does not
-                // pass through this setter.
+                // raises ValuesChanged. SetChecked edits the current list in place and raises
+                // ValuesChanged itself.
                 if (!object.Equals(_values, value))
                 {
                     _values = value;
@@ -316,6 +316,7 @@ namespace Zenrinia.Spa.Views.Bases.Controls
             {
                 Values.Remove(item);
             }
+            ValuesChanged.InvokeAsync(Values);
         }
 
         /// <summary>
