@@ -79,7 +79,7 @@ namespace Zenrinia.Spa.Views.Bases.Controls {
             __builder.AddAttribute(1, "class", "as-switch");
             __builder.OpenComponent<Telerik.Blazor.Components.TelerikSwitch<bool>>(2);
             __builder.AddAttribute(3, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(Id));
-            __builder.AddAttribute(4, "ScreenReaderText", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(CssClass));
+            __builder.AddAttribute(4, "Class", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(CssClass));
             __builder.AddAttribute(5, "Enabled", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(Enabled));
             __builder.AddAttribute(6, "Width", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(Width));
             __builder.AddAttribute(7, "OnLabel", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(OnLabel));
