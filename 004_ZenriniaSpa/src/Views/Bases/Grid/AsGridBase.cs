@@ -582,7 +582,12 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
                     DataItems = exportableItems,
                     GridColumns = this.ColumnDefinitions
                 };
-                await this.DataGridExportService.ExportFileAsync(exportFileArgs);
+                try {
+                    await this.DataGridExportService.ExportFileAsync(exportFileArgs);
+                } catch(Exception ex) {
+                    this.ApplicationStateFacade.ShowToastError(AppStrings.Error);
+                    this.Logger.LogError(ex, "Error exporting grid data.");
+                }
             }
         }
 
@@ -798,6 +803,11 @@ namespace Zenrinia.Spa.Views.Bases.Grid {
                         Tag = this.GridId
                     };
                 }
+            }
+            if(configuration == null) {
+                await this.CustomConfigurationState.ResetStateAsync();
+                await this.UpdateSettingsMenuItemsAsync();
+                return;
             }
             await this.SaveToCustomConfigurationAsync(configuration);
         }
