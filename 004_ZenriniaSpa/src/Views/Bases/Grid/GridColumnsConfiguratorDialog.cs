@@ -37,7 +37,7 @@ public class GridColumnsConfiguratorDialog : ComponentBase
     /// <summary>
     ///     User selected OK button clicked.
     /// </summary>
-    private void HandleOkButtonClicked()
+    private Task HandleOkButtonClicked()
     {
         // Changes must be applied first: hidden columns get int.MaxValue and drop out below, and a
         // column shown again keeps its old order, usually int.MaxValue, so it lands after the
@@ -61,15 +61,15 @@ public class GridColumnsConfiguratorDialog : ComponentBase
             sortedColumns[i].ColumnOrder = i;
         }
 
-        CloseAndNotifyResult(true);
+        return CloseAndNotifyResult(true);
     }
 
     /// <summary>
     ///     User selected Cancel button clicked.
     /// </summary>
-    private void HandleCancelButtonClicked()
+    private Task HandleCancelButtonClicked()
     {
-        CloseAndNotifyResult(false);
+        return CloseAndNotifyResult(false);
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ public class GridColumnsConfiguratorDialog : ComponentBase
             // ShowDialog made from inside the callback keeps its new callback.
             var callback = _confirmationAsyncCallback;
             _confirmationAsyncCallback = null;
-            callback(result);
+            return callback(result);
         }
 
         return Task.CompletedTask;
