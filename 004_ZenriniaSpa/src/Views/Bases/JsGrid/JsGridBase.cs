@@ -724,6 +724,12 @@ namespace Zenrinia.Spa.Views.Bases.JsGrid
             if (_idSelectedConfiguration.HasValue)
             {
                 customConfiguration = await CustomConfigurationState.GetEntityAsync(_idSelectedConfiguration.Value, false);
+                if (customConfiguration is null)
+                {
+                    await CustomConfigurationState.ResetStateAsync();
+                    await UpdateSettingsMenuItemsAsync();
+                    return;
+                }
             }
             else
             {
