@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Companies;
@@ -163,7 +164,7 @@ public class DailyTimesheetViewModel : BaseViewModel
     private void SetupTimesheetData()
     {
         List<TimesheetRowModel> rowsData = new List<TimesheetRowModel>();
-        UpdateTimesheedDataRows(rowsData);
+        _ = UpdateTimesheedDataRows(rowsData);
     }
 
     private async Task SetupTimesheetDataAsync()
@@ -195,7 +196,7 @@ public class DailyTimesheetViewModel : BaseViewModel
 
 
     // tables render setup
-    private async void UpdateTimesheedDataRows(IEnumerable<TimesheetRowModel> rows)
+    private async Task UpdateTimesheedDataRows(IEnumerable<TimesheetRowModel> rows)
     {
         int clockingMaxCols = 0;
         int resultMaxCols = 0;
@@ -255,9 +256,9 @@ public class DailyTimesheetViewModel : BaseViewModel
         long idQualification = ((Employee2) item.Tag).IdQualification;
         // The info line falls back to a non-breaking space when the qualification is unset or not
         // loaded. The tag must be an Employee2, or the cast throws.
-        if (idQualification > 0 && _data.Qualifications.TryGetValue( idQualification, out var qualification )) valueString = qualification.Name;
+        if (idQualification > 0 && _data.Qualifications.TryGetValue( idQualification, out var qualification )) valueString = WebUtility.HtmlEncode( qualification.Name );
         
-        return $"<div class=\"employee-combo-item\">{item.Label}<br/><span class=\"employee-info\">{valueString}</span></div>";
+        return $"<div class=\"employee-combo-item\">{WebUtility.HtmlEncode( item.Label )}<br/><span class=\"employee-info\">{valueString}</span></div>";
     }
     
     
@@ -529,7 +530,7 @@ public class DailyTimesheetViewModel : BaseViewModel
         if ( !await _dataVisibilityPeriodCheckService.IsExactDateInDataVisibilityPeriodAsync( from.Value ) )
         {
             _data.JobItems       = new Dictionary<long, Rpc.Jobs.Data.JobListItemData>();
-            UpdateTimesheedDataRows( Array.Empty<TimesheetRowModel>() );
+            await UpdateTimesheedDataRows( Array.Empty<TimesheetRowModel>() );
             _appCommons.ApplicationStateFacade.ShowToast( AppStrings.Alert_NoDataFoundInSelectedPeriod, ToastMessageType.Warning );
             return;
         }
@@ -539,7 +540,7 @@ public class DailyTimesheetViewModel : BaseViewModel
         TimesheetDataModel timesheetData = await _timesheetFacade.GetDailyTimesheetDataModelAsync( args );
 
         _data.JobItems       = timesheetData.JobListItems.ToDictionary( o => o.Id );
-        UpdateTimesheedDataRows( timesheetData.Rows );
+        await UpdateTimesheedDataRows( timesheetData.Rows );
     }
 
     public async Task LoadTimesheetDataAsync( IEnumerable<long> idEmployees )
@@ -555,11 +556,11 @@ public class DailyTimesheetViewModel : BaseViewModel
         foreach ( TimesheetRowModel incomingRow in timesheetData.Rows )
         {
             // keep selected status from old data
-            TimesheetRowModel old = rows.Where( o => o.DayData.IdEmployee == incomingRow.DayData.IdEmployee).Single(); 
-            rows.Remove( old );
+            TimesheetRowModel? old = rows.Where( o => o.DayData != null && incomingRow.DayData != null && o.DayData.IdEmployee == incomingRow.DayData.IdEmployee).SingleOrDefault(); 
+            if ( old != null ) rows.Remove( old );
             // Only the selection flag is carried from the old row. Everything else comes from the
             // reloaded data.
-            if ( incomingRow.DayData != null && old.DayData != null ) incomingRow.DayData.Selected = old.DayData.Selected;
+            if ( incomingRow.DayData != null && old?.DayData != null ) incomingRow.DayData.Selected = old.DayData.Selected;
             
             //replace row with updated data
             rows.Add( incomingRow );
@@ -567,7 +568,7 @@ public class DailyTimesheetViewModel : BaseViewModel
 
         // The date order here is replaced by the name sort inside UpdateTimesheedDataRows. Because
         // OrderBy is stable, rows with equal names keep their date order.
-        UpdateTimesheedDataRows( rows.OrderBy( o => o.Date ) );
+        await UpdateTimesheedDataRows( rows.OrderBy( o => o.Date ) );
 
         // Job items are only added. Entries already present are kept as they were.
         foreach ( var jobItem in timesheetData.JobListItems )
