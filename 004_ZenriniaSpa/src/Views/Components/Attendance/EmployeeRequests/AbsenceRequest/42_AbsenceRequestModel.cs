@@ -109,6 +109,7 @@ public class AbsenceRequestModelValidator : AbstractValidator<AbsenceRequestMode
             .WithMessage(AppStrings.Validation_InvalidDatesSequence);
         RuleFor(o => o.TimeStart).Must(ValidateTimeRequired).WithMessage(AppStrings.Validation_TimeRequired);
         RuleFor(o => o.TimeEnd).GreaterThanOrEqualTo(o => o.TimeStart)
+            .When(o => o.DateStart == o.DateEnd)
             .WithMessage(AppStrings.Validation_InvalidTimes);
         RuleFor(o => o.Notes).NotEmpty().When(m => m.Company.AbsenceProofRequestNotesRequired).WithMessage(AppStrings.Validation_EnterComment);
         When(o => o.Company.EmployeeRequestsLockingDate.HasValue, () =>
