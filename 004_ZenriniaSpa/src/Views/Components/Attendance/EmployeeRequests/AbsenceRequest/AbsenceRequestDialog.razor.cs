@@ -138,8 +138,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceReque
         private async Task<TotalizerLimitsEvaluationResult> SaveRequestAsync()
         {
             // The save result is assigned only inside the wrapper, so if the wrapped call does not
-            // finish, this default is returned.
+            // finish, an exception is thrown instead of returning this default.
             TotalizerLimitsEvaluationResult result = new(0, 0);
+            bool saved = false;
 
             await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
             {
@@ -149,7 +150,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.AbsenceReque
                     this.AppCommons.AppContext.IdCompany,
                     request,
                     this._operatingAsIdEmployeeResponsible);
+                saved = true;
             });
+
+            if (!saved)
+            {
+                throw new InvalidOperationException("The employee request was not saved.");
+            }
 
             return result;
         }
