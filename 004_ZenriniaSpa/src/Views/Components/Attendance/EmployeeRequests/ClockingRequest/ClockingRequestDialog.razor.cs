@@ -163,7 +163,7 @@ public sealed partial class ClockingRequestDialog : ComponentBase
 
         await EmployeeJobsState.LoadEmployeeJobsAsync(idEmployee);
 
-        // If no entry is found, Jobs keeps the list it already held.
+        // If no entry is found, Jobs is emptied.
         if (EmployeeJobsState.State.EmployeesJobs.TryGetJobsAssigned(idEmployee, out var jobsAssigned))
         {
             Jobs =
@@ -171,6 +171,10 @@ public sealed partial class ClockingRequestDialog : ComponentBase
                 ?.Select(o => new ValueLabelItem(o.Id, o.Name))
                 .OrderBy(o => o.Label)
                 .ToList() ?? new List<ValueLabelItem>();
+        }
+        else
+        {
+            Jobs = new List<ValueLabelItem>();
         }
     }
 
