@@ -248,9 +248,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.FreeRequest
             builder.AddAttribute(6, "ChildContent", (RenderFragment)BuildTabs);
             builder.CloseComponent();
 
-            // The button choice follows Model.IsReadOnly. In read-only mode the close button runs
+            // The button choice follows CanEdit. In read-only mode the close button runs
             // CancelDialog, so callers receive Cancel.
-            if (Model.IsReadOnly)
+            if (!CanEdit)
             {
                 builder.OpenComponent<CloseWindowButton>(7);
                 builder.AddAttribute(8, "OnClick", EventCallback.Factory.Create(this, CancelDialog));
