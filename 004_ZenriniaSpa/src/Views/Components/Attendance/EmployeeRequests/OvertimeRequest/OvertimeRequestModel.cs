@@ -32,7 +32,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequ
         public OvertimeRequestModel(Company2 company, EmployeeRequest2 request) : this(company)
         {
             // DateStart must be set before DateEnd, since its setter may overwrite DateEnd.
-            DateStart = request.DateTime1;
+            DateStart = request.DateTime1.Date;
             DateEnd = UtilDateTime.IsZeroDate(request.DateTime2) ? null : request.DateTime2.Date;
             // Only the time of day is kept, rebased on today; 90 minutes below gives 01:30 today.
             TimeStart = UtilDateTime.Today.Add(request.DateTime1.TimeOfDay);
