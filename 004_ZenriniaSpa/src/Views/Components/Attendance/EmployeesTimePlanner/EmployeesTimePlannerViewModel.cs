@@ -179,6 +179,8 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeesTimePlanner
             {
                 this._selectedMonth = oldSelectedMonth;
                 this._selectedYear = oldSelectedYear;
+                this.UpdatePeriod();
+                this.UpdateVisibleEmployees();
 
                 throw;
             }
