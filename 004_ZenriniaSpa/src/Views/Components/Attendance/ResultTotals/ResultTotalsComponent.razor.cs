@@ -508,7 +508,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
 
                     // Invariant culture keeps a '.' decimal separator, e.g. 7.5 rather than "7,5".
                     // A null value formats as an empty string, so it is written as "".
-                    builder.Append(string.Format(CultureInfo.InvariantCulture, "{0}", keyValue.Value));
+                    builder.Append(EscapeJson(string.Format(CultureInfo.InvariantCulture, "{0}", keyValue.Value)));
 
                     if (isNumber == false)
                     {
@@ -551,6 +551,34 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
                 || value is float
                 || value is double
                 || value is decimal;
+        }
+
+        /// <summary>
+        /// Escape a value for use inside a json string.
+        /// </summary>
+        /// <param name="value">Value.</param>
+        /// <returns>Escaped value.</returns>
+        private static string EscapeJson(string value)
+        {
+            StringBuilder escaped = new StringBuilder(value.Length);
+
+            foreach (char c in value)
+            {
+                if (c == '"' || c == '\\')
+                {
+                    escaped.Append('\\').Append(c);
+                }
+                else if (c < ' ')
+                {
+                    escaped.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
+                }
+                else
+                {
+                    escaped.Append(c);
+                }
+            }
+
+            return escaped.ToString();
         }
 
         /// <summary>
