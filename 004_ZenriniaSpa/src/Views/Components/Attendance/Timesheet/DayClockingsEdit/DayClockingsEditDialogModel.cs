@@ -28,7 +28,15 @@ internal class DayClockingsEditDialogModel
     {
         // Copies are taken before wrapping, because the wrappers change the source objects in
         // place.
-        _originalClockings = clockings.Select(o => UtilReflection.ShallowCopy(o)).ToList();
+        _originalClockings = clockings.Select(o =>
+        {
+            var copy = UtilReflection.ShallowCopy(o);
+            if (o.Data != null)
+            {
+                copy.Data = UtilReflection.ShallowCopy(o.Data);
+            }
+            return copy;
+        }).ToList();
         Clockings = clockings.Select(o => new DayClockingWrapper(o)).ToList();
 
         this.Date = date;
