@@ -133,6 +133,8 @@ public class TimesheetViewModel : BaseViewModel
         _employeeCategoriesState.Unsubscribe(HandleEmployeeCategoriesStateChanged);
         _qualificationsState.Unsubscribe(HandleQualificationsStateChanged);
         _holidaysSharedState.Unsubscribe(HandleHolidaysStateChanged);
+        _clockingTerminalsState.Unsubscribe(HandleClockingTerminalsStateChanged);
+        _employeesPeriodsState.Unsubscribe(HandleEmployeePeriodsStateChanged);
     }
 
     #endregion
