@@ -83,7 +83,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.AbsentsPresents
 
         protected override async Task OnInitAsync()
         {
-            await _employeeCategoriesState.GetEmployeeCategoriesSpacedItemsAsync();
+            EmployeeCategories = await _employeeCategoriesState.GetEmployeeCategoriesSpacedItemsAsync();
 
             // These label dictionaries are static, so every instance shares them and each
             // initialization overwrites them. ToDictionary throws if two causals share an Id.
