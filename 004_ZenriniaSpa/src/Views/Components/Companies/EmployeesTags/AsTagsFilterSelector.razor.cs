@@ -102,8 +102,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesTags
 
             var employees = await EmployeesState.GetEntitiesAsync();
 
-            // Rebuilding recreates every tag item as unselected. TagsSelected keeps its value
-            // until the next toggle or clear recomputes it from the new items.
+            // Rebuilding keeps tags that are still present selected, and recomputes TagsSelected
+            // from the new items.
             _tagsFilterMenuItemsManager.PopulateTags(employees);
 
             var menuItems = new List<ContextMenuItemModel>();
@@ -241,7 +241,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesTags
 
             var tags = employees.SelectMany(o => o.GetEmployeeTags()).Distinct().OrderBy(o => o).ToArray();
 
-            // Any selection state held in the old items is lost here.
+            // The old items are replaced. Their selection is restored from TagsSelected.
             _menuItems.Clear();
 
             foreach (var tag in tags)
@@ -249,10 +249,12 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesTags
                 _menuItems.Add(new ContextMenuItemModel()
                 {
                     CommandType = TagMenuItemCommandType,
-                    IconClass = _cssIconItem,
+                    IconClass = TagsSelected.Contains(tag) ? _cssIconSelectedItem : _cssIconItem,
                     Text = tag,
                 });
             }
+
+            UpdateSelectedTags();
         }
 
         public IEnumerable<ContextMenuItemModel> GetMenuItems(bool withSeparator = false)
