@@ -19,14 +19,14 @@ public class ConfirmDialog : ComponentBase
     [Parameter]
     public EventCallback<bool> ConfirmationResultCallback { get; set; }
 
-    private void OkButtonClicked()
+    private Task OkButtonClicked()
     {
-        CloseAndNotify(true);
+        return CloseAndNotify(true);
     }
 
-    private void CancelButtonClicked()
+    private Task CancelButtonClicked()
     {
-        CloseAndNotify(false);
+        return CloseAndNotify(false);
     }
 
     /// <summary>
@@ -37,13 +37,15 @@ public class ConfirmDialog : ComponentBase
     {
         Hide();
 
-        if (_confirmationAsyncCallback is not null)
-            await _confirmationAsyncCallback(result);
-
+        var asyncCallback = _confirmationAsyncCallback;
+        var syncCallback = _confirmationSyncCallback;
         _confirmationAsyncCallback = null;
-
-        _confirmationSyncCallback?.Invoke(result);
         _confirmationSyncCallback = null;
+
+        if (asyncCallback is not null)
+            await asyncCallback(result);
+
+        syncCallback?.Invoke(result);
 
         await ConfirmationResultCallback.InvokeAsync(result);
     }
