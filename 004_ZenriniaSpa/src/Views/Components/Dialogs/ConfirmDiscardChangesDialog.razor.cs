@@ -72,6 +72,7 @@ public class ConfirmDiscardChangesDialog : ComponentBase
     public void Show(Action<bool>? confirmationCallback = null)
     {
         _confirmationCallback = confirmationCallback;
+        _confirmationAsyncCallback = null;
 
         IsVisible = true;
         StateHasChanged();
@@ -80,6 +81,7 @@ public class ConfirmDiscardChangesDialog : ComponentBase
     public void ShowAsyncCallback(Func<bool, Task>? confirmationCallback)
     {
         _confirmationAsyncCallback = confirmationCallback;
+        _confirmationCallback = null;
 
         IsVisible = true;
         StateHasChanged();
