@@ -41,7 +41,7 @@ public sealed partial class SetLockingDateDialog : ComponentBase
         Validator?.Context.Validate();
     }
 
-    private void OkClicked()
+    private async Task OkClicked()
     {
         // OK closes the dialog only when every rule passes. Otherwise the dialog stays open with
         // the messages.
@@ -50,12 +50,12 @@ public sealed partial class SetLockingDateDialog : ComponentBase
             return;
         }
 
-        CloseAsync(DialogResult.Ok);
+        await CloseAsync(DialogResult.Ok);
     }
 
-    private void CancelClicked()
+    private async Task CancelClicked()
     {
-        CloseAsync(DialogResult.Cancel);
+        await CloseAsync(DialogResult.Cancel);
     }
 
     private async Task CloseAsync(DialogResult result)
