@@ -18,11 +18,11 @@ if (TimeMinutes > 0)
 {
 // Only hours and minutes are passed to the format: 90 minutes gives 1 and 30.
 var ts = TimeSpan.FromMinutes(TimeMinutes);
-__builder.AddContent(0, string.Format(Spa.Resources.AppStrings.Format_ShortTimeFormat, ts.Hours, ts.Minutes));
+__builder.AddContent(0, string.Format(Spa.Resources.AppStrings.Format_ShortTimeFormat, (int)ts.TotalHours, ts.Minutes));
 }
 else if (Time.TotalMinutes > 0)
 {
-__builder.AddContent(1, string.Format(Spa.Resources.AppStrings.Format_ShortTimeFormat, Time.Hours, Time.Minutes));
+__builder.AddContent(1, string.Format(Spa.Resources.AppStrings.Format_ShortTimeFormat, (int)Time.TotalHours, Time.Minutes));
 }
     }
 }
