@@ -407,7 +407,7 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries
 
             // Both flags are always passed together, so each click rebuilds the list from the full
             // current menu state.
-            ViewModel.UpdateEmployeesListAsync(_showOnlyEmployeesWithExpensesInPeriod, _sortEmployeesByQualification) ;
+            await ViewModel.UpdateEmployeesListAsync(_showOnlyEmployeesWithExpensesInPeriod, _sortEmployeesByQualification) ;
 
             await ViewModel.LoadExpenseEntriesAsync() ; // reload if the selected employee is no longer in the list
         }
