@@ -533,12 +533,12 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
     public bool ValidateRows()
     {
         // Obtener datos para validaciones.
-        DateTime? expensesLockingDate = this.GetSelectedEmployee()!.ExpensesLockingDate;
+        DateTime? expensesLockingDate = this.GetSelectedEmployee()?.ExpensesLockingDate ?? this._data.ExpensesLockingDate;
         
         // Checking stops at the first row that fails; its toast is shown and the save is not sent.
         foreach (ExpenseEntry2 entry in this._data.ExpenseEntries)
         {
-            if (entry.Id == 0 && entry.EntryDate <= expensesLockingDate)
+            if (entry.Id <= 0 && entry.EntryDate <= expensesLockingDate)
             {
                 this._appCommons.ApplicationStateFacade.ShowToast(AppStrings.ExpenseEntriesEditor_CannotInsertInLockedPeriod, ToastMessageType.Warning);
                 return false;
@@ -563,8 +563,8 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
                 .Single();
 
             // When the causal needs a receipt and the row has none, the amount is lowered to the
-            // configured threshold and the method returns true, so the save goes ahead with the
-            // lowered amount and the toast says which value was stored.
+            // configured threshold and checking moves on to the next row, so the save goes ahead
+            // with the lowered amount and the toast says which value was stored.
             if (!this._data.IdExpenseEntriesWithAttachment.Contains(entry.Id) && causal.IsAttachmentRequiredFor(entry))
             {
                 // Se pone la cantidad al mínimo configurado
@@ -572,7 +572,7 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
                 string errorMessage = LocalizationHelper.GetErrorMessageForExpenseRequiredAttachment(causal);
                 errorMessage += " - " + string.Format(AppStrings.ExpenseEntriesEditor_InvalidRowsSavedWithValue, causal.AttachmentRequiredForAmountOver);
                 this._appCommons.ApplicationStateFacade.ShowToast(errorMessage, ToastMessageType.Warning);
-                return true;
+                continue;
             }
         }
         
@@ -586,10 +586,10 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
             return null;
         }
         
-        // Single throws if the selected id is not in the current list. Ids below 1 mean no
+        // Null is returned if the selected id is not in the current list. Ids below 1 mean no
         // employee is selected.
-        ValueLabelItem valueLabelItem = this._data.EmployeesItems.Where(o => o.ValueAsLong == this._data.IdSelectedEmployee).Single();
-        return valueLabelItem.Tag as Employee2;
+        ValueLabelItem? valueLabelItem = this._data.EmployeesItems.Where(o => o.ValueAsLong == this._data.IdSelectedEmployee).SingleOrDefault();
+        return valueLabelItem?.Tag as Employee2;
     }
 
     private void SetCurrentIdEmployee(long idEmployee)
@@ -727,7 +727,7 @@ public class ExpenseEntriesEditorViewModel : BaseViewModel
 
             if (selectedItem != null)
             {
-                this._data.IdSelectedEmployee = selectedItem.ValueAsLong;
+                this.SetCurrentIdEmployee(selectedItem.ValueAsLong);
             }
         }
     }
