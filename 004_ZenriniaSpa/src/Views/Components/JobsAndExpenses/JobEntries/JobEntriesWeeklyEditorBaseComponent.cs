@@ -88,7 +88,10 @@ public sealed class JobEntriesWeeklyEditorBaseComponent : ComponentBase, IDispos
         // selection field is updated.
         if (IdForceEmployeeToEdit is null)
         {
-            await ViewModel.SetCurrentEmployeeAsync(idEmployee);
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            {
+                await ViewModel.SetCurrentEmployeeAsync(idEmployee);
+            });
         }
         StateHasChanged();
     }
