@@ -298,7 +298,7 @@ internal class JobEntriesWeeklyEditorViewModel : BaseViewModel
         {
             _employeeAssignedJobsById = assignedJobs.ToDictionary(o => o.Id);
         }
-        if (_employeeAssignedJobsById == null)
+        else
         {
             _employeeAssignedJobsById = new();
         }
@@ -307,7 +307,7 @@ internal class JobEntriesWeeklyEditorViewModel : BaseViewModel
         {
             _employeeOtherJobsInUseById = otherJobsInUse.ToDictionary(o => o.Id);
         }
-        if (_employeeOtherJobsInUseById == null)
+        else
         {
             _employeeOtherJobsInUseById = new();
         }
