@@ -48,9 +48,9 @@ public class MonthlyTimesheetReportDialogModelValidator : AbstractValidator<Mont
     private async Task<bool> CheckMinimumDateAsync(MonthlyTimesheetReportDialogModel model, int value, CancellationToken _)
     {
         DateTime? dataVisibilityMinDate = await _userFacadeService.GetDataVisibilityMinDateAsync();
-        // A visibility date later than DefaultMinimumDate is capped to DefaultMinimumDate. A null
+        // A visibility date earlier than DefaultMinimumDate is raised to DefaultMinimumDate. A null
         // result skips the check entirely.
-        if (dataVisibilityMinDate.HasValue && dataVisibilityMinDate > StaticSettings.DefaultMinimumDate) {
+        if (dataVisibilityMinDate.HasValue && dataVisibilityMinDate < StaticSettings.DefaultMinimumDate) {
             dataVisibilityMinDate = StaticSettings.DefaultMinimumDate;
         }
 
