@@ -1,5 +1,7 @@
 using FluentValidation;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 
 using Zenrinia.Commons.Util.Validation;
 using Zenrinia.Spa.Extensions;
@@ -18,18 +20,16 @@ namespace Zenrinia.Spa.Validators.Application
 
       RuleFor(data => data.ApiApplication.ApplicationName)
         .AddValidateString(true, 100)
-          .Must(HasNoDuplicatedName)
+          .MustAsync(HasNoDuplicatedNameAsync)
             .WithMessage(o => Zenrinia.Spa.Resources.AppStrings.Validation_NameAlreadyInUse);  
     }
 
-    private bool HasNoDuplicatedName(ApiApplicationEditDialogModel model, string code)
+    private async Task<bool> HasNoDuplicatedNameAsync(ApiApplicationEditDialogModel model, string code, CancellationToken cancellationToken)
     {
-      var addingApiApplications = _apiApplicationsState.GetEntitiesAsync();
-      // Blocks synchronously on the shared state load, because Must takes a synchronous predicate.
-      addingApiApplications.Wait();
+      var addingApiApplications = await _apiApplicationsState.GetEntitiesAsync();
 
       var apiApplications =
-       addingApiApplications.Result
+       addingApiApplications
         .Where(o => o.Id != model.ApiApplication.Id)
         .Where(o => o.ApplicationName == model.ApiApplication.ApplicationName)
         .ToArray();
