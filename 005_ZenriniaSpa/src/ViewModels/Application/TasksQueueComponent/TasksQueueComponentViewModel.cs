@@ -76,15 +76,20 @@ namespace Zenrinia.Spa.ViewModels.Application.TasksQueueComponent
         #region Process task output
 
         public async void ProcessDownloadTaskOutput(string taskTicketId) {
-            var grpcServerUrl = _urlService.GetGrpcServerWebAppRootPath();
-            var pdfUrl = await _taskRpc.GetTaskOutputDownloadUrlAsync(taskTicketId, grpcServerUrl);
-            // Both branches download the same URL, so any returned URL is downloaded.
-            if (pdfUrl.EndsWith(".pdf", StringComparison.InvariantCultureIgnoreCase) || pdfUrl.EndsWith(".xlsx", StringComparison.InvariantCultureIgnoreCase)) {
-                _urlService.DownloadFromUrl(pdfUrl);
-            }
-            else {
-                _urlService.DownloadFromUrl(pdfUrl);
-            }
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () => {
+                var grpcServerUrl = _urlService.GetGrpcServerWebAppRootPath();
+                var pdfUrl = await _taskRpc.GetTaskOutputDownloadUrlAsync(taskTicketId, grpcServerUrl);
+                if (string.IsNullOrEmpty(pdfUrl)) {
+                    return;
+                }
+                // Both branches download the same URL, so any returned URL is downloaded.
+                if (pdfUrl.EndsWith(".pdf", StringComparison.InvariantCultureIgnoreCase) || pdfUrl.EndsWith(".xlsx", StringComparison.InvariantCultureIgnoreCase)) {
+                    _urlService.DownloadFromUrl(pdfUrl);
+                }
+                else {
+                    _urlService.DownloadFromUrl(pdfUrl);
+                }
+            });
         }
         #endregion
         #region Delete tasks
