@@ -20,56 +20,48 @@ public class AccessClockingTerminalEditDialogModelValidator : AbstractValidator<
 
         RuleFor(data => data.ClockingTerminal.Code)
            .AddValidateString(true, 100)
-           .Must(HasNoDuplicatedCode)
+           .MustAsync(HasNoDuplicatedCodeAsync)
            .WithMessage(AppStrings.Validation_CodeAlreadyInUse);
 
         RuleFor(data => data.ClockingTerminal.Name)
            .AddValidateString(true, 100)
-           .Must(HasNoDuplicatedName)
+           .MustAsync(HasNoDuplicatedNameAsync)
            .WithMessage(AppStrings.Validation_NameAlreadyInUse);
 
         RuleFor(data => data.ClockingTerminal.TerminalId)
            .AddValidateString(true, 20)
-           .Must(HasNoDuplicatedTerminalId)
+           .MustAsync(HasNoDuplicatedTerminalIdAsync)
            .WithMessage(AppStrings.AccessClockingTerminal_Validation_TerminalIdAlreadyInUse);
     }
 
-    private bool HasNoDuplicatedCode(AccessClockingTerminalEditDialogModel model, string code)
+    private async Task<bool> HasNoDuplicatedCodeAsync(AccessClockingTerminalEditDialogModel model, string code, CancellationToken cancellationToken)
     {
-        // Rules here are synchronous, so the cached terminal list is awaited by blocking on the
-        // task.
-        Task<IReadOnlyList<ClockingTerminal2>> task = _clockingTerminalsState.GetEntitiesAsync();
-
-        task.Wait();
+        IReadOnlyList<ClockingTerminal2> terminals = await _clockingTerminalsState.GetEntitiesAsync();
 
         // The entity's own id is excluded so that saving an unchanged existing terminal does not
         // flag itself as a duplicate.
-        return !task.Result.Any(o =>
+        return !terminals.Any(o =>
             o.Id != model.ClockingTerminal.Id && o.TerminalType == model.ClockingTerminal.TerminalType && o.Code == model.ClockingTerminal.Code);
     }
 
-    private bool HasNoDuplicatedName(AccessClockingTerminalEditDialogModel model, string name)
+    private async Task<bool> HasNoDuplicatedNameAsync(AccessClockingTerminalEditDialogModel model, string name, CancellationToken cancellationToken)
     {
-        Task<IReadOnlyList<ClockingTerminal2>> task = _clockingTerminalsState.GetEntitiesAsync();
+        IReadOnlyList<ClockingTerminal2> terminals = await _clockingTerminalsState.GetEntitiesAsync();
 
-        task.Wait();
-
-        return !task.Result.Any(o =>
+        return !terminals.Any(o =>
             o.Id != model.ClockingTerminal.Id && o.TerminalType == model.ClockingTerminal.TerminalType && o.Name == model.ClockingTerminal.Name);
     }
 
     /// <summary>
     /// The second parameter is not used; the value is read from the model.
     /// </summary>
-    private bool HasNoDuplicatedTerminalId(AccessClockingTerminalEditDialogModel model, string name)
+    private async Task<bool> HasNoDuplicatedTerminalIdAsync(AccessClockingTerminalEditDialogModel model, string name, CancellationToken cancellationToken)
     {
-        Task<IReadOnlyList<ClockingTerminal2>> task = _clockingTerminalsState.GetEntitiesAsync();
-
-        task.Wait();
+        IReadOnlyList<ClockingTerminal2> terminals = await _clockingTerminalsState.GetEntitiesAsync();
 
         // Compared by exact string equality, so values differing only in case or spacing count as
         // distinct.
-        return !task.Result.Any(o =>
+        return !terminals.Any(o =>
             o.Id != model.ClockingTerminal.Id && o.TerminalType == model.ClockingTerminal.TerminalType &&
             o.TerminalId == model.ClockingTerminal.TerminalId);
     }
