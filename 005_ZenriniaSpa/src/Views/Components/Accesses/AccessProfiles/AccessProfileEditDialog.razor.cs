@@ -205,7 +205,14 @@ public class AccessProfileEditDialog : ComponentBase
         
         // Data is loaded before the dialog becomes visible, so the form never renders with the
         // previous profile's model.
-        await LoadModelDataAsync(accessProfile);
+        var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
+            RequestedOperationType.LoadingData,
+            async () => await LoadModelDataAsync(accessProfile));
+
+        if (exception != null)
+        {
+            return;
+        }
 
         _closedCallback = closedCallback;
         IsVisible = true;
