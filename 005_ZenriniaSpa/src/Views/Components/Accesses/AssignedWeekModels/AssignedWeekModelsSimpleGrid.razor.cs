@@ -85,10 +85,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 			return !Entities.Any() ? 1 : Entities.Max(o => o.Number) + 1;
 		}
 
-		private IEnumerable<int> GetNumbersInUse()
+		private IEnumerable<int> GetNumbersInUse(AssignedWeekModel2 entity)
 		{
 			// Snapshot taken when the dialog opens, so later list changes do not affect its check.
-			return Entities.Select(o => o.Number).ToArray();
+			return Entities.Where(o => o.Id != entity.Id).Select(o => o.Number).ToArray();
 		}
 
 		private string GetAccessWeekModel(AssignedWeekModel2 entity)
@@ -150,7 +150,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 			EditDialog?.Show(
 				entity,
 
-				GetNumbersInUse(),
+				GetNumbersInUse(entity),
 
 				(dlg, result) =>
 				{
