@@ -359,9 +359,6 @@ public class UserEditDialog : ComponentBase
         {
             itemBuilder.AddContent(152, context.Item.Label);
         }));
-        // Both tabs assign the same CompaniesGrid property, so it holds whichever grid captured
-        // its reference last.
-        builder.AddComponentReferenceCapture(153, value => CompaniesGrid = (AsSimpleGrid<LongValueLabel>)value);
         builder.CloseComponent();
         builder.CloseElement();
 
