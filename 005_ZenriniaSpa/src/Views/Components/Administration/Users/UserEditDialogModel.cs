@@ -151,8 +151,8 @@ public class UserEditDialogModel
     #endregion
 
     /// <summary>
-    /// A new entry is never added to UserAssignedCompanies, so selections saved for a company not
-    /// already in the list are lost once the method returns. SingleOrDefault throws if the same
+    /// A new entry is added to UserAssignedCompanies, so selections saved for a company not
+    /// already in the list are kept. SingleOrDefault throws if the same
     /// company appears twice.
     /// </summary>
     private UserAssignedCompany2 GetOrCreateUserAssignedCompany(long idCompany)
@@ -165,6 +165,7 @@ public class UserEditDialogModel
             {
                 IdCompany = idCompany,
             };
+            UserAssignedCompanies.Add(userAssignedCompany);
         }
 
         return userAssignedCompany;
