@@ -170,7 +170,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
         return;
       }
 
-      var lastEntry = filteredEntries.OrderBy(o => o.CreationTime).First();
+      var lastEntry = filteredEntries.OrderByDescending(o => o.CreationTime).First();
       lastEntry.GetSourceTask();
 
       // Output is requested only for a completed task; any other state shows a toast instead.
@@ -184,7 +184,7 @@ public sealed class TasksQueueComponent : ComponentBase, IDisposable {
       ViewModel.ProcessDownloadTaskOutput(lastEntry.Ticket);
     }
 
-    Download();
+    AppCommons.ApplicationStateFacade.RunAndCatch(Download);
   }
 
   /// <summary>
