@@ -198,9 +198,9 @@ namespace Zenrinia.Spa.Views.Components.Application.VariableValues
             catch (Exception ex)
             {
                 Logger.LogError(ex, "Errore...");
-                // The exception is logged and rethrown, so on failure IsVisible stays false and
-                // the dialog is not shown.
-                throw;
+                // The exception is logged and the method returns, so on failure IsVisible stays
+                // false and the dialog is not shown.
+                return;
             }
 
             IsVisible = true;
