@@ -553,7 +553,15 @@ public sealed partial class
             return;
         }
 
-        await ViewModel.UpdateSelectedRequestAsync(id);
+        try
+        {
+            await ViewModel.UpdateSelectedRequestAsync(id);
+        }
+        catch (Exception ex)
+        {
+            Logger.LogError(ex, "Error reloading employee request.");
+            AppCommons.ApplicationStateFacade.ShowToast(AppStrings.Error_LoadDataError, ToastMessageType.Error);
+        }
 
         StateHasChanged();
     }
