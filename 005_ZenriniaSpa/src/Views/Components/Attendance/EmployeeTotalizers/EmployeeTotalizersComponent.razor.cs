@@ -490,9 +490,15 @@ public sealed class EmployeeTotalizersComponent : ComponentBase, IDisposable
 
     DateTime? proposedClosingDate = GetTotalizersProposedClosingDate(totalizers);
 
-    // Max throws on an empty array. The selection check above does not cover ids that no longer
-    // match a loaded row, so totalizers can still be empty here. This date is passed to the dialog
-    // along with the proposed date.
+    if (!totalizers.Any())
+    {
+      AppCommons.ApplicationStateFacade.ShowToastInfo(AppStrings.Alert_NoItemSelected);
+      return;
+    }
+
+    // Max throws on an empty array. The check above covers ids that no longer match a loaded row,
+    // so totalizers is not empty here. This date is passed to the dialog along with the proposed
+    // date.
     DateTime maxBeginDate = totalizers.Max(o => o.BeginDate);
 
     DateSelectionDialog?.Show(proposedClosingDate, maxBeginDate, null, AppStrings.Commons_ClosingDate, showBackdateCheckBox: true, (res, value) =>
