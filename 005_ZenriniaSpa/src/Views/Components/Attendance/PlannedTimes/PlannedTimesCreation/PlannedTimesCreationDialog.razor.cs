@@ -132,6 +132,7 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
             return;
         }
 
+        var completed = false;
         Executing = true;
 
         // Renders now so the buttons appear disabled during the awaited RPC calls.
@@ -141,7 +142,7 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
         {
             if (await CheckExistingPlannedTimesAndAskConfirmIfRequiredAsync())
             {
-                await CreatePlannedTimesForEmployeesAsync(false);
+                completed = await CreatePlannedTimesForEmployeesAsync(false);
             }
         }
         catch (Exception ex)
@@ -154,9 +155,12 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
             Executing = false;
         }
 
-        // Assign closes the dialog even when validation passed but the user declined the
-        // confirmation, generation created zero records, or an exception was caught.
-        Close();
+        // Assign keeps the dialog open unless records were generated, so a declined
+        // confirmation, a zero count or a caught exception leaves the user's input in place.
+        if (completed)
+        {
+            Close();
+        }
     }
 
     private async Task AssignAndComputeButtonClicked()
@@ -193,7 +197,7 @@ public sealed partial class PlannedTimesCreationDialog : ComponentBase
             Executing = false;
         }
 
-        // Unlike Assign, this path keeps the dialog open unless records were generated, so a
+        // Like Assign, this path keeps the dialog open unless records were generated, so a
         // declined confirmation or a zero count leaves the user's input in place.
         if (completed)
         {
