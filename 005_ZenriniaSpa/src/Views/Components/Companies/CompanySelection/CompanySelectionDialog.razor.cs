@@ -84,17 +84,17 @@ public class CompanySelectionDialog : ComponentBase
         }
     }
 
-    private void HandleFilterTextChanged(string value)
+    private async Task HandleFilterTextChanged(string value)
     {
         FilterText = value;
-        UpdateVisibleCompaniesAsync();
+        await UpdateVisibleCompaniesAsync();
     }
 
-    private void HandleClearFilterButtonClicked()
+    private async Task HandleClearFilterButtonClicked()
     {
         FilterText = string.Empty;
         FocusFilterTextBox();
-        UpdateVisibleCompaniesAsync();
+        await UpdateVisibleCompaniesAsync();
     }
 
     private async Task HandleSelectCompanyClick()
