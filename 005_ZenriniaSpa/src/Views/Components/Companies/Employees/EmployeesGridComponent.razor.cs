@@ -669,15 +669,19 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
         {
             if (!TryGetEmployeesSelectedOrShowToast(out var idEmployees)) { return; }
 
-            SimpleClosingDateEditDialog?.Show(AppStrings.EmployeesGridComponent_ExpensesClosingDate, AppStrings.EmployeesGridComponent_ExpensesClosingDateWarnChanging, (DialogClosedResult res, SimpleClosingDateEditDialogModel model) =>
+            SimpleClosingDateEditDialog?.Show(AppStrings.EmployeesGridComponent_ExpensesClosingDate, AppStrings.EmployeesGridComponent_ExpensesClosingDateWarnChanging, async (DialogClosedResult res, SimpleClosingDateEditDialogModel model) =>
             {
                 if (res != DialogClosedResult.Saved) { return; }
 
                 // ClosingDate is dereferenced with !, so an accepted model without a date throws
                 // InvalidOperationException here.
-                EmployeeRpc.SetEmployeesExpensesLockingDateAsync(AppCommons.AppContext.IdCompany, idEmployees, model.ClosingDate!.Value, model.ForcePreviousDate);
+                await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.Processing,
+                    async () =>
+                    {
+                        await EmployeeRpc.SetEmployeesExpensesLockingDateAsync(AppCommons.AppContext.IdCompany, idEmployees, model.ClosingDate!.Value, model.ForcePreviousDate);
+                        _showToastOperationComplete = true;
+                    });
                 StartTimedGridDataReload(idEmployees);
-                _showToastOperationComplete = true;
             });
         }
 
