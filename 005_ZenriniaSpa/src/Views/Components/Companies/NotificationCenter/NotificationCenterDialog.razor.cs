@@ -91,7 +91,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.NotificationCenter
                     item.Active = false;
                 }
 
-                if (Model.DueDateTypesToNotifyByIdUser.TryGetValue(
+                if (_selectedCompanyUser is not null && Model.DueDateTypesToNotifyByIdUser.TryGetValue(
                     _selectedCompanyUser.Value.Value,
                     out List<DueDateTypeForSearch> dueDateTypes))
                 {
