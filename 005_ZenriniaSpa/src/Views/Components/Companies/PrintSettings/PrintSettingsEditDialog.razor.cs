@@ -81,11 +81,12 @@ public class PrintSettingsEditDialog : ComponentBase
     }
 
     /// <summary>
-    /// Clears only the preview. The stored attachment is deleted at save time, driven by the
+    /// Clears the preview and any picked image. The stored attachment is deleted at save time, driven by the
     /// CompanyLogoRemoved flag.
     /// </summary>
     public void OnRemoveCompanyLogoButtonClicked()
     {
+        Model.NewCompanyLogoImageData = null;
         Model.CompanyLogoImageUri = string.Empty;
         Model.CompanyLogoRemoved = true;
     }
