@@ -387,8 +387,11 @@ namespace Zenrinia.Spa.Views.Components.Computation.Recalculations
             // The model is assigned before the base voices arrive, so for a moment it exists with
             // its BaseVoices not yet set by this method.
             RecalculationActionModel = new RecalculationActionEditDialogModel(_selectedRecalculationAction);
-            var baseVoices = await _baseVoicesState.GetEntitiesAsync();
-            RecalculationActionModel.BaseVoices = baseVoices.ToValueLabels(false);
+            await _commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            {
+                var baseVoices = await _baseVoicesState.GetEntitiesAsync();
+                RecalculationActionModel.BaseVoices = baseVoices.ToValueLabels(false);
+            }, null);
         }
         // ------------------------------------------------------------------------------
         private void SortRecalculations()
