@@ -303,10 +303,12 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
 
         private void HandleDownloadButtonClicked()
         {
-            // Single() throws unless exactly one row is selected. The download button is enabled
-            // by HasSelection alone, which is also true for multi-row selections.
-            var idDocument = this.JsGrid.GetSelectedIds().Single();
-            this.ViewModel.DownloadDocument(idDocument);
+            // The download button is enabled by HasSelection alone, which is also true for
+            // multi-row selections, so every selected document is downloaded.
+            foreach (var idDocument in this.JsGrid.GetSelectedIds())
+            {
+                this.ViewModel.DownloadDocument(idDocument);
+            }
         }
 
         private void HandleGridSelectionChanged()
