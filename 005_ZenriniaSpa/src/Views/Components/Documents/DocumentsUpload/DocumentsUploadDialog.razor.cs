@@ -206,10 +206,18 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload
 
         private async void HandleUploadProgress(UploadingEventArgs args)
         {
-            // Single throws if no item in Documents has this ReferenceId. That can happen if an
+            // No item in Documents may have this ReferenceId. That can happen if an
             // item is removed or the list is cleared while its upload event is still arriving.
             var doc = Documents.Where(o => o.ReferenceId == args.ReferenceId)
-                               .Single();
+                               .SingleOrDefault();
+            if (doc == null)
+            {
+                if (args.State == UploadingState.Error || args.State == UploadingState.Cancelled || args.State == UploadingState.Uploaded)
+                {
+                    await ProcessUploadQueueAsync();
+                }
+                return;
+            }
 
             // The view is only re-rendered when the byte count has actually changed.
             if (args.State == UploadingState.Uploading && doc.Uploaded != args.Loaded)
@@ -333,6 +341,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload
             if (_fileUploader != null)
             {
                 await _fileUploader.DisposeAsync();
+                _fileUploader = null;
             }
 
             // The counters are set only when a run begins. Later calls within the same run only
@@ -348,6 +357,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload
             if (_uploadQueue.Count == 0)
             {
                 //Processo concluido
+                CancelUpload = false;
                 IsUploading = false;
                 CurrentUploadingFileNumber = 1;
                 TotalUploadingFileNumber = 1;
@@ -380,7 +390,17 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsUpload
 
             StateHasChanged();
 
-            await UploadFileAsync(uploadKeyAndItem.Value);
+            try
+            {
+                await UploadFileAsync(uploadKeyAndItem.Value);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(ex, "Error starting document upload.");
+                uploadKeyAndItem.Value.State = UploadingState.Error;
+                uploadKeyAndItem.Value.UploadError = ex.Message;
+                await ProcessUploadQueueAsync();
+            }
         }
 
         private async Task UploadFileAsync(DocumentUploadItem document)
