@@ -513,7 +513,20 @@ public class PayExportComponent : ComponentBase
             return;
         }
 
-        PayExportConfiguration entity = await PayExportConfigurationsState.GetEntityAsync(idEntity);
+        PayExportConfiguration? entity = null;
+
+        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
+            RequestedOperationType.LoadingData,
+            async() =>
+            {
+                entity = await PayExportConfigurationsState.GetEntityAsync(idEntity);
+            }
+        );
+
+        if (entity == null)
+        {
+            return;
+        }
 
         PayExportConfigurationEditDialog.Show(entity, null);
     }
