@@ -61,6 +61,11 @@ public partial class PayExportDialog : ComponentBase
 			CreateAsExportTask = true;
 			CanChangeCreateAsExportTask = false;
 		}
+		else if ( !CanChangeCreateAsExportTask )
+		{
+			CreateAsExportTask = false;
+			CanChangeCreateAsExportTask = true;
+		}
 
 		_closedCallback = closedCallback;
 		IsVisible = true;
