@@ -338,6 +338,8 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
         {
             var dueDateToRenew = await DueDatesState.GetEntityAsync(idEmployeeDueDateToRenew);
 
+            if (dueDateToRenew == null) return;
+
             if (dueDateToRenew.IdRenewedByDueDate.HasValue)
             {
                 AppCommons.ApplicationStateFacade.ShowToastInfo(
@@ -379,7 +381,7 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
         {
             var employeeCourseToRenew = await EmployeeCoursesState.GetEntityAsync(idEmployeeCourseToRenew, false);
 
-            if (employeeCourseToRenew.IdSourceCourse == null) return true;
+            if (employeeCourseToRenew?.IdSourceCourse == null) return true;
 
             var course = await CoursesState.GetEntityAsync(employeeCourseToRenew.IdSourceCourse.Value, false);
 
@@ -390,6 +392,8 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
         {
             var employeeCourseToRenew = await EmployeeCoursesState.GetEntityAsync(idEmployeeCourseToRenew);
             var dueDateToRenew = await DueDatesState.GetEntityAsync(idDueDate);
+
+            if (employeeCourseToRenew == null || dueDateToRenew == null) return;
 
             if (dueDateToRenew.IdRenewedByDueDate.HasValue)
             {
@@ -410,6 +414,8 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
         {
             var employeeHealthCheckToRenew = await EmployeeHealthChecksState.GetEntityAsync(idEmployeeHealthCheckToRenew);
             var dueDateToRenew = await DueDatesState.GetEntityAsync(idDueDate);
+
+            if (employeeHealthCheckToRenew == null || dueDateToRenew == null) return;
 
             if (dueDateToRenew.IdRenewedByDueDate.HasValue)
             {
