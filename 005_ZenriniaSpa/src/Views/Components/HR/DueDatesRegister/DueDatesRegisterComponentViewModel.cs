@@ -51,6 +51,7 @@ public class DueDatesRegisterComponentViewModel : BaseViewModel
     {
         base.OnDispose();
         _employeesState.Unsubscribe(HandleEmployeesStateChanged);
+        _dueDateTypesState.Unsubscribe(HandleDueDateTypesStateChanged);
     }
 
     public async Task PerformSearchAsync(IEnumerable<long> idEmployees)
