@@ -34,6 +34,8 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
 
         private Action<DialogClosedResult, PaymentBatch>? _closedCallback;
 
+        private PaymentBatch? _savedPaymentBatch;
+
         private bool _defaultFocusSet;
 
         [Inject]
@@ -105,6 +107,8 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
 
                 //Update/create entity:
                 await PaymentBatchesState.SaveEntityAsync(paymentBatch, paymentBathItems);
+
+                _savedPaymentBatch = paymentBatch;
             });
 
             // On failure the dialog stays open with its input intact, so the user can retry.
@@ -128,11 +132,11 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
         }
 
         private void CloseAndNotify(DialogClosedResult result) {
-            // The callback always receives Model.PaymentBatch, which in add-to-existing mode is
-            // still the new entity rather than the batch that was saved.
+            // The callback receives the batch that was saved, or Model.PaymentBatch if nothing
+            // was saved.
             Hide();
 
-            _closedCallback?.Invoke(result, Model.PaymentBatch);
+            _closedCallback?.Invoke(result, _savedPaymentBatch ?? Model.PaymentBatch);
         }
 
         private void Hide() {
@@ -173,6 +177,7 @@ namespace Zenrinia.Spa.Views.Components.HR.PaymentBatches.Creation {
         /// </summary>
         public async void Show(IEnumerable<long> idEmployees, Action<DialogClosedResult, PaymentBatch>? closedCallback = null) {
             _defaultFocusSet = false;
+            _savedPaymentBatch = null;
 
             // IdProvider is reset before rendering so that GetId("description") here matches the
             // id the focus call uses in OnAfterRender.
