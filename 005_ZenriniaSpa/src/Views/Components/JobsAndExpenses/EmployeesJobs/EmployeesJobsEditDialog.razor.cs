@@ -431,9 +431,9 @@ public partial class EmployeesJobsEditDialog
         }
 
         var idEmployee = _selectedEmployee.Value.Value;
-        // Every link for this employee is replaced with the grid contents. That covers links to
-        // any job, including jobs not listed in RootActiveJobs.
-        _currentAssociations.RemoveAll(o => o.IdEmployee == idEmployee);
+        // Every link for this employee is replaced with the grid contents. Links to jobs not
+        // listed in RootActiveJobs are not in the grid, so they are kept.
+        _currentAssociations.RemoveAll(o => o.IdEmployee == idEmployee && RootActiveJobs.Any(j => j.Value == o.IdJob));
         IEnumerable<Association> associations = AssignedJobs.Select(o => new Association(idEmployee, o.Value!.Value));
 
         _currentAssociations.AddRange(associations);
@@ -533,6 +533,10 @@ public partial class EmployeesJobsEditDialog
         // The list is cleared first so reopening the dialog does not stack a second copy of the
         // associations.
         _currentAssociations.Clear();
+        _selectedJob = null;
+        _selectedEmployee = null;
+        AssignedEmployees = Enumerable.Empty<LongValueLabel>();
+        AssignedJobs = Enumerable.Empty<LongValueLabel>();
         // Working entries carry no Source. The originals stay in
         // _employeesJobsOriginalAssociations for the later comparison.
         _currentAssociations.AddRange(_employeesJobsOriginalAssociations.Select(o => new Association(o.IdEmployee, o.IdJob)).ToArray());
