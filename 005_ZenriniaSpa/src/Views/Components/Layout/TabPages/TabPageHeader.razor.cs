@@ -16,11 +16,19 @@ namespace Zenrinia.Spa.Views.Components.Layout.TabPages
         [CascadingParameter]
         protected TabPagesController Controller { get; set; }
 
+        private bool _closeClickPending;
+
         /// <summary>
-        /// A click on the close button also bubbles to the header, which selects the tab as well.
+        /// A click on the close button also bubbles to the header; that bubbled click is skipped so the closed tab is not selected.
         /// </summary>
         private void HandleTabHeaderClick()
         {
+            if (_closeClickPending)
+            {
+                _closeClickPending = false;
+                return;
+            }
+
             Controller?.SelectTabPage(TabPageId);
         }
 
@@ -31,6 +39,7 @@ namespace Zenrinia.Spa.Views.Components.Layout.TabPages
             if (!IsClosableTab)
                 throw new InvalidOperationException($"The tab with ID {TabPageId} is not closabled, the close button clicked event should not be raised.");
 
+            _closeClickPending = true;
             Controller?.CloseTabPage(TabPageId);
         }
 
