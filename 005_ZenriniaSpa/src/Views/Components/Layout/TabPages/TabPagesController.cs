@@ -139,14 +139,15 @@ public class TabPagesController
         // Raise event about imminent tab closing
         TabPageClosing?.Invoke(this, tabPageId);
 
-        // Read the neighbour before Remove, while the id is still in the collection. If there is
-        // no earlier tab, the active id becomes empty.
+        // Read the neighbour before Remove, while the id is still in the collection. If the closed
+        // tab was active and there is no earlier tab, the active id becomes empty.
         TabComponentMetadata? before = _loadedPageComponents.GetBefore(tabPageId);
 
         _loadedPageComponents.Remove(tabPageId);
 
-        // Set active page to be the previous one
-        _currentPageComponentId = before != null ? before.TabComponentId : string.Empty;
+        // Set active page to be the previous one when the closed tab was active
+        if (_currentPageComponentId == tabPageId)
+            _currentPageComponentId = before != null ? before.TabComponentId : string.Empty;
 
         // Raise event about completion of tab closing
         TabPageClosed?.Invoke(this, tabPageId);
