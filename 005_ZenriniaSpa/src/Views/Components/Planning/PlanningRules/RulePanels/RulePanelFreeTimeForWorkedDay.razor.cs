@@ -83,14 +83,14 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningRules.RulePanels
 
             builder.OpenComponent<AsNumericTextBox<int>>(10);
             builder.AddAttribute(11, "Label", "Ore libere prima");
-            builder.AddAttribute(12, "Value", FreeTimeBeforeAsMinutes);
-            builder.AddAttribute(13, "ValueChanged", EventCallback.Factory.Create<int>(this, value => FreeTimeBeforeAsMinutes = value));
+            builder.AddAttribute(12, "Value", FreeTimeBeforeAsMinutes / 60);
+            builder.AddAttribute(13, "ValueChanged", EventCallback.Factory.Create<int>(this, value => FreeTimeBeforeAsMinutes = value * 60));
             builder.CloseComponent();
 
             builder.OpenComponent<AsNumericTextBox<int>>(15);
             builder.AddAttribute(16, "Label", "Ore libere dopo");
-            builder.AddAttribute(17, "Value", FreeTimeAfterAsMinutes);
-            builder.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<int>(this, value => FreeTimeAfterAsMinutes = value));
+            builder.AddAttribute(17, "Value", FreeTimeAfterAsMinutes / 60);
+            builder.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<int>(this, value => FreeTimeAfterAsMinutes = value * 60));
             builder.CloseComponent();
 
             builder.CloseElement();
