@@ -53,15 +53,15 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts
             }
 
             var plannedShifts = _plannedShiftsByIdEmployee[idEmployee];
-            // Throws if the employee has current shifts but no snapshot entry, for example after
-            // AddPlannedShift on a new employee.
-            var originalPlannedShifts = _originalPlannedShifts[idEmployee];
+            // The employee may have current shifts but no snapshot entry, for example after
+            // AddPlannedShift on a new employee; the snapshot is then left without an entry.
+            var originalPlannedShifts = _originalPlannedShifts.GetValueOrDefault(idEmployee);
 
             if (plannedShifts.Count > 0)
                 return plannedShifts.First();
 
             plannedShifts.Add(CreateNewPlannedShift(idEmployee));
-            originalPlannedShifts.Add(CreateNewPlannedShift(idEmployee));
+            originalPlannedShifts?.Add(CreateNewPlannedShift(idEmployee));
             return plannedShifts.First();
         }
 
