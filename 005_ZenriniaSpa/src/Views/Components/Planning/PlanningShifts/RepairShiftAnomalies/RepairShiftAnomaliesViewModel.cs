@@ -101,9 +101,9 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
 
         public void RemoveAnomalousShiftFromEmployee(long idPlannedShift, long idEmployee)
         {
-            // The employee is looked up before the early return, so an idEmployee missing from the
-            // visible list throws even when the shift is already unassigned.
-            ShiftCandidateEmployeeRow? employee = GetCandidateEmployeeRow(idEmployee);
+            // The employee is looked up in the full candidate list, so a holder hidden by the
+            // shift filter is still found.
+            ShiftCandidateEmployeeRow? employee = _gridAllCandidateEmployeesDataSource.Where(o => o.Id == idEmployee).Single();
             AnomalousShiftRow shift = GetAnomalousShiftRow(idPlannedShift);
 
             // Null or non-positive ids both count as unassigned, so removing twice does nothing
@@ -281,18 +281,20 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
             else
             {
                 var idCompatibleEmployees = new List<long>();
+                bool isFirstCandidateList = true;
 
                 foreach(long idShift in IdShiftsSelected)
                 {
                     // The visible set is the intersection of the candidate lists of the selected
                     // shifts. Shifts that have no entry are skipped, so when none of them has one
                     // the list ends up empty. A shift whose candidate list is empty leaves the
-                    // running set empty, and the next shift then restarts it from its own list.
+                    // running set empty, and it stays empty for the following shifts.
                     if (_repairAnomaliesData.IdEmployeesForAnomaly.ContainsKey(idShift))
                     {
                         var idCandidates = _repairAnomaliesData.IdEmployeesForAnomaly[idShift];
-                        if (!idCompatibleEmployees.Any())
+                        if (isFirstCandidateList)
                         {
+                            isFirstCandidateList = false;
                             idCompatibleEmployees.AddRange(idCandidates);
                         }
                         else
