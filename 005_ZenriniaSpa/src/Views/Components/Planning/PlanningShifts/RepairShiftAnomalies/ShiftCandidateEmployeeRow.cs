@@ -53,7 +53,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
         }
 
         /// <summary>
-        /// Returns -1 when no week contains the day; AddWeekTime then fails on the negative index.
+        /// Returns -1 when no week contains the day; such a day is not charged to any week.
         /// </summary>
         private int GetWeekIndexForDate(DateTime day)
         {
@@ -78,6 +78,10 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
         {
             day = day.Date;
             int w = GetWeekIndexForDate(day);
+            if (w < 0)
+            {
+                return;
+            }
 
             if (remove)
             {
@@ -105,7 +109,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
             int w = GetWeekIndexForDate(shiftRow.PlannedShift.FromDateTime.Date);
 
             // A week with no recorded time is treated as having room.
-            if (w < _weeksTimeMinutes.Count)
+            if (w >= 0 && w < _weeksTimeMinutes.Count)
             {
                 int timePlanned = _weeksTimeMinutes[w];
                 // This compares against the weekly contract, not the monthly ContractHoursMinutes.
