@@ -114,11 +114,12 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts
             }
             else
             {
-                // Emptying an unconstrained shift removes it; the stale source reference is left
-                // in place.
+                // Emptying an unconstrained shift removes it and clears the source reference.
                 if (MainShift.IsEmpty && MainShift.SourcePlannedShift != null)
                 {
                     CascadeData.PlanningData.RemoveShift(MainShift.SourcePlannedShift);
+
+                    MainShift.SourcePlannedShift = null;
                 }
                 else
                 {
@@ -128,8 +129,11 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts
 
                     if (associatedShift != null)
                     {
-                        // SourcePlannedShift may be null here when the cell had no shift yet.
-                        CascadeData.PlanningData.RemoveShift(MainShift.SourcePlannedShift);
+                        // SourcePlannedShift is null here when the cell had no shift yet or was emptied.
+                        if (MainShift.SourcePlannedShift != null)
+                        {
+                            CascadeData.PlanningData.RemoveShift(MainShift.SourcePlannedShift);
+                        }
                         
                         MainShift.SourcePlannedShift = associatedShift;
                     }
