@@ -114,7 +114,12 @@ public class ShiftModelsComponentViewModel : BaseViewModel
    public async Task LoadShiftModelItemsAsync()
    {
       // Id 0 means no shift model is selected, so no request is made and the grid is emptied.
-      IEnumerable<ShiftModelItem2> shiftModelItems = _idSelectedShiftModel == 0 ? [] : await _shiftModelRpc.GetShiftModelItemsAsync(_idSelectedShiftModel);
+      var idShiftModel = _idSelectedShiftModel;
+      IEnumerable<ShiftModelItem2> shiftModelItems = idShiftModel == 0 ? [] : await _shiftModelRpc.GetShiftModelItemsAsync(idShiftModel);
+
+      // The selection changed while loading; the load for the newer selection fills the grid.
+      if (idShiftModel != _idSelectedShiftModel)
+         return;
 
       CascadeData.SetShiftModelItems(shiftModelItems);
       CascadeData.SetPlanningUnitPositions(GetSortedPlanningUnitPositionsData());
