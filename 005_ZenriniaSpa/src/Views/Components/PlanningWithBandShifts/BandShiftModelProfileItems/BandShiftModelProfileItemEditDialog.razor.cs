@@ -7,6 +7,7 @@ using Gallerio.Zenrinia.DomainModel.PlanningWithBandShifts;
 using Gallerio.Zenrinia.Model;
 using Services;
 using Services.Application;
+using State;
 using State.Planning;
 using State.PlanningWithBandShifts;
 using Zenrinia.Spa.Extensions;
@@ -22,6 +23,7 @@ public sealed partial class BandShiftModelProfileItemEditDialog : ComponentBase
     [Inject] private ICommonsJsInterop CommonJs { get; set; }
     [Inject] public PlanningUnitsSharedStateService PlanningUnitsState { get; set; }
     [Inject] public BandShiftModelsSharedStateService BandShiftModelsSharedState { get; set; }
+    [Inject] private IAppCommonsService AppCommons { get; set; }
 
     private bool IsVisible { get; set; }
     private Validator Validator { get; set; }
@@ -81,7 +83,13 @@ public sealed partial class BandShiftModelProfileItemEditDialog : ComponentBase
         // this showing.
         this.IdProvider.Reset();
         // Only band-shift models of the given planning unit are offered.
-        var bandShiftModels = (await this.BandShiftModelsSharedState.GetEntitiesAsync()).Where(o => o.IdPlanningUnit == idPlanningUnit).ToArray();
+        BandShiftModel2[] bandShiftModels = [];
+        var exception = await this.AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            bandShiftModels = (await this.BandShiftModelsSharedState.GetEntitiesAsync()).Where(o => o.IdPlanningUnit == idPlanningUnit).ToArray());
+        if (exception != null)
+        {
+            return;
+        }
 
         this.Model = new BandShiftModelProfileItemEditDialogModel(item)
         {
