@@ -190,7 +190,13 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels
             }
             else
             {
-                bandShiftModelItems = await _bandShiftModelRpc.GetBandShiftModelItemsAsync(IdSelectedBandShiftModel);
+                var idRequestedBandShiftModel = IdSelectedBandShiftModel;
+                bandShiftModelItems = await _bandShiftModelRpc.GetBandShiftModelItemsAsync(idRequestedBandShiftModel);
+                // Another model was selected while this request ran; its own load fills the grid.
+                if (idRequestedBandShiftModel != IdSelectedBandShiftModel)
+                {
+                    return;
+                }
             }
 
             // Update state
