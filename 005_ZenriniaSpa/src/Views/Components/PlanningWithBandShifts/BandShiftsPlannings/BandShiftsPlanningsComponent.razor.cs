@@ -260,15 +260,15 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
 
             // Reads the stored shift rather than the menu item, because the menu text only carries
             // codes for display.
-            ExternalBandShiftInfo info = ViewModel.GetBandShiftInfo(_lastClickedExternalPlannedBandShift);
+            PlannedBandShift2 plannedBandShift = _lastClickedExternalPlannedBandShift;
+            ExternalBandShiftInfo info = ViewModel.GetBandShiftInfo(plannedBandShift);
             string dialogText = string.Format(MainStrings.BandShiftsPlanning_ConfirmDeleteExternalShift, info.ShiftBandCode, info.PlanningUnit, info.EmployeeName);
             AppCommons.GlobalDialogsState.ShowConfirm(dialogText,
                 async () =>
                 {
-                    // The shift is captured when the confirm is shown, but the field is read when
-                    // the callback runs. A later right-click before confirming changes which shift
-                    // is removed.
-                    await ViewModel.DeleteOrRemoveExternalBandShiftAsync(_lastClickedExternalPlannedBandShift);
+                    // The shift is captured when the confirm is shown, so a later right-click
+                    // before confirming does not change which shift is removed.
+                    await ViewModel.DeleteOrRemoveExternalBandShiftAsync(plannedBandShift);
                     StateHasChanged();
                 });
         }
@@ -293,7 +293,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             // be selected.
             PlanningConfigurationSelectionDialog?.Show(MainStrings.Planning_AnomaliesCorrection, idDefaultPlanningConfiguration, (dlg, idPlanningConfiguration) =>
             {
-                if (dlg.Result != DialogResult.Ok)
+                if (dlg.Result != DialogResult.Ok || ViewModel.IdSelectedPlanningUnit == null)
                     return;
                 //Invocar el cálculo
                 RepairBandShiftAnomaliesDialog?.Show(ViewModel.IdSelectedPlanningUnit.Value, ViewModel.IdSelectedPlanningSimulation, ViewModel.CascadeData.StartPeriod, ViewModel.CascadeData.EndPeriod, idPlanningConfiguration.Value, ViewModel.GetAllPlannedBandShifts(), dlg => {
@@ -322,6 +322,9 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         {
             //Preguntar si se pueden guardar los datos
             if (!await CanLeaveAsync())
+                return;
+
+            if (ViewModel.IdSelectedPlanningUnit == null)
                 return;
 
             //Invocar el cálculo
