@@ -177,7 +177,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
 
             // An employee who already has a row is not added twice, and ids missing from
             // AllEmployeesById are ignored.
-            if (CascadeData.PlanningData.PlanningDataByIdEmployee.ContainsKey(idEmployee) || !AllEmployeesById.ContainsKey(idEmployee))
+            if (CascadeData.PlanningData.PlanningDataByIdEmployee.ContainsKey(idEmployee) || !AllEmployeesById.ContainsKey(idEmployee) || IdSelectedPlanningUnit == null)
             {
                 return;
             }
@@ -191,18 +191,26 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
 
             // A planning unit must be selected. The employee's own company is used here, not the
             // company of the app context.
-            var data = await _plannedBandShiftRpc.GetEmployeePlannedBandShiftsAsync(employee.IdCompany, idEmployee, IdSelectedPlanningUnit!.Value, IdSelectedPlanningSimulation, CascadeData.StartPeriod, CascadeData.EndPeriod);
-
-            foreach (var plannedBandShift in data.PlannedBandShifts)
+            try
             {
-                employeePlanningData.AddPlannedBandShift(plannedBandShift.DayDate, plannedBandShift);
+                var data = await _plannedBandShiftRpc.GetEmployeePlannedBandShiftsAsync(employee.IdCompany, idEmployee, IdSelectedPlanningUnit!.Value, IdSelectedPlanningSimulation, CascadeData.StartPeriod, CascadeData.EndPeriod);
+
+                foreach (var plannedBandShift in data.PlannedBandShifts)
+                {
+                    employeePlanningData.AddPlannedBandShift(plannedBandShift.DayDate, plannedBandShift);
+                }
+
+                // These entries replace any absence proofs or external shifts already held for this
+                // employee.
+                CascadeData.PlanningData.AbsenceProofsByIdEmployee[idEmployee] = data.AbsenceProofs.ToList();
+
+                CascadeData.PlanningData.ExternalBandShiftsByIdEmployee[idEmployee] = data.PlannedExternalBandShifts.ToList();
             }
-
-            // These entries replace any absence proofs or external shifts already held for this
-            // employee.
-            CascadeData.PlanningData.AbsenceProofsByIdEmployee[idEmployee] = data.AbsenceProofs.ToList();
-
-            CascadeData.PlanningData.ExternalBandShiftsByIdEmployee[idEmployee] = data.PlannedExternalBandShifts.ToList();
+            catch (Exception)
+            {
+                CascadeData.PlanningData.PlanningDataByIdEmployee.Remove(idEmployee);
+                _appCommons.ApplicationStateFacade.ShowToastError(AppStrings.Error_LoadDataError);
+            }
 
             NotifyDataChanged();
         }
@@ -249,7 +257,19 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         public void SetIdSelectedPlanningUnit(long? idSelectedPlanningUnit)
         {
             IdSelectedPlanningUnit = idSelectedPlanningUnit;
-            LoadPlannedBandShiftsAsync();
+            LoadPlannedBandShiftsInBackground();
+        }
+
+        private async void LoadPlannedBandShiftsInBackground()
+        {
+            try
+            {
+                await LoadPlannedBandShiftsAsync();
+            }
+            catch (Exception)
+            {
+                _appCommons.ApplicationStateFacade.ShowToastError(AppStrings.Error_LoadDataError);
+            }
         }
 
         public async Task SetIdSelectedPlanningSimulationAsync(long? idSelectedPlanningSimulation)
@@ -268,6 +288,11 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
                 var periodDate = new DateTime(planningSimulation.FromDate.Year, planningSimulation.FromDate.Month, 1);
 
                 await SetPeriodIfIsVisiblePeriodAsync(periodDate);
+
+                if (!StaticSettings.IsInDefaultVisiblePeriodDate(periodDate))
+                {
+                    await LoadPlannedBandShiftsAsync();
+                }
             }
             else
             {
@@ -382,6 +407,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             {
                 _selectedMonth = oldSelectedMonth;
                 _selectedYear = oldSelectedYear;
+                UpdatePeriod();
                 throw;
             }
         }
@@ -411,7 +437,16 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
                 return;
             }
 
-            GetPlannedBandShiftsResult data = await _plannedBandShiftRpc.GetPlannedBandShiftsAsync(_appCommons.AppContext.IdCompany, IdSelectedPlanningUnit!.Value, IdSelectedPlanningSimulation, CascadeData.StartPeriod, CascadeData.EndPeriod);
+            var idPlanningUnit = IdSelectedPlanningUnit!.Value;
+            var idPlanningSimulation = IdSelectedPlanningSimulation;
+            var startPeriod = CascadeData.StartPeriod;
+
+            GetPlannedBandShiftsResult data = await _plannedBandShiftRpc.GetPlannedBandShiftsAsync(_appCommons.AppContext.IdCompany, idPlanningUnit, idPlanningSimulation, startPeriod, CascadeData.EndPeriod);
+
+            if (idPlanningUnit != IdSelectedPlanningUnit || idPlanningSimulation != IdSelectedPlanningSimulation || startPeriod != CascadeData.StartPeriod)
+            {
+                return;
+            }
 
             // Groups are ordered by employee full name. The null-employee group and unknown
             // employees get an empty name, so they sort first.
