@@ -32,18 +32,20 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         public PlannedBandShift2 GetOrCreateFirstPlannedBandShift(DateTime day) {
             if (!_plannedBandShifts.ContainsKey(day)) {
                 _plannedBandShifts[day] = new List<PlannedBandShift2>() { CreateNewPlannedBandShift(day) };
-                // A blank first shift is put into the saved snapshot as well as the working list,
-                // so creating it alone does not make HasChanges report true.
-                _originalPlannedShifts[day] = new List<PlannedBandShift2>() { CreateNewPlannedBandShift(day) };
+                // A blank first shift is put into the saved snapshot (when it has no entry for the day)
+                // as well as the working list, so creating it alone does not make HasChanges report true.
+                if (!_originalPlannedShifts.ContainsKey(day)) {
+                    _originalPlannedShifts[day] = new List<PlannedBandShift2>() { CreateNewPlannedBandShift(day) };
+                }
             }
             var list = _plannedBandShifts[day];
-            var originalList = _originalPlannedShifts[day];
+            _originalPlannedShifts.TryGetValue(day, out List<PlannedBandShift2> originalList);
 
             if (list.Count == 0) {
                 list.Add(CreateNewPlannedBandShift(day));
                 // The snapshot gets its own blank shift here too, keeping both lists the same
                 // length so HasChanges still reports false.
-                originalList.Add(CreateNewPlannedBandShift(day));
+                originalList?.Add(CreateNewPlannedBandShift(day));
             }
 
             return list.First();
