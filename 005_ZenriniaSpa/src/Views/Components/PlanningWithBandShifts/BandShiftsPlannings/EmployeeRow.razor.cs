@@ -62,7 +62,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
 
             // If a constrained shift was just removed above, this creates a new shift for the day
             // instead of changing the old one.
-            employeeBandShiftData.GetOrCreateFirstPlannedBandShift(plannedBandShift.DayDate).IdShiftBand = value;
+            if (plannedBandShift.Constrained)
+                employeeBandShiftData.AddPlannedBandShift(plannedBandShift.DayDate, new PlannedBandShift2 { DayDate = plannedBandShift.DayDate, IdEmployee = Employee?.Id, IdShiftBand = value });
+            else
+                plannedBandShift.IdShiftBand = value;
 
             CascadeData.NotifyDataChanged();
         }
