@@ -96,6 +96,7 @@ public sealed partial class PlannedShiftsGenerationDialog : ComponentBase
         // month. Example: March start with MonthsNumber 3 gives 1 March through the end of May,
         // since AddMonths(2) lands on 1 May.
         var toDate = fromDate.AddMonths(Model.MonthsNumber - 1).GetEndOfMonth();
+        var generated = false;
 
         await AppCommons
             .ApplicationStateFacade
@@ -113,7 +114,13 @@ public sealed partial class PlannedShiftsGenerationDialog : ComponentBase
                             Model.IdBandShiftModelProfile!.Value,
                             fromDate,
                             toDate);
+                    generated = true;
                 });
+
+        if (!generated)
+        {
+            throw new InvalidOperationException("Planned band shifts generation did not complete");
+        }
 
         await Task.CompletedTask;
     }
