@@ -110,7 +110,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
         private bool ViolatesConfigurationRules(CandidateEmployeeRow candidate, AnomalousBandShiftRow anomalousShift)
         {
             if (!_planningRules.Any()) {
-                return false;
+                return ViolatesRuleMaxSequenceWorkedDays(anomalousShift, candidate);
             }
 
             foreach (var rule in _planningRules) {
