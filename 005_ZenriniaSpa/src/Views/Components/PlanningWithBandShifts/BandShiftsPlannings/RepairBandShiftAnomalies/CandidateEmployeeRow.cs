@@ -66,6 +66,7 @@ public class CandidateEmployeeRow
         // midnight.
         day = day.Date;
         int weekIndex = GetWeekIndexForDate(day);
+        if (weekIndex < 0) return;
         if (remove) minutes *= -1;
         AddWeekTime(weekIndex, minutes);
     }
@@ -76,8 +77,8 @@ public class CandidateEmployeeRow
     }
     public bool HasTimeForShiftInWeek(AnomalousBandShiftRow shiftRow, Dictionary<long, ShiftBand2> shiftBands)
     {
-        int weekIndex = GetWeekIndexForDate(shiftRow.PlannedBandShift.DayDate);
-        if (weekIndex >= _weeksTimeMinutes.Count) return true;
+        int weekIndex = GetWeekIndexForDate(shiftRow.PlannedBandShift.DayDate.Date);
+        if (weekIndex < 0 || weekIndex >= _weeksTimeMinutes.Count) return true;
         int weekTime = _weeksTimeMinutes[weekIndex]; // time planned
         // A strict comparison: with a contract of 2400, 1920 already planned and a 480-minute
         // shift, 480 > 480 is false, so the shift does not fit.
