@@ -203,9 +203,9 @@ internal class RepairBandShiftAnomaliesViewModel: BaseViewModel
 	
 	private CandidateEmployeeRow GetCandidateEmployeeRow(long idEmployee)
 	{
-		// Single throws unless exactly one visible row matches. An employee hidden by the current
-		// shift filter cannot be looked up here.
-		return VisibleCandidateEmployeesDataSource.Where(o => o.Id == idEmployee).Single();
+		// Single throws unless exactly one ranked row matches. The full ranked list is searched, so
+		// an employee hidden by the current shift filter can still be looked up here.
+		return _gridAllCandidateEmployeesDataSource.Where(o => o.Id == idEmployee).Single();
 	}
 
 	private AnomalousBandShiftRow GetAnomalousBandShiftRow(long idPlannedShift)
