@@ -235,6 +235,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Accesses
 			Model = new AccessesReportDialogModel
 			{
 				AllEmployees = employeeValueLabels,
+				VisibleEmployees = employeeValueLabels,
 				DataUpdated = HandleModelDataUpdated
 			};
 			// Fills VisibleEmployees for the model's initial dates.
