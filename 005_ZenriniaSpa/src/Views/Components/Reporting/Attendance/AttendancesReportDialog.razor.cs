@@ -59,12 +59,21 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
 
             // The model is replaced only once the server options arrive, so the form never renders
             // with Options unset.
-            var options = await AttendancesReportRpc.GetAttendancesReportOptionsAsync(Commons.AppContext.IdCompany);
+            AttendancesReportDialogModel newModel = null;
+            var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            {
+                var options = await AttendancesReportRpc.GetAttendancesReportOptionsAsync(Commons.AppContext.IdCompany);
 
-            Model = new AttendancesReportDialogModel {
-                IdEmployees = idEmployees,
-                Options = options
-            };
+                newModel = new AttendancesReportDialogModel {
+                    IdEmployees = idEmployees,
+                    Options = options
+                };
+            });
+
+            if (error != null)
+                return;
+
+            Model = newModel;
 
             // Queue-only callers get the queue option switched on and its checkbox hidden, so the
             // user can't open the report directly.
