@@ -144,9 +144,9 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
             // Si la fecha mínima de visibilidad de datos es del propio software por defecto propongo
             // la mínima del software
             var minimumDate = await _userFacadeService.GetDataVisibilityMinDateAsync();
-            // After this step minimumDate is never null and never later than
+            // After this step minimumDate is never null and never earlier than
             // StaticSettings.DefaultMinimumDate.
-            if (minimumDate is null || minimumDate > Zenrinia.Spa.StaticSettings.DefaultMinimumDate)
+            if (minimumDate is null || minimumDate < Zenrinia.Spa.StaticSettings.DefaultMinimumDate)
             {
                 minimumDate = Zenrinia.Spa.StaticSettings.DefaultMinimumDate;
             }
