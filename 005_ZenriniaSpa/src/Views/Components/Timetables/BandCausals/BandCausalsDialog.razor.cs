@@ -217,13 +217,24 @@ public class BandCausalsDialog : ComponentBase
             bandsToSave.AddRange(DailyTimeBandCausals.Where(o => o.Id < 0 || _idBandCausalsToUpdate.Contains(o.Id)));
             foreach (var bandToSave in bandsToSave)
             {
+                var idBeforeSave = bandToSave.Id;
                 if (bandToSave.Id < 0)
                 {
                     // A new row is sent with Id 0. It gets the stored id back below, so a retry
                     // after a partial failure does not create it a second time.
                     bandToSave.Id = 0;
                 }
-                var savedBandCausal = await BandCausalsState.SaveEntityAsync(bandToSave);
+                BandCausal2 savedBandCausal;
+                try
+                {
+                    savedBandCausal = await BandCausalsState.SaveEntityAsync(bandToSave);
+                }
+                catch
+                {
+                    // A failed save restores the negative id so the row is still saved on retry.
+                    bandToSave.Id = idBeforeSave;
+                    throw;
+                }
                 // Removes by the id that was sent, which for an existing row is its own id. A
                 // failed save leaves the id in place for the next attempt.
                 _idBandCausalsToUpdate.Remove(bandToSave.Id);
