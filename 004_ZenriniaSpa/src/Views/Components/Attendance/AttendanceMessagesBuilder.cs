@@ -14,14 +14,12 @@ namespace Zenrinia.Spa.Views.Components.Attendance
         public static string BuildTotalizerLimitViolationMessage(TotalizerDefinition2 totalizerDefinition, TotalizerLimitsEvaluationResult result)
         {
             string message = string.Empty;
-            // A negative remaining time takes precedence over exceeding the maximum. When neither
+            // Exceeding the minimum limit takes precedence over exceeding the maximum. When neither
             // applies, an empty string is returned.
-            if (result.RemainingMinutes < 0)
+            if (result.LimitExceededMinutes > 0)
             {
                 message = string.Format(AppStrings.Totalizers_InsufficientAvailabilityForTotalizer, totalizerDefinition.Description);
                 message += " ";
-                // In this branch RemainingMinutes is negative, so the clamp always shows zero
-                // availability; -30 becomes 0.
                 message += string.Format(AppStrings.Commons_AvailabilityTime, UtilFormat.MinutesToTime(Math.Max(0, result.RemainingMinutes)));
                 message += " ";
                 message += AppStrings.Commons_Overflow + ": " + UtilFormat.MinutesToTime(result.LimitExceededMinutes);
