@@ -295,6 +295,29 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal((2028, 2, 29), (screen.Data.SelectedYear, screen.Data.SelectedMonth, screen.Data.MonthDays));
             Assert.Equal("1 Tue", screen.Data.DayColumnHeaders[0]);
         }
+
+        // A recurrent holiday kept on 29 February, as the holiday dialog stores it, in a month of a year that has none.
+        [Fact]
+        public async Task T14_absence_plan_marks_the_holidays_of_february_of_a_common_year()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var holidays = services.GetRequiredService<HolidaysSharedStateService>();
+            var leapDay = new Holiday2 { IdCompaniesGroup = 1, Description = "Leap day", HolidayDate = new DateTime(2028, 2, 29), IsRecurrent = true };
+            leapDay.UpdateDatePerRecurrenceOption();
+            leapDay = await holidays.SaveEntityAsync(leapDay);
+            var screen = services.GetRequiredService<EmployeesAbsencePlanComponentViewModel>();
+            screen.Init();
+            await screen.InitAsync();
+
+            screen.SetCurrentYear(2027);
+            screen.SetCurrentMonth(2);
+            await screen.PerformSearchAsync([1, 2]);
+
+            // As the screen's day columns ask it: the Sundays.
+            Assert.Equal([7, 14, 21, 28], Enumerable.Range(1, screen.Data.MonthDays).Where(screen.IsHoliday));
+            await holidays.DeleteEntityAsync(leapDay.Id);
+        }
     
 
         // The report Rpc of the print dialogs, with the requests it sends recorded.
