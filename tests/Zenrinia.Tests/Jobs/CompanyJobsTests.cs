@@ -325,6 +325,22 @@ namespace Zenrinia.Tests.Jobs
             Assert.NotNull(ModelOf<EmployeeHistoriesDialogModel>(dialog).EmployeeHistories);
         }
 
+        // A history row of an employee still in service, with one time profile: no dismissal date, no second or third
+        // time profile's valid-from date.
+        [Fact]
+        public async Task C9_employee_change_history_lists_a_row_of_an_employee_still_in_service()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var hired = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(new DateTime(2022, 5, 2, 0, 0, 0, DateTimeKind.Utc));
+            server.Store.Store(new Zenrinia.Grpc.Model.Companies.EmployeeHistoryDto { IdEmployee = 4, LastName = "Russo", HiringDate = hired, TimeProfileValidFrom = hired, ChangedDateTime = hired });
+            var dialog = Dialog<EmployeeHistoriesDialog>(services);
+
+            await Run(dialog, "LoadModelDataAsync", await services.GetRequiredService<EmployeesSharedStateService>().GetEntityAsync(4));
+
+            Assert.Equal("Russo", Assert.Single(ModelOf<EmployeeHistoriesDialogModel>(dialog).EmployeeHistories).LastName);
+        }
+
         // The back end applies the bulk changes; the dialogs send them and mirror tags and category in the cache.
         [Fact]
         public async Task C10_bulk_edits_tags_settings_and_category_for_the_selected_employees()
