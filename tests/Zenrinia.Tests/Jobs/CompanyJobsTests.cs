@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using FluentValidation;
@@ -10,6 +11,11 @@ using Microsoft.AspNetCore.Components;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Spa.Views.Components.Companies.EmployeesTags;
+using Zenrinia.Spa.Services;
+using Zenrinia.Spa.Model.Commons;
+using Telerik.Blazor.Components;
+using Bunit;
 using Zenrinia.Spa.Metadata.Companies;
 using Gallerio.Zenrinia.Metadata;
 using Zenrinia.Spa.Views.Bases.Grid;
@@ -362,6 +368,47 @@ namespace Zenrinia.Tests.Jobs
             await employeeRpc.AlterEmployeesTagsAsync(selected, [tag], AlterTagOperation.AlterTagOpeartionRemove);
             await employeeRpc.AssignEmployeeSettingsAsync(1, selected, new EmployeeApplicableSettings { AssignTimeProfile = true, IdTimeProfile = 1 });
             await employeeRpc.AssignToEmployeeCategoryAsync(1, selected, 11);
+        }
+
+        // The employees' tag filter: a tag chosen before an employee is saved stays chosen, so choosing another adds to it.
+        [Fact]
+        public async Task Tags_filter_keeps_the_chosen_tag_when_an_employee_is_saved()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var employees = services.GetRequiredService<EmployeesSharedStateService>();
+            var (day, night) = (EmployeeBase.NormalizeTagName("day"), EmployeeBase.NormalizeTagName("night"));
+            var (first, second) = (await employees.GetEntityAsync(3), await employees.GetEntityAsync(4));
+            var (firstTags, secondTags) = (first.Tags, second.Tags);
+            var reported = new List<string[]>();
+            try
+            {
+                first.AddEmployeeTags(day);
+                await employees.SaveEntityAsync(first);
+                await using var browser = new BunitContext();
+                browser.JSInterop.Mode = JSRuntimeMode.Loose;
+                browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+                browser.Services.AddFallbackServiceProvider(services);
+                var selector = browser.Render<AsTagsFilterSelector>(o => o.Add(c => c.OnTagsSelectionChanged, tags => reported.Add(tags.ToArray())));
+                var menu = selector.FindComponent<TelerikContextMenu<ContextMenuItemModel>>();
+                async Task ChooseAsync(string tag)
+                {
+                    await menu.InvokeAsync(() => menu.Instance.ShowAsync(0, 0));
+                    selector.FindAll(".k-menu-link").Single(o => o.TextContent.Trim() == tag).Click();
+                }
+                await ChooseAsync(day);
+                second.AddEmployeeTags(night);
+                await selector.InvokeAsync(() => employees.SaveEntityAsync(second));
+                await ChooseAsync(night);
+            }
+            finally
+            {
+                (first.Tags, second.Tags) = (firstTags, secondTags);
+                await employees.SaveEntityAsync(first);
+                await employees.SaveEntityAsync(second);
+            }
+
+            Assert.Equal([[day], [day, night]], reported);
         }
 
         // Jobs licence (expenses closing date): driven behind the check.
