@@ -259,10 +259,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.Cancellation
             builder.AddAttribute(10, "ChildContent", (RenderFragment)BuildTabs);
             builder.CloseComponent();
 
-            // The buttons depend only on the state of the request, so a caller-forced read-only
-            // view of an editable request still shows OK and Cancel, while the notes stay
-            // disabled.
-            if (Model.IsReadOnly)
+            // The button choice follows CanEdit, so a caller-forced read-only view shows only the
+            // close button.
+            if (!CanEdit)
             {
                 builder.OpenComponent<CloseWindowButton>(54);
                 builder.AddAttribute(55, "OnClick", EventCallback.Factory.Create(this, CancelDialog));
