@@ -185,6 +185,36 @@ namespace Zenrinia.Tests.Jobs
                 editor.Data.ExpenseEntries.OrderBy(o => o.Amount).Select(o => (o.Amount, o.ApprovalState)));
         }
 
+        // As ExpenseEntriesEditorBaseComponent: a month whose expenses are closed up to the 10th; a note added there starts
+        // on the 1st, a closed day, and is refused on saving: the month reopened lists nothing.
+        [Fact]
+        public async Task J9_expense_note_on_a_closed_day_is_not_saved()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var causal = await services.GetRequiredService<ExpenseCausalsSharedStateService>().SaveEntityAsync(
+                new ExpenseCausal2 { IdCompaniesGroup = 1, Name = "Parking", CausalType = ExpenseCausalType2.Standard });
+            async Task<ExpenseEntriesEditorViewModel> OpenAsync()
+            {
+                var screen = services.GetRequiredService<ExpenseEntriesEditorViewModel>();
+                screen.Init();
+                await screen.InitAsync();
+                await screen.SetYearSelected(2026);
+                await screen.SetMonthSelected(3);
+                await screen.SetIdSelectedEmployeeAsync(3);
+                return screen;
+            }
+            var editor = await OpenAsync();
+            await editor.UpdateEmployeeExpensesLockingDateAsync(new DateTime(2026, 3, 10));
+
+            var entry = editor.GetNewExpenseEntry()!;
+            (entry.IdExpenseCausal, entry.Amount, entry.Description) = (causal.Id, 8m, "Parking");
+            editor.Data.ExpenseEntries.Add(entry);
+            await editor.SaveAsync();
+
+            Assert.Empty((await OpenAsync()).Data.ExpenseEntries);
+        }
+
         // As ExpenseTotalsBaseComponent: the expense totals of the selected employees asked for the chosen period; the
         // entry the back end found is listed with its amount, the employee's name and its approval state.
         [Fact]
