@@ -6,16 +6,19 @@ using System.Threading.Tasks;
 using Bunit;
 using FluentValidation;
 using Gallerio.Zenrinia.Metadata;
+using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Gallerio.Zenrinia.DomainModel.Planning;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Grpc.Model.Attendance;
 using Zenrinia.Grpc.Model.HR;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Rpc.Attendance.EmployeeRequest;
 using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.JsInterop;
 using Zenrinia.Spa.State.HR;
@@ -24,6 +27,8 @@ using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
+using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobTypes;
@@ -141,6 +146,31 @@ namespace Zenrinia.Tests.Spa
             Assert.Equal([february, "2028"], dialog.FindAll(".absences-export-dialog__to-period button.k-input-inner").Select(o => o.FirstChild!.TextContent), StringComparer.OrdinalIgnoreCase);
             dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
             Assert.Equal((2028, 2), (exported.YearTo, exported.MonthTo));
+        }
+
+        // A pending overtime request reopened from the employee requests screen and confirmed unchanged is saved with the
+        // start it had.
+        [Fact]
+        public async Task Overtime_request_confirmed_unchanged_keeps_its_start()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var requests = services.GetRequiredService<IEmployeeRequestRpc>();
+            var start = new DateTime(2027, 7, 6, 18, 0, 0);
+            await requests.SaveEmployeeRequestAsync(1, new EmployeeRequest2 { IdEmployee = 3, RequestType = EmployeeRequestType2.Overtime,
+                DateTime1 = start, DateTime2 = start.AddHours(2), Minutes = 120, Notes = "Stocktaking",
+                State = EmployeeRequestState2.WaitingApproval, ApprovalState = EmployeeRequestApprovalState2.WaitingApprovalByOffice }, null);
+            var id = server.Store.Query(EmployeeRequestDto.Descriptor, null).Cast<EmployeeRequestDto>().Single(o => o.Notes == "Stocktaking").Id;
+            await using var browser = Browser(services);
+            var dialog = browser.Render<OvertimeRequestDialog>();
+            DialogResult? closed = null;
+            var request = (await requests.GetEmployeeRequestsAsync([id])).Single();
+            await dialog.InvokeAsync(() => dialog.Instance.ShowAsync(1, 3, request, o => closed = o.Result, false));
+
+            dialog.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click();
+
+            dialog.WaitForAssertion(() => Assert.Equal(DialogResult.Ok, closed));
+            Assert.Equal(start, (await requests.GetEmployeeRequestsAsync([id])).Single().DateTime1);
         }
 
         // A refused input shows its message and leaves the dialog open: a reversed period in Processing requests ▸
