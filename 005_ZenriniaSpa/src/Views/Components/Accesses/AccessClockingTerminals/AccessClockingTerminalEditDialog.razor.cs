@@ -77,7 +77,7 @@ public class AccessClockingTerminalEditDialog : ComponentBase
     /// </summary>
     private async void ConfirmDialog()
     {
-        if (Validator.Context.Validate() == false)
+        if (await Validator.ValidateAsync() == false)
         {
             return;
         }
