@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Bunit;
+using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.Accesses;
 using Gallerio.Zenrinia.DomainModel.AccessesTmc;
 using Gallerio.Zenrinia.DomainModel.Companies;
@@ -14,6 +16,8 @@ using Zenrinia.Spa.DataViews.Accesses;
 using Zenrinia.Spa.DataViews.AccessesTmc;
 using Zenrinia.Spa.Rpc.Reporting.AccessesReport;
 using Zenrinia.Spa.Rpc.Reporting.AccessesReport.Data;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Accesses;
 using Zenrinia.Spa.State.AccessesTmc;
@@ -23,6 +27,7 @@ using Zenrinia.Spa.Views.Components.Accesses.AccessConfigurations;
 using Zenrinia.Spa.Views.Components.Accesses.AccessDayModels;
 using Zenrinia.Spa.Views.Components.Accesses.AccessProfiles;
 using Zenrinia.Spa.Views.Components.Accesses.AccessWeekModels;
+using Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels;
 using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessAuthGroups;
 using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessProfiles;
 using Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels;
@@ -118,6 +123,29 @@ namespace Zenrinia.Tests.Jobs
             await ListScreenJob.RunAsync<AccessProfilesComponentViewModel, AccessProfilesSharedStateService, AccessProfileDataView, AccessProfile2>(
                 await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => o.Description = text,
                 o => o.Description, o => new AccessProfileEditDialogModel(o), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        // The profile dialog's weekly schedules grid: a row edited and OK'd with its own number unchanged is accepted.
+        [Fact]
+        public async Task Access_profile_schedule_row_keeps_its_own_number_when_edited()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            // The form's validator finds the app's validator through the container it is given, which the fallback is not.
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<AssignedWeekModelEditDialogModel>>());
+            var grid = browser.Render<AssignedWeekModelsSimpleGrid>(o => o.Add(c => c.Entities,
+                [new AssignedWeekModel2 { Id = 1, Number = 1, IdAccessWeekModel = 1 }, new AssignedWeekModel2 { Id = 2, Number = 2, IdAccessWeekModel = 1 }]));
+
+            // The second row selected, then Edit.
+            await grid.InvokeAsync(() => grid.FindAll("tr").Last().Click());
+            await grid.InvokeAsync(() => grid.Find($"button[title='{AppStrings.Commons_Edit}']").Click());
+            grid.WaitForElement(".k-window");
+            await grid.InvokeAsync(() => grid.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click());
+
+            grid.WaitForAssertion(() => Assert.Empty(grid.FindAll(".k-window")));
         }
 
         [Fact]
