@@ -228,6 +228,25 @@ namespace Zenrinia.Tests.Jobs
         }
 
         [Fact]
+        public async Task C3_print_settings_a_logo_picked_then_removed_is_not_uploaded()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var dialog = Dialog<PrintSettingsEditDialog>(services);
+            await Run(dialog, "SetupModelAsync");
+            var model = ModelOf<PrintSettingsEditDialogModel>(dialog);
+            model.NewCompanyLogoImageFileName = "logo.png";
+            model.NewCompanyLogoImageData = [0x89, 0x50, 0x4E, 0x47];
+            dialog.OnRemoveCompanyLogoButtonClicked();
+            await Run(dialog, "SaveCompanyDataAsync");
+
+            var reopened = Dialog<PrintSettingsEditDialog>(services);
+            await Run(reopened, "SetupModelAsync");
+
+            Assert.Empty(ModelOf<PrintSettingsEditDialogModel>(reopened).CompanyLogoImageUri);
+        }
+
+        [Fact]
         public async Task C4_period_locking_date_kept_and_an_earlier_date_needs_force()
         {
             using var scope = server.Services.CreateScope();
