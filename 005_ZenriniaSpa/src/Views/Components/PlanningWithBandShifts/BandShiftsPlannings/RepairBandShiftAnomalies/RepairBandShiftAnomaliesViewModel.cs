@@ -334,6 +334,7 @@ internal class RepairBandShiftAnomaliesViewModel: BaseViewModel
 		{
 			// Filtramos la lista de empleados en función de los empleados disponibles para cada una de las bandas
 			var idCompatibleEmployees = new List<long>();
+			var isFirstCandidateList = true;
 			foreach (var idBandShift in IdShiftsSelected)
 			{
 				if (_repairAnomaliesData.IdEmployeesForAnomaly.ContainsKey(idBandShift))
@@ -344,8 +345,9 @@ internal class RepairBandShiftAnomaliesViewModel: BaseViewModel
 					// shift keeps only employees also listed for it, which gives the intersection.
 					// Selected shifts with no entry in IdEmployeesForAnomaly are skipped and do
 					// not narrow the list.
-					if (!idCompatibleEmployees.Any())
+					if (isFirstCandidateList)
 					{
+						isFirstCandidateList = false;
 						idCompatibleEmployees.AddRange(employeesForShift);
 					}
 					else
