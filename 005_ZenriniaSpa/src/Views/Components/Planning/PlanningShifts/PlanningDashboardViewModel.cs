@@ -135,6 +135,9 @@ internal class PlanningDashboardViewModel : BaseViewModel {
       // La fecha que me interesa de la PlanningSimulation es el mes de FromDate, cargo el período del mes de FromDate.
       DateTime periodDate = new(planningSimulation.FromDate.Year, planningSimulation.FromDate.Month, 1);
       await SetPeriodIfIsVisiblePeriodAsync(periodDate);
+      if (!StaticSettings.IsInDefaultVisiblePeriodDate(periodDate)) {
+        await LoadPlannedShiftsAsync();
+      }
     }
     else {
       await LoadPlannedShiftsAsync();
