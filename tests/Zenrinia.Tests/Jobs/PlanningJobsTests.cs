@@ -438,6 +438,34 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
         }
 
+        // Add external employee on the per-band board: the employee's band shifts of the month come with the new row,
+        // and the row shows each day's first band shift as EmployeeRow renders it.
+        [Fact]
+        public async Task Q6_external_employee_added_to_the_per_band_board_shows_their_band_shifts()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var unit = await SaveUnitAsync(services, "Q6X");
+            var band = await services.GetRequiredService<ShiftBandsSharedStateService>().SaveEntityAsync(new ShiftBand2 { IdDomain = 1, IdCompany = 1, Code = "Q6X" });
+            var rpc = services.GetRequiredService<IPlannedBandShiftRpc>();
+            var board = ActivatorUtilities.CreateInstance<BandShiftsPlanningsViewModel>(services);
+            await board.InitAsync();
+            var loaded = new TaskCompletionSource();
+            board.DataChanged += () => { loaded.TrySetResult(); return Task.CompletedTask; };
+            board.SetIdSelectedPlanningUnit(unit.Id);
+            await loaded.Task.WaitAsync(TimeSpan.FromSeconds(5));
+            var day = board.CascadeData.StartPeriod.AddDays(4);
+            await rpc.SavePlannedBandShiftAsync(new PlannedBandShift2 { IdPlanningUnit = unit.Id, IdEmployee = 3, IdShiftBand = band.Id, DayDate = day });
+
+            var added = new TaskCompletionSource();
+            board.DataChanged += () => { added.TrySetResult(); return Task.CompletedTask; };
+            board.AddExternalEmployee(3);
+            await added.Task.WaitAsync(TimeSpan.FromSeconds(5));
+
+            var shift = board.CascadeData.PlanningData.PlanningDataByIdEmployee[3].GetOrCreateFirstPlannedBandShift(day);
+            Assert.Equal(band.Id, shift.IdShiftBand);
+        }
+
         // Asked for the selected units and month, as ExportBandShiftsPlanningDialog asks it.
         [Fact]
         public async Task Q7_export_band_shift_planning_asked_for_the_selected_units()
