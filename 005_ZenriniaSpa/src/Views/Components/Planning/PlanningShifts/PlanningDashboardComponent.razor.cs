@@ -380,10 +380,9 @@ public sealed partial class PlanningDashboardComponent : IDisposable
             idPlanningConfigurationDefault,
             (dlg, idPlanningConfiguration1) =>
             {
-                if (dlg.Result != DialogResult.Ok) { return; }
+                if (dlg.Result != DialogResult.Ok || ViewModel.IdSelectedPlanningUnit == null) { return; }
 
-                // Requires a selected unit, since IdSelectedPlanningUnit.Value throws when it is
-                // null; an empty shift array is passed so the dialog works on the whole period.
+                // An empty shift array is passed so the dialog works on the whole period.
                 RepairShiftAnomaliesDialog?.Show(
                     ViewModel.IdSelectedPlanningUnit.Value, ViewModel.IdSelectedPlanningSimulation,
                     ViewModel.CascadeData.StartPeriod, ViewModel.CascadeData.EndPeriod,
@@ -427,6 +426,8 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     private async void GeneratePlanningShifts()
     {
         if (!await CanLeaveAsync()) { return; }
+
+        if (ViewModel.IdSelectedPlanningUnit == null) { return; }
 
         // Without a simulation the user edits the actual planning, so an extra confirmation is
         // shown before generation; the same rule applies to processing requests.
