@@ -149,6 +149,21 @@ namespace Zenrinia.Tests.Jobs
             Assert.True(tabs.IsTabPageSelected("dashboard"));
         }
 
+        // Closing a tab that is not the current one leaves the current tab selected.
+        [Fact]
+        public void S6_closing_a_background_tab_keeps_the_current_tab()
+        {
+            var catalogue = new TabPagesCatalogue();
+            var tabs = new TabPagesController();
+            tabs.CreateOrShowTabComponent(new TabComponentMetadata("dashboard", MainStrings.TabPage_Dashboard, typeof(object)) { IsClosable = false });
+            foreach (var id in new[] { "users", "companies" })
+                tabs.CreateOrShowTabComponent(catalogue.GetComponentMetadata(id));
+
+            tabs.CloseTabPage("users");
+
+            Assert.True(tabs.IsTabPageSelected("companies"));
+        }
+
         // As the footer and the screens read it after the company selection dialog.
         [Fact]
         public async Task S7_selected_company_is_followed_by_footer_and_screens()
