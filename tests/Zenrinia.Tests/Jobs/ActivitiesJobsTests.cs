@@ -41,6 +41,7 @@ using Zenrinia.Spa.Rpc.Export.PayFileExport;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.Views.Components.Companies.PayExportConfigurations;
 using Zenrinia.Spa.Views.Components.Export.Attendance.PayExport;
+using Zenrinia.Spa.Views.Components.Reporting.Attendance;
 using Gallerio.Zenrinia.DomainModel.Timetables;
 using Gallerio.Zenrinia.Data.Timetables;
 using Zenrinia.Spa.State.Timetables;
@@ -342,6 +343,21 @@ namespace Zenrinia.Tests.Jobs
 
             Assert.Equal([(false, 3, 2026, "1,3"), (true, 3, 2026, "1,3")], sent.Requests.OfType<PrintAttendancesReportRequest>()
                 .Select(o => (o.CreateAsPrintingTask, o.Month, o.Year, string.Join(",", o.LimitToIdEmployees))));
+        }
+
+        // As AttendancesReportDialog validates: where the company's users see only the last 12 months, an earlier
+        // month is refused.
+        [Fact]
+        public async Task T9_attendances_report_refuses_a_month_before_the_users_visibility_period()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            (await services.GetRequiredService<CompaniesSharedStateService>().GetEntityAsync(1, false)).DataVisibilityPeriodMonthsForUsers = 12;
+            var validator = services.GetRequiredService<IValidator<AttendancesReportDialogModel>>();
+
+            var result = await validator.ValidateAsync(new AttendancesReportDialogModel { Year = DateTime.Today.Year - 2, MonthSelected = 1 });
+
+            Assert.False(result.IsValid);
         }
 
         [Fact]
