@@ -1,20 +1,27 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Google.Protobuf.WellKnownTypes;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Zenrinia.Commons.Collections;
 using Zenrinia.Grpc.Model.Jobs;
+using Zenrinia.Grpc.Services.Jobs.Job;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
 using Zenrinia.Spa.Metadata.JobsAndExpenses;
 using Zenrinia.Spa.Model.JobsAndExpenses.JobEntriesWeeklyEditor;
 using Zenrinia.Spa.Rpc.Jobs.Job;
+using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.JobsAndExpenses;
 using Zenrinia.Spa.ViewModels.JobsAndExpenses;
 using Zenrinia.Spa.ViewModels.JobsAndExpenses.ExpenseTotalsComponent;
 using Zenrinia.Spa.ViewModels.JobsAndExpenses.JobTotalsComponent;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.Customers;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.EmployeesJobs;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseCausals;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobAreas;
@@ -91,6 +98,33 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([subJob.Id], (await state.GetEntitiesAsync()).Where(o => o.IdParent == job.Id).Select(o => o.Id));
             Assert.Equal([1L, 2L], (await services.GetRequiredService<IJobRpc>().GetEmployeesJobsAssociationsAsync(1))
                 .Where(o => o.IdJob == job.Id).Select(o => o.IdEmployee).Order());
+        }
+
+        // As EmployeesJobsEditDialog: moving from the first employee to another and saving deletes no link to a closed
+        // job, which the dialog's grids do not list.
+        [Fact]
+        public async Task J5_employees_jobs_dialog_keeps_the_links_to_a_closed_job()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var closed = await services.GetRequiredService<JobsSharedStateService>().SaveEntityAsync(
+                new Job2 { IdCompany = 1, Code = "OLD", Name = "Old site", Closed = true });
+            var employees = await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync();
+            await services.GetRequiredService<IJobRpc>().SaveEmployeesJobsAssociationsAsync(1, [],
+                employees.Select(o => new EmployeeJob2 { IdEmployee = o.Id, IdJob = closed.Id }).ToArray());
+            var sent = new SentRequests();
+            var dialog = new EmployeesJobsEditDialog();
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            foreach (var property in typeof(EmployeesJobsEditDialog).GetProperties(Private).Where(o => o.GetCustomAttribute<InjectAttribute>() != null))
+                property.SetValue(dialog, property.PropertyType == typeof(IJobRpc)
+                    ? new JobRpc(sent.Client<JobGrpcService.JobGrpcServiceClient>(services)) : services.GetRequiredService(property.PropertyType));
+
+            await (Task)typeof(EmployeesJobsEditDialog).GetMethod("PrepareDataAsync", Private)!.Invoke(dialog, null)!;
+            var active = (IEnumerable<LongValueLabel>)typeof(EmployeesJobsEditDialog).GetField("_activeEmployees", Private)!.GetValue(dialog)!;
+            typeof(EmployeesJobsEditDialog).GetProperty("SelectedEmployee", Private)!.SetValue(dialog, active.Last());
+            await (Task)typeof(EmployeesJobsEditDialog).GetMethod("SaveChangesAsync", Private)!.Invoke(dialog, null)!;
+
+            Assert.Empty(sent.Requests.OfType<SaveEmployeesJobsAssociationsRequest>().SelectMany(o => o.IdToDelete));
         }
 
         // As JobEntriesWeeklyEditorPageComponent: the employee's week, two jobs on two days each, saved and reloaded.
