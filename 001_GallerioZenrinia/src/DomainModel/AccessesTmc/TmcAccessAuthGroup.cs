@@ -5,7 +5,7 @@ using Gallerio.Zenrinia.Model;
 namespace Gallerio.Zenrinia.DomainModel.AccessesTmc
 {
     /// <summary>
-    /// Summarizes all the access zenrinial models that have the same direction and the same terminal.
+    /// Summarizes all the access temporal models that have the same direction and the same terminal.
     /// Tmc terminals order entry of each authgroup in aboutTerminalAuthData field
     /// </summary>
     public class TmcAccessAuthGroup : BaseEntity

@@ -13,7 +13,7 @@ namespace Gallerio.Zenrinia.DomainModel.AccessesTmc
         public virtual TmcAccessAuthGroup AuthGroup { get; set; }
 
         /// <summary>
-        /// Access zenrinial model for a terminal and direction.
+        /// Access temporal model for a terminal and direction.
         /// </summary>
         public virtual TmcAccessWeekModel WeekModel { get; set; }
 

@@ -15,7 +15,7 @@ namespace Gallerio.Zenrinia.DomainModel.AccessesTmc
         public TmcAccessProfile Profile { get; set; }
 
         /// <summary>
-        /// Access zenrinial authorization group pertinent for the terminal
+        /// Access temporal authorization group pertinent for the terminal
         /// </summary>
         public TmcAccessAuthGroup AuthGroup { get; set; }
         

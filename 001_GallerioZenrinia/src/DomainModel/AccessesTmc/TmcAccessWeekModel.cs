@@ -7,7 +7,7 @@ using Gallerio.Zenrinia.Model;
 namespace Gallerio.Zenrinia.DomainModel.AccessesTmc
 {
     /// <summary>
-    /// Zenrinial model for pedestrian access control data.
+    /// Temporal model for pedestrian access control data.
     /// Matches de configuration OPCODtempRegion
     /// </summary>
     public class TmcAccessWeekModel : BaseEntity

@@ -21,7 +21,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
         /// <summary>
         /// Supplies Ids for new and copied bands until they are saved.
         /// </summary>
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
         [Parameter]
         public IEnumerable<AccessDayBand2> Entities { get; set; } = Enumerable.Empty<AccessDayBand2>();
@@ -96,10 +96,10 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
                     var item = Grid?.SelectedItem;
                     if (item is not null)
                     {
-                        // A copy gets a fresh zenriniary Id, so UpdateOrInsertItem finds no match
+                        // A copy gets a fresh temporary Id, so UpdateOrInsertItem finds no match
                         // and adds it as a new band instead of overwriting the source.
                         item = UtilReflection.ShallowCopy(item);
-                        item.Id = _zenriniaryIdProvider.GetNextId();
+                        item.Id = _temporaryIdProvider.GetNextId();
                         OpenEditDialog(item);
                     }
                     break;
@@ -168,13 +168,13 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
         }
         private void OpenEditDialog(AccessDayBand2 entity)
         {
-            // Insert starts from an empty band with a zenriniary Id, so saving it always takes the
+            // Insert starts from an empty band with a temporary Id, so saving it always takes the
             // insert path.
             if (entity is null)
             {
                 entity = new AccessDayBand2()
                 {
-                    Id = _zenriniaryIdProvider.GetNextId()
+                    Id = _temporaryIdProvider.GetNextId()
                 };
             }
             // Does nothing until the dialog reference has been captured by a render.

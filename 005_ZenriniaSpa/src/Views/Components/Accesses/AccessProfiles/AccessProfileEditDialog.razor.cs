@@ -64,7 +64,7 @@ public class AccessProfileEditDialog : ComponentBase
     /// Kept for the lifetime of the dialog, so generated rows get ids that do not collide across
     /// repeated Generate clicks or across openings.
     /// </summary>
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+    private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
     private Action<DialogClosedResult, AccessProfile2> _closedCallback;
 
@@ -170,7 +170,7 @@ public class AccessProfileEditDialog : ComponentBase
         {
             var assignedWeekModel = new AssignedWeekModel2()
             {
-                Id = _zenriniaryIdProvider.GetNextId(),
+                Id = _temporaryIdProvider.GetNextId(),
                 Number = number,
                 IdAccessWeekModel = idAccessWeekModel
             };

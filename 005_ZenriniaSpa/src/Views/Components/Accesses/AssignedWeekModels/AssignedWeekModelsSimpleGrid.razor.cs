@@ -24,7 +24,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
         [Parameter]
         public EventCallback<IEnumerable<AssignedWeekModel2>> EntitiesChanged { get; set; }
 
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
 		[Inject]
 		private AccessWeekModelsSharedStateService AccessWeekModelsState { get; set; }
@@ -58,9 +58,9 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 					{
 						// The dialog edits a copy, so cancelling leaves the grid row untouched.
 						copiedItem = UtilReflection.ShallowCopy(copiedItem, false);
-						// A new zenriniary Id makes UpdateOrInsertItem append the copy instead of
+						// A new temporary Id makes UpdateOrInsertItem append the copy instead of
 						// overwriting its source row.
-						copiedItem.Id = _zenriniaryIdProvider.GetNextId();
+						copiedItem.Id = _temporaryIdProvider.GetNextId();
 						copiedItem.Number = GetNextProposedNumber();
 						OpenEditDialog(copiedItem);
 					}
@@ -139,7 +139,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AssignedWeekModels
 		{
 			if (entity == null)
 			{
-				entity = new AssignedWeekModel2 { Id = _zenriniaryIdProvider.GetNextId() };
+				entity = new AssignedWeekModel2 { Id = _temporaryIdProvider.GetNextId() };
 			}
 
 			if (nextProposedNumber != null)

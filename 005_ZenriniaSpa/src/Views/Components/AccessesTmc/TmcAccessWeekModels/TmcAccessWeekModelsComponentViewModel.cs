@@ -35,7 +35,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels
         }
 
         /// <summary>
-        /// Copied slots get zenriniary ids -1, -2, -3 and so on, so each stays distinct from the
+        /// Copied slots get temporary ids -1, -2, -3 and so on, so each stays distinct from the
         /// others and from every saved id, and counts as new.
         /// </summary>
         protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<TmcAccessWeekModel> args)

@@ -16,7 +16,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
 {
     public class ComputedVoiceItemsSimpleGrid : ComponentBase
     {
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
         [Inject] private BaseVoicesSharedStateService BaseVoicesState { get; set; } = null!;
 
@@ -92,9 +92,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
                     if (Grid?.SelectedItem is { } selItem)
                     {
                         var clone = UtilReflection.ShallowCopy(selItem);
-                        // The copy gets a fresh zenriniary Id. If it kept the source Id, saving
+                        // The copy gets a fresh temporary Id. If it kept the source Id, saving
                         // would overwrite the source row instead of adding a new one.
-                        clone.Id = _zenriniaryIdProvider.GetNextId();
+                        clone.Id = _temporaryIdProvider.GetNextId();
                         OpenEditDialog(clone);
                     }
                     break;
@@ -140,7 +140,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
 
         private void UpdateOrInsertItem(ComputedVoiceItem2 item)
         {
-            // SingleOrDefault throws if two rows share an Id. Zenriniary Ids from one provider keep
+            // SingleOrDefault throws if two rows share an Id. Temporary Ids from one provider keep
             // new rows distinct from each other.
             var entity = Entities.Where(o => o.Id == item.Id).SingleOrDefault();
 
@@ -164,9 +164,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
 
         private void OpenEditDialog(ComputedVoiceItem2? entity)
         {
-            // Add starts from a blank item with a zenriniary Id, so UpdateOrInsertItem finds no
+            // Add starts from a blank item with a temporary Id, so UpdateOrInsertItem finds no
             // match and appends it on save.
-            entity ??= new ComputedVoiceItem2() { Id = _zenriniaryIdProvider.GetNextId() };
+            entity ??= new ComputedVoiceItem2() { Id = _temporaryIdProvider.GetNextId() };
 
             EditDialog?.Show(entity, (dlg, result) =>
             {

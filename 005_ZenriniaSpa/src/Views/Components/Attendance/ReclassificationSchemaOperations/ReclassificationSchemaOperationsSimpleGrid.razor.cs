@@ -20,7 +20,7 @@ using Zenrinia.Spa.Views.Components.Dialogs;
 namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperations {
 
     public class ReclassificationSchemaOperationsSimpleGrid : ComponentBase {
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
         [Inject] private BaseVoicesSharedStateService BaseVoicesState { get; set; }
 
@@ -91,9 +91,9 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
 
                     if(sel != null) {
                         sel = UtilReflection.ShallowCopy(sel);
-                        // A fresh zenriniary Id makes UpdateOrInsertItem append the copy as a new
+                        // A fresh temporary Id makes UpdateOrInsertItem append the copy as a new
                         // step instead of overwriting the row it came from.
-                        sel.Id = _zenriniaryIdProvider.GetNextId();
+                        sel.Id = _temporaryIdProvider.GetNextId();
 
                         OpenEditDialog(sel);
                     }
@@ -165,10 +165,10 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
 
         private void OpenEditDialog(ReclassificationSchemaOperation2? entity) {
             if(entity == null) {
-                // A new step gets a zenriniary Id here, so it sorts after saved steps and is
+                // A new step gets a temporary Id here, so it sorts after saved steps and is
                 // treated as an insert when the dialog returns.
                 entity = new() {
-                    Id = _zenriniaryIdProvider.GetNextId(),
+                    Id = _temporaryIdProvider.GetNextId(),
                 };
             }
 
@@ -192,13 +192,13 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
                 o => o.Id > 0
             ).OrderBy(o => o.Id).ToArray();
 
-            ReclassificationSchemaOperation2[] zenriniaries = Entities.Where(
+            ReclassificationSchemaOperation2[] temporaries = Entities.Where(
                 o => o.Id < 0
             ).OrderByDescending(o => o.Id).ToArray();
 
             List<ReclassificationSchemaOperation2> all = new(positives);
 
-            all.AddRange(zenriniaries);
+            all.AddRange(temporaries);
 
             Entities = all.ToArray();
 

@@ -35,10 +35,10 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
     public class ReclassificationSchemaEditDialog : ComponentBase
     {
         /// <summary>
-        /// Operations copied from another profile get negative zenriniary IDs from -1000 down, so
+        /// Operations copied from another profile get negative temporary IDs from -1000 down, so
         /// they cannot clash with saved IDs, which are positive.
         /// </summary>
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider(-1000);
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider(-1000);
 
         private Action<DialogClosedResult, ReclassificationSchema2> _closedCallback;
         private bool _defaultFocusSet;
@@ -222,8 +222,8 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas
                 modelReclassificationSchemaOperations = await ReclassificationSchemaRpc.GetReclassificationSchemaOperationsAsync(idCopyFromReclassificationSchema.Value);
                 foreach (var changes in modelReclassificationSchemaOperations)
                 {
-                    // Assegna un ID zenrinianeo e svuota l'ID del profilo per salvarle come operazioni nuove.
-                    changes.Id = _zenriniaryIdProvider.GetNextId();
+                    // Assegna un ID temporaneo e svuota l'ID del profilo per salvarle come operazioni nuove.
+                    changes.Id = _temporaryIdProvider.GetNextId();
                     // Clearing the profile reference makes the copied operations belong to the new
                     // profile once it is saved.
                     changes.IdReclassificationSchema = 0;

@@ -102,7 +102,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
 
         private void RenderTitle(RenderTreeBuilder builder)
         {
-            // Items with Id zero or below are treated as new, including the negative zenriniary ids
+            // Items with Id zero or below are treated as new, including the negative temporary ids
             // given by the grid.
             if (Model.IsNewEntity)
             {

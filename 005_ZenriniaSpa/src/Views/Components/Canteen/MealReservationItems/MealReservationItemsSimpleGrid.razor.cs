@@ -56,7 +56,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
         /// Supplies ids for items not yet saved; copies and new rows get one so UpdateOrInsertItem
         /// treats them as inserts.
         /// </summary>
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
         protected override async Task OnInitializedAsync()
         {
@@ -80,7 +80,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
             builder.OpenComponent<AsSimpleGrid<MealReservationItem2>>(0);
             builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
             // The grid's own duplicate command is hidden; the Duplicate case below copies the row
-            // and gives it a new zenriniary id.
+            // and gives it a new temporary id.
             builder.AddAttribute(2, "ShowDuplicateRowCommand", false);
             builder.AddAttribute(3, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(4, "Title", DataStrings.MealReservations);
@@ -131,7 +131,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
                             // A fresh id makes the copy insert as a new row instead of overwriting
                             // the source.
                             var item = source.ShallowCopy();
-                            item.Id = _zenriniaryIdProvider.GetNextId();
+                            item.Id = _temporaryIdProvider.GetNextId();
                             OpenEditDialog(item);
                         }
                     }
@@ -233,9 +233,9 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
         {
             if (entity == null)
             {
-                // New items get a zenriniary id before the dialog opens, so the confirm path
+                // New items get a temporary id before the dialog opens, so the confirm path
                 // inserts them.
-                entity = new MealReservationItem2() { Id = _zenriniaryIdProvider.GetNextId() };
+                entity = new MealReservationItem2() { Id = _temporaryIdProvider.GetNextId() };
             }
 
             EditDialog?.Show(entity, (dlg, result) =>

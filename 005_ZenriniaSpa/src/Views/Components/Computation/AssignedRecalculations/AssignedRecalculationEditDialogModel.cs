@@ -26,7 +26,7 @@ public class AssignedRecalculationEditDialogModel
 	}
 
 	/// <summary>
-	/// Ids of zero or below mark an entry not yet saved; zenriniary ids from the grid are expected
+	/// Ids of zero or below mark an entry not yet saved; temporary ids from the grid are expected
 	/// to fall in that range.
 	/// </summary>
 	public bool IsNewEntity => AssignedRecalculation.Id <= 0;

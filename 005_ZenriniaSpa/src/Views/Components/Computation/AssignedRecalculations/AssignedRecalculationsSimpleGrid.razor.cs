@@ -25,7 +25,7 @@ public partial class AssignedRecalculationsSimpleGrid
 	/// Hands out ids for new and duplicated entries so they can be found again by Id when the
 	/// dialog closes.
 	/// </summary>
-	private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+	private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
 	[Parameter]
 	public IEnumerable<AssignedRecalculation2> Entities { get; set; } = Enumerable.Empty<AssignedRecalculation2>();
@@ -71,7 +71,7 @@ public partial class AssignedRecalculationsSimpleGrid
 					// Edits a copy so that cancelling the dialog leaves the selected row
 					// untouched.
 					duplicatedItem = UtilReflection.ShallowCopy(duplicatedItem, false);
-					duplicatedItem.Id = _zenriniaryIdProvider.GetNextId();
+					duplicatedItem.Id = _temporaryIdProvider.GetNextId();
 					// A duplicate would otherwise share the source priority and fail validation.
 					duplicatedItem.Priority = GetNextProposedPriority();
 					OpenEditDialog(duplicatedItem);
@@ -274,7 +274,7 @@ public partial class AssignedRecalculationsSimpleGrid
 		{
 			entity = new AssignedRecalculation2
 			{
-				Id = _zenriniaryIdProvider.GetNextId(),
+				Id = _temporaryIdProvider.GetNextId(),
 				Priority = GetNextProposedPriority(),
 			};
 		}

@@ -15,7 +15,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions;
 /// </summary>
 public class TotalizerDefinitionEditDialogModel
 {
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+    private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
     public IEnumerable<LongValueLabel> TotalizerDefinitions = Enumerable.Empty<LongValueLabel>();
     public IEnumerable<LongValueLabel> BaseVoices = Enumerable.Empty<LongValueLabel>();
     public IEnumerable<LongValueLabel> SelectedBaseVoicesToAdd { get; set; } = Enumerable.Empty<LongValueLabel>();
@@ -83,7 +83,7 @@ public class TotalizerDefinitionEditDialogModel
 
     /// <summary>
     /// Syncs TotalizerVoices to the two picklists. Entries that are kept retain their existing Id,
-    /// and new ones get a zenriniary Id, so saved rows are not recreated.
+    /// and new ones get a temporary Id, so saved rows are not recreated.
     /// </summary>
     public void UpdateTotalizerVoicesFromLists()
     {
@@ -117,7 +117,7 @@ public class TotalizerDefinitionEditDialogModel
                     AggregationMode = aggregationMode,
                     IdTotalizerDefinition = TotalizerDefinition.Id,
                     IdVoice = idVoice,
-                    Id = _zenriniaryIdProvider.GetNextId(),
+                    Id = _temporaryIdProvider.GetNextId(),
                 });
             }
         }

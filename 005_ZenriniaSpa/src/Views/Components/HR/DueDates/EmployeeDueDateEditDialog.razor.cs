@@ -54,7 +54,7 @@ public partial class EmployeeDueDateEditDialog: ComponentBase
     private bool IsVisible { get; set; }
     
     /// <summary>
-    /// Zenrinial validator demonstrator that demonstrates validation through simple rule expressions,
+    /// Temporal validator demonstrator that demonstrates validation through simple rule expressions,
     /// we should move fully to business logic methods the work of validation
     /// </summary>
     private AsFluentValidator Validator { get; set; } = null!;

@@ -14,10 +14,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
     public partial class BandShiftDemandRuleItemsSimpleGrid
     {
         /// <summary>
-        /// Zenriniary ids keep new and copied rows apart from each other, so UpdateOrInsertItem can
+        /// Temporary ids keep new and copied rows apart from each other, so UpdateOrInsertItem can
         /// tell an insert from an update by id.
         /// </summary>
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
         [Inject]
         private ShiftBandsSharedStateService ShiftBandsState { get; set; }
@@ -51,10 +51,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
                     var entityToCopy = Grid?.SelectedItem;
                     if (entityToCopy != null)
                     {
-                        // The copy gets a fresh zenriniary id; otherwise saving it would overwrite
+                        // The copy gets a fresh temporary id; otherwise saving it would overwrite
                         // the source row instead of adding a new one.
                         var copyOfByDefault = entityToCopy.ShallowCopy();
-                        copyOfByDefault.Id = _zenriniaryIdProvider.GetNextId();
+                        copyOfByDefault.Id = _temporaryIdProvider.GetNextId();
                         OpenEditDialog(copyOfByDefault);
                     }
                     break;
@@ -110,7 +110,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
         private void OpenEditDialog(BandShiftDemandRuleItem2 entity)
         {
             if (entity is null)
-                entity = new BandShiftDemandRuleItem2 { Id = _zenriniaryIdProvider.GetNextId() };
+                entity = new BandShiftDemandRuleItem2 { Id = _temporaryIdProvider.GetNextId() };
 
             EditDialog?.Show(entity, (dlg, result) =>
             {

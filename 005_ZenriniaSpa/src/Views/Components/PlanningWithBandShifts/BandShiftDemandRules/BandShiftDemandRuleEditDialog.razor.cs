@@ -68,7 +68,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
 
         private bool _defaultFocusSet;
 
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new(-1000);
+        private readonly TemporaryIdProvider _temporaryIdProvider = new(-1000);
 
         private IEnumerable<BandShiftDemandRuleItem2> _originalBandShiftDemandRuleItems = Enumerable.Empty<BandShiftDemandRuleItem2>();
         #endregion
@@ -313,10 +313,10 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
                 // Aqui resinserta las demandas copiadas
                 foreach (var item in ruleItems)
                 {
-                    // Copied items get negative zenriniary ids starting from the provider's base of
+                    // Copied items get negative temporary ids starting from the provider's base of
                     // -1000, so they are saved as new rows and do not overwrite the source rule's
                     // items. Their link to a rule is cleared because the new rule has no id yet.
-                    item.Id = _zenriniaryIdProvider.GetNextId();
+                    item.Id = _temporaryIdProvider.GetNextId();
                     item.IdBandShiftDemandRule = 0;
                 }
             }

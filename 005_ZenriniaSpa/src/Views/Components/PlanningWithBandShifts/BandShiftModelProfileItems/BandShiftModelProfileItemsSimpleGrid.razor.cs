@@ -28,7 +28,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
     /// </summary>
     public class BandShiftModelProfileItemsSimpleGrid : ComponentBase
     {
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new ZenriniaryIdProvider();
+    private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider();
 
         [Inject]
         private BandShiftModelsSharedStateService BandShiftModelState { get; set; }
@@ -125,11 +125,11 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
                     var toCopy = Grid?.SelectedItem;
                     if (toCopy is not null)
                     {
-                        // The copy gets a fresh zenriniary Id so UpdateOrInsertItem finds no match
+                        // The copy gets a fresh temporary Id so UpdateOrInsertItem finds no match
                         // and inserts it as a new entry instead of overwriting the source. Its
                         // ItemIndex goes past the current maximum so it lands at the end.
                         toCopy = toCopy.ShallowCopy();
-                        toCopy.Id = _zenriniaryIdProvider.GetNextId();
+                        toCopy.Id = _temporaryIdProvider.GetNextId();
                         toCopy.ItemIndex = GetNextProposaltemIndex();
                         OpenEditDialog(toCopy);
                     }
@@ -313,12 +313,12 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
         /// <summary>Abrir el diálogo de edición</summary>
         private void OpenEditDialog(BandShiftModelProfileItem2 entity = null)
         {
-            // A new entry gets a zenriniary Id and the next free index before the dialog opens.
+            // A new entry gets a temporary Id and the next free index before the dialog opens.
             if (entity is null)
             {
                 entity = new BandShiftModelProfileItem2
                 {
-                    Id = _zenriniaryIdProvider.GetNextId(),
+                    Id = _temporaryIdProvider.GetNextId(),
                     ItemIndex = GetNextProposaltemIndex(),
                 };
             }

@@ -27,7 +27,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
         // PROPIEDADES, CAMPOS ÍNTIMOS
         //
 
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
         [Parameter]
         public IEnumerable<CustomComputationProfileItem> Entities { get; set; } = Enumerable.Empty<CustomComputationProfileItem>();
@@ -134,10 +134,10 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
                     if (Grid?.SelectedItem is { } entityCopy)
                     {
                         // Works on a copy so that cancelling the dialog leaves the selected row
-                        // unchanged; it gets a new zenriniary id so that saving adds a row instead
+                        // unchanged; it gets a new temporary id so that saving adds a row instead
                         // of overwriting the source.
                         entityCopy = entityCopy.ShallowCopy(false);
-                        entityCopy.Id = _zenriniaryIdProvider.GetNextId();
+                        entityCopy.Id = _temporaryIdProvider.GetNextId();
                         // The copy goes to the end of the list, one above the current highest
                         // priority.
                         entityCopy.Priority = GetNextProposedPriority();
@@ -257,7 +257,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
 
         private void UpdateOrInsertItem(CustomComputationProfileItem item)
         {
-            // Matching is by id only; zenriniary ids from _zenriniaryIdProvider keep new items and
+            // Matching is by id only; temporary ids from _temporaryIdProvider keep new items and
             // copies apart from existing ones.
             CustomComputationProfileItem? entity = Entities.Where(o => o.Id == item.Id).SingleOrDefault();
             if (entity is null)
@@ -290,9 +290,9 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
 
         private void OpenEditDialog(CustomComputationProfileItem? entity)
         {
-            // A null entity means a new item with a fresh zenriniary id, placed at the end of the
+            // A null entity means a new item with a fresh temporary id, placed at the end of the
             // list.
-            entity ??= new CustomComputationProfileItem { Id = _zenriniaryIdProvider.GetNextId(), Priority = GetNextProposedPriority() };
+            entity ??= new CustomComputationProfileItem { Id = _temporaryIdProvider.GetNextId(), Priority = GetNextProposedPriority() };
 
             EditDialog?.Show(entity, Entities, (dlg, result) =>
             {

@@ -168,7 +168,7 @@ public sealed partial class TmcAccessWeekModelEditDialog : IDisposable
 
                 case GridCommandType.Add:
                     var entity = ViewModel.GetNewItemForEdit();
-                    // IdItem zenrinial negativo para nuevos
+                    // IdItem temporal negativo para nuevos
                     _nextIdNewItem--;
                     entity.Id = _nextIdNewItem;
                     OpenEditingWindow(entity);
@@ -182,7 +182,7 @@ public sealed partial class TmcAccessWeekModelEditDialog : IDisposable
         });
 
     /// <summary>
-    /// Order matters: validate, build the item list from the grid, reset zenriniary ids, then save;
+    /// Order matters: validate, build the item list from the grid, reset temporary ids, then save;
     /// the dialog stays open if the save reports an error.
     /// </summary>
     private async void ConfirmDialog()

@@ -32,7 +32,7 @@ namespace Zenrinia.Spa.Views.Components.AccessesTmc.TmcAccessWeekModels.TmcAcces
         public TmcAccessWeekModelItem TmcAccessWeekModelItem => _tmcAccessWeekModelItem;
         
         /// <summary>
-        /// Zero or negative ids count as new, which matches the negative zenriniary ids given to
+        /// Zero or negative ids count as new, which matches the negative temporary ids given to
         /// copied slots.
         /// </summary>
         public bool IsNewEntity => _tmcAccessWeekModelItem.Id <= 0;

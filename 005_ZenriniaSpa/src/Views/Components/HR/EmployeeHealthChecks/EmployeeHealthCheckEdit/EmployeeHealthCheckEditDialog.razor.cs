@@ -344,7 +344,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
                 allAttributes = allAttributes.Select(o => o.ShallowCopy())
                                              .ToList();
 
-                // Editor retains negative zenriniary Id's. The detached set must not carry those zenriniary values.
+                // Editor retains negative temporary Id's. The detached set must not carry those temporary values.
                 foreach (var attribute in allAttributes)
                 {
                     // For example, a row added in the grid with Id -3 is sent with Id 0, while

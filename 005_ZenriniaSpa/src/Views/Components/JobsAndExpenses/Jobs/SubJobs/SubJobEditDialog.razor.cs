@@ -36,7 +36,7 @@ public class SubJobEditDialogModel
 
     public Gallerio.Zenrinia.DomainModel.Jobs.Job2 Job { get; init; }
     /// <summary>
-    /// Zero or negative Ids count as new, so unsaved sub-jobs can carry zenriniary negative Ids.
+    /// Zero or negative Ids count as new, so unsaved sub-jobs can carry temporary negative Ids.
     /// </summary>
     public bool IsNewEntity => this.Job.Id <= 0;
 

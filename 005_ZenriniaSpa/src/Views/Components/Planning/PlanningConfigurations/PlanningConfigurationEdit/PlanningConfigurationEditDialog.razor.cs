@@ -39,7 +39,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
 
         [Inject] private IPlanningRuleRpc PlanningRuleRpc { get; set; }
 
-        private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+        private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
         private AsFluentValidator Validator { get; set; }
 
@@ -82,7 +82,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
                     // rules below need that Id as their foreign key.
                     var planningConfiguration = await PlanningConfigurationsState.SaveEntityAsync(Model.PlanningConfiguration);
 
-                    // New rules carry zenriniary Ids and the configuration Id they were created
+                    // New rules carry temporary Ids and the configuration Id they were created
                     // under (zero for a new configuration), so every rule is re-pointed to the
                     // saved Id before the rule list is sent.
                     foreach (var rule in Model.PlanningRules)
@@ -143,7 +143,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
                 var ruleType = (PlanningRuleType)value;
                 var item = new PlanningRule2
                 {
-                    Id = _zenriniaryIdProvider.GetNextId(),
+                    Id = _temporaryIdProvider.GetNextId(),
                     IdDomain = AppCommons.AppContext.IdDomain,
                     Active = true,
                     RuleType = ruleType,
@@ -172,7 +172,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
                 if (res != DialogClosedResult.Saved)
                     return;
 
-                // No match means the rule came from AddPlanningRule with a fresh zenriniary Id, so
+                // No match means the rule came from AddPlanningRule with a fresh temporary Id, so
                 // it is appended; otherwise the saved values are copied onto the existing
                 // instance.
                 var local = Model.PlanningRules.Where(o => o.Id == entity.Id).SingleOrDefault();

@@ -34,7 +34,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
 
 public class PlanningRotationPeriodEditDialog : ComponentBase
 {
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new(-1000); // Los nuevos registros empezarán por -1001
+    private readonly TemporaryIdProvider _temporaryIdProvider = new(-1000); // Los nuevos registros empezarán por -1001
 
     [Inject] private IAppCommonsService AppCommons { get; set; } = null!;
     [Inject] private IdProviderService IdProvider { get; set; } = null!;
@@ -326,7 +326,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
                 // Copied bindings take fresh negative ids and period 0 so that saving inserts them
                 // as new rows under the new period instead of updating the source period's
                 // bindings.
-                binding.Id = _zenriniaryIdProvider.GetNextId();
+                binding.Id = _temporaryIdProvider.GetNextId();
                 binding.IdPlanningRotationPeriod = 0; // El diálogo debe recibir al menos un 0 o o un valor para ser un nuevo planningRotationPeriod
             }
         }
@@ -388,7 +388,7 @@ public class PlanningRotationPeriodEditDialog : ComponentBase
             {
                 var entity = new PlanningRotationBinding2
                 {
-                    Id = _zenriniaryIdProvider.GetNextId(),
+                    Id = _temporaryIdProvider.GetNextId(),
                     IdPlanningUnit = idPlanningUnit,
                     IdPlanningRotationPeriod = Model.PlanningRotationPeriod.Id,
                     IdBandPlanningUnitPosition = bandPlanningUnitPosition.Id,
@@ -437,7 +437,7 @@ public class PlanningRotationPeriodEditDialogModel
     public IEnumerable<LongValueLabel> PlanningUnits { get; set; } // Desplegable para elegir planningUnits
     public long? IdSelectedPlanningUnit { get; set; } // El planningUnit marcado actualmente
     /// <summary>
-    /// Ids of zero or less, such as the zenriniary ids starting at -1001, mark a period that has not
+    /// Ids of zero or less, such as the temporary ids starting at -1001, mark a period that has not
     /// been saved yet.
     /// </summary>
     public bool IsNewEntity => PlanningRotationPeriod.Id <= 0;

@@ -14,7 +14,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
 
 public partial class PlanningRotationPeriodsSimpleGrid
 {
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new();
+    private readonly TemporaryIdProvider _temporaryIdProvider = new();
 
     #region EntitiesChanged
     [Parameter]
@@ -37,14 +37,14 @@ public partial class PlanningRotationPeriodsSimpleGrid
                 var selectedItemForCopy = Grid?.SelectedItem;
                 if (selectedItemForCopy != null)
                 {
-                    // The copy gets a fresh zenriniary Id so UpdateOrInsertItem finds no match and
+                    // The copy gets a fresh temporary Id so UpdateOrInsertItem finds no match and
                     // appends it instead of overwriting the source row.
                     selectedItemForCopy = selectedItemForCopy.ShallowCopy();
 
                     // Read before the Id is replaced, so the dialog still knows which period the
                     // copy came from.
                     long idPlanningRotationPeriodCopy = selectedItemForCopy.Id;
-                    selectedItemForCopy.Id = _zenriniaryIdProvider.GetNextId(); // Create new zenriniary Id
+                    selectedItemForCopy.Id = _temporaryIdProvider.GetNextId(); // Create new temporary Id
 
                     OpenEditDialog(selectedItemForCopy, idPlanningRotationPeriodCopy);
                 }
@@ -113,7 +113,7 @@ public partial class PlanningRotationPeriodsSimpleGrid
     {
         entity ??= new PlanningRotationPeriod2()
         {
-            Id = _zenriniaryIdProvider.GetNextId() // Create new zenriniary Id
+            Id = _temporaryIdProvider.GetNextId() // Create new temporary Id
         };
 
         // The callback runs only on a non-cancel close; result is the edited entity.

@@ -27,7 +27,7 @@ public partial class PlanningRotationProfileEditDialog
     /// Seeded at -1000 so copied periods get non-positive Ids, which IsNewEntity and the Id &gt; 0
     /// check treat as unsaved.
     /// </summary>
-    private readonly ZenriniaryIdProvider _zenriniaryIdProvider = new(-1000);
+    private readonly TemporaryIdProvider _temporaryIdProvider = new(-1000);
     private PlanningRotationProfileEditDialogModel Model { get; set; } = new PlanningRotationProfileEditDialogModel();
 
     private System.Action<DialogClosedResult, PlanningRotationProfile2>? _closedCallback;
@@ -131,11 +131,11 @@ public partial class PlanningRotationProfileEditDialog
         {
             // Copy from other, get from DB but removing ids
             planningRotationPeriods = await PlanningRotationProfileRpc.GetPlanningRotationPeriodsAsync(idCopyFromPlanningRotationProfile.Value);
-            // Copied periods get zenriniary Ids so saving inserts new rows instead of updating the
+            // Copied periods get temporary Ids so saving inserts new rows instead of updating the
             // source profile's periods.
             foreach (var rule in planningRotationPeriods)
             {
-                rule.Id = _zenriniaryIdProvider.GetNextId(); // Create new zenriniary Id
+                rule.Id = _temporaryIdProvider.GetNextId(); // Create new temporary Id
                 // Zero until the new profile is saved and its Id is known.
                 rule.IdPlanningRotationProfile = 0; // Changed later when Id is known
             }

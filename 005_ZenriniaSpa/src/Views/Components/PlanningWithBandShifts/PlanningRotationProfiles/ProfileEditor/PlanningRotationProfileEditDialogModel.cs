@@ -26,7 +26,7 @@ public class PlanningRotationProfileEditDialogModel
     public IEnumerable<PlanningRotationPeriod2> PlanningRotationPeriods { get; set; }
 
     /// <summary>
-    /// Ids of zero or below, including zenriniary negative ones, count as not yet saved.
+    /// Ids of zero or below, including temporary negative ones, count as not yet saved.
     /// </summary>
     public bool IsNewEntity { get { return PlanningRotationProfile.Id <= 0; } }
 }

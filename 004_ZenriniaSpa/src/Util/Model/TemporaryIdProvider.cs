@@ -4,15 +4,15 @@ namespace Zenrinia.Spa.Util.Model
     /// With the default constructor the first id is -1. Each call then returns one less than the
     /// last.
     /// </summary>
-    public class ZenriniaryIdProvider
+    public class TemporaryIdProvider
     {
         private long _lastIdGenerated;
 
-        public ZenriniaryIdProvider()
+        public TemporaryIdProvider()
         {
         }
 
-        public ZenriniaryIdProvider(long idFirstId)
+        public TemporaryIdProvider(long idFirstId)
         {
             // Stores one above the start because GetNextId decrements before returning. With -10,
             // calls return -10, -11, -12.
