@@ -36,7 +36,7 @@ public class GrpcClientFactory
     public static string JwtToken { get; set; }
 
     public TClient CreateClient<TClient>() where TClient : ClientBase<TClient> =>
-        (TClient)Activator.CreateInstance(typeof(TClient), (ChannelBase)_channel);
+        (TClient)Activator.CreateInstance(typeof(TClient), _channel);
 
     /// <summary>
     /// Adds the current token to each outgoing request.

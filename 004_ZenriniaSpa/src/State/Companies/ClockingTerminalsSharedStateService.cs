@@ -49,7 +49,7 @@ public class ClockingTerminalsSharedStateService : EntitySharedStateServiceBase<
         // server.
         if (!forceReload)
         {
-            clockingTerminal = list.Where((ClockingTerminal2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id == id).FirstOrDefault();
+            clockingTerminal = list.Where((ClockingTerminal2 o) => o.Id == id).FirstOrDefault();
         }
 
         if (clockingTerminal == null)
@@ -76,7 +76,7 @@ public class ClockingTerminalsSharedStateService : EntitySharedStateServiceBase<
     public override async Task<ClockingTerminal2> SaveEntityAsync(ClockingTerminal2 entity)
     {
         // Newness is read before saving because the returned entity replaces the argument.
-        var isNew = ((global::Gallerio.Zenrinia.Model.BaseEntity)entity).IsNew();
+        var isNew = entity.IsNew();
         entity = await _clockingTerminalRpc.SaveClockingTerminalAsync(entity);
         await SetEntityAsync(entity, isNew);
         return entity;

@@ -47,7 +47,7 @@ public class CompaniesGroupsSharedStateService : EntitySharedStateServiceBase<Co
         // forceReload skips the cached lookup and always asks the server for this group.
         if (!forceReload)
         {
-            companiesGroup = list.Where((CompaniesGroup2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id == id).FirstOrDefault();
+            companiesGroup = list.Where((CompaniesGroup2 o) => o.Id == id).FirstOrDefault();
         }
 
         if (companiesGroup == null)
@@ -73,7 +73,7 @@ public class CompaniesGroupsSharedStateService : EntitySharedStateServiceBase<Co
     public override async Task<CompaniesGroup2> SaveEntityAsync(CompaniesGroup2 entity)
     {
         // IsNew is taken from the argument before the save result replaces it.
-        var isNew = ((global::Gallerio.Zenrinia.Model.BaseEntity)entity).IsNew();
+        var isNew = entity.IsNew();
         entity = await _companiesGroupRpc.SaveCompaniesGroupAsync(entity);
         await SetEntityAsync(entity, isNew);
         return entity;

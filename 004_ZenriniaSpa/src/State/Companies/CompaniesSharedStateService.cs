@@ -40,7 +40,7 @@ public class CompaniesSharedStateService : EntitySharedStateServiceBase<Company2
         // forceReload bypasses the cached copy and fetches the company from the server.
         if (!forceReload)
         {
-            company = list.Where((Company2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id == id).FirstOrDefault();
+            company = list.Where((Company2 o) => o.Id == id).FirstOrDefault();
         }
 
         if (company == null)
@@ -66,7 +66,7 @@ public class CompaniesSharedStateService : EntitySharedStateServiceBase<Company2
     public override async Task<Company2> SaveEntityAsync(Company2 entity)
     {
         // Read before the save, since the server's returned entity replaces the argument.
-        var isNew = ((global::Gallerio.Zenrinia.Model.BaseEntity)entity).IsNew();
+        var isNew = entity.IsNew();
         entity = await _companyRpc.SaveCompanyAsync(entity);
         await SetEntityAsync(entity, isNew);
         return entity;

@@ -47,7 +47,7 @@ public class ContractTypesSharedStateService : EntitySharedStateServiceBase<Cont
         // forceReload skips the cached list and always fetches by id.
         if (!forceReload)
         {
-            contractType = list.Where((ContractType2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id == id).FirstOrDefault();
+            contractType = list.Where((ContractType2 o) => o.Id == id).FirstOrDefault();
         }
 
         if (contractType == null)
@@ -73,7 +73,7 @@ public class ContractTypesSharedStateService : EntitySharedStateServiceBase<Cont
     public override async Task<ContractType2> SaveEntityAsync(ContractType2 entity)
     {
         // Newness is read before the save result replaces the entity.
-        var isNew = ((global::Gallerio.Zenrinia.Model.BaseEntity)entity).IsNew();
+        var isNew = entity.IsNew();
         entity = await _contractTypeRpc.SaveContractTypeAsync(entity);
         await SetEntityAsync(entity, isNew);
         return entity;

@@ -48,7 +48,7 @@ public class CostCentersSharedStateService : EntitySharedStateServiceBase<CostCe
         // forceReload bypasses the cached list and always fetches by id.
         if (!forceReload)
         {
-            costCenter = list.Where((CostCenter2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id == id).FirstOrDefault();
+            costCenter = list.Where((CostCenter2 o) => o.Id == id).FirstOrDefault();
         }
 
         if (costCenter == null)
@@ -74,7 +74,7 @@ public class CostCentersSharedStateService : EntitySharedStateServiceBase<CostCe
     public override async Task<CostCenter2> SaveEntityAsync(CostCenter2 entity)
     {
         // IsNew is read before the save result replaces the argument.
-        var isNew = ((global::Gallerio.Zenrinia.Model.BaseEntity)entity).IsNew();
+        var isNew = entity.IsNew();
         entity = await _costCenterRpc.SaveCostCenterAsync(entity);
         await SetEntityAsync(entity, isNew);
         return entity;

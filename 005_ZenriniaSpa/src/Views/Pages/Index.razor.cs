@@ -238,7 +238,7 @@ namespace Zenrinia.Spa.Views.Pages
 
             builder.OpenComponent<UpdateNotificationDialog>(sequence++);
             // Closing the dialog chains to the next queued update notice.
-            builder.AddAttribute(sequence++, "Closed", (Action)HandleUpdateNotificationDialogClosed);
+            builder.AddAttribute(sequence++, "Closed", HandleUpdateNotificationDialogClosed);
             builder.AddComponentReferenceCapture(sequence++, o => this.UpdateNotificationDialog = (UpdateNotificationDialog)o);
             builder.CloseComponent();
 

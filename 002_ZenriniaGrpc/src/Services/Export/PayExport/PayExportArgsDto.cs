@@ -403,7 +403,7 @@ namespace Zenrinia.Grpc.Services.Export.PayExport
                 this.IdCompany = other.IdCompany;
             // Appends rather than replaces, so merging a message with itself doubles the list,
             // duplicates included.
-            this.idEmployees_.Add((IEnumerable<long>)other.idEmployees_);
+            this.idEmployees_.Add(other.idEmployees_);
             // The timestamp is merged field by field into the existing one. It is not replaced by
             // reference, so other's instance is never shared.
             if (other.fromDate_ != null)

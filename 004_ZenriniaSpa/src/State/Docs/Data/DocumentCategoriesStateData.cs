@@ -22,7 +22,7 @@ public record DocumentCategoriesStateData
         if (documentCategories != null)
         {
             // ToDictionary throws if two categories share an Id.
-            _documentCategories = documentCategories.ToDictionary((global::Gallerio.Zenrinia.DomainModel.Docs.DocumentCategory2 o) => ((global::Gallerio.Zenrinia.Model.BaseEntity)o).Id, (global::Gallerio.Zenrinia.DomainModel.Docs.DocumentCategory2 o) => o);
+            _documentCategories = documentCategories.ToDictionary((global::Gallerio.Zenrinia.DomainModel.Docs.DocumentCategory2 o) => o.Id, (global::Gallerio.Zenrinia.DomainModel.Docs.DocumentCategory2 o) => o);
         }
     }
 

@@ -903,7 +903,7 @@ public sealed class EmployeesTree : ComponentBase, IDisposable
         builder.AddAttribute(15, "class", "employees-tree__tree");
 
         builder.OpenComponent<TelerikTreeView>(16);
-        builder.AddAttribute(17, "Data", (IEnumerable<object>)VisibleNodes);
+        builder.AddAttribute(17, "Data", VisibleNodes);
         builder.AddAttribute(18, "CheckBoxMode", CheckBoxMode);
         builder.AddAttribute(19, "SelectionMode", TreeViewSelectionMode.Single);
         // With both flags set, checking a branch checks its subtree, and checked children mark

@@ -59,7 +59,7 @@ public sealed class DatesSelectionDialog : ComponentBase
         builder.AddAttribute(2, "CssClass", "dates-selection-dialog");
         builder.AddAttribute(3, "IsVisible", IsVisible);
         builder.AddAttribute(4, "ShowClose", true);
-        builder.AddAttribute(5, "OnClosing", (Action)(() => Close(DialogResult.Cancel)));
+        builder.AddAttribute(5, "OnClosing", () => Close(DialogResult.Cancel));
         builder.AddAttribute(6, "Title", new RenderFragment(titleBuilder => titleBuilder.AddContent(7, AppStrings.Commons_Select)));
         builder.AddAttribute(8, "Content", new RenderFragment(contentBuilder =>
         {

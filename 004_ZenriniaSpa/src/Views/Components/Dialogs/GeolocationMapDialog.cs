@@ -54,7 +54,7 @@ public sealed class GeolocationMapDialog : ComponentBase
         builder.AddAttribute(2, "CssClass", "geolocation-map-dialog");
         builder.AddAttribute(3, "IsVisible", IsVisible);
         builder.AddAttribute(4, "ShowClose", true);
-        builder.AddAttribute(5, "OnClosing", (Action)Close);
+        builder.AddAttribute(5, "OnClosing", Close);
         builder.AddAttribute(6, "Title", new RenderFragment(titleBuilder => titleBuilder.AddContent(7, AppStrings.Commons_ShowGeolocationMap)));
         builder.AddAttribute(8, "Content", new RenderFragment(contentBuilder =>
         {

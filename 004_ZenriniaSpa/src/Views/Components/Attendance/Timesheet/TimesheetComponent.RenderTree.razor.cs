@@ -85,7 +85,7 @@ public sealed partial class TimesheetComponent : ComponentBase
             builder.OpenElement(4, "div");
             builder.AddAttribute(5, "class", "as-timesheet__data-selection-employee-category");
             builder.OpenComponent<EmployeeCategoriesDropDownList>(6);
-            builder.AddAttribute(7, "IdSelectedEmployeeCategory", (object)IdSelectedEmployeeCategory);
+            builder.AddAttribute(7, "IdSelectedEmployeeCategory", IdSelectedEmployeeCategory);
             builder.AddAttribute(8, "IdSelectedEmployeeCategoryChanged", EventCallback.Factory.Create<long?>(this, HandleIdSelectedEmployeeCategoryChanged));
             builder.AddAttribute(9, "OnlyWithEmployees", true);
             builder.CloseComponent();
@@ -109,13 +109,13 @@ public sealed partial class TimesheetComponent : ComponentBase
         builder.AddMarkupContent(17, "\r\n\r\n            ");
 
         builder.OpenComponent<AsComboBox<ValueLabelItem, long>>(18);
-        builder.AddAttribute(19, "Items", (object)ViewModel.Data.VisibleEmployees);
+        builder.AddAttribute(19, "Items", ViewModel.Data.VisibleEmployees);
         builder.AddAttribute(20, "CssClass", EmployeesComboboxCss);
         builder.AddAttribute(21, "IsEnabled", canBrowseEmployees);
         builder.AddAttribute(22, "IsHtmlText", true);
         builder.AddAttribute(23, "ItemTemplateRenderer", new Func<ValueLabelItem, string>(ViewModel.CreateEmployeeComboboxTemplateLabel));
         builder.AddAttribute(24, "ShowClearButton", false);
-        builder.AddAttribute(25, "Value", (object)ViewModel.Data.IdSelectedEmployee);
+        builder.AddAttribute(25, "Value", ViewModel.Data.IdSelectedEmployee);
         builder.AddAttribute(26, "ValueChanged", EventCallback.Factory.Create<long>(this, HandleEmployeeValueChanged));
         builder.AddAttribute(27, "Width", "300px");
         // Reference captures assign their fields only while the tree is rendered. Code that uses
@@ -149,8 +149,8 @@ public sealed partial class TimesheetComponent : ComponentBase
         builder.OpenElement(45, "div");
         builder.AddAttribute(46, "class", "as-timesheet__data-selection-year");
         builder.OpenComponent<AsDropDownList<ValueLabelItem, int>>(47);
-        builder.AddAttribute(48, "Data", (object)ViewModel.Data.YearsItems);
-        builder.AddAttribute(49, "Value", (object)ViewModel.Data.SelectedYear);
+        builder.AddAttribute(48, "Data", ViewModel.Data.YearsItems);
+        builder.AddAttribute(49, "Value", ViewModel.Data.SelectedYear);
         builder.AddAttribute(50, "ValueChanged", EventCallback.Factory.Create<int>(this, HandleYearValueChanged));
         builder.AddAttribute(51, "Width", "100px");
         // ValueField and TextField are property names given as strings. Renaming Value or Label on
@@ -170,8 +170,8 @@ public sealed partial class TimesheetComponent : ComponentBase
         builder.CloseComponent();
         builder.AddMarkupContent(61, "\r\n\r\n\r\n                ");
         builder.OpenComponent<AsDropDownList<ValueLabelItem, int>>(62);
-        builder.AddAttribute(63, "Data", (object)ViewModel.Data.MonthsItems);
-        builder.AddAttribute(64, "Value", (object)ViewModel.Data.SelectedMonth);
+        builder.AddAttribute(63, "Data", ViewModel.Data.MonthsItems);
+        builder.AddAttribute(64, "Value", ViewModel.Data.SelectedMonth);
         builder.AddAttribute(65, "ValueChanged", EventCallback.Factory.Create<int>(this, HandleMonthValueChanged));
         builder.AddAttribute(66, "Width", "120px");
         builder.AddAttribute(67, "ValueField", "Value");
@@ -289,7 +289,7 @@ public sealed partial class TimesheetComponent : ComponentBase
         // Cell components below can read CascadeData as a cascading parameter instead of receiving
         // it attribute by attribute.
         builder.OpenComponent<CascadingValue<TimesheetCascadeData>>(120);
-        builder.AddAttribute(121, "Value", (object)CascadeData);
+        builder.AddAttribute(121, "Value", CascadeData);
         builder.AddAttribute(122, "ChildContent", (RenderFragment)BuildRows);
         builder.CloseComponent();
         builder.CloseElement();
@@ -313,7 +313,7 @@ public sealed partial class TimesheetComponent : ComponentBase
             builder.AddAttribute(124, "class", "timesheet_row");
 
             builder.OpenComponent<DayCell>(125);
-            builder.AddAttribute(126, "DayData", (object)row.DayData);
+            builder.AddAttribute(126, "DayData", row.DayData);
             builder.AddAttribute(127, "IsHoliday", ViewModel.IsHolidayDate(row.Date));
             // row.DayData is read when the menu is requested, not when the row is built. The
             // foreach variable is fresh for each iteration, so each row's handler keeps its own
@@ -332,10 +332,10 @@ public sealed partial class TimesheetComponent : ComponentBase
                 // (ClockingColumnsNumberToRender * 2) instead of its own slot index.
                 int clockingIndexArg = clockingIndex;
                 builder.OpenComponent<ClockingCell>(129);
-                builder.AddAttribute(130, "Clocking", (object)clocking);
-                builder.AddAttribute(131, "ClockingCausals", (object)ViewModel.Data.ClockingCausals);
-                builder.AddAttribute(132, "TerminalsLabels", (object)ViewModel.Data.ClockingTerminalLabelsByCode);
-                builder.AddAttribute(133, "JobItems", (object)ViewModel.Data.JobItems);
+                builder.AddAttribute(130, "Clocking", clocking);
+                builder.AddAttribute(131, "ClockingCausals", ViewModel.Data.ClockingCausals);
+                builder.AddAttribute(132, "TerminalsLabels", ViewModel.Data.ClockingTerminalLabelsByCode);
+                builder.AddAttribute(133, "JobItems", ViewModel.Data.JobItems);
                 builder.AddAttribute(134, "OnContextMenuRequested", new Action<MouseEventArgs>(e => ShowClockingContextMenu(e, row.DayData, clocking, clockingIndexArg)));
                 builder.AddAttribute(135, "OnDoubleClicked", new Action<MouseEventArgs>(e => HandleClockingCellDoubleClicked(row.DayData, clocking)));
                 // Keys must be distinct among the sibling cells of one row, because Blazor rejects
@@ -350,8 +350,8 @@ public sealed partial class TimesheetComponent : ComponentBase
             {
                 CurrentResult2 result = row.GetResult(resultIndex);
                 builder.OpenComponent<ResultCell>(136);
-                builder.AddAttribute(137, "Result", (object)result);
-                builder.AddAttribute(138, "BaseVoices", (object)ViewModel.Data.BaseVoices);
+                builder.AddAttribute(137, "Result", result);
+                builder.AddAttribute(138, "BaseVoices", ViewModel.Data.BaseVoices);
                 builder.AddAttribute(139, "OnContextMenuRequested", new Action<MouseEventArgs>(e => ShowResultContextMenu(e, row.DayData, result)));
                 builder.AddAttribute(140, "OnDoubleClicked", new Action<MouseEventArgs>(e => HandleResultCellDoubleClicked(row.DayData, result)));
                 // Same rule as for clockings: every result in a row must be a distinct key among
@@ -472,7 +472,7 @@ public sealed partial class TimesheetComponent : ComponentBase
     {
         builder.AddMarkupContent(180, "\r\n\r\n");
         builder.OpenComponent<TelerikContextMenu<ContextMenuItemModel>>(181);
-        builder.AddAttribute(182, "Data", (object)MenuItems);
+        builder.AddAttribute(182, "Data", MenuItems);
         builder.AddAttribute(183, "DisabledField", "Disabled");
         builder.AddAttribute(184, "HasChildrenField", "HasChildren");
         builder.AddAttribute(185, "TextField", "Text");
@@ -484,7 +484,7 @@ public sealed partial class TimesheetComponent : ComponentBase
         builder.AddMarkupContent(190, "\r\n\r\n");
 
         builder.OpenComponent<TelerikContextMenu<ContextMenuItemModel>>(191);
-        builder.AddAttribute(192, "Data", (object)FunctionsMenuItems);
+        builder.AddAttribute(192, "Data", FunctionsMenuItems);
         builder.AddAttribute(193, "ImageUrlField", "IconImage");
         builder.AddAttribute(194, "OnClick", EventCallback.Factory.Create<ContextMenuItemModel>(this, HandleFunctionsContextMenuClicked));
         builder.AddComponentReferenceCapture(195, value => FunctionsContextMenu = (TelerikContextMenu<ContextMenuItemModel>)value);
@@ -492,7 +492,7 @@ public sealed partial class TimesheetComponent : ComponentBase
         builder.AddMarkupContent(196, "\r\n\r\n");
 
         builder.OpenComponent<TelerikContextMenu<ContextMenuItemModel>>(197);
-        builder.AddAttribute(198, "Data", (object)EmployeesOptionsMenuItems);
+        builder.AddAttribute(198, "Data", EmployeesOptionsMenuItems);
         builder.AddAttribute(199, "ImageUrlField", "IconImage");
         builder.AddAttribute(200, "OnClick", EventCallback.Factory.Create<ContextMenuItemModel>(this, HandleEmployeesOptionsContextMenuClicked));
         builder.AddComponentReferenceCapture(201, value => EmployeesOptionsContextMenu = (TelerikContextMenu<ContextMenuItemModel>)value);

@@ -159,7 +159,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
         private void BuildContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(7);
-            builder.AddAttribute(8, "Model", (object)Model);
+            builder.AddAttribute(8, "Model", Model);
             builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildForm);
             builder.CloseComponent();
 

@@ -62,7 +62,7 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessDayBands {
                 }
             };
             builder.OpenComponent<AsSimpleGrid<AccessDayBand2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.AccessDayBands);
             builder.AddAttribute(4, "Items", Entities);

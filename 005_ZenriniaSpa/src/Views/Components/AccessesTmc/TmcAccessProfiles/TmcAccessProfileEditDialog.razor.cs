@@ -191,7 +191,7 @@ public class TmcAccessProfileEditDialog : ComponentBase
                 __builder2.OpenElement(9, "div");
                 __builder2.AddAttribute(10, "class", "as-tmc-access-profile-edit-dialog__form-container");
                 __builder2.OpenComponent<AsEditForm>(11);
-                __builder2.AddAttribute(12, "Model", (object)Model);
+                __builder2.AddAttribute(12, "Model", Model);
                 __builder2.AddAttribute(13, "ChildContent", (RenderFragment)(__builder3 =>
                 {
                     __builder3.OpenComponent<AsFluentValidator>(14);

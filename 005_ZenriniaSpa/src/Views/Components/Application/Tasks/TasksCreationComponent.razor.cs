@@ -373,7 +373,7 @@ namespace Zenrinia.Spa.Views.Components.Application.Tasks
             builder.OpenComponent<DynamicComponent>(28);
             builder.AddAttribute(29, "Type", CurrentActionComponent);
             // Cast to IDictionary because that is the parameter type DynamicComponent declares.
-            builder.AddAttribute(30, "Parameters", (IDictionary<string, object>)CurrentActionComponentParameters);
+            builder.AddAttribute(30, "Parameters", CurrentActionComponentParameters);
             builder.CloseComponent();
         }
 

@@ -38,7 +38,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ComputedVoiceItems
             };
 
             builder.OpenComponent<AsSimpleGrid<ComputedVoiceItem2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.ComputedVoiceItems);
             builder.AddAttribute(4, "Items", Entities);

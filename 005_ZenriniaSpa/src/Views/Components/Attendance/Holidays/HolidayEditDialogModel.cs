@@ -40,7 +40,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.Holidays
         {
             // A zero date on the entity means "no date" and shows as an empty picker; clearing the
             // picker writes the zero date back.
-            get => UtilDateTime.IsZeroDate(_holiday.HolidayDate) ? null : (DateTime?)_holiday.HolidayDate;
+            get => UtilDateTime.IsZeroDate(_holiday.HolidayDate) ? null : _holiday.HolidayDate;
             set
             {
                 if (!value.HasValue) _holiday.HolidayDate = UtilDateTime.ZeroDateTime;

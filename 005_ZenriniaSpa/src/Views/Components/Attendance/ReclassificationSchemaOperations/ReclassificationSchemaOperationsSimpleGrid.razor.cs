@@ -54,7 +54,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemaOperati
             };
 
             builder.OpenComponent<AsSimpleGrid<ReclassificationSchemaOperation2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.ReclassificationSchemaOperations);
             builder.AddAttribute(4, "Items", Entities);

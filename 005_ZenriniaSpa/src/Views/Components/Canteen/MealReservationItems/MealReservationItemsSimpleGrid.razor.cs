@@ -78,7 +78,7 @@ namespace Zenrinia.Spa.Views.Components.Canteen.MealReservationItems
             };
 
             builder.OpenComponent<AsSimpleGrid<MealReservationItem2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             // The grid's own duplicate command is hidden; the Duplicate case below copies the row
             // and gives it a new temporary id.
             builder.AddAttribute(2, "ShowDuplicateRowCommand", false);

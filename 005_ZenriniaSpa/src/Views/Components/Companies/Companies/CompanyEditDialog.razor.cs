@@ -220,7 +220,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Companies
             builder.AddAttribute(8, "Content", (RenderFragment)(content =>
             {
                 content.OpenComponent<AsEditForm>(9);
-                content.AddAttribute(10, "Model", (object)Model);
+                content.AddAttribute(10, "Model", Model);
                 content.AddAttribute(11, "ChildContent", (RenderFragment)(form =>
                 {
                     form.OpenComponent<AsFluentValidator>(12);

@@ -315,12 +315,12 @@ protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // The title reads the company id from the model, so Model.Company must be set before
         // IsVisible turns true; with the default empty model this would fail.
-        titleBuilder.AddContent(6, HtmlHelper.ToHtml(new[] { AppStrings.CompanySettingsEditDialog_Title, " - [ID ", ((BaseEntity)Model.Company!).Id.ToString(), "]" }));
+        titleBuilder.AddContent(6, HtmlHelper.ToHtml(new[] { AppStrings.CompanySettingsEditDialog_Title, " - [ID ", Model.Company!.Id.ToString(), "]" }));
     }));
     builder.AddAttribute(7, "Content", (RenderFragment)(contentBuilder =>
     {
         contentBuilder.OpenComponent<AsEditForm>(8);
-        contentBuilder.AddAttribute(9, "Model", (object)Model);
+        contentBuilder.AddAttribute(9, "Model", Model);
         contentBuilder.AddAttribute(10, "ChildContent", (RenderFragment)(formBuilder =>
         {
             // Validator

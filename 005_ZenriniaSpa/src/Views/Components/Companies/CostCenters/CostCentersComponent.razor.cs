@@ -161,7 +161,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
             builder.OpenElement(5, "div");
             builder.AddAttribute(6, "class", "as-cost-centers__grid-container as-grid__container");
             builder.OpenComponent<JsGridBase<CostCenterDataView>>(7);
-            builder.AddAttribute(8, "CommandButtonClicked", (Action<GridBaseCommandArgs>)HandleCommandButtonClicked);
+            builder.AddAttribute(8, "CommandButtonClicked", HandleCommandButtonClicked);
             builder.AddAttribute(9, "GridId", (object)"cost-centers");
             builder.AddComponentReferenceCapture(10, value => JsGrid = (JsGridBase<CostCenterDataView>)value);
             builder.CloseComponent();

@@ -164,7 +164,7 @@ public class EmployeeCompetenceEditDialog : ComponentBase
 		builder.AddAttribute(8, "Content", (RenderFragment)(contentBuilder =>
 		{
 			contentBuilder.OpenComponent<AsEditForm>(9);
-			contentBuilder.AddAttribute(10, "Model", (object)Model);
+			contentBuilder.AddAttribute(10, "Model", Model);
 			contentBuilder.AddAttribute(11, "ChildContent", (RenderFragment)(formBuilder =>
 			{
 				formBuilder.OpenComponent<AsFluentValidator>(12);
@@ -214,8 +214,8 @@ public class EmployeeCompetenceEditDialog : ComponentBase
 			contentBuilder.CloseComponent();
 
 			contentBuilder.OpenComponent<DefaultWindowButtons>(44);
-			contentBuilder.AddAttribute(45, "OnClickOk", EventCallback.Factory.Create(this, (Action)ConfirmDialog));
-			contentBuilder.AddAttribute(46, "OnClickCancel", EventCallback.Factory.Create(this, (Action)CancelDialog));
+			contentBuilder.AddAttribute(45, "OnClickOk", EventCallback.Factory.Create(this, ConfirmDialog));
+			contentBuilder.AddAttribute(46, "OnClickCancel", EventCallback.Factory.Create(this, CancelDialog));
 			contentBuilder.CloseComponent();
 		}));
 		builder.CloseComponent();

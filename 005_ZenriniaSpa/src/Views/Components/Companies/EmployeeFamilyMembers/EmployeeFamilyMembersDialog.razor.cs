@@ -206,7 +206,7 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 			contentBuilder.AddAttribute(17, "GridId", "employee-family-members");
 			contentBuilder.AddAttribute(18, "ShowDuplicateRowCommand", false);
 			contentBuilder.AddAttribute(19, "ShowGroupCommand", false);
-			contentBuilder.AddAttribute(20, "CommandButtonClicked", (Action<GridBaseCommandArgs>)HandleCommandButtonClicked);
+			contentBuilder.AddAttribute(20, "CommandButtonClicked", HandleCommandButtonClicked);
 			contentBuilder.AddComponentReferenceCapture(21, value => JsGrid = (JsGridBase<EmployeeFamilyMemberDataView>)value);
 			contentBuilder.CloseComponent();
 			contentBuilder.CloseElement();
@@ -217,7 +217,7 @@ public sealed class EmployeeFamilyMembersDialog : ComponentBase, IDisposable
 		// The edit dialog is rendered as a sibling of the window, so it exists only while this
 		// dialog is visible.
 		builder.OpenComponent<EmployeeFamilyMemberEditDialog>(22);
-		builder.AddAttribute(23, "Closed", (Action<DialogClosedResult, EmployeeFamilyMember2>)HandleEmployeeFamilyMemberEditDialogClosed);
+		builder.AddAttribute(23, "Closed", HandleEmployeeFamilyMemberEditDialogClosed);
 		builder.AddComponentReferenceCapture(24, value => EditDialog = (EmployeeFamilyMemberEditDialog)value);
 		builder.CloseComponent();
 	}

@@ -174,7 +174,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeeLevels
                 __builder.AddAttribute(8, "Content", (RenderFragment)(__builder2 =>
                 {
                     __builder2.OpenComponent<EditForm>(9);
-                    __builder2.AddAttribute(10, "Model", (object)Model);
+                    __builder2.AddAttribute(10, "Model", Model);
                     __builder2.AddAttribute(11, "ChildContent", (RenderFragment<EditContext>)(context => __builder3 =>
                     {
                         __builder3.OpenComponent<AsFluentValidator>(12);

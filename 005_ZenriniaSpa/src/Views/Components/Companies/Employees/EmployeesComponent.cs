@@ -52,7 +52,7 @@ public sealed class EmployeesComponent : ComponentBase, IDisposable {
             panes.AddAttribute(9, "Resizable", true);
             panes.AddAttribute(10, "ChildContent", (RenderFragment)(treePane => {
                 treePane.OpenComponent<EmployeesTree>(11);
-                treePane.AddAttribute(12, "SelectedItemsChanged", (Action<IEnumerable<object>>)HandleEmployeeTreeSelectedItemsChanged);
+                treePane.AddAttribute(12, "SelectedItemsChanged", HandleEmployeeTreeSelectedItemsChanged);
                 // The category context menu depends on the CompanyStoreView and CompanyStoreEdit
                 // authorizations.
                 treePane.AddAttribute(13, "CategoryContextMenuEnabled", CanAccessCompany);

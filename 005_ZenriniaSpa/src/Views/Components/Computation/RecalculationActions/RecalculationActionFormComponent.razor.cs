@@ -90,7 +90,7 @@ namespace Zenrinia.Spa.Views.Components.Computation.RecalculationActions
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(0);
-            builder.AddAttribute(1, "Model", (object)Model);
+            builder.AddAttribute(1, "Model", Model);
             builder.AddAttribute(2, "ChildContent", (RenderFragment)(form =>
             {
                 form.OpenComponent<AsFluentValidator>(3);

@@ -148,7 +148,7 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
         private void BuildDialogContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(7);
-            builder.AddAttribute(8, "Model", (object)Model);
+            builder.AddAttribute(8, "Model", Model);
             builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildFormContent);
             builder.CloseComponent();
 

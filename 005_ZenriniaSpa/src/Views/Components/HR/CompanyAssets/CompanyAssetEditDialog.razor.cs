@@ -229,7 +229,7 @@ public class CompanyAssetEditDialog : ComponentBase
         builder.AddAttribute(8, "Content", (RenderFragment)(contentBuilder =>
         {
             contentBuilder.OpenComponent<AsEditForm>(9);
-            contentBuilder.AddAttribute(10, "Model", (object)Model);
+            contentBuilder.AddAttribute(10, "Model", Model);
             contentBuilder.AddAttribute(11, "ChildContent", (RenderFragment)(formBuilder =>
             {
                 formBuilder.OpenComponent<AsFluentValidator>(12);

@@ -259,7 +259,7 @@ public sealed class EmployeeDueDatesDialog : ComponentBase, IDisposable
             contentBuilder.OpenComponent<Views.Bases.JsGrid.JsGridBase<DueDateDataView>>(17);
             contentBuilder.AddAttribute(18, "GridId", "employee-due-dates");
             contentBuilder.AddAttribute(19, "ShowDuplicateRowCommand", false);
-            contentBuilder.AddAttribute(20, "CommandButtonClicked", (Action<GridBaseCommandArgs>)HandleCommandButtonClicked);
+            contentBuilder.AddAttribute(20, "CommandButtonClicked", HandleCommandButtonClicked);
             contentBuilder.AddComponentReferenceCapture(21, value => JsGrid = (Views.Bases.JsGrid.JsGridBase<DueDateDataView>)value);
             contentBuilder.CloseComponent();
             contentBuilder.CloseElement();
@@ -268,7 +268,7 @@ public sealed class EmployeeDueDatesDialog : ComponentBase, IDisposable
         builder.CloseComponent();
 
         builder.OpenComponent<EmployeeDueDateEditDialog>(22);
-        builder.AddAttribute(23, "Closed", (Action<DialogClosedResult, Gallerio.Zenrinia.DomainModel.HR.DueDate>)HandleEmployeeDueDateEditDialogClosed);
+        builder.AddAttribute(23, "Closed", HandleEmployeeDueDateEditDialogClosed);
         builder.AddComponentReferenceCapture(24, value => EditDialog = (EmployeeDueDateEditDialog)value);
         builder.CloseComponent();
     }

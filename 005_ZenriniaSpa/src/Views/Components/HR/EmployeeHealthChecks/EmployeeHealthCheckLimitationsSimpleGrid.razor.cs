@@ -194,8 +194,8 @@ public class EmployeeHealthCheckLimitationsSimpleGrid : ComponentBase
         };
 
         builder.OpenComponent<AsSimpleGrid<EmployeeHealthCheckAttribute2>>(0);
-        builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
-        builder.AddAttribute(2, "CommandButtonClicked", (Action<GridBaseCommandArgs>)HandleGridCommand);
+        builder.AddAttribute(1, "Columns", columns);
+        builder.AddAttribute(2, "CommandButtonClicked", HandleGridCommand);
         builder.AddAttribute(3, "ShowDuplicateRowCommand", false);
         builder.AddAttribute(4, "Items", Entities);
         builder.AddAttribute(5, "ItemsChanged", EventCallback.Factory.Create<IEnumerable<EmployeeHealthCheckAttribute2>>(this, value => Entities = value));

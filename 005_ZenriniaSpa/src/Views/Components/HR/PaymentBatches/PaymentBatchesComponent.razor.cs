@@ -164,7 +164,7 @@ public sealed class PaymentBatchesComponent : ComponentBase, IDisposable
         builder.AddAttribute(6, "class", "as-payment-batches__grid-container as-grid__container");
 
         builder.OpenComponent<JsGridBase<PaymentBatchDataView>>(7);
-        builder.AddAttribute(8, "CommandButtonClicked", (Action<GridBaseCommandArgs>)HandleCommandButtonClicked);
+        builder.AddAttribute(8, "CommandButtonClicked", HandleCommandButtonClicked);
         builder.AddAttribute(9, "GridId", "payment-batches");
         builder.AddComponentReferenceCapture(10, value => JsGrid = (JsGridBase<PaymentBatchDataView>)value);
         builder.CloseComponent();

@@ -88,7 +88,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
     {
         if (JobNamingComponentsSimpleGrid?.SelectedItem?.Value is not null)
         {
-            Model.MoveUpJobNamingComponent((JobNamingComponent) JobNamingComponentsSimpleGrid.SelectedItem.Value);
+            Model.MoveUpJobNamingComponent(JobNamingComponentsSimpleGrid.SelectedItem.Value);
         }
     }
 
@@ -99,7 +99,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
     {
         if (JobNamingComponentsSimpleGrid?.SelectedItem?.Value is not null)
         {
-            Model.MoveDownJobNamingComponent((JobNamingComponent) JobNamingComponentsSimpleGrid.SelectedItem.Value);
+            Model.MoveDownJobNamingComponent(JobNamingComponentsSimpleGrid.SelectedItem.Value);
         }
     }
 
@@ -175,7 +175,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
             return;
         }
 
-        Model.DeleteJobNamingComponent((JobNamingComponent) JobNamingComponentsSimpleGrid.SelectedItem.Value);
+        Model.DeleteJobNamingComponent(JobNamingComponentsSimpleGrid.SelectedItem.Value);
     }
 
     /// <summary>
@@ -312,7 +312,7 @@ public class CompanyJobsConfigurationEditDialog : ComponentBase
     private void BuildContent(RenderTreeBuilder builder)
     {
         builder.OpenComponent<AsEditForm>(0);
-        builder.AddAttribute(1, "Model", (object) Model);
+        builder.AddAttribute(1, "Model", Model);
         builder.AddAttribute(2, "ChildContent", (RenderFragment) BuildForm);
         builder.CloseComponent();
 

@@ -54,7 +54,7 @@ public class RibbonButton : ComponentBase
 
         __builder.OpenElement(0, "div");
         __builder.AddAttribute(1, "class", buttonClass);
-        __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, (Action) HandleButtonClicked));
+        __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HandleButtonClicked));
         __builder.AddAttribute(3, "id","as-ribbon__button-" + Id);
         __builder.OpenElement(4, "span");
         __builder.AddAttribute(5, "class", "as-ribbon__button-help");

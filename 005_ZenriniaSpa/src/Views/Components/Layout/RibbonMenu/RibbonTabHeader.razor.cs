@@ -58,7 +58,7 @@ public class RibbonTabHeader : ComponentBase
             __builder.OpenElement(0, "div");
             __builder.AddAttribute(1, "id","as-ribbon__tab-header-" + TabId);
             __builder.AddAttribute(2, "class", cssClasses);
-            __builder.AddAttribute(3, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, (Action) HandleTabHeaderClick));
+            __builder.AddAttribute(3, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HandleTabHeaderClick));
             __builder.OpenElement(4, "span");
             __builder.AddAttribute(5, "class", "as-ribbon__title");
             __builder.AddContent(6, Title);

@@ -88,7 +88,7 @@ public class PlanningSimulationEditDialog : ComponentBase
     private void BuildContent(RenderTreeBuilder builder)
     {
         builder.OpenComponent<AsEditForm>(9);
-        builder.AddAttribute(10, "Model", (object)Model);
+        builder.AddAttribute(10, "Model", Model);
         builder.AddAttribute(11, "ChildContent", (RenderFragment)BuildFormContent);
         builder.CloseComponent();
 
@@ -114,7 +114,7 @@ public class PlanningSimulationEditDialog : ComponentBase
         builder.OpenComponent<AsTextBox>(19);
         builder.AddAttribute(20, "Id", IdProvider.GetId("name"));
         builder.AddAttribute(21, "Label", DataStrings.PlanningSimulations_Name);
-        builder.AddAttribute(22, "Validate", (object)(Expression<Func<string>>)(() => Model.PlanningSimulation.Name));
+        builder.AddAttribute(22, "Validate", (Expression<Func<string>>)(() => Model.PlanningSimulation.Name));
         builder.AddAttribute(23, "Value", Model.PlanningSimulation.Name);
         builder.AddAttribute(24, "ValueChanged",
             EventCallback.Factory.Create<string>(this, new Action<string>(value => Model.PlanningSimulation.Name = value)));
@@ -125,8 +125,8 @@ public class PlanningSimulationEditDialog : ComponentBase
         builder.AddAttribute(27, "class", "as-planning-simulations-edit-dialog__from-date");
         builder.OpenComponent<AsDatePicker<DateTime>>(28);
         builder.AddAttribute(29, "Label", DataStrings.PlanningSimulations_FromDate);
-        builder.AddAttribute(30, "Validate", (object)(Expression<Func<DateTime>>)(() => Model.PlanningSimulation.FromDate));
-        builder.AddAttribute(31, "Value", (object)Model.PlanningSimulation.FromDate);
+        builder.AddAttribute(30, "Validate", (Expression<Func<DateTime>>)(() => Model.PlanningSimulation.FromDate));
+        builder.AddAttribute(31, "Value", Model.PlanningSimulation.FromDate);
         builder.AddAttribute(32, "ValueChanged",
             EventCallback.Factory.Create<DateTime>(this, new Action<DateTime>(value => Model.PlanningSimulation.FromDate = value)));
         builder.CloseComponent();
@@ -136,8 +136,8 @@ public class PlanningSimulationEditDialog : ComponentBase
         builder.AddAttribute(35, "class", "as-planning-simulations-edit-dialog__to-date");
         builder.OpenComponent<AsDatePicker<DateTime>>(36);
         builder.AddAttribute(37, "Label", DataStrings.PlanningSimulations_ToDate);
-        builder.AddAttribute(38, "Validate", (object)(Expression<Func<DateTime>>)(() => Model.PlanningSimulation.ToDate));
-        builder.AddAttribute(39, "Value", (object)Model.PlanningSimulation.ToDate);
+        builder.AddAttribute(38, "Validate", (Expression<Func<DateTime>>)(() => Model.PlanningSimulation.ToDate));
+        builder.AddAttribute(39, "Value", Model.PlanningSimulation.ToDate);
         builder.AddAttribute(40, "ValueChanged",
             EventCallback.Factory.Create<DateTime>(this, new Action<DateTime>(value => Model.PlanningSimulation.ToDate = value)));
         builder.CloseComponent();

@@ -329,7 +329,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels {
                                                                    // The delete uses the entity id of the unit-position
                                                                    // link, not the planning position id used for the
                                                                    // lookup above.
-                                                                   await ViewModel.DeletePlanningUnitPositionAsync(((BaseEntity)planningUnitPosition).Id);
+                                                                   await ViewModel.DeletePlanningUnitPositionAsync(planningUnitPosition.Id);
                                                                    await ViewModel.LoadShiftModelItemsAsync();
                                                                }
                                                            });

@@ -115,7 +115,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
         private void BuildContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(8);
-            builder.AddAttribute(9, "Model", (object)Model);
+            builder.AddAttribute(9, "Model", Model);
             builder.AddAttribute(10, "ChildContent", (RenderFragment)BuildFormFields);
             builder.CloseComponent();
 

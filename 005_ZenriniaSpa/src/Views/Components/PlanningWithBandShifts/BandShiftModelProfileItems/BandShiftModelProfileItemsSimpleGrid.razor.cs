@@ -69,7 +69,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModelPro
             };
 
             builder.OpenComponent<AsSimpleGrid<BandShiftModelProfileItem2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.BandShiftModelProfiles);
             builder.AddAttribute(4, "Items", Entities);

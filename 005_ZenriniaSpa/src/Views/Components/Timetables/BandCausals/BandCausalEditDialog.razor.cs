@@ -89,7 +89,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.BandCausals
             builder.AddAttribute(9, "Content", (RenderFragment)(content =>
             {
                 content.OpenComponent<AsEditForm>(10);
-                content.AddAttribute(11, "Model", (object)Model);
+                content.AddAttribute(11, "Model", Model);
                 content.AddAttribute(12, "ChildContent", (RenderFragment)(form =>
                 {
                     form.OpenComponent<AsFluentValidator>(13);

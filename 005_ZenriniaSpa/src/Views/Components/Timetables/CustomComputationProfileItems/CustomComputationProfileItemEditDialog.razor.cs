@@ -193,7 +193,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
                 builder.AddAttribute(7, "Content", (RenderFragment)(contentBuilder =>
                 {
                     contentBuilder.OpenComponent<AsEditForm>(8);
-                    contentBuilder.AddAttribute(9, "Model", (object)Model);
+                    contentBuilder.AddAttribute(9, "Model", Model);
                     contentBuilder.AddAttribute(10, "ChildContent", (RenderFragment)(formBuilder =>
                     {
                         formBuilder.OpenComponent<AsFluentValidator>(11);

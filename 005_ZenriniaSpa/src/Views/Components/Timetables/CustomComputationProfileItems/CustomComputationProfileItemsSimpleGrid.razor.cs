@@ -68,7 +68,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems
             };
 
             builder.OpenComponent<AsSimpleGrid<CustomComputationProfileItem>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.CustomComputationProfileItems);
             builder.AddAttribute(4, "Items", Entities);

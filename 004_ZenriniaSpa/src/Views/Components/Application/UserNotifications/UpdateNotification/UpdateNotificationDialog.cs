@@ -68,7 +68,7 @@ public sealed class UpdateNotificationDialog : ComponentBase
         builder.AddAttribute(2, "CssClass", "update-notification-dialog");
         builder.AddAttribute(3, "IsVisible", IsVisible);
         builder.AddAttribute(4, "ShowClose", true);
-        builder.AddAttribute(5, "OnClosing", (Action)Close);
+        builder.AddAttribute(5, "OnClosing", Close);
         builder.AddAttribute(6, "Title", new RenderFragment(titleBuilder => titleBuilder.AddContent(7, NotificationInfo.Notification.Title)));
         builder.AddAttribute(8, "Content", new RenderFragment(contentBuilder =>
         {

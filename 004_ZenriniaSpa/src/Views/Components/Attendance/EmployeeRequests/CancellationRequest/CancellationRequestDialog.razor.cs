@@ -304,7 +304,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.Cancellation
         private void BuildRequestDataTab(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(14);
-            builder.AddAttribute(15, "Model", (object)Model);
+            builder.AddAttribute(15, "Model", Model);
             builder.AddAttribute(16, "ChildContent", (RenderFragment)BuildRequestForm);
             builder.CloseComponent();
         }

@@ -88,7 +88,7 @@ public class ProcessingComputeDialog : ComponentBase {
       builder.AddAttribute(5, "Title", (RenderFragment)(title => title.AddContent(6, MainStrings.ProcessingComputeDialog_Title)));
       builder.AddAttribute(7, "Content", (RenderFragment)(content => {
         content.OpenComponent<AsEditForm>(8);
-        content.AddAttribute(9, "Model", (object)Model);
+        content.AddAttribute(9, "Model", Model);
         content.AddAttribute(10, "ChildContent", (RenderFragment)(form => {
           form.OpenComponent<AsFluentValidator>(11);
           form.AddComponentReferenceCapture(12, value => Validator = (AsFluentValidator)value);

@@ -83,15 +83,15 @@ public class PlannedTimeEditDialog: ComponentBase
 	private void BuildContent(RenderTreeBuilder builder)
 	{
 	    builder.OpenComponent<AsEditForm>(7);
-	    builder.AddAttribute(8, "Model", (object)Model);
+	    builder.AddAttribute(8, "Model", Model);
 	    builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildFormContent);
 	    builder.CloseComponent();
 
 	    // Sequence numbers here jump past the form content's range so the two groups never share
 	    // numbers.
 	    builder.OpenComponent<DefaultWindowButtons>(67);
-	    builder.AddAttribute(68, "OnClickOk", EventCallback.Factory.Create(this, (Action)ConfirmDialog));
-	    builder.AddAttribute(69, "OnClickCancel", EventCallback.Factory.Create(this, (Action)CancelDialog));
+	    builder.AddAttribute(68, "OnClickOk", EventCallback.Factory.Create(this, ConfirmDialog));
+	    builder.AddAttribute(69, "OnClickCancel", EventCallback.Factory.Create(this, CancelDialog));
 	    builder.CloseComponent();
 	}
 

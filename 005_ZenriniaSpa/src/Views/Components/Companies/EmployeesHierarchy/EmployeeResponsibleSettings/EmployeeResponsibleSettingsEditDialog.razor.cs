@@ -259,7 +259,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.EmployeesHierarchy.EmployeeRes
                 __builder.AddAttribute(7, "Content", (RenderFragment)(__builder2 =>
                 {
                     __builder2.OpenComponent<EditForm>(8);
-                    __builder2.AddAttribute(9, "Model", (object)Model);
+                    __builder2.AddAttribute(9, "Model", Model);
                     __builder2.AddAttribute(10, "ChildContent", (RenderFragment<EditContext>)(context => __builder3 =>
                     {
                         __builder3.OpenComponent<AsFluentValidator>(11);

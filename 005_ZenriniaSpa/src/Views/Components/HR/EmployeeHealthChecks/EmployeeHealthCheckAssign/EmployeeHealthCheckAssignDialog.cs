@@ -233,7 +233,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
 		private void RenderContent(RenderTreeBuilder builder)
 			{
 			builder.OpenComponent<AsEditForm>(7);
-			builder.AddAttribute(8, "Model", (object)Model);
+			builder.AddAttribute(8, "Model", Model);
 			builder.AddAttribute(9, "ChildContent", (RenderFragment)RenderForm);
 			builder.CloseComponent();
 

@@ -106,7 +106,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
             builder.AddAttribute(7, "Content", (RenderFragment)(contentBuilder =>
             {
                 contentBuilder.OpenComponent<AsEditForm>(8);
-                contentBuilder.AddAttribute(9, "Model", (object)Model);
+                contentBuilder.AddAttribute(9, "Model", Model);
                 contentBuilder.AddAttribute(10, "ChildContent", (RenderFragment)(formBuilder =>
                 {
                     formBuilder.OpenComponent<AsFluentValidator>(11);
@@ -281,7 +281,7 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks.EmployeeHealthCh
                     buttonsBuilder.OpenElement(109, "div");
                     buttonsBuilder.AddAttribute(110, "class", "as-employee-health-check-edit-dialog__attachments");
                     buttonsBuilder.OpenComponent<AsAttachmentsButton>(111);
-                    buttonsBuilder.AddAttribute(112, "OnClick", (Action)HandleAttachmentsButtonClicked);
+                    buttonsBuilder.AddAttribute(112, "OnClick", HandleAttachmentsButtonClicked);
                     // Attachments are keyed by the health check's Id, so they can only be opened
                     // once the check has been saved and has a real Id.
                     buttonsBuilder.AddAttribute(113, "IsEnabled", !Model.IsNewEntity);

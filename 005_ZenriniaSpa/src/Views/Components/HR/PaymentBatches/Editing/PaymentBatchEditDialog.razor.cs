@@ -288,7 +288,7 @@ public class PaymentBatchEditDialog : ComponentBase
 	private void RenderContent(RenderTreeBuilder builder)
 	{
 		builder.OpenComponent<AsEditForm>(9);
-		builder.AddAttribute(10, "Model", (object) Model);
+		builder.AddAttribute(10, "Model", Model);
 		builder.AddAttribute(11, "ChildContent", (RenderFragment) RenderEditForm);
 		builder.CloseComponent();
 

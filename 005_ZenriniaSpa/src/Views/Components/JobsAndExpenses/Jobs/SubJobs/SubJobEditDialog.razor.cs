@@ -161,7 +161,7 @@ public class SubJobEditDialog : ComponentBase
         builder.AddAttribute(7, "Content", (RenderFragment)(contentBuilder =>
         {
             contentBuilder.OpenComponent<AsEditForm>(8);
-            contentBuilder.AddAttribute(9, "Model", (object)this.Model);
+            contentBuilder.AddAttribute(9, "Model", this.Model);
             contentBuilder.AddAttribute(10, "ChildContent", (RenderFragment)(formBuilder =>
             {
                 formBuilder.OpenComponent<AsFluentValidator>(11);

@@ -340,7 +340,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
             builder.AddAttribute(30, "ShowFilters", false);
             builder.AddAttribute(31, "ShowSelectColumn", false);
             builder.AddAttribute(32, "HideEditingToolBar", true);
-            builder.AddAttribute(33, "SelectionChanged", (Action)HandleJsGridShiftsSelectionChanged);
+            builder.AddAttribute(33, "SelectionChanged", HandleJsGridShiftsSelectionChanged);
             builder.AddAttribute(34, "ShowGroupCommand", false);
             builder.AddAttribute(35, "CustomLeftToolBarActions", (RenderFragment)BuildShiftsGridToolBar);
             builder.AddComponentReferenceCapture(46, reference => JsGridShifts = (JsGridBase<AnomalousShiftRow>)reference);
@@ -370,7 +370,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningShifts.RepairShiftAnoma
             builder.AddAttribute(62, "SingleSelection", true);
             builder.AddAttribute(63, "ShowSelectColumn", false);
             builder.AddAttribute(64, "HideEditingToolBar", true);
-            builder.AddAttribute(65, "SelectionChanged", (Action)HandleJsGridEmployeesSelectionChanged);
+            builder.AddAttribute(65, "SelectionChanged", HandleJsGridEmployeesSelectionChanged);
             builder.AddAttribute(66, "ShowGroupCommand", false);
             builder.AddAttribute(67, "CustomLeftToolBarActions", (RenderFragment)BuildEmployeesGridToolBar);
             builder.AddComponentReferenceCapture(78, reference => JsGridEmployees = (JsGridBase<ShiftCandidateEmployeeRow>)reference);

@@ -154,7 +154,7 @@ namespace Zenrinia.Spa.Views.Components.Planning.ShiftModels.ShiftModelEdit
         private void BuildContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(8);
-            builder.AddAttribute(9, "Model", (object)Model);
+            builder.AddAttribute(9, "Model", Model);
             builder.AddAttribute(10, "ChildContent", (RenderFragment)BuildForm);
             builder.CloseComponent();
 

@@ -143,7 +143,7 @@ public class ShiftModelItemEditDialog : Microsoft.AspNetCore.Components.Componen
         builder.AddAttribute(6, "Content", new RenderFragment(contentBuilder =>
         {
             contentBuilder.OpenComponent<AsEditForm>(7);
-            contentBuilder.AddAttribute(8, "Model", (object)this.Model);
+            contentBuilder.AddAttribute(8, "Model", this.Model);
             contentBuilder.AddAttribute(9, "ChildContent", new RenderFragment(formBuilder =>
             {
                 formBuilder.OpenComponent<AsFluentValidator>(10);

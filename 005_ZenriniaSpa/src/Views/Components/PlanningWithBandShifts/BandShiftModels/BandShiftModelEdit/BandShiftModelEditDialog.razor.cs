@@ -166,7 +166,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftModels.B
         private void RenderContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(0);
-            builder.AddAttribute(1, "Model", (object)Model);
+            builder.AddAttribute(1, "Model", Model);
             builder.AddAttribute(2, "ChildContent", (RenderFragment)RenderForm);
             builder.CloseComponent();
 

@@ -121,7 +121,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             builder.AddAttribute(18, "ShowFilters", false);
             builder.AddAttribute(19, "ShowSelectColumn", false);
             builder.AddAttribute(20, "HideEditingToolBar", true);
-            builder.AddAttribute(21, "SelectionChanged", (Action)HandleJsGridShiftsSelectionChanged);
+            builder.AddAttribute(21, "SelectionChanged", HandleJsGridShiftsSelectionChanged);
             builder.AddAttribute(22, "ShowGroupCommand", false);
             builder.AddAttribute(23, "CustomLeftToolBarActions", (RenderFragment)BuildShiftsToolBar);
             // JsGridShifts stays null until this capture runs, which is why the handlers check it
@@ -155,7 +155,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftsPlannin
             builder.AddAttribute(38, "SingleSelection", true);
             builder.AddAttribute(39, "ShowSelectColumn", false);
             builder.AddAttribute(40, "HideEditingToolBar", true);
-            builder.AddAttribute(41, "SelectionChanged", (Action)HandleJsGridEmployeesSelectionChanged);
+            builder.AddAttribute(41, "SelectionChanged", HandleJsGridEmployeesSelectionChanged);
             builder.AddAttribute(42, "ShowGroupCommand", false);
             builder.AddAttribute(43, "CustomLeftToolBarActions", (RenderFragment)BuildEmployeesToolBar);
             builder.AddComponentReferenceCapture(44, value => JsGridEmployees = (JsGridBase<CandidateEmployeeRow>)value);

@@ -109,7 +109,7 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.PlanningRotationP
             // Sequence numbers are constants so Blazor's diffing can match this frame between
             // renders.
             builder.OpenComponent<AsSimpleGrid<PlanningRotationBinding2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "ShowToolbar", false);
             builder.AddAttribute(3, "Title", DataStrings.PlanningRotationBindings);
             builder.AddAttribute(4, "Items", Entities);

@@ -146,7 +146,7 @@ public class CoursesPerformedReportDialog : ComponentBase
                 (RenderFragment)(__builder2 =>
                                      {
                                          __builder2.OpenComponent<AsEditForm>(8);
-                                         __builder2.AddAttribute(9, "Model", (object)Model);
+                                         __builder2.AddAttribute(9, "Model", Model);
                                          __builder2.AddAttribute(
                                              10,
                                              "ChildContent",

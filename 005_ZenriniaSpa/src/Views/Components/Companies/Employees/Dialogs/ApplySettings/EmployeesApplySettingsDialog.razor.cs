@@ -206,7 +206,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees.Dialogs.ApplySetting
         private void BuildContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(0);
-            builder.AddAttribute(1, "Model", (object)Model);
+            builder.AddAttribute(1, "Model", Model);
             builder.AddAttribute(2, "ChildContent", (RenderFragment)BuildForms);
             builder.CloseComponent();
 

@@ -73,7 +73,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ab
       };
 
       builder.OpenComponent<AsSimpleGrid<AbsenceAutoCompensationVoice2>>(0);
-      builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+      builder.AddAttribute(1, "Columns", columns);
       builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
       builder.AddAttribute(3, "Title", DataStrings.AbsenceAutoCompensationVoices);
       builder.AddAttribute(4, "Items", Entities);

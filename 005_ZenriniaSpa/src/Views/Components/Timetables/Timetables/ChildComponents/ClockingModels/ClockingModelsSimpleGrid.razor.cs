@@ -66,7 +66,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Cl
             // Sequence numbers are fixed literals so Blazor's diffing can match frames across
             // renders; keep them unique and stable when adding attributes.
             builder.OpenComponent<AsSimpleGrid<ClockingModel2>>(0);
-            builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+            builder.AddAttribute(1, "Columns", columns);
             builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
             builder.AddAttribute(3, "Title", DataStrings.ClockingModels);
             builder.AddAttribute(4, "Items", Entities);
@@ -178,7 +178,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Cl
             {
                 // Values are copied onto the existing instance, so its reference in the list is
                 // kept.
-                UtilReflection.ShallowCopy((object)item, (object)detail, false);
+                UtilReflection.ShallowCopy(item, detail, false);
             }
             // Each insert or update re-sorts, keeping the Day, ClockingTime,
             // BeginAcceptanceInterval order and notifying the parent.

@@ -69,7 +69,7 @@ public class DailyTotalTimeIntervalsSimpleGrid : ComponentBase
 		};
 
 		builder.OpenComponent<AsSimpleGrid<DailyTotalTimeInterval2>>(0);
-		builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+		builder.AddAttribute(1, "Columns", columns);
 		builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
 		builder.AddAttribute(3, "Title", DataStrings.DailyTotalTimeIntervals);
 		builder.AddAttribute(4, "Items", Entities);

@@ -180,7 +180,7 @@ public class ExemptsAutomaticVoicesSimpleGrid : ComponentBase
         {
             // The quantity is formatted by the base voice it belongs to; without a matching
             // BaseVoice2 tag the cell is empty.
-            return baseVoice.FormatValue((decimal)entity.QuantityTime) ?? string.Empty;
+            return baseVoice.FormatValue(entity.QuantityTime) ?? string.Empty;
         }
 
         return string.Empty;

@@ -309,7 +309,7 @@ namespace Zenrinia.Spa.Views.Components.Timetables.Timetables.ChildComponents.Ov
         private void RenderContent(RenderTreeBuilder builder)
         {
             builder.OpenComponent<AsEditForm>(9);
-            builder.AddAttribute(10, "Model", (object)Model);
+            builder.AddAttribute(10, "Model", Model);
             builder.AddAttribute(11, "ChildContent", (RenderFragment)RenderFormFields);
             builder.CloseComponent();
 

@@ -117,7 +117,7 @@ public class OvertimeRoundingIntervalBandsSimpleGrid : ComponentBase
         builder.OpenComponent<AsSimpleGrid<OvertimeRoundingIntervalBand2>>(0);
         // The cast gives the attribute the declared parameter type IEnumerable<AsSimpleColumn>
         // rather than the array type.
-        builder.AddAttribute(1, "Columns", (IEnumerable<AsSimpleColumn>)columns);
+        builder.AddAttribute(1, "Columns", columns);
         builder.AddAttribute(2, "CommandButtonClicked", new Action<GridBaseCommandArgs>(HandleGridCommand));
         builder.AddAttribute(3, "Title", DataStrings.OvertimeRoundingIntervalBands);
         builder.AddAttribute(4, "Items", Entities);

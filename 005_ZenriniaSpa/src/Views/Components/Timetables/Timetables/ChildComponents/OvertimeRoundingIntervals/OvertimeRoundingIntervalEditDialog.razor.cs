@@ -113,7 +113,7 @@ public class OvertimeRoundingIntervalEditDialog : ComponentBase
     private void RenderContent(RenderTreeBuilder builder)
     {
         builder.OpenComponent<AsEditForm>(8);
-        builder.AddAttribute(9, "Model", (object)Model);
+        builder.AddAttribute(9, "Model", Model);
         builder.AddAttribute(10, "ChildContent", (RenderFragment)RenderForm);
         builder.CloseComponent();
 
