@@ -164,9 +164,9 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
         // IdAssignedToEmployee.
         if (SearchFormModel.IdAssignment == DocumentsSearchModel.IdAssigned_All)
             assignmentFilterType = DocumentAssignationFilterType.None;
-        else if (SearchFormModel.IdAssignment == -2)
+        else if (SearchFormModel.IdAssignment == DocumentsSearchModel.IdAssigned_CompanyAssigned)
             assignmentFilterType = DocumentAssignationFilterType.CompanyAssigned;
-        else if (SearchFormModel.IdAssignment == -1)
+        else if (SearchFormModel.IdAssignment == DocumentsSearchModel.IdAssigned_NotAssigned)
             assignmentFilterType = DocumentAssignationFilterType.NotAssigned;
         else
             assignmentFilterType = DocumentAssignationFilterType.AssignedToEmployee;
@@ -177,7 +177,7 @@ public class DocumentsManagementComponentViewModel : BaseViewModel
         // value is sent as IdCategory with the HasSpecificCategory filter.
         if (SearchFormModel.IdDocumentCategory == DocumentsSearchModel.IdDocumentCategory_AllCategories)
             categoryFilterType = DocumentCategoryFilterType.None;
-        else if (SearchFormModel.IdDocumentCategory == -1)
+        else if (SearchFormModel.IdDocumentCategory == DocumentsSearchModel.IdDocumentCategory_WithoutCategory)
             categoryFilterType = DocumentCategoryFilterType.WithoutCategory;
         else
             categoryFilterType = DocumentCategoryFilterType.IdCategory;
