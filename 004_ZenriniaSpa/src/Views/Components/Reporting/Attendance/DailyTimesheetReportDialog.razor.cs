@@ -51,7 +51,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
         {
             // Validator is captured during rendering, so this only works while the dialog is
             // visible. A form with errors stops here, before any server call.
-            if (!Validator.Context.Validate())
+            if (!await Validator.ValidateAsync())
                 return;
 
             // Only a null result from the wrapper closes the dialog as Saved. Any other result
