@@ -60,7 +60,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
             // An invalid form returns here, so the dialog stays open and nothing is sent.
             // Validator is set by the reference captured in BuildForm, which has already rendered
             // once the OK button can be clicked.
-            if (!Validator.Context.Validate())
+            if (!await Validator.ValidateAsync())
             {
                 return;
             }
