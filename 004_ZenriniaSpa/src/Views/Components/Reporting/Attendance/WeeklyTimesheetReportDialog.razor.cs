@@ -45,7 +45,7 @@ public class WeeklyTimesheetReportDialog : ComponentBase {
     {
         // Validator is set by the component reference captured in RenderForm, so it is null until
         // the form has rendered once.
-        bool isValid = Validator.Context.Validate();
+        bool isValid = await Validator.ValidateAsync();
 
         // On a validation failure the dialog stays open and no request is sent.
         if (!isValid) { return; }
