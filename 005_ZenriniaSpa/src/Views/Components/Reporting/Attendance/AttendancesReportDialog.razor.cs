@@ -94,7 +94,7 @@ namespace Zenrinia.Spa.Views.Components.Reporting.Attendance
         private async void ConfirmDialog()
         {
             // Nothing is sent to the server while any field fails validation.
-            if (!Validator.Context.Validate())
+            if (!await Validator.ValidateAsync())
                 return;
 
             var error = await Commons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
