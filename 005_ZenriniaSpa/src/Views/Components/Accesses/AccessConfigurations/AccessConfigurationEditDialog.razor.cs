@@ -38,7 +38,7 @@ public partial class AccessConfigurationEditDialog : ComponentBase
 
     private async void ConfirmDialog()
     {
-        var isValid = Validator.Context.Validate();
+        var isValid = await Validator.ValidateAsync();
         if (!isValid) return;
 
         var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
