@@ -58,7 +58,7 @@ public partial class AccessDayModelEditDialog : ComponentBase
     {
         // Nothing is saved while any validation rule fails, including the asynchronous uniqueness
         // check.
-        if (!Validator.Context.Validate())
+        if (!await Validator.ValidateAsync())
             return;
 
         var res = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
