@@ -92,7 +92,7 @@ public class AccessProfileEditDialog : ComponentBase
     /// </summary>
     private async void ConfirmDialog()
     {
-        var isValid = Validator.Context.Validate();
+        var isValid = await Validator.ValidateAsync();
         if (!isValid)
         {
             return;
