@@ -101,6 +101,27 @@ namespace Zenrinia.Tests.Jobs
             Assert.Contains("value=\"Main door\"", html);
         }
 
+        // OK on a new configuration named as a stored one: the uniqueness rule (asynchronous) refuses it, nothing is saved.
+        [Fact]
+        public async Task Access_configuration_dialog_refuses_a_description_in_use()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var state = services.GetRequiredService<AccessConfigurationsSharedStateService>();
+            await state.SaveEntityAsync(new AccessConfiguration2 { IdCompany = 1, Description = "Side door", TerminalIds = "1" });
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<AccessConfigurationEditDialogModel>>());
+            var page = browser.Render<DialogHost<AccessConfigurationEditDialog>>();
+            await page.InvokeAsync(() => DialogHost<AccessConfigurationEditDialog>.Dialog.Show(new AccessConfiguration2 { IdCompany = 1, Description = "Side door" }));
+
+            await page.InvokeAsync(() => page.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click());
+
+            page.WaitForAssertion(() => Assert.Contains(AppStrings.Validation_DescriptionAlreadyInUse, page.Markup));
+            Assert.Single(await state.GetEntitiesAsync(), o => o.Description == "Side door");
+        }
+
         [Fact]
         public async Task X4_day_models_list_screen()
         {
