@@ -38,7 +38,7 @@ using Zenrinia.Tests.Jobs;
 
 namespace Zenrinia.Tests.Spa
 {
-    // Slips that only show on a rendered screen (issue 15): the real components over the app's own registered services,
+    // Slips that only show on a rendered screen: the real components over the app's own registered services,
     // against the stand-in server, doing what the user does.
     [Collection(StandInServerCollection.Name)]
     public class ScreenSlipsTests(StandInServer server) : IClassFixture<StandInServer>
