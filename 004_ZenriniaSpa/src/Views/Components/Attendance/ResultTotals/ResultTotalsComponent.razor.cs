@@ -4,6 +4,7 @@ using System.Dynamic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Logging;
@@ -508,7 +509,7 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
 
                     // Invariant culture keeps a '.' decimal separator, e.g. 7.5 rather than "7,5".
                     // A null value formats as an empty string, so it is written as "".
-                    builder.Append(EscapeJson(string.Format(CultureInfo.InvariantCulture, "{0}", keyValue.Value)));
+                    builder.Append(JsonEncodedText.Encode(string.Format(CultureInfo.InvariantCulture, "{0}", keyValue.Value)).Value);
 
                     if (isNumber == false)
                     {
@@ -551,34 +552,6 @@ namespace Zenrinia.Spa.Views.Components.Attendance.ResultTotals
                 || value is float
                 || value is double
                 || value is decimal;
-        }
-
-        /// <summary>
-        /// Escape a value for use inside a json string.
-        /// </summary>
-        /// <param name="value">Value.</param>
-        /// <returns>Escaped value.</returns>
-        private static string EscapeJson(string value)
-        {
-            StringBuilder escaped = new StringBuilder(value.Length);
-
-            foreach (char c in value)
-            {
-                if (c == '"' || c == '\\')
-                {
-                    escaped.Append('\\').Append(c);
-                }
-                else if (c < ' ')
-                {
-                    escaped.Append("\\u").Append(((int)c).ToString("x4", CultureInfo.InvariantCulture));
-                }
-                else
-                {
-                    escaped.Append(c);
-                }
-            }
-
-            return escaped.ToString();
         }
 
         /// <summary>
