@@ -204,16 +204,7 @@ public class AttendanceDataImportDialog : ComponentBase
         var file = args.Files[0];
         // Sized from the stream length; the selector has already rejected files above MaxFileSize.
         var buffer = new byte[file.Stream.Length];
-        var totalRead = 0;
-        while (totalRead < buffer.Length)
-        {
-            var read = await file.Stream.ReadAsync(buffer.AsMemory(totalRead));
-            if (read == 0)
-            {
-                break;
-            }
-            totalRead += read;
-        }
+        await file.Stream.ReadAtLeastAsync(buffer, buffer.Length, throwOnEndOfStream: false);
         _selectedFileData = buffer;
     }
 
