@@ -35,8 +35,7 @@ public class RecalculationAction2 : BaseEntity
     public bool Disabled { get; set; }
 
     /// <summary>
-    /// Copy keeps Id and foreign keys but not the navigation properties. ProcessBackwards is not
-    /// copied and stays false on the clone.
+    /// Copy keeps Id and foreign keys but not the navigation properties.
     /// </summary>
     public RecalculationAction2 Clone()
     {
@@ -53,6 +52,7 @@ public class RecalculationAction2 : BaseEntity
             Operand = this.Operand,
             Operator = this.Operator,
             Priority = this.Priority,
+            ProcessBackwards = this.ProcessBackwards,
             Remarks = this.Remarks
         };
         return recalculationAction;
