@@ -100,6 +100,18 @@ namespace Zenrinia.Tests.Jobs
                 .Where(o => o.IdJob == job.Id).Select(o => o.IdEmployee).Order());
         }
 
+        // The jobs grid shows no secondary customer for a job saved without one.
+        [Fact]
+        public async Task J5_jobs_grid_shows_no_secondary_customer_for_a_job_without_one()
+        {
+            using var scope = server.Services.CreateScope();
+            var state = (await server.SignInAsAdminAsync(scope)).GetRequiredService<JobsSharedStateService>();
+            var job = await state.SaveEntityAsync(new Job2 { IdCompany = 1, Code = "ONE", Name = "One customer" });
+            await state.ResetStateAsync();
+
+            Assert.Equal(string.Empty, new JobDataView((await state.GetEntitiesAsync()).Single(o => o.Id == job.Id)).SecondaryCustomerLabel);
+        }
+
         // As EmployeesJobsEditDialog: moving from the first employee to another and saving deletes no link to a closed
         // job, which the dialog's grids do not list.
         [Fact]

@@ -31,7 +31,7 @@ namespace Gallerio.Zenrinia.DomainModel.Jobs
         /// <summary>
         /// L'Id di un eventuale cliente secondario associato alla commessa; richiede che il primo cliente sia valorizzato.
         /// </summary>
-        public long IdSecondaryCustomer { get; set; }
+        public long? IdSecondaryCustomer { get; set; }
         public virtual Customer2 SecondaryCustomer { get; set; }
         /// <summary>
         /// L'Id dell'impiegato responsabile della commessa.

@@ -29,7 +29,7 @@ public class JobDataView : Job2
     public string CustomerLabel => CustomersLabels.GetValueOrDefault(IdCustomer ?? 0, IdCustomer.ToString());
 
     [LabelFor(nameof(IdSecondaryCustomer))]
-    public string SecondaryCustomerLabel => CustomersLabels.GetValueOrDefault(IdSecondaryCustomer, IdSecondaryCustomer.ToString());
+    public string SecondaryCustomerLabel => CustomersLabels.GetValueOrDefault(IdSecondaryCustomer ?? 0, IdSecondaryCustomer.ToString());
 
     [LabelFor(nameof(IdJobResponsible))]
     public string JobResponsibleLabel => EmployeesLabels.GetValueOrDefault(IdJobResponsible ?? 0, IdJobResponsible.ToString());

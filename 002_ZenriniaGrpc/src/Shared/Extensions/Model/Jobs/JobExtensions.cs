@@ -25,7 +25,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             entity.IdJobResponsible = dto.IdJobResponsible;
             entity.IdJobType = dto.IdJobType;
             entity.IdParent = dto.IdParent;
-            entity.IdSecondaryCustomer = dto.IdSecondaryCustomer;
+            entity.IdSecondaryCustomer = dto.IdSecondaryCustomer == 0 ? null : dto.IdSecondaryCustomer;
             entity.JobValue = dto.JobValue;
             entity.Latitude = dto.Latitude;
             entity.Level = dto.Level;
@@ -51,7 +51,7 @@ namespace Zenrinia.Grpc.Shared.Extensions.Model.Jobs
             dto.IdJobResponsible = entity.IdJobResponsible;
             dto.IdJobType = entity.IdJobType;
             dto.IdParent = entity.IdParent;
-            dto.IdSecondaryCustomer = entity.IdSecondaryCustomer;
+            dto.IdSecondaryCustomer = entity.IdSecondaryCustomer ?? 0;
             dto.JobValue = entity.JobValue;
             dto.Latitude = entity.Latitude;
             dto.Level = entity.Level;
