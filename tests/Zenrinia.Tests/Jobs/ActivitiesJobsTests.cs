@@ -145,6 +145,21 @@ namespace Zenrinia.Tests.Jobs
             screen.WaitForAssertion(() => Assert.Contains("07:45", screen.FindAll(".timesheet__clocking")[4].TextContent));
         }
 
+        // The daily timesheet's employees narrowed to one category: those of other categories are not visible.
+        [Fact]
+        public void T2_daily_timesheet_category_filter_hides_the_employees_of_other_categories()
+        {
+            var data = new DailyTimesheetData();
+            var items = (System.Collections.Generic.List<Zenrinia.Commons.Collections.ValueLabelItem>)typeof(DailyTimesheetData)
+                .GetField("_employeesItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(data)!;
+            items.Add(new(1L, "Rossi Mario", new Employee2 { Id = 1, IdEmployeeCategory = 1 }));
+            items.Add(new(2L, "Verdi Luca", new Employee2 { Id = 2, IdEmployeeCategory = 2 }));
+
+            data.SetIdEmployeeCategoryFilter(2);
+
+            Assert.Equal(["Verdi Luca"], data.VisibleEmployees.Select(o => o.Label));
+        }
+
         [Fact]
         public async Task T3_anomalies_are_listed_with_the_employees_names()
         {

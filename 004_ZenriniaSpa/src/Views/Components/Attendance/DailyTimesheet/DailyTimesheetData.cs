@@ -106,6 +106,10 @@ namespace Zenrinia.Spa.Views.Components.Attendance.DailyTimesheet {
                 employeeItems = employeeItems.Where(o => IdEmployeesWithAnomalies.Contains(o.ValueAsLong));
             }
 
+            if (_idEmployeeCategoryFilter > 0) {
+                employeeItems = employeeItems.Where(o => ((Employee2)o.Tag).IdEmployeeCategory == _idEmployeeCategoryFilter);
+            }
+
             if (CurrentEmployeesSorting == EmployeesSorting.ByQualificationAndName) {
                 // Items whose qualification is not in Qualifications get an empty name and sort
                 // ahead of the named ones. Without this sorting the order of _employeesItems is
