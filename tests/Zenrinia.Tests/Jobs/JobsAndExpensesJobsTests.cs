@@ -24,6 +24,7 @@ using Zenrinia.Spa.Views.Components.JobsAndExpenses.Customers;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.EmployeesJobs;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseCausals;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntries;
+using Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntryEdit;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobAreas;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.JobEntries;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
@@ -259,6 +260,19 @@ namespace Zenrinia.Tests.Jobs
             await editor.SaveAsync();
 
             Assert.Empty((await OpenAsync()).Data.ExpenseEntries);
+        }
+
+        // As ExpenseEntryEditDialog: a note whose causal the passed causals lack (the loader then lists none for it) keeps
+        // its amount editable and as stored when its quantity changes.
+        [Fact]
+        public void J9_expense_note_with_an_unlisted_causal_keeps_its_amount_editable()
+        {
+            var model = new ExpenseEntryEditDialogModel(new ExpenseEntry2 { Id = 5, IdExpenseCausal = 99, Amount = 12.50m },
+                new Gallerio.Zenrinia.DomainModel.Companies.Employee2 { VehicleAmountForKm = 0.40m }, [], DateTime.MinValue, DateTime.MaxValue);
+
+            model.Quantity = 3;
+
+            Assert.Equal((false, 12.50m), (model.AmountIsComputed, model.Amount));
         }
 
         // As ExpenseTotalsBaseComponent: the expense totals of the selected employees asked for the chosen period; the

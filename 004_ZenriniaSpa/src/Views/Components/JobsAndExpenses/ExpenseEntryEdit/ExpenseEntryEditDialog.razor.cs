@@ -93,10 +93,10 @@ namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.ExpenseEntryEdit
         }
 
         /// <summary>
-        /// Any nonzero IdExpenseCausal must be a key in the causal dictionary, or the indexer
-        /// throws KeyNotFoundException. Zero means no causal, so the amount is editable.
+        /// Zero means no causal, so the amount is editable; so is it for a causal missing from the
+        /// causal dictionary.
         /// </summary>
-        public bool AmountIsComputed => _expenseEntry.IdExpenseCausal == 0 ? false : _expenseCausals[_expenseEntry.IdExpenseCausal].CausalType == ExpenseCausalType2.MileageReimbursement;
+        public bool AmountIsComputed => _expenseEntry.IdExpenseCausal == 0 ? false : _expenseCausals.TryGetValue(_expenseEntry.IdExpenseCausal, out var expenseCausal) && expenseCausal.CausalType == ExpenseCausalType2.MileageReimbursement;
 
         public string Description
         {
