@@ -123,6 +123,13 @@ namespace Zenrinia.Spa.State.AccessesTmc
         /// <returns>Tarea en ejecución.</returns>
         private Task<List<TmcAccessAuthGroup>> GetOrLoadCachedEntitiesAsync()
         {
+            // Without a company there is nothing to load: an empty list is returned and the cache
+            // is neither read nor written.
+            if (_applicationContextProvider.IdCompanyValue is null)
+            {
+                return Task.FromResult(new List<TmcAccessAuthGroup>());
+            }
+
             // The callback runs NotifyStateChangedAsync so listeners learn about the newly stored
             // list; expiry follows BaseCacheExpiry from the base class.
             return Cache.GetOrAddAsync(StoreKey, LoadEntitiesAsync, BaseCacheExpiry, async () =>

@@ -1,0 +1,29 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Gallerio.Zenrinia.DomainModel.Application;
+using Gallerio.Zenrinia.DomainModel.Planning;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Zenrinia.Spa.State.AccessesTmc;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.State.Companies;
+using Zenrinia.Spa.State.Planning;
+using Zenrinia.Tests.Jobs;
+
+namespace Zenrinia.Tests.Spa
+{
+    // Shared state services read for the signed-in user, before and after a company is chosen, against the stand-in server.
+    [Collection(StandInServerCollection.Name)]
+    public class SharedStateSelectionTests(StandInServer server) : IClassFixture<StandInServer>
+    {
+        // Signed in, no company chosen yet: the TMC access authorization groups list is empty, as the profiles list is.
+        [Fact]
+        public async Task Tmc_access_auth_groups_list_empty_before_a_company_is_chosen()
+        {
+            using var scope = server.Services.CreateScope();
+            await server.SignInAsync(scope.ServiceProvider, "admin@demo", "admin");
+
+            Assert.Empty(await scope.ServiceProvider.GetRequiredService<TmcAccessAuthGroupsSharedStateService>().GetEntitiesAsync());
+        }
+    }
+}
