@@ -125,8 +125,14 @@ namespace Zenrinia.Spa.State.AccessesTmc
         /// <returns>Tarea en ejecución.</returns>
         private Task<List<TmcAccessWeekModel>> GetOrLoadCachedEntitiesAsync()
         {
-            // The callback tells listeners once the list is stored; unlike the profiles service,
-            // this path does not check IdCompanyValue before loading.
+            // Without a company there is nothing to load: an empty list is returned and the cache
+            // is neither read nor written.
+            if (_applicationContextProvider.IdCompanyValue is null)
+            {
+                return Task.FromResult(new List<TmcAccessWeekModel>());
+            }
+
+            // The callback tells listeners once the list is stored.
             return Cache.GetOrAddAsync(StoreKey, LoadEntitiesAsync, BaseCacheExpiry, async () =>
             {
                 await NotifyStateChangedAsync(new StateChangedEventArgs());
