@@ -25,5 +25,18 @@ namespace Zenrinia.Tests.Spa
 
             Assert.Empty(await scope.ServiceProvider.GetRequiredService<TmcAccessAuthGroupsSharedStateService>().GetEntitiesAsync());
         }
+
+        // A user message saved while its list is open is in the list read next.
+        [Fact]
+        public async Task User_message_saved_is_listed()
+        {
+            using var scope = server.Services.CreateScope();
+            var state = (await server.SignInAsAdminAsync(scope)).GetRequiredService<UserMessagesSharedStateService>();
+            Assert.Empty(await state.GetEntitiesAsync());
+
+            await state.SaveEntityAsync(new UserNotification { Id = 1, Title = "Meeting", Body = "At ten" });
+
+            Assert.Equal(["Meeting"], (await state.GetEntitiesAsync()).Select(o => o.Title));
+        }
     }
 }

@@ -75,7 +75,7 @@ public class UserMessagesSharedStateService : EntitySharedStateServiceBase<UserN
 
     #region member methods
     /// <summary>
-    /// This always yields an empty list and nothing is cached, so every read starts empty.
+    /// This always yields an empty list; the cache then holds the messages saved afterwards.
     /// </summary>
     private async Task<List<UserNotification>> LoadUserNotificationAsync()
     {
@@ -85,12 +85,15 @@ public class UserMessagesSharedStateService : EntitySharedStateServiceBase<UserN
     }
 
     /// <summary>
-    /// Unlike the other shared states this bypasses the cache, so entities saved earlier are not
+    /// Like the other shared states this reads through the cache, so entities saved earlier are
     /// returned by GetEntitiesAsync.
     /// </summary>
     private async Task<List<UserNotification>> GetOrLoadCachedEntitiesAsync()
     {
-        return await LoadUserNotificationAsync();
+        return await Cache.GetOrAddAsync(StoreKey, LoadUserNotificationAsync, BaseCacheExpiry, async () =>
+        {
+            await NotifyStateChangedAsync(new StateChangedEventArgs());
+        });
     }
 
     #endregion
