@@ -38,5 +38,21 @@ namespace Zenrinia.Tests.Spa
 
             Assert.Equal(["Meeting"], (await state.GetEntitiesAsync()).Select(o => o.Title));
         }
+
+        // A company chosen with no companies group (the selection takes the two apart) lists its planning unit positions.
+        [Fact]
+        public async Task Planning_unit_positions_listed_for_a_company_chosen_without_a_group()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = scope.ServiceProvider;
+            await server.SignInAsync(services, "admin@demo", "admin");
+            var company = Assert.Single(await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync());
+            await services.GetRequiredService<LoggedInUserStateService>().SetSelectedCompanyAsync(company.Id, null, [], []);
+            var state = services.GetRequiredService<PlanningUnitsPositionsSharedStateService>();
+
+            var saved = await state.SaveEntityAsync(new PlanningUnitPosition2 { IdDomain = 1, IdPlanningUnit = 1, IdPlanningPosition = 1 });
+
+            Assert.Contains(saved.Id, (await state.GetEntitiesAsync()).Select(o => o.Id));
+        }
     }
 }

@@ -71,8 +71,7 @@ public class PlanningUnitsPositionsSharedStateService : EntitySharedStateService
 
     private Task<List<PlanningUnitPosition2>> GetOrLoadCachedShiftDemandRulesAsync()
     {
-        // This checks IdCompaniesGroupValue, while the loader passes IdCompany to the remote call.
-        if (!_applicationContextProvider.IdCompaniesGroupValue.HasValue)
+        if (!_applicationContextProvider.IdCompanyValue.HasValue)
         {
             return Task.FromResult(new List<PlanningUnitPosition2>());
         }
