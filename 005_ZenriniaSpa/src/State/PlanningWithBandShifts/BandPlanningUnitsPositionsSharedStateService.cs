@@ -84,10 +84,9 @@ namespace Zenrinia.Spa.State.PlanningWithBandShifts
 
         private Task<List<BandPlanningUnitPosition2>> GetOrLoadCachedBandShiftDemandRulesAsync()
         {
-            // Without a companies group value there is nothing to load, so an empty list is
-            // returned and nothing is cached. Note that the load itself uses IdCompany, not the
-            // group.
-            if (!_applicationContextProvider.IdCompaniesGroupValue.HasValue)
+            // Without a company value there is nothing to load, so an empty list is
+            // returned and nothing is cached.
+            if (!_applicationContextProvider.IdCompanyValue.HasValue)
             {
                 return Task.FromResult(new List<BandPlanningUnitPosition2>());
             }

@@ -89,9 +89,9 @@ namespace Zenrinia.Spa.State.PlanningWithBandShifts
         }
         private Task<List<BandShiftDemandRule2>> GetOrLoadCachedBandShiftDemandRulesAsync()
         {
-            // An unset companies group value yields an empty list without a remote call or a cache
+            // An unset company value yields an empty list without a remote call or a cache
             // entry.
-            if (!_applicationContextProvider.IdCompaniesGroupValue.HasValue)
+            if (!_applicationContextProvider.IdCompanyValue.HasValue)
             {
                 return Task.FromResult(new List<BandShiftDemandRule2>());
             }

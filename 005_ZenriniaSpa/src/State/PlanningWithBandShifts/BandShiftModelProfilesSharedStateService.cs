@@ -102,8 +102,8 @@ namespace Zenrinia.Spa.State.PlanningWithBandShifts
 
         private Task<List<BandShiftModelProfile2>> GetOrLoadCachedBandShiftModelProfilesAsync()
         {
-            // No companies group value means an empty list, with no load and no caching.
-            if (!_applicationContextProvider.IdCompaniesGroupValue.HasValue)
+            // No company value means an empty list, with no load and no caching.
+            if (!_applicationContextProvider.IdCompanyValue.HasValue)
             {
                 return Task.FromResult(new List<BandShiftModelProfile2>());
             }
