@@ -160,7 +160,7 @@ namespace Zenrinia.Spa.Views.Components.Application.Tasks
 
         private bool Export_WeeklyReport()
         {
-            _nextComponentToLoad = typeof(ActionProcessingComputeComponent);
+            _nextComponentToLoad = typeof(ActionExportWeeklyReportComponent);
             _nextComponentParameters = new Dictionary<string, object>();
 
             return true;
