@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Bunit;
@@ -15,8 +16,10 @@ using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Zenrinia.Grpc.Model.Attendance;
 using Zenrinia.Grpc.Model.HR;
+using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.DataViews.HR;
 using Zenrinia.Spa.DataViews.JobsAndExpenses;
+using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Attendance.EmployeeRequest;
 using Zenrinia.Spa.Services;
@@ -27,7 +30,9 @@ using Zenrinia.Spa.State.Planning;
 using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Spa.Views.Components.Application.Tasks.TaskCreationActions;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsencesExport;
+using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests;
 using Zenrinia.Spa.Views.Components.Attendance.EmployeeRequests.OvertimeRequest;
+using Zenrinia.Spa.Views.Components.Companies;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches;
 using Zenrinia.Spa.Views.Components.JobsAndExpenses.Jobs;
@@ -171,6 +176,44 @@ namespace Zenrinia.Tests.Spa
 
             dialog.WaitForAssertion(() => Assert.Equal(DialogResult.Ok, closed));
             Assert.Equal(start, (await requests.GetEmployeeRequestsAsync([id])).Single().DateTime1);
+        }
+
+        // An approved request that has not started yet can still be rejected: Reject on the employee requests screen asks
+        // to confirm the rejection.
+        [Fact]
+        public async Task Employee_requests_Reject_asks_to_confirm_an_approved_request_not_started_yet()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var start = new DateTime(2099, 7, 6, 8, 0, 0);
+            await services.GetRequiredService<IEmployeeRequestRpc>().SaveEmployeeRequestAsync(1, new EmployeeRequest2 { IdEmployee = 3,
+                RequestType = EmployeeRequestType2.FreeRequest, DateTime1 = start, DateTime2 = start.AddHours(4), Notes = "Day off later",
+                State = EmployeeRequestState2.Approved, ApprovalState = EmployeeRequestApprovalState2.ApprovedByOffice }, null);
+            var id = server.Store.Query(EmployeeRequestDto.Descriptor, null).Cast<EmployeeRequestDto>().Single(o => o.Notes == "Day off later").Id;
+            await using var browser = Browser(services);
+            browser.JSInterop.Setup<long[]>("getSelectedIds").SetResult([id]);
+            var screen = browser.Render<EmployeeRequestsComponent>();
+            // The employees tree's timers render from a timer thread, which a test host does not survive: they do nothing here.
+            var tree = screen.FindComponent<EmployeesTree>().Instance;
+            foreach (var timer in typeof(EmployeesTree).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(o => o.FieldType == typeof(TimerHelper)))
+                typeof(TimerHelper).GetField(nameof(TimerHelper.Elapsed), BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(timer.GetValue(tree), null);
+            Assert.True(SpinWait.SpinUntil(() => screen.FindComponent<JsGridBase<EmployeeRequestDataView>>().Instance.JsGridCreated, 5000));
+
+            // Once the screen has loaded (its tree listed, no more renders): all states, over the request's month, searched; its
+            // row selected.
+            screen.WaitForElements(".employees-tree .k-treeview-item");
+            Assert.True(SpinWait.SpinUntil(() => screen.RenderCount is var count && !SpinWait.SpinUntil(() => screen.RenderCount != count, 300), 5000));
+            screen.Find(".employee-requests-component__approval-state button").Click();
+            screen.FindAll(".employee-requests-component__approval-state li")[0].Click();
+            screen.FindAll("input.k-datepicker")[0].Change("2099-07-01");
+            screen.FindAll("input.k-datepicker")[1].Change("2099-07-31");
+            screen.Find(".employee-requests-component__search-button button").Click();
+            screen.WaitForAssertion(() => Assert.Contains(browser.JSInterop.Invocations["setDataSource"],
+                o => ((object[])o.Arguments[0]).Cast<EmployeeRequestDataView>().Any(r => r.Id == id)));
+            screen.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
+            screen.FindAll("button").First(o => o.TextContent.Trim() == AppStrings.Commons_Reject).Click();
+
+            screen.WaitForAssertion(() => Assert.Contains(AppStrings.Confirm_Requests_RejectSelectedRequests, screen.Find(".k-window").TextContent));
         }
 
         // A refused input shows its message and leaves the dialog open: a reversed period in Processing requests ▸

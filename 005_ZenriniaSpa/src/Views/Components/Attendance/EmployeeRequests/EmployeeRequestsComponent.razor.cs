@@ -211,8 +211,8 @@ public sealed partial class
             return;
         }
 
-        // Approving or rejecting stops if even one selected request is already Approved. Mixed
-        // selections are refused as a whole, not filtered down.
+        // Approving stops if even one selected request is already Approved. Mixed selections are
+        // refused as a whole, not filtered down.
         if (CheckSelectedRequestsApproved())
         {
             AppCommons.ApplicationStateFacade.ShowToast(
@@ -232,7 +232,7 @@ public sealed partial class
             return;
         }
 
-        if (CheckSelectedRequestsApproved())
+        if (CheckSelectedRequestsApproved() && CheckSelectedRequestPassedRequest())
         {
             AppCommons.ApplicationStateFacade.ShowToast(
                 AppStrings.Alert_Requests_CanNotCancelDefinitelyApprovedRequests,
