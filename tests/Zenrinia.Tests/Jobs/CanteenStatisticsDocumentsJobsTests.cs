@@ -106,6 +106,30 @@ namespace Zenrinia.Tests.Jobs
             Assert.Contains("Soup", cells);
         }
 
+        // OK on a reservation whose meals were all removed ("Delete all") deletes it; with the back end out of reach
+        // the failure is shown as an error.
+        [Fact]
+        public async Task M3_emptied_reservation_confirmed_with_the_back_end_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var dialog = new MealReservationEditDialog();
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            foreach (var property in typeof(MealReservationEditDialog).GetProperties(Private).Where(o => o.GetCustomAttribute<Microsoft.AspNetCore.Components.InjectAttribute>() != null))
+                property.SetValue(dialog, services.GetRequiredService(property.PropertyType));
+            typeof(MealReservationEditDialog).GetProperty("MealReservationRpc", Private)!.SetValue(dialog,
+                new MealReservationRpc(new MealReservationGrpcService.MealReservationGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            typeof(MealReservationEditDialog).GetProperty("Model", Private)!.SetValue(dialog,
+                new MealReservationEditDialogModel(new MealReservation2 { Id = 5, IdCompany = 1, GuestName = "Visitor" }, []));
+            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
+
+            typeof(MealReservationEditDialog).GetMethod("ConfirmDialog", Private)!.Invoke(dialog, null);
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+        }
+
         // A statistics screen's view model over the app's Stats client, its requests kept as sent.
         private static async Task<TViewModel> StatsScreenAsync<TViewModel>(IServiceProvider services, SentRequests sent) where TViewModel : Zenrinia.Spa.ViewModels.BaseViewModel
         {

@@ -66,7 +66,16 @@ public sealed partial class MealReservationEditDialog : ComponentBase
         {
             // This runs before validation, so a reservation whose items were all removed is
             // deleted even when other fields would fail validation, and the dialog closes as OpOk.
-            await MealReservationRpc.DeleteMealReservationsAsync(new[] { Model.MealReservation.Id });
+            // A failed delete is reported and leaves the dialog open.
+            var deleteException = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, async () =>
+            {
+                await MealReservationRpc.DeleteMealReservationsAsync(new[] { Model.MealReservation.Id });
+            });
+
+            if (deleteException != null)
+            {
+                return;
+            }
 
             CloseAndNotify(DialogClosedResult.Saved); 
 
