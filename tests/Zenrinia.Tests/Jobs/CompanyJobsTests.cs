@@ -566,6 +566,39 @@ namespace Zenrinia.Tests.Jobs
                 .Single(o => o.Name == "First edited").ContractualHoursAsMinutes);
         }
 
+        // OK on a new cost centre: the close callback gets the stored one, with the id it was given.
+        [Fact]
+        public async Task C17_cost_centre_dialog_passes_the_saved_cost_centre_to_its_callback()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var entity = services.GetRequiredService<CostCentersComponentViewModel>().GetNewItemForEdit();
+            (entity.Code, entity.Name) = ("WHS", "Warehouse");
+            var closed = await ConfirmNewAsync<CostCenterEditDialog, CostCenterEditDialogModel, CostCenter2>(services,
+                (dialog, callback) => dialog.Show(entity, callback));
+
+            Assert.Contains(await services.GetRequiredService<CostCentersSharedStateService>().GetEntitiesAsync(), o => o.Id == closed.Id && o.Name == "Warehouse");
+        }
+
+        // The dialog shown with a close callback on its page, OK clicked; what the callback got.
+        private static async Task<TEntity> ConfirmNewAsync<TDialog, TModel, TEntity>(IServiceProvider services,
+            Action<TDialog, Action<DialogClosedResult, TEntity>> show) where TDialog : IComponent where TEntity : class
+        {
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<TModel>>());
+            var page = browser.Render<DialogHost<TDialog>>();
+            TEntity closed = null;
+            await page.InvokeAsync(() => show(DialogHost<TDialog>.Dialog, (result, o) => closed = o));
+            await page.InvokeAsync(() => page.FindAll(".k-window button").First(o => o.TextContent.Trim() == Zenrinia.Spa.Resources.AppStrings.Commons_OK).Click());
+            // The save goes over the network: waited for without holding the page's dispatcher.
+            for (var i = 0; i < 250 && closed == null; i++)
+                await Task.Delay(20);
+            Assert.NotNull(closed);
+            return closed;
+        }
+
         [Fact]
         public async Task C19_employee_tasks_list_screen_keeps_risks_and_devices()
         {

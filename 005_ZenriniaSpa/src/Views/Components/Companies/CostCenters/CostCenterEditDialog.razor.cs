@@ -82,8 +82,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
             var entity = Model.CostCenter;
 
             // A non-null result is the caught exception, so the dialog stays open. On success,
-            // entity holds the instance returned by the save, while the close callback still
-            // passes Model.CostCenter.
+            // entity holds the instance returned by the save, which the model takes so the close
+            // callback passes the stored cost centre.
             if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing,
                     async () => entity =
                         await CostCentersState.SaveEntityAsync(entity)) != null)
@@ -91,6 +91,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.CostCenters
                 return;
             }
 
+            Model = new CostCenterEditDialogModel(entity);
             CloseAndNotify(DialogClosedResult.Saved);
         }
 
