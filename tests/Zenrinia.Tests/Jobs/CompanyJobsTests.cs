@@ -579,6 +579,19 @@ namespace Zenrinia.Tests.Jobs
             Assert.Contains(await services.GetRequiredService<CostCentersSharedStateService>().GetEntitiesAsync(), o => o.Id == closed.Id && o.Name == "Warehouse");
         }
 
+        // OK on a new contract type: the close callback gets the stored one, with the id it was given.
+        [Fact]
+        public async Task C18_contract_type_dialog_passes_the_saved_contract_type_to_its_callback()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var entity = services.GetRequiredService<ContractTypesComponentViewModel>().GetNewItemForEdit();
+            (entity.Name, entity.ContractualHoursAsMinutes) = ("Seasonal", 20 * 60);
+            var closed = await ConfirmNewAsync<ContractTypeEditDialog, ContractTypeEditDialogModel, ContractType2>(services,
+                (dialog, callback) => dialog.Show(entity, callback));
+
+            Assert.Contains(await services.GetRequiredService<ContractTypesSharedStateService>().GetEntitiesAsync(), o => o.Id == closed.Id && o.Name == "Seasonal");
+        }
+
         // The dialog shown with a close callback on its page, OK clicked; what the callback got.
         private static async Task<TEntity> ConfirmNewAsync<TDialog, TModel, TEntity>(IServiceProvider services,
             Action<TDialog, Action<DialogClosedResult, TEntity>> show) where TDialog : IComponent where TEntity : class

@@ -84,6 +84,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
                 return;
             }
 
+            Model = new ContractTypeEditDialogModel(entity);
             CloseAndNotify(DialogClosedResult.Saved);
         }
 
@@ -109,7 +110,8 @@ namespace Zenrinia.Spa.Views.Components.Companies.ContractTypes
         void CloseAndNotify(DialogClosedResult result)
         {
             Hide();
-            // The callback receives the model's entity, not the one returned by SaveEntityAsync.
+            // The callback receives the model's entity, which after a save is the one returned by
+            // SaveEntityAsync.
             _closedCallback?.Invoke(result, Model.ContractType);
         }
 
