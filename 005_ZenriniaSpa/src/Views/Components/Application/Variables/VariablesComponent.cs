@@ -21,8 +21,8 @@ public sealed class VariablesComponent : ComponentBase, IDisposable
 {
     #region Fields
     /// <summary>
-    /// Set nowhere in the code shown, so the grid setup in OnAfterRenderAsync runs only once
-    /// something else raises it; it is cleared before setup so each request loads the grid once.
+    /// Set by OnInitializedAsync once the data is loaded, so the grid setup in OnAfterRenderAsync
+    /// runs on the next render; it is cleared before setup so each request loads the grid once.
     /// </summary>
     private bool _loadDataInGrid;
     #endregion
