@@ -593,7 +593,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // The dialog shown with a close callback on its page, OK clicked; what the callback got.
-        private static async Task<TEntity> ConfirmNewAsync<TDialog, TModel, TEntity>(IServiceProvider services,
+        internal static async Task<TEntity> ConfirmNewAsync<TDialog, TModel, TEntity>(IServiceProvider services,
             Action<TDialog, Action<DialogClosedResult, TEntity>> show) where TDialog : IComponent where TEntity : class
         {
             await using var browser = new BunitContext();

@@ -63,6 +63,20 @@ namespace Zenrinia.Tests.Jobs
                 o => new CustomerEditDialogModel(o));
         }
 
+        // OK on a new customer: the close callback gets the stored one, with the id it was given (the customers screen takes
+        // a closed one out of its grid by that id).
+        [Fact]
+        public async Task J2_customer_dialog_passes_the_saved_customer_to_its_callback()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var entity = services.GetRequiredService<CustomersComponentViewModel>().GetNewItemForEdit();
+            (entity.Name, entity.ExternalReference) = ("Harbour Ltd", "C-HB");
+            var closed = await CompanyJobsTests.ConfirmNewAsync<CustomerEditDialog, CustomerEditDialogModel, Customer2>(services,
+                (dialog, callback) => dialog.Show(entity, callback));
+
+            Assert.Contains(await services.GetRequiredService<CustomersSharedStateService>().GetEntitiesAsync(), o => o.Id == closed.Id && o.Name == "Harbour Ltd");
+        }
+
         [Fact]
         public async Task J3_job_types_list_screen()
         {

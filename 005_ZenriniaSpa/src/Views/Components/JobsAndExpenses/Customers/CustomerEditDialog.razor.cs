@@ -80,8 +80,8 @@ public partial class CustomerEditDialog : ComponentBase
         }
 
         var entity = Model.Customer;
-        // The saved entity replaces the local copy only inside the lambda; Model.Customer still
-        // refers to the object being edited.
+        // The saved entity replaces the local copy inside the lambda; the model takes it below so
+        // the close callback gets the stored customer, with its id.
         var exception = await ApplicationStateFacade.RunWaitAndCatchAsync(
             RequestedOperationType.Processing,
             async () => { entity = await CustomersState.SaveEntityAsync(entity); });
@@ -92,6 +92,7 @@ public partial class CustomerEditDialog : ComponentBase
             return;
         }
 
+        Model = new CustomerEditDialogModel(entity);
         CloseAndNotify(DialogClosedResult.Saved);
     }
 
