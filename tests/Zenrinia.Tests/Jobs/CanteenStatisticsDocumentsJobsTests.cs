@@ -113,10 +113,8 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            var dialog = new MealReservationEditDialog();
+            var dialog = CompanyJobsTests.Dialog<MealReservationEditDialog>(services);
             const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-            foreach (var property in typeof(MealReservationEditDialog).GetProperties(Private).Where(o => o.GetCustomAttribute<Microsoft.AspNetCore.Components.InjectAttribute>() != null))
-                property.SetValue(dialog, services.GetRequiredService(property.PropertyType));
             typeof(MealReservationEditDialog).GetProperty("MealReservationRpc", Private)!.SetValue(dialog,
                 new MealReservationRpc(new MealReservationGrpcService.MealReservationGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
             typeof(MealReservationEditDialog).GetProperty("Model", Private)!.SetValue(dialog,

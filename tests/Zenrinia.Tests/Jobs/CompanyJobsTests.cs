@@ -660,7 +660,7 @@ namespace Zenrinia.Tests.Jobs
         }
 
         // A dialog as the renderer makes it: its [Inject] properties from the page's services.
-        private static T Dialog<T>(IServiceProvider services) where T : new()
+        internal static T Dialog<T>(IServiceProvider services) where T : new()
         {
             var dialog = new T();
             foreach (var property in typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
