@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
@@ -12,6 +13,9 @@ using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using GrpcModel = Zenrinia.Grpc.Model;
 using Zenrinia.Spa.DataViews.HR;
+using Zenrinia.Grpc.Services.Application.User;
+using Zenrinia.Spa.Facade.Application;
+using Zenrinia.Spa.Rpc.Application;
 using Zenrinia.Spa.Rpc.Application.Attachments;
 using Zenrinia.Spa.Rpc.Application.Data;
 using Zenrinia.Spa.Rpc.HR.CompanyAssets;
@@ -29,6 +33,7 @@ using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
 using Zenrinia.Grpc.Services.Reporting.HRReport;
 using Zenrinia.Spa.Rpc.Reporting.HRReport;
 using Zenrinia.Spa.State;
+using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.HR;
 using Zenrinia.Spa.ViewModels;
@@ -157,6 +162,26 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             await ListScreenJob.RunAsync<EmployeeEventsCategoriesComponentViewModel, EmployeeEventsCategoriesSharedStateService, EmployeeEventsCategoryDataView, EmployeeEventsCategory2>(
                 await server.SignInAsAdminAsync(scope), (o, text) => o.Name = text, o => o.Name, o => new EmployeeEventsCategoryEditDialogModel(o));
+        }
+
+        // A category opened while its users can't be fetched (the back end out of reach) shows the error.
+        [Fact]
+        public async Task H6_category_opened_with_the_back_end_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var dialog = CompanyJobsTests.Dialog<EmployeeEventsCategoryEditDialog>(services);
+            var users = ActivatorUtilities.CreateInstance<UsersSharedStateService>(services, new UserRpc(new UserGrpcService.UserGrpcServiceClient(
+                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            typeof(EmployeeEventsCategoryEditDialog).GetProperty("UserFacadeService", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .SetValue(dialog, ActivatorUtilities.CreateInstance<UserFacadeService>(services, users));
+            var toast = services.GetRequiredService<ToastStateService>();
+
+            dialog.Show(new EmployeeEventsCategory2 { Id = 3, Name = "Training" });
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
         }
 
         [Fact]

@@ -184,8 +184,13 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories
             // change the caller's category directly, even when the dialog is cancelled.
             Model = new(employeeEventsCategory);
 
-            // Create user authorizations list.
-            var users = await UserFacadeService.GetCompanyAssignedUsersAsync();
+            // Create user authorizations list. A failed fetch is shown as an error and the dialog
+            // stays shut, as saving without the users would drop the stored authorizations.
+            IEnumerable<User2> users = Array.Empty<User2>();
+            if (await ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+                {
+                    users = await UserFacadeService.GetCompanyAssignedUsersAsync();
+                }) != null) return;
             // Every company-assigned user gets a row, sorted by name, starting unauthorized with
             // View as the default level; stored authorizations are applied on top in the next
             // loop.
