@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
+using Bunit;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.HR;
 using Gallerio.Zenrinia.Model;
@@ -23,6 +24,7 @@ using Zenrinia.Spa.Rpc.HR.CompanyHRConfigurations;
 using Zenrinia.Spa.Rpc.HR.Courses;
 using Zenrinia.Spa.Rpc.HR.DueDates;
 using Zenrinia.Spa.Rpc.HR.EmployeeEventsCategories;
+using Zenrinia.Grpc.Services.HR.PaymentBatches;
 using Zenrinia.Spa.Rpc.HR.PaymentBatches;
 using Zenrinia.Spa.Rpc.HR.ProtectionDevices;
 using Zenrinia.Spa.Rpc.HR.SanitaryAttributes;
@@ -32,6 +34,7 @@ using Zenrinia.Spa.Rpc.HR.EmployeeCourses;
 using Zenrinia.Spa.Rpc.HR.EmployeeHealthChecks;
 using Zenrinia.Grpc.Services.Reporting.HRReport;
 using Zenrinia.Spa.Rpc.Reporting.HRReport;
+using Zenrinia.Spa.Services;
 using Zenrinia.Spa.State;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
@@ -45,6 +48,7 @@ using Zenrinia.Spa.Views.Components.HR.DueDateTypes;
 using Zenrinia.Spa.Views.Components.HR.DueDatesRegister;
 using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseAssign;
 using Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories;
+using Zenrinia.Spa.Views.Components.HR.PaymentBatches.Editing;
 using Zenrinia.Spa.Views.Components.HR.ProtectionDevices;
 using Zenrinia.Spa.Views.Components.HR.SanitaryAttributes;
 using Zenrinia.Spa.Views.Components.HR.WorkRisks;
@@ -224,6 +228,30 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([150m], editedItems.Select(o => o.Amount));
             Assert.NotEqual(batch.Id, copy.Id);
             Assert.Equal([batch.Id, copy.Id], viewModel.Data.DataItems.Where(o => o.Description == "November bonus").Select(o => o.Id));
+        }
+
+        // Edit on a batch that can't be fetched (the back end out of reach) shows the error and opens no dialog.
+        [Fact]
+        public async Task H9_payment_batch_opened_with_the_back_end_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped(_ => ActivatorUtilities.CreateInstance<PaymentBatchesSharedStateService>(services, new PaymentBatchRpc(
+                new PaymentBatchGrpcService.PaymentBatchGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9")))));
+            browser.Services.AddFallbackServiceProvider(services);
+            var page = browser.Render<DialogHost<PaymentBatchEditDialog>>();
+            var toast = services.GetRequiredService<ToastStateService>();
+
+            await page.InvokeAsync(() => DialogHost<PaymentBatchEditDialog>.Dialog.Show(1, false));
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            await page.InvokeAsync(() => { });
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+            Assert.Empty(page.FindAll(".k-window"));
         }
 
         // As DueDatesRegisterComponent: the period and the selected employees searched; the register lists what the

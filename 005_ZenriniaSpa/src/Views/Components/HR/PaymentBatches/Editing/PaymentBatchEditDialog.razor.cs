@@ -245,10 +245,11 @@ public class PaymentBatchEditDialog : ComponentBase
 		// The ids are reset before loading so that the description id matches the one asked for in
 		// OnAfterRender.
 		IdProvider.Reset();
-		await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {  await LoadModelDataAsync(idPaymentBatch, forCopy); } );
+		// A failed load is shown as an error and the dialog stays shut, rather than showing the
+		// previous or default model in place of the batch asked for.
+		if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () => {  await LoadModelDataAsync(idPaymentBatch, forCopy); } ) != null)
+			return;
 
-		// The callback is set and the dialog shown even if loading failed, in which case the
-		// dialog shows the previous or default model.
 		_closedCallback = closedCallback;
 		IsVisible       = true;
 		StateHasChanged();
