@@ -81,6 +81,31 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([("Rest", 2)], (await rules.GetPlanningRulesAsync(first)).Select(o => (o.Name, o.GetConfiguration()["freeDaysCount"].AsInt())));
         }
 
+        // A saved configuration opened with the back end out of reach: the failed load of its rules is shown and the
+        // dialog stays closed, not open with no rules, which OK would save over the stored ones.
+        [Fact]
+        public async Task P1_configuration_whose_rules_fail_to_load_is_not_opened()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
+            browser.Services.AddScoped<IPlanningRuleRpc>(_ => new PlanningRuleRpc(new Zenrinia.Grpc.Services.Planning.PlanningRule.PlanningRuleGrpcService.PlanningRuleGrpcServiceClient(
+                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            browser.Services.AddFallbackServiceProvider(services);
+            var page = browser.Render<DialogHost<PlanningConfigurationEditDialog>>();
+            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
+
+            await page.InvokeAsync(() => DialogHost<PlanningConfigurationEditDialog>.Dialog.Show(new PlanningConfiguration2 { Id = 5, IdDomain = 1, Name = "Night" }));
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            await page.InvokeAsync(() => { });
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+            Assert.Empty(page.FindAll(".k-window"));
+        }
+
         [Fact]
         public async Task P2_planning_positions_list_screen()
         {

@@ -253,13 +253,14 @@ namespace Zenrinia.Spa.Views.Components.Planning.PlanningConfigurations.Planning
             // generated Id.
             IdProvider.Reset();
 
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            var state = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
             {
                 await LoadModelDataAsync(planningConfiguration);
             });
 
             // The callback and visibility are set after loading so the dialog never shows a
-            // half-loaded model.
+            // half-loaded model; a failed load (shown by the facade) leaves it closed.
+            if (state is not null) return;
             _closedCallback = closedCallback;
             IsVisible = true;
             StateHasChanged();
