@@ -312,6 +312,55 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal((unit.Id, start, end, 7), (anomalies.IdPlanningUnit, anomalies.FromDate.ToDateTime(), anomalies.ToDate.ToDateTime(), anomalies.IdPlanningConfiguration));
         }
 
+        // Save on the board with the back end out of reach: the failure is shown and the user's shift stays on the
+        // board, unsaved, not cleared by a reload.
+        [Fact]
+        public async Task P6_failed_save_keeps_the_edits_on_the_board()
+        {
+            const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var unit = await SaveUnitAsync(services, "P6S");
+            var board = ActivatorUtilities.CreateInstance<PlanningDashboardViewModel>(services, (IPlannedShiftRpc)new PlannedShiftRpc(
+                new PlannedShiftGrpcService.PlannedShiftGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
+            await board.InitAsync();
+            // The unit's month, which loads nothing (its failure shown), then the user's shift on a day of it.
+            board.SetIdSelectedPlanningUnit(unit.Id);
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            var day = board.CascadeData.StartPeriod.AddDays(2);
+            board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
+            var component = CompanyJobsTests.Dialog<PlanningDashboardComponent>(services);
+            typeof(PlanningDashboardComponent).GetProperty("ViewModel", Private)!.SetValue(component, board);
+
+            typeof(PlanningDashboardComponent).GetMethod("HandleSaveButtonClicked", Private)!.Invoke(component, null);
+            for (var i = 0; i < 250 && toast.State.MessageText != Zenrinia.Spa.Resources.AppStrings.Error_OperationFailed; i++)
+                await Task.Delay(20);
+
+            Assert.True(board.HasChanges());
+            Assert.Single(board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).GetPlannedShifts(1));
+        }
+
+        // Create processing request (which reloads the board) with a shift unsaved on the board asks first whether to
+        // drop it, as the board's other functions do.
+        [Fact]
+        public async Task P6_processing_request_with_unsaved_edits_asks_first()
+        {
+            const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var component = CompanyJobsTests.Dialog<PlanningDashboardComponent>(services);
+            var board = (PlanningDashboardViewModel)typeof(PlanningDashboardComponent).GetProperty("ViewModel", Private)!.GetValue(component);
+            var day = board.CascadeData.StartPeriod.AddDays(2);
+            board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
+
+            typeof(PlanningDashboardComponent).GetMethod("CreateProcessingRequest", Private)!.Invoke(component, null);
+
+            Assert.Equal(Zenrinia.Spa.Resources.AppStrings.Confirm_DiscardUnsavedChanges,
+                services.GetRequiredService<Zenrinia.Spa.State.Application.GlobalDialogsStateService>().State.ConfirmDialogMessage);
+        }
+
         // Asked for the selected units and month, as ExportPlanningDialog asks it; the answer's file is downloaded.
         [Fact]
         public async Task P7_export_planning_asked_for_the_selected_units()

@@ -230,14 +230,16 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     }
 
     /// <summary>
-    /// Reloads after saving so server-assigned state replaces local edits; the reload runs outside
-    /// RunWaitAndCatchAsync, so its failures are not handled there.
+    /// Reloads after a successful save so server-assigned state replaces local edits; after a failed
+    /// save the edits stay, unsaved. The reload runs outside RunWaitAndCatchAsync, so its failures
+    /// are not handled there.
     /// </summary>
     private async void HandleSaveButtonClicked()
     {
-        await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
+        var error = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(
             RequestedOperationType.Processing,
             ViewModel.SavePlannedShiftsAsync);
+        if (error != null) { return; }
 
         await ViewModel.LoadPlannedShiftsAsync();
     }
@@ -466,10 +468,13 @@ public sealed partial class PlanningDashboardComponent : IDisposable
     }
 
     /// <summary>
-    /// Unlike the other functions, this does not check for unsaved changes first.
+    /// Checks for unsaved changes first, as generation does, since a created request reloads the
+    /// planned shifts.
     /// </summary>
-    private void CreateProcessingRequest()
+    private async void CreateProcessingRequest()
     {
+        if (!await CanLeaveAsync()) { return; }
+
         if (!ViewModel.IdSelectedPlanningSimulation.HasValue)
         {
             AppCommons.GlobalDialogsState.ShowConfirm(
