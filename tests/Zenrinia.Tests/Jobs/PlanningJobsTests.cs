@@ -16,6 +16,7 @@ using Zenrinia.Spa.DataViews.PlanningWithBandShifts;
 using Zenrinia.Spa.Rpc.Companies.Employee;
 using Zenrinia.Spa.Rpc.Planning.PlannedShift;
 using Zenrinia.Spa.Rpc.Planning.PlanningRule;
+using Zenrinia.Spa.Rpc.PlanningWithBandShifts.BandShiftDemandRule;
 using Zenrinia.Spa.Rpc.PlanningWithBandShifts.PlannedBandShift;
 using Zenrinia.Spa.State.Companies;
 using Zenrinia.Spa.State.Planning;
@@ -427,6 +428,31 @@ namespace Zenrinia.Tests.Jobs
             await ListScreenJob.RunAsync<BandShiftDemandRulesComponentViewModel, BandShiftDemandRulesSharedStateService, BandShiftDemandRuleDataView, BandShiftDemandRule2>(
                 services, (o, text) => o.Priority = Array.IndexOf(texts, text) + 1, o => texts[o.Priority - 1],
                 o => new BandShiftDemandRuleEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []), o => o.FromDate = new DateTime(1999, 12, 31));
+        }
+
+        // Edit on a stored rule whose items cannot be loaded (the back end out of reach): the error is shown and the
+        // dialog stays closed, so OK cannot save the rule without its items.
+        [Fact]
+        public async Task Q2_demand_rule_dialog_stays_closed_when_its_items_cannot_be_loaded()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
+            browser.Services.AddScoped<IBandShiftDemandRuleRpc>(_ => new BandShiftDemandRuleRpc(
+                new Zenrinia.Grpc.Services.PlanningWithBandShifts.BandShiftDemandRule.BandShiftDemandRuleGrpcService.BandShiftDemandRuleGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            browser.Services.AddFallbackServiceProvider(services);
+            var dialog = browser.Render<BandShiftDemandRuleEditDialog>();
+
+            await dialog.InvokeAsync(() => dialog.Instance.Show(new BandShiftDemandRule2 { Id = 5, IdDomain = 1, Priority = 1 }, null));
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            await dialog.InvokeAsync(() => { });
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+            Assert.Empty(dialog.FindAll(".k-window"));
         }
 
         // Profiles are listed for the planning unit the screen selects (the first), not those of another unit.

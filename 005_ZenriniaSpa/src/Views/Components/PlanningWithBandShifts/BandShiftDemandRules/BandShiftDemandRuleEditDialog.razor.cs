@@ -348,9 +348,12 @@ namespace Zenrinia.Spa.Views.Components.PlanningWithBandShifts.BandShiftDemandRu
             _defaultFocusSet = false;
             IdProvider.Reset();
 
-            // Carga los datos del modelo
-            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
-                async () => await LoadModelDataAsync(bandShiftDemandRule, idCopyFromBandShiftDemandRule));
+            // Carga los datos del modelo; if that fails the error is shown and the dialog stays closed
+            if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+                async () => await LoadModelDataAsync(bandShiftDemandRule, idCopyFromBandShiftDemandRule)) is not null)
+            {
+                return;
+            }
 
             // Assigned after loading, so an earlier callback stays in place while loading is under
             // way.
