@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Bunit;
+using FluentValidation;
 using Gallerio.Zenrinia.DomainModel.Application;
 using Gallerio.Zenrinia.DomainModel.Attendance;
 using Gallerio.Zenrinia.DomainModel.Recalculations;
@@ -13,7 +15,10 @@ using Zenrinia.Spa.DataViews.Attendance;
 using Zenrinia.Spa.DataViews.Calculation;
 using Zenrinia.Spa.DataViews.Recalculations;
 using Zenrinia.Spa.DataViews.Timetables;
+using Zenrinia.Spa.Resources;
 using Zenrinia.Spa.Rpc.Application.Variables;
+using Zenrinia.Spa.Rpc.Timetables.CustomComputationProfiles;
+using Zenrinia.Spa.Services;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Attendance;
 using Zenrinia.Spa.State.Recalculations;
@@ -25,6 +30,7 @@ using Zenrinia.Spa.Views.Components.Attendance.ReclassificationSchemas;
 using Zenrinia.Spa.Views.Components.Computation.Recalculations;
 using Zenrinia.Spa.Views.Components.Computation.RecalculationProfiles;
 using Zenrinia.Spa.Views.Components.Computation.TotalizerDefinitions;
+using Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfileItems;
 using Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles;
 
 namespace Zenrinia.Tests.Jobs
@@ -121,6 +127,40 @@ namespace Zenrinia.Tests.Jobs
             await ListScreenJob.RunAsync<CustomComputationProfilesComponentViewModel, CustomComputationProfilesSharedStateService, CustomComputationProfileDataView, CustomComputationProfile>(
                 await server.SignInAsAdminAsync(server.Services.CreateScope()), (o, text) => { o.Name = text; o.ExternalReference = string.Empty; },
                 o => o.Name, o => new CustomComputationProfileEditDialogModel(o, []), (state, o) => state.SaveEntityAsync(o, []));
+        }
+
+        // A new profile copied from one with two items: one copied item edited in its grid and OK'd, then the copy saved.
+        [Fact]
+        public async Task K5_custom_computation_profile_copy_with_an_item_edited()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var state = services.GetRequiredService<CustomComputationProfilesSharedStateService>();
+            var recalculation = await services.GetRequiredService<RecalculationsSharedStateService>().SaveEntityAsync(new Recalculation2 { IdCompaniesGroup = 1, Description = "Round up" });
+            var source = await state.SaveEntityAsync(new CustomComputationProfile { IdCompaniesGroup = 1, Name = "Source", ExternalReference = string.Empty },
+                [new CustomComputationProfileItem { Priority = 1, IdRecalculation = recalculation.Id }, new CustomComputationProfileItem { Priority = 2, IdRecalculation = recalculation.Id }]);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddFallbackServiceProvider(services);
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<CustomComputationProfileEditDialogModel>>());
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<CustomComputationProfileItemEditDialogModel>>());
+            var page = browser.Render<DialogHost<CustomComputationProfileEditDialog>>();
+            CustomComputationProfile closed = null;
+            await page.InvokeAsync(() => DialogHost<CustomComputationProfileEditDialog>.Dialog.ShowAsync(
+                new CustomComputationProfile { IdCompaniesGroup = 1, Name = "Copy", ExternalReference = string.Empty }, source.Id, (_, o) => closed = o));
+
+            await page.InvokeAsync(() => page.FindAll(".k-window tr").Last().Click());
+            await page.InvokeAsync(() => page.Find($".k-window button[title='{AppStrings.Commons_Edit}']").Click());
+            page.WaitForElement(".k-window .k-window");
+            await page.InvokeAsync(() => page.FindAll(".k-window .k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click());
+            await page.InvokeAsync(() => page.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_OK).Click());
+            for (var i = 0; i < 250 && closed == null; i++)
+                await Task.Delay(20);
+
+            Assert.NotNull(closed);
+            var copy = (await state.GetEntitiesAsync()).Single(o => o.Name == "Copy");
+            Assert.Equal([1, 2], (await services.GetRequiredService<ICustomComputationProfileRpc>().GetCustomComputationProfileItemsAsync(copy.Id)).Select(o => o.Priority).Order());
+            Assert.Equal(2, (await services.GetRequiredService<ICustomComputationProfileRpc>().GetCustomComputationProfileItemsAsync(source.Id)).Count());
         }
 
         [Fact]

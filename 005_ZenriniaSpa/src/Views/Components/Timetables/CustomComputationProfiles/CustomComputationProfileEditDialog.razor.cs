@@ -16,11 +16,17 @@ using Zenrinia.Spa.State.Timetables;
 using Zenrinia.Spa.Views.Bases.Validation;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Util;
+using Zenrinia.Spa.Util.Model;
 
 namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
 {
     public partial class CustomComputationProfileEditDialog : ComponentBase
     {
+        /// <summary>
+        /// Items copied from another profile get negative temporary IDs from -1000 down, so they
+        /// cannot clash with each other, with saved IDs or with the items grid's own new IDs.
+        /// </summary>
+        private readonly TemporaryIdProvider _temporaryIdProvider = new TemporaryIdProvider(-1000);
         private System.Action<DialogClosedResult, CustomComputationProfile> _closedCallback;
         private IEnumerable<CustomComputationProfileItem> _originalCustomComputationProfileItems = Enumerable.Empty<CustomComputationProfileItem>();
         /// <summary>
@@ -173,9 +179,9 @@ namespace Zenrinia.Spa.Views.Components.Timetables.CustomComputationProfiles
                 // Reset ids to create new custom computation profile items records when saving
                 foreach (var item in profileItems)
                 {
-                    // Zeroed ids make the save create new item records instead of overwriting the
-                    // source profile's items.
-                    item.Id = 0;
+                    // Distinct temporary ids make the save create new item records instead of
+                    // overwriting the source profile's items, and let the items grid tell them apart.
+                    item.Id = _temporaryIdProvider.GetNextId();
                     item.IdCustomComputationProfile = 0;
                 }
             }
