@@ -194,5 +194,18 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal([0, 0, 0, 0, 0, 0, timetable.Id], weekly.OrderBy(o => o.Number).Select(o => o.IdTimetableWorkingDay));
             Assert.Equal([0, 0, timetable.Id], rotating.OrderBy(o => o.Number).Select(o => o.IdTimetableWorkingDay));
         }
+
+        // As TimeProfileEditDialog on a new profile: rotating with no turn days, then weekly again, shows the seven days.
+        [Fact]
+        public void TT8_time_profile_back_to_weekly_has_seven_days()
+        {
+            var dialog = new TimeProfileEditDialogModel(new TimeProfile2(), []);
+            dialog.UpdateProfileRowItemsByTurnDays();
+            dialog.ProfileType = TimeProfileType2.Turnation;
+            dialog.TurnDays = 0;
+            dialog.ProfileType = TimeProfileType2.Weekly;
+
+            Assert.Equal([1, 2, 3, 4, 5, 6, 7], dialog.ProfileItemsDataRows.Select(o => o.Number));
+        }
     }
 }

@@ -64,10 +64,11 @@ public class TimeProfileEditDialogModel
             TimeProfile.ProfileType = value;
 
             // Switching to weekly stores 0 turn days; the row count is then forced to seven by the
-            // row update that TurnDays triggers.
+            // row update, run here too since TurnDays skips it when the turn days were 0 already.
             if (value == TimeProfileType2.Weekly)
             {
                 TurnDays = 0;
+                UpdateProfileRowItemsByTurnDays();
                 return;
             }
 
