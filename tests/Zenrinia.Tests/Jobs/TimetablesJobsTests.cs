@@ -40,6 +40,23 @@ namespace Zenrinia.Tests.Jobs
                 o => o.Description, o => new ClockingCausalEditDialogModel(o, [], []));
         }
 
+        // Once the screen is closed, its view model no longer reloads the base voice and schema labels when those change.
+        [Fact]
+        public async Task TT1_clocking_causals_screen_closed_no_longer_follows_the_labels()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var screen = services.GetRequiredService<ClockingCausalsComponentViewModel>();
+            await screen.InitAsync();
+            screen.Dispose();
+            var labels = (ClockingCausalDataView.BaseVoicesLabels, ClockingCausalDataView.ReclassificationSchemasLabels);
+
+            await services.GetRequiredService<BaseVoicesSharedStateService>().ResetStateAsync();
+            await services.GetRequiredService<ReclassificationSchemasSharedStateService>().ResetStateAsync();
+
+            Assert.Same(labels.BaseVoicesLabels, ClockingCausalDataView.BaseVoicesLabels);
+            Assert.Same(labels.ReclassificationSchemasLabels, ClockingCausalDataView.ReclassificationSchemasLabels);
+        }
+
         [Fact]
         public async Task TT2_clocking_terminals_list_screen()
         {

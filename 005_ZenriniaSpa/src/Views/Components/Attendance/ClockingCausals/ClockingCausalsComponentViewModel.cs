@@ -42,6 +42,14 @@ public class ClockingCausalsComponentViewModel : BaseSharedStateGridViewModel<Cl
         _reclassificationSchemasState.Subscribe(HandleReclassificationSchemasStateChanged);
     }
 
+    protected override void OnDispose()
+    {
+        base.OnDispose();
+        // These remove the handlers added in OnInitAsync.
+        _baseVoicesState.Unsubscribe(HandleBaseVoicesStateChanged);
+        _reclassificationSchemasState.Unsubscribe(HandleReclassificationSchemasStateChanged);
+    }
+
     protected override void OnItemSelectedForCopy(OnItemSelectedForCopyArgs<ClockingCausal2> args)
     {
         // Appends the copy mark to both the code and the description, so the copy does not fail
