@@ -120,6 +120,24 @@ namespace Zenrinia.Tests.Jobs
             Assert.Contains("Administration", ActivitiesJobsTests.GridCells(new EmployeeTableDescriptor(), row));
         }
 
+        // Once the screen is closed, its grid's view model no longer follows the states it lists from.
+        [Fact]
+        public async Task C7_employees_screen_closed_no_longer_follows_the_states()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var screen = services.GetRequiredService<EmployeesGridComponentViewModel>();
+            await screen.InitAsync();
+            screen.Dispose();
+            var changes = 0;
+            screen.DataChanged += () => { changes++; return Task.CompletedTask; };
+
+            await services.GetRequiredService<ContractTypesSharedStateService>().ResetStateAsync();
+            await services.GetRequiredService<EmployeesSharedStateService>().ResetStateAsync();
+
+            Assert.Equal(0, changes);
+        }
+
         [Fact]
         public async Task Saved_employee_category_is_stored_until_deleted()
         {

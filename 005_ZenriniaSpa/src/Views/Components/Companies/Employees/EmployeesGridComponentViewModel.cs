@@ -275,8 +275,22 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 
         protected override void OnDispose()
         {
-            _qualificationsState.Unsubscribe(HandleQualificationsStateChanged);
+            base.OnDispose();
+            // Removes every handler added in OnInitAsync.
+            _accessProfilesState.Unsubscribe(HandleAccessProfilesStateChanged);
+            _tmcAccessProfilesState.Unsubscribe(HandleTmcAccessProfilesStateChanged);
+            _contractTypesState.Unsubscribe(HandleContractTypesStateChanged);
             _costCentersState.Unsubscribe(HandleCostCentersStateChanged);
+            _employeeCategoriesState.Unsubscribe(HandleEmployeeCategoriesStateChanged);
+            _employeeLevelsState.Unsubscribe(HandleEmployeeLevelsStateChanged);
+            _employeesState.Unsubscribe(HandleEmployeesStateChanged);
+            _employeeCompetencesState.Unsubscribe(HandleEmployeeCompetencesStateChanged);
+            _employeeTasksState.Unsubscribe(HandleEmployeeTasksStateChanged);
+            _qualificationsState.Unsubscribe(HandleQualificationsStateChanged);
+            _recalculationProfilesState.Unsubscribe(HandleRecalculationProfilesStateChanged);
+            _reclassificationSchemasState.Unsubscribe(HandleReclassificationSchemasStateChanged);
+            _timeProfilesState.Unsubscribe(HandleTimeProfilesStateChanged);
+            _jobsState.Unsubscribe(HandleJobsStateChanged);
         }
 
         protected override async void OnLoadData(OnLoadDataEventArgs<Employee2> args)
