@@ -193,6 +193,31 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal("Via Roma 12", (await services.GetRequiredService<CompaniesSharedStateService>().GetEntitiesAsync()).Single().Address);
         }
 
+        // With the back end out of reach while the dialog loads the company's settings, the dialog stays closed and the
+        // failure is shown as an error.
+        [Fact]
+        public async Task C1_company_configuration_stays_closed_when_its_settings_cannot_be_loaded()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<ICompanyRpc>(_ => new CompanyRpc(new Zenrinia.Grpc.Services.Companies.Company.CompanyGrpcService.CompanyGrpcServiceClient(
+                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+            browser.Services.AddFallbackServiceProvider(services);
+            var page = browser.Render<DialogHost<CompanySettingsEditDialog>>();
+            var toast = services.GetRequiredService<ToastStateService>();
+
+            await page.InvokeAsync(() => DialogHost<CompanySettingsEditDialog>.Dialog.Show());
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            await page.InvokeAsync(() => { });
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+            Assert.Empty(page.FindAll(".k-window"));
+        }
+
         // The dialog loads the company and its notification settings; Save writes both.
         [Fact]
         public async Task C2_notification_centre_switches_and_recipients_kept()

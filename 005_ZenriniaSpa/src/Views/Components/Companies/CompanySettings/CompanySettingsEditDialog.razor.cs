@@ -270,12 +270,14 @@ private async Task SetupModelAsync()
 public async void Show()
 {
     // Loading runs under the application's wait indicator and error handling rather than throwing
-    // to the caller.
-    await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+    // to the caller; a failed load leaves the dialog hidden.
+    var exception = await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
     {
         // Setup model
         await SetupModelAsync();
     });
+
+    if (exception != null) return;
 
     // Visible
     IsVisible = true;
