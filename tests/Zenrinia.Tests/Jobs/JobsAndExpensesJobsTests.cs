@@ -2,12 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.DomainModel.Jobs;
 using Google.Protobuf.WellKnownTypes;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Bunit;
+using FluentValidation;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Services;
+using Zenrinia.Spa.Services.JsInterop;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.Views.Bases.JsGrid;
 using Zenrinia.Commons.Collections;
 using Zenrinia.Grpc.Model.Jobs;
 using Zenrinia.Grpc.Services.Jobs.Job;
@@ -75,6 +83,38 @@ namespace Zenrinia.Tests.Jobs
                 (dialog, callback) => dialog.Show(entity, callback));
 
             Assert.Contains(await services.GetRequiredService<CustomersSharedStateService>().GetEntitiesAsync(), o => o.Id == closed.Id && o.Name == "Harbour Ltd");
+        }
+
+        // Closed ticked on a listed customer, then Cancel and the changes discarded: nothing is saved, so the customer stays
+        // listed.
+        [Fact]
+        public async Task J2_customer_ticked_closed_then_discarded_stays_listed()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var customer = services.GetRequiredService<CustomersComponentViewModel>().GetNewItemForEdit();
+            (customer.Name, customer.ExternalReference) = ("Dockside Srl", "C-DS");
+            customer = await services.GetRequiredService<CustomersSharedStateService>().SaveEntityAsync(customer);
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.JSInterop.Setup<long[]>("getSelectedIds").SetResult([customer.Id]);
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<IModuleImporterInteropService, ShimModuleImporterInteropService>();
+            browser.Services.AddScoped<IJsInteropObjectsFactoryService, JsInteropObjectsFactoryService>();
+            browser.Services.AddFallbackServiceProvider(services);
+            browser.Services.AddTransient(_ => services.GetRequiredService<IValidator<CustomerEditDialogModel>>());
+            var screen = browser.Render<CustomersComponent>();
+            var grid = screen.FindComponent<JsGridBase<CustomerDataView>>();
+            Assert.True(SpinWait.SpinUntil(() => grid.Instance.JsGridCreated, 5000));
+
+            grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
+            screen.Find($"button[title='{AppStrings.Commons_Edit}']").Click();
+            screen.WaitForElement(".k-window .as-customer-edit-dialog__closed input").Change(true);
+            screen.FindAll(".k-window button").First(o => o.TextContent.Trim() == AppStrings.Commons_Cancel).Click();
+            await screen.InvokeAsync(services.GetRequiredService<GlobalDialogsStateService>().State.ConfirmedCallback);
+
+            var listed = (CustomersComponentViewModel)typeof(CustomersComponent).GetProperty("ViewModel", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(screen.Instance);
+            Assert.Contains(listed.Data.DataItems, o => o.Id == customer.Id);
         }
 
         [Fact]

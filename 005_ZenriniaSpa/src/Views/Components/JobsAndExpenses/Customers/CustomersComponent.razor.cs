@@ -15,6 +15,7 @@ using Zenrinia.Spa.ViewModels.JobsAndExpenses;
 using Zenrinia.Spa.Views.Bases.Controls;
 using Zenrinia.Spa.Views.Bases.Grid;
 using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.Views.Components.Dialogs;
 
 namespace Zenrinia.Spa.Views.Components.JobsAndExpenses.Customers;
 
@@ -186,7 +187,7 @@ public sealed partial class CustomersComponent : IDisposable
             {
                 //Si el usuario ha desmarcado que el cliente fuera cerrado y estamos mostrando los clientes cerrados no es posible borrar el registro directamente del grid.
                 //Debemos recargarlo de la competencia.
-                if (data.Closed && ViewModel.ShowClosedCustomers == false)
+                if (result == DialogClosedResult.Saved && data.Closed && ViewModel.ShowClosedCustomers == false)
                 {
                     ViewModel.RemoveDataItem(data.Id);
                 }
