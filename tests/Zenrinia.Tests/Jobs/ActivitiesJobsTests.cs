@@ -532,6 +532,36 @@ namespace Zenrinia.Tests.Jobs
             Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportDialogModel()));
             Assert.False(await ListScreenJob.IsValidAsync(services, new PayExportConfigurationEditDialogModel()));
         }
+
+        // Once the pay export dialog is closed, its screen no longer follows the saved configurations.
+        [Fact]
+        public async Task T8_pay_export_closed_no_longer_follows_the_configurations()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var configurations = services.GetRequiredService<PayExportConfigurationsSharedStateService>();
+            var monthly = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Monthly", ExportPayCodes1 = true });
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<Zenrinia.Spa.Services.JsInterop.IModuleImporterInteropService, Zenrinia.Spa.Services.JsInterop.ShimModuleImporterInteropService>();
+            browser.Services.AddScoped<Zenrinia.Spa.Services.JsInterop.IJsInteropObjectsFactoryService, Zenrinia.Spa.Services.JsInterop.JsInteropObjectsFactoryService>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<PayExportComponent>();
+            PayExportDialogModel Model() => (PayExportDialogModel)typeof(PayExportComponent)
+                .GetProperty("Model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(screen.Instance);
+            screen.WaitForAssertion(() => Assert.Contains(Model().PayExportConfigurations, o => o.Label == "Monthly"));
+            var model = Model();
+
+            await browser.DisposeComponentsAsync();
+            var weekly = await configurations.SaveEntityAsync(new PayExportConfiguration { IdCompany = 1, Name = "Weekly", ExportPayCodes2 = true });
+            var listed = model.PayExportConfigurations.Select(o => o.Label).ToArray();
+            // Removed again, as T8 lists the stored ones.
+            await configurations.DeleteEntityAsync(monthly.Id);
+            await configurations.DeleteEntityAsync(weekly.Id);
+
+            Assert.DoesNotContain("Weekly", listed);
+        }
     
 
         [Fact]

@@ -44,7 +44,7 @@ using Zenrinia.Commons.Util;
 
 namespace Zenrinia.Spa.Views.Components.Export.Attendance.PayExport;
 
-public class PayExportComponent : ComponentBase
+public class PayExportComponent : ComponentBase, IDisposable
 {
   #region Private properties
 
@@ -159,6 +159,11 @@ public class PayExportComponent : ComponentBase
     private bool _defaultFocusSet;
 
     private bool _gridConfigured;
+
+    public void Dispose()
+    {
+        PayExportConfigurationsState.Unsubscribe(HandlePayExportConfigurationsStateChanged);
+    }
 
   #endregion // ComponentBase lifecycle
 
@@ -587,8 +592,8 @@ public class PayExportComponent : ComponentBase
 
         await LoadPayExportConfigurationsAsync();
 
-        // From here on, any change to the shared configurations state reloads this list. Nothing
-        // shown here unsubscribes.
+        // From here on, any change to the shared configurations state reloads this list, until
+        // Dispose unsubscribes.
         PayExportConfigurationsState.Subscribe(HandlePayExportConfigurationsStateChanged);
         
         // --- Custom configurations --- //
