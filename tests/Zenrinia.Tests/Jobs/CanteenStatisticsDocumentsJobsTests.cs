@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Gallerio.Zenrinia.Data.Docs;
 using Gallerio.Zenrinia.DomainModel.Attendance;
@@ -10,6 +11,14 @@ using Gallerio.Zenrinia.DomainModel.Docs;
 using Gallerio.Zenrinia.Dto.Docs;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using Bunit;
+using Zenrinia.Spa.Helpers;
+using Zenrinia.Spa.Resources;
+using Zenrinia.Spa.Services;
+using Zenrinia.Spa.Services.JsInterop;
+using Zenrinia.Spa.State.Application;
+using Zenrinia.Spa.Views.Bases.JsGrid;
+using Zenrinia.Spa.Views.Components.Companies;
 using Zenrinia.Grpc.Services.Canteen.MealReservation;
 using Zenrinia.Grpc.Services.Docs.Document;
 using Zenrinia.Grpc.Services.Docs.DocumentAssigned;
@@ -292,6 +301,47 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal(((int?)2026, (int?)4, (long?)category.Id, false), (metadata.Year, metadata.Month, metadata.IdDocumentCategory, metadata.RemoveDocumentCategory));
             Assert.Equal([assigned.Id], assignments);
             Assert.Empty(screen.GetItemById(document.Id).GetAssignments());
+        }
+
+        // Searched for one employee, Remove on a document also assigned to another employee takes off that employee's
+        // assignment alone, as its confirmation says.
+        [Fact]
+        public async Task D4_document_management_remove_keeps_the_other_assignees()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var document = (Zenrinia.Grpc.Model.Docs.DocumentDto)server.Store.Store(new Zenrinia.Grpc.Model.Docs.DocumentDto { IdCompany = 1, Year = DateTime.Today.Year, Month = DateTime.Today.Month });
+            server.Store.Store(new Zenrinia.Grpc.Model.Docs.DocumentAssignedDto { IdDocument = document.Id, IdEmployee = 2 });
+            var other = (Zenrinia.Grpc.Model.Docs.DocumentAssignedDto)server.Store.Store(new Zenrinia.Grpc.Model.Docs.DocumentAssignedDto { IdDocument = document.Id, IdEmployee = 1 });
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.JSInterop.Setup<long[]>("getSelectedIds").SetResult([document.Id]);
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<IModuleImporterInteropService, ShimModuleImporterInteropService>();
+            browser.Services.AddScoped<IJsInteropObjectsFactoryService, JsInteropObjectsFactoryService>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<DocumentsManagementComponent>();
+            // The employees tree's timers render from a timer thread, which a test host does not survive: they do nothing here.
+            var tree = screen.FindComponent<EmployeesTree>().Instance;
+            foreach (var timer in typeof(EmployeesTree).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(o => o.FieldType == typeof(TimerHelper)))
+                typeof(TimerHelper).GetField(nameof(TimerHelper.Elapsed), BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(timer.GetValue(tree), null);
+            var grid = screen.FindComponent<JsGridBase<DocumentSearchResultDataView>>();
+            Assert.True(SpinWait.SpinUntil(() => grid.Instance.JsGridCreated, 5000));
+            // Once the screen has loaded the employees it offers as assignees.
+            var filter = ((DocumentsManagementComponentViewModel)typeof(DocumentsManagementComponent)
+                .GetProperty("ViewModel", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(screen.Instance)).SearchFormModel;
+            screen.WaitForAssertion(() => Assert.Contains(filter.Assignments, o => o.Value == 2));
+
+            await screen.InvokeAsync(() => screen.Instance.HandleAssignedToChanged(2));
+            screen.Find(".documents-management-component__search-button button").Click();
+            screen.WaitForAssertion(() => Assert.Contains(browser.JSInterop.Invocations["setDataSource"],
+                o => ((object[])o.Arguments[0]).Cast<DocumentSearchResultDataView>().Any(r => r.Id == document.Id)));
+            grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
+            screen.FindAll("button").First(o => o.TextContent.Trim() == MainStrings.DocumentsManagement_Remove).Click();
+            await screen.InvokeAsync(services.GetRequiredService<GlobalDialogsStateService>().State.ConfirmedCallback);
+
+            screen.WaitForAssertion(() => Assert.Equal([other.Id], server.Store.Query(Zenrinia.Grpc.Model.Docs.DocumentAssignedDto.Descriptor, null)
+                .Cast<Zenrinia.Grpc.Model.Docs.DocumentAssignedDto>().Where(o => o.IdDocument == document.Id).Select(o => o.Id)));
         }
     }
 }

@@ -121,7 +121,8 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
         /// <summary>
         /// Each selected document may carry several assignments, so the ids sent for removal are
         /// assignment ids, not document ids. Two documents with three assignments each give six
-        /// ids, while the confirmation text still counts the two selected documents.
+        /// ids when no assignee is chosen, while the confirmation text still counts the two
+        /// selected documents.
         /// </summary>
         private void HandleRemoveButtonClicked()
         {
@@ -129,7 +130,13 @@ namespace Zenrinia.Spa.Views.Components.Documents.DocumentsManagement
             // Only selected ids that match an item in the currently loaded results are kept. A
             // selected id that is no longer in ViewModel.DataItems contributes no assignments.
             var documents = ViewModel.DataItems.Where(o => idDocuments.Contains(o.GetDocument().Id)).ToArray();
-            var idDocumentsAssigned = documents.SelectMany(o => o.GetAssignments().Select(ass => ass.Id)).ToArray();
+            // With an assignee chosen in the filter, only that assignee's assignments are removed, as the
+            // confirmation names it: the company's (-2, no employee) or one employee's.
+            var idAssignee = ViewModel.SearchFormModel.IdAssignment;
+            var idDocumentsAssigned = documents.SelectMany(o => o.GetAssignments()
+                .Where(ass => idAssignee is null or DocumentsSearchModel.IdAssigned_NotAssigned
+                              || ass.IdEmployee == (idAssignee == DocumentsSearchModel.IdAssigned_CompanyAssigned ? null : idAssignee))
+                .Select(ass => ass.Id)).ToArray();
 
             // With no assignments among the selected documents there is nothing to remove, so no
             // confirmation is shown.
