@@ -45,9 +45,15 @@ namespace Zenrinia.Tests.Jobs
         public async Task TT1_clocking_causals_screen_closed_no_longer_follows_the_labels()
         {
             var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
-            var screen = services.GetRequiredService<ClockingCausalsComponentViewModel>();
-            await screen.InitAsync();
-            screen.Dispose();
+            await using var browser = new Bunit.BunitContext();
+            browser.JSInterop.Mode = Bunit.JSRuntimeMode.Loose;
+            browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
+            browser.Services.AddScoped<Zenrinia.Spa.Services.JsInterop.IModuleImporterInteropService, Zenrinia.Spa.Services.JsInterop.ShimModuleImporterInteropService>();
+            browser.Services.AddScoped<Zenrinia.Spa.Services.JsInterop.IJsInteropObjectsFactoryService, Zenrinia.Spa.Services.JsInterop.JsInteropObjectsFactoryService>();
+            browser.Services.AddFallbackServiceProvider(services);
+            var screen = browser.Render<ClockingCausalsComponent>();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => Bunit.RenderedComponentExtensions.FindComponent<Zenrinia.Spa.Views.Bases.JsGrid.JsGridBase<ClockingCausalDataView>>(screen).Instance.JsGridCreated, 5000));
+            await browser.DisposeComponentsAsync();
             var labels = (ClockingCausalDataView.BaseVoicesLabels, ClockingCausalDataView.ReclassificationSchemasLabels);
 
             await services.GetRequiredService<BaseVoicesSharedStateService>().ResetStateAsync();

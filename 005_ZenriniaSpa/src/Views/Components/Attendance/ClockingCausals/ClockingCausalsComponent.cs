@@ -172,6 +172,7 @@ public sealed class ClockingCausalsComponent : ComponentBase, IDisposable
     public void Dispose()
     {
         ViewModel.DataChanged -= HandleViewModelDataChanged;
+        ViewModel.Dispose();
         JsGrid?.Dispose();
     }
 }
