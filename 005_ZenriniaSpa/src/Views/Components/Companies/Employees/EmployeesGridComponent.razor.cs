@@ -1234,6 +1234,7 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
             // Elapsed is removed before the timer is disposed, so a pending tick cannot reach a
             // disposed component.
             ViewModel.DataChanged -= HandleViewModelDataChanged;
+            ViewModel.Dispose();
 
             JsGrid?.Dispose();
 
