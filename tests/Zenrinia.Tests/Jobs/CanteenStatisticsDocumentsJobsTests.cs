@@ -333,11 +333,14 @@ namespace Zenrinia.Tests.Jobs
             screen.WaitForAssertion(() => Assert.Contains(filter.Assignments, o => o.Value == 2));
 
             await screen.InvokeAsync(() => screen.Instance.HandleAssignedToChanged(2));
+            var loads = browser.JSInterop.Invocations["setDataSource"].Count;
             screen.Find(".documents-management-component__search-button button").Click();
-            screen.WaitForAssertion(() => Assert.Contains(browser.JSInterop.Invocations["setDataSource"],
+            screen.WaitForAssertion(() => Assert.Contains(browser.JSInterop.Invocations["setDataSource"].Skip(loads),
                 o => ((object[])o.Arguments[0]).Cast<DocumentSearchResultDataView>().Any(r => r.Id == document.Id)));
             grid.Find(".as-js-grid__grid").TriggerEvent("onas_grid_selectionchanged", EventArgs.Empty);
-            screen.FindAll("button").First(o => o.TextContent.Trim() == MainStrings.DocumentsManagement_Remove).Click();
+            var remove = () => screen.FindAll("button").First(o => o.TextContent.Trim() == MainStrings.DocumentsManagement_Remove);
+            screen.WaitForAssertion(() => Assert.False(remove().HasAttribute("disabled")));
+            remove().Click();
             await screen.InvokeAsync(services.GetRequiredService<GlobalDialogsStateService>().State.ConfirmedCallback);
 
             screen.WaitForAssertion(() => Assert.Equal([other.Id], server.Store.Query(Zenrinia.Grpc.Model.Docs.DocumentAssignedDto.Descriptor, null)

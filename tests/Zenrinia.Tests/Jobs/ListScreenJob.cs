@@ -47,7 +47,8 @@ namespace Zenrinia.Tests.Jobs
             await SaveAsync(screen.GetItemForEdit(first.Id), "First edited");
             screen.DeleteItems([second.Id]);
             services.GetRequiredService<GlobalDialogsStateService>().State.DeleteConfirmCallback(true);
-            for (var i = 0; i < 250 && (await state.GetEntitiesAsync()).Any(o => o.Id == second.Id); i++)
+            // A copy is read: the delete changes the list from another thread.
+            for (var i = 0; i < 250 && (await state.GetEntitiesAsync()).ToArray().Any(o => o?.Id == second.Id); i++)
                 await Task.Delay(20);
             var wrong = screen.GetNewItemForEdit();
             mistake?.Invoke(wrong);

@@ -8,6 +8,7 @@ namespace Zenrinia.Tests.Spa
 {
     // The employees grid takes its columns from the descriptor registered for EmployeeDataView: the listed fields are
     // shown in the listed order, every other field is hidden but available, and rows sort by last name.
+    [Collection(nameof(TableDescriptorsStaticCatalogue))]
     public class EmployeeGridDescriptorTests
     {
         [Fact]

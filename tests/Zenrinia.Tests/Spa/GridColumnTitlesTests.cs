@@ -8,8 +8,10 @@ using Zenrinia.Spa.Views.Bases.Grid;
 
 namespace Zenrinia.Tests.Spa
 {
+    // (Built one test at a time: a descriptor is shared and builds once.)
     // The grids build their columns from the registered descriptors; each column is titled from 003's DataStrings
     // ("Employees_LastName" = "Last name") by the descriptor's table name, whatever its case, and the field name.
+    [Collection(nameof(TableDescriptorsStaticCatalogue))]
     public class GridColumnTitlesTests
     {
         private static string TitleOf<T>(string field)
