@@ -125,14 +125,12 @@ namespace Zenrinia.Tests.Jobs
             var dialog = CompanyJobsTests.Dialog<MealReservationEditDialog>(services);
             const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
             typeof(MealReservationEditDialog).GetProperty("MealReservationRpc", Private)!.SetValue(dialog,
-                new MealReservationRpc(new MealReservationGrpcService.MealReservationGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+                new MealReservationRpc(new MealReservationGrpcService.MealReservationGrpcServiceClient(StandInServer.Unreachable)));
             typeof(MealReservationEditDialog).GetProperty("Model", Private)!.SetValue(dialog,
                 new MealReservationEditDialogModel(new MealReservation2 { Id = 5, IdCompany = 1, GuestName = "Visitor" }, []));
-            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
 
             typeof(MealReservationEditDialog).GetMethod("ConfirmDialog", Private)!.Invoke(dialog, null);
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
         }

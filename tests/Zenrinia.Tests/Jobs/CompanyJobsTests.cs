@@ -204,14 +204,12 @@ namespace Zenrinia.Tests.Jobs
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
             browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
             browser.Services.AddScoped<ICompanyRpc>(_ => new CompanyRpc(new Zenrinia.Grpc.Services.Companies.Company.CompanyGrpcService.CompanyGrpcServiceClient(
-                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+                StandInServer.Unreachable)));
             browser.Services.AddFallbackServiceProvider(services);
             var page = browser.Render<DialogHost<CompanySettingsEditDialog>>();
-            var toast = services.GetRequiredService<ToastStateService>();
 
             await page.InvokeAsync(() => DialogHost<CompanySettingsEditDialog>.Dialog.Show());
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
             await page.InvokeAsync(() => { });
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);

@@ -176,14 +176,12 @@ namespace Zenrinia.Tests.Jobs
             var services = await server.SignInAsAdminAsync(scope);
             var dialog = CompanyJobsTests.Dialog<EmployeeEventsCategoryEditDialog>(services);
             var users = ActivatorUtilities.CreateInstance<UsersSharedStateService>(services, new UserRpc(new UserGrpcService.UserGrpcServiceClient(
-                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+                StandInServer.Unreachable)));
             typeof(EmployeeEventsCategoryEditDialog).GetProperty("UserFacadeService", BindingFlags.Instance | BindingFlags.NonPublic)!
                 .SetValue(dialog, ActivatorUtilities.CreateInstance<UserFacadeService>(services, users));
-            var toast = services.GetRequiredService<ToastStateService>();
 
             dialog.Show(new EmployeeEventsCategory2 { Id = 3, Name = "Training" });
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
         }
@@ -240,14 +238,12 @@ namespace Zenrinia.Tests.Jobs
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
             browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
             browser.Services.AddScoped(_ => ActivatorUtilities.CreateInstance<PaymentBatchesSharedStateService>(services, new PaymentBatchRpc(
-                new PaymentBatchGrpcService.PaymentBatchGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9")))));
+                new PaymentBatchGrpcService.PaymentBatchGrpcServiceClient(StandInServer.Unreachable))));
             browser.Services.AddFallbackServiceProvider(services);
             var page = browser.Render<DialogHost<PaymentBatchEditDialog>>();
-            var toast = services.GetRequiredService<ToastStateService>();
 
             await page.InvokeAsync(() => DialogHost<PaymentBatchEditDialog>.Dialog.Show(1, false));
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
             await page.InvokeAsync(() => { });
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);

@@ -93,14 +93,12 @@ namespace Zenrinia.Tests.Jobs
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
             browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
             browser.Services.AddScoped<IPlanningRuleRpc>(_ => new PlanningRuleRpc(new Zenrinia.Grpc.Services.Planning.PlanningRule.PlanningRuleGrpcService.PlanningRuleGrpcServiceClient(
-                global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+                StandInServer.Unreachable)));
             browser.Services.AddFallbackServiceProvider(services);
             var page = browser.Render<DialogHost<PlanningConfigurationEditDialog>>();
-            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
 
             await page.InvokeAsync(() => DialogHost<PlanningConfigurationEditDialog>.Dialog.Show(new PlanningConfiguration2 { Id = 5, IdDomain = 1, Name = "Night" }));
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
             await page.InvokeAsync(() => { });
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
@@ -323,13 +321,11 @@ namespace Zenrinia.Tests.Jobs
             var services = await server.SignInAsAdminAsync(scope);
             var unit = await SaveUnitAsync(services, "P6S");
             var board = ActivatorUtilities.CreateInstance<PlanningDashboardViewModel>(services, (IPlannedShiftRpc)new PlannedShiftRpc(
-                new PlannedShiftGrpcService.PlannedShiftGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
-            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
+                new PlannedShiftGrpcService.PlannedShiftGrpcServiceClient(StandInServer.Unreachable)));
             await board.InitAsync();
             // The unit's month, which loads nothing (its failure shown), then the user's shift on a day of it.
             board.SetIdSelectedPlanningUnit(unit.Id);
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
             var day = board.CascadeData.StartPeriod.AddDays(2);
             board.CascadeData.PlanningData.GetOrCreateDayPlanningData(day).AddPlannedShift(1, new PlannedShift2 { FromDateTime = day.AddHours(8), ToDateTime = day.AddHours(16) });
             var component = CompanyJobsTests.Dialog<PlanningDashboardComponent>(services);
@@ -437,18 +433,16 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            var toast = services.GetRequiredService<Zenrinia.Spa.State.Application.ToastStateService>();
             await using var browser = new BunitContext();
             browser.JSInterop.Mode = JSRuntimeMode.Loose;
             browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
             browser.Services.AddScoped<IBandShiftDemandRuleRpc>(_ => new BandShiftDemandRuleRpc(
-                new Zenrinia.Grpc.Services.PlanningWithBandShifts.BandShiftDemandRule.BandShiftDemandRuleGrpcService.BandShiftDemandRuleGrpcServiceClient(global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9"))));
+                new Zenrinia.Grpc.Services.PlanningWithBandShifts.BandShiftDemandRule.BandShiftDemandRuleGrpcService.BandShiftDemandRuleGrpcServiceClient(StandInServer.Unreachable)));
             browser.Services.AddFallbackServiceProvider(services);
             var dialog = browser.Render<BandShiftDemandRuleEditDialog>();
 
             await dialog.InvokeAsync(() => dialog.Instance.Show(new BandShiftDemandRule2 { Id = 5, IdDomain = 1, Priority = 1 }, null));
-            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
-                await Task.Delay(20);
+            var toast = await StandInServer.ToastShownAsync(services);
             await dialog.InvokeAsync(() => { });
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);

@@ -89,6 +89,18 @@ namespace Zenrinia.Tests.Jobs
             return company;
         }
 
+        // A channel to a port where nothing listens: every call on it fails, as with the back end out of reach.
+        public static global::Grpc.Net.Client.GrpcChannel Unreachable { get; } = global::Grpc.Net.Client.GrpcChannel.ForAddress("http://127.0.0.1:9");
+
+        // Waits (up to 5 s) for the first toast of the page, the way the app shows a failure.
+        public static async Task<ToastStateService> ToastShownAsync(IServiceProvider services)
+        {
+            var toast = services.GetRequiredService<ToastStateService>();
+            for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
+                await Task.Delay(20);
+            return toast;
+        }
+
         public async Task DisposeAsync()
         {
             GrpcClientFactory.JwtToken = null;
