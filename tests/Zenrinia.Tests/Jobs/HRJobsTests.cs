@@ -25,6 +25,7 @@ using Zenrinia.Spa.Rpc.HR.Courses;
 using Zenrinia.Spa.Rpc.HR.DueDates;
 using Zenrinia.Spa.Rpc.HR.EmployeeEventsCategories;
 using Zenrinia.Grpc.Services.HR.PaymentBatches;
+using Zenrinia.Grpc.Services.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Rpc.HR.PaymentBatches;
 using Zenrinia.Spa.Rpc.HR.ProtectionDevices;
 using Zenrinia.Spa.Rpc.HR.SanitaryAttributes;
@@ -47,6 +48,7 @@ using Zenrinia.Spa.Views.Components.HR.Courses;
 using Zenrinia.Spa.Views.Components.HR.DueDateTypes;
 using Zenrinia.Spa.Views.Components.HR.DueDatesRegister;
 using Zenrinia.Spa.Views.Components.HR.EmployeeCourses.EmployeeCourseAssign;
+using Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks;
 using Zenrinia.Spa.Views.Components.HR.EmployeeEventsCategories;
 using Zenrinia.Spa.Views.Components.HR.PaymentBatches.Editing;
 using Zenrinia.Spa.Views.Components.HR.ProtectionDevices;
@@ -331,6 +333,23 @@ namespace Zenrinia.Tests.Jobs
 
             var row = Assert.Single(viewModel.DataItems);
             Assert.Equal(("Bianchi Giulia", true), (EmployeeHealthCheckInfoDataView.EmployeesLabels[row.IdEmployee], row.HasLimitations));
+        }
+
+        // Open selected on a check that can't be fetched (the back end out of reach) shows the error and opens nothing.
+        [Fact]
+        public async Task H13_health_check_opened_with_the_back_end_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var component = CompanyJobsTests.Dialog<EmployeeHealthChecksQueryComponent>(services);
+            var rpc = new EmployeeHealthCheckRpc(new EmployeeHealthCheckGrpcService.EmployeeHealthCheckGrpcServiceClient(StandInServer.Unreachable));
+            typeof(EmployeeHealthChecksQueryComponent).GetProperty("EmployeeHealthChecksState", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .SetValue(component, ActivatorUtilities.CreateInstance<EmployeeHealthChecksSharedStateService>(services, rpc));
+
+            typeof(EmployeeHealthChecksQueryComponent).GetMethod("OpenEmployeeHealthCheckEditor", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(component, [4L]);
+            var toast = await StandInServer.ToastShownAsync(services);
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
         }
 
         // As EmployeeCourseAssignDialog for two selected employees (notes left empty, one session of 3 h 30), then

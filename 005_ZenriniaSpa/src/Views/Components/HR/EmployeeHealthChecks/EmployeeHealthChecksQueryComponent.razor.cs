@@ -100,13 +100,16 @@ namespace Zenrinia.Spa.Views.Components.HR.EmployeeHealthChecks
 
         private async void OpenEmployeeHealthCheckEditor(long idEmployeeHealthCheck)
         {
-            var employeeHealthCheck = await EmployeeHealthChecksState.GetEntityAsync(idEmployeeHealthCheck, true);
-            if (employeeHealthCheck == null) return;
-            var attributes = await EmployeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
-            EmployeeHealthCheckEditDialog?.Show(employeeHealthCheck, attributes, null, async (res, result) =>
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(State.RequestedOperationType.LoadingData, async () =>
             {
-                if (res == DialogClosedResult.Saved)
-                    await PerformSearchAndManageResultAsync();
+                var employeeHealthCheck = await EmployeeHealthChecksState.GetEntityAsync(idEmployeeHealthCheck, true);
+                if (employeeHealthCheck == null) return;
+                var attributes = await EmployeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
+                EmployeeHealthCheckEditDialog?.Show(employeeHealthCheck, attributes, null, async (res, result) =>
+                {
+                    if (res == DialogClosedResult.Saved)
+                        await PerformSearchAndManageResultAsync();
+                });
             });
         }
 
