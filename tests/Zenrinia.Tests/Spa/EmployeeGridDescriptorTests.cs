@@ -1,8 +1,10 @@
 using System.Linq;
 using Gallerio.Zenrinia.Metadata;
 using Xunit;
+using Zenrinia.Spa.DataViews.Application;
 using Zenrinia.Spa.DataViews.Companies;
 using Zenrinia.Spa.Metadata.Companies;
+using Zenrinia.Spa.Views.Bases.Grid;
 
 namespace Zenrinia.Tests.Spa
 {
@@ -31,6 +33,19 @@ namespace Zenrinia.Tests.Spa
             FieldDescriptor sorted = descriptor.Fields.Single(o => o.SortOrder >= 0);
             Assert.Equal("LastName", sorted.Name);
             Assert.True(sorted.SortAscending);
+        }
+
+        // The processing queue's sub type column holds the task's sub type code, an int, as the grid is told.
+        [Fact]
+        public void T11_processing_queue_grid_types_the_task_sub_type_column_as_a_number()
+        {
+            TableDescriptorsStaticCatalogue.RegisterAdditionalDescriptors(typeof(EmployeeTableDescriptor).Assembly, "Zenrinia.Spa.Metadata");
+
+            ITableDescriptor descriptor = TableDescriptorsStaticCatalogue.GetTableDescriptor<TaskDataView>();
+            descriptor.Build();
+
+            GridColumnDefinition subType = new GridBaseHelper().BuildColumnsFromMetadata<TaskDataView>(descriptor.Fields).Single(o => o.Field == nameof(TaskDataView.SubType));
+            Assert.Equal(FieldDataType.Int, subType.FieldDataType);
         }
     }
 }
