@@ -272,6 +272,23 @@ namespace Zenrinia.Tests.Jobs
             Assert.Equal("Bianchi", (await viewModel.GetEmployeeAsync(row.IdEmployee)).LastName);
         }
 
+        // A health-check row opened with the back end out of reach shows the error and opens nothing.
+        [Fact]
+        public async Task H10_health_check_row_opened_with_the_back_end_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var component = CompanyJobsTests.Dialog<DueDatesRegisterComponent>(services);
+            var rpc = new EmployeeHealthCheckRpc(new EmployeeHealthCheckGrpcService.EmployeeHealthCheckGrpcServiceClient(StandInServer.Unreachable));
+            typeof(DueDatesRegisterComponent).GetProperty("EmployeeHealthChecksState", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .SetValue(component, ActivatorUtilities.CreateInstance<EmployeeHealthChecksSharedStateService>(services, rpc));
+
+            typeof(DueDatesRegisterComponent).GetMethod("OpenEmployeeHealthCheckEditor", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(component, [4L]);
+            var toast = await StandInServer.ToastShownAsync(services);
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+        }
+
         // As DataVariationsQueryComponent: the audit trail of the selected employees, one row per changed field.
         [Fact]
         public async Task H11_audit_trail_searched()

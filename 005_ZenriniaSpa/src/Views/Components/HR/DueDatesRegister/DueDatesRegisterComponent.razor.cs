@@ -227,24 +227,26 @@ namespace Zenrinia.Spa.Views.Components.HR.DueDatesRegister
 
         private async void OpenEmployeeHealthCheckEditor(Int64 idEmployeeHealthCheck)
         {
-            var employeeHealthCheck = await EmployeeHealthChecksState.GetEntityAsync(idEmployeeHealthCheck);
+            await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData, async () =>
+            {
+                var employeeHealthCheck = await EmployeeHealthChecksState.GetEntityAsync(idEmployeeHealthCheck);
 
-            if (employeeHealthCheck == null) return;
+                if (employeeHealthCheck == null) return;
 
-            // The health-check editor needs the check's attributes loaded separately, in addition
-            // to the entity itself.
-            var attributes = await EmployeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
+                // The health-check editor needs the check's attributes loaded separately, in addition
+                // to the entity itself.
+                var attributes = await EmployeeHealthCheckRpc.GetEmployeeHealthCheckAttributesAsync(idEmployeeHealthCheck);
 
-            EmployeeHealthCheckEditDialog?.Show(
-                employeeHealthCheck,
-                attributes,
-                null,
-                async (result, _) =>
-                {
-                    if (result == DialogClosedResult.Saved)
-                        await PerformSearchAndManageResultAsync();
-                });
-
+                EmployeeHealthCheckEditDialog?.Show(
+                    employeeHealthCheck,
+                    attributes,
+                    null,
+                    async (result, _) =>
+                    {
+                        if (result == DialogClosedResult.Saved)
+                            await PerformSearchAndManageResultAsync();
+                    });
+            });
         }
 
         private async void OpenEmployeeCourseEditor(Int64 idEmployeeCourse)
