@@ -47,6 +47,7 @@ using Zenrinia.Spa.Rpc.Attendance.Totalizers;
 using Zenrinia.Spa.Model.Attendance.Totalizers;
 using Zenrinia.Spa.Views.Components.Dialogs;
 using Zenrinia.Spa.Rpc.Companies.Employee;
+using Zenrinia.Spa.Rpc.Companies.EmployeeClockingTerminal;
 using Zenrinia.Spa.Rpc.Export.CompaniesFileExport;
 using Zenrinia.Spa.Views.Components.Application.UserMessages;
 using Zenrinia.Spa.Views.Components.Attendance.Dialogs.AbsenceProofsCreation;
@@ -136,6 +137,31 @@ namespace Zenrinia.Tests.Jobs
             await services.GetRequiredService<EmployeesSharedStateService>().ResetStateAsync();
 
             Assert.Equal(0, changes);
+        }
+
+        // With the back end out of reach while the edit dialog loads the employee's terminals, the dialog stays closed and
+        // the failure is shown as an error, so no save can clear the stored terminals.
+        [Fact]
+        public async Task C7_employee_edit_dialog_stays_closed_when_its_terminals_cannot_be_loaded()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var employee = (await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync()).First();
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped<IEmployeeClockingTerminalRpc>(_ => new EmployeeClockingTerminalRpc(
+                new Zenrinia.Grpc.Services.Companies.EmployeeClockingTerminal.EmployeeClockingTerminalGrpcService.EmployeeClockingTerminalGrpcServiceClient(
+                    StandInServer.Unreachable)));
+            browser.Services.AddFallbackServiceProvider(services);
+            var page = browser.Render<DialogHost<EmployeeEditDialog>>();
+
+            await page.InvokeAsync(() => DialogHost<EmployeeEditDialog>.Dialog.Show(employee));
+            var toast = await StandInServer.ToastShownAsync(services);
+            await page.InvokeAsync(() => { });
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
+            Assert.Empty(page.FindAll(".k-window"));
         }
 
         [Fact]

@@ -378,7 +378,10 @@ namespace Zenrinia.Spa.Views.Components.Companies.Employees
 			// The model is replaced before the lists load, so the lookup lists from an earlier
 			// opening are not reused.
 			Model = new EmployeeEditDialogModel(employee);
-			await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, () => SetupModelAsync(employee.Id));
+			// A failed load is shown as an error and the dialog stays shut, as saving without the
+			// lists would send an empty terminal set and clear the employee's stored terminals.
+			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.Processing, () => SetupModelAsync(employee.Id)) != null)
+				return;
 			// The callback is stored only after loading, so a close during setup cannot call the
 			// new caller's callback.
 			_closedCallback = closedCallback;
