@@ -274,20 +274,8 @@ namespace Zenrinia.Tests.Jobs
 
         // A health-check row opened with the back end out of reach shows the error and opens nothing.
         [Fact]
-        public async Task H10_health_check_row_opened_with_the_back_end_unreachable_shows_the_error()
-        {
-            using var scope = server.Services.CreateScope();
-            var services = await server.SignInAsAdminAsync(scope);
-            var component = CompanyJobsTests.Dialog<DueDatesRegisterComponent>(services);
-            var rpc = new EmployeeHealthCheckRpc(new EmployeeHealthCheckGrpcService.EmployeeHealthCheckGrpcServiceClient(StandInServer.Unreachable));
-            typeof(DueDatesRegisterComponent).GetProperty("EmployeeHealthChecksState", BindingFlags.Instance | BindingFlags.NonPublic)!
-                .SetValue(component, ActivatorUtilities.CreateInstance<EmployeeHealthChecksSharedStateService>(services, rpc));
-
-            typeof(DueDatesRegisterComponent).GetMethod("OpenEmployeeHealthCheckEditor", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(component, [4L]);
-            var toast = await StandInServer.ToastShownAsync(services);
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-        }
+        public Task H10_health_check_row_opened_with_the_back_end_unreachable_shows_the_error() =>
+            HealthCheckOpenedWithTheBackEndUnreachableShowsTheErrorAsync<DueDatesRegisterComponent>();
 
         // As DataVariationsQueryComponent: the audit trail of the selected employees, one row per changed field.
         [Fact]
@@ -354,16 +342,20 @@ namespace Zenrinia.Tests.Jobs
 
         // Open selected on a check that can't be fetched (the back end out of reach) shows the error and opens nothing.
         [Fact]
-        public async Task H13_health_check_opened_with_the_back_end_unreachable_shows_the_error()
+        public Task H13_health_check_opened_with_the_back_end_unreachable_shows_the_error() =>
+            HealthCheckOpenedWithTheBackEndUnreachableShowsTheErrorAsync<EmployeeHealthChecksQueryComponent>();
+
+        // The screen's OpenEmployeeHealthCheckEditor, its health checks read through a channel that reaches no back end.
+        private async Task HealthCheckOpenedWithTheBackEndUnreachableShowsTheErrorAsync<TComponent>() where TComponent : new()
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            var component = CompanyJobsTests.Dialog<EmployeeHealthChecksQueryComponent>(services);
+            var component = CompanyJobsTests.Dialog<TComponent>(services);
             var rpc = new EmployeeHealthCheckRpc(new EmployeeHealthCheckGrpcService.EmployeeHealthCheckGrpcServiceClient(StandInServer.Unreachable));
-            typeof(EmployeeHealthChecksQueryComponent).GetProperty("EmployeeHealthChecksState", BindingFlags.Instance | BindingFlags.NonPublic)!
+            typeof(TComponent).GetProperty("EmployeeHealthChecksState", BindingFlags.Instance | BindingFlags.NonPublic)!
                 .SetValue(component, ActivatorUtilities.CreateInstance<EmployeeHealthChecksSharedStateService>(services, rpc));
 
-            typeof(EmployeeHealthChecksQueryComponent).GetMethod("OpenEmployeeHealthCheckEditor", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(component, [4L]);
+            typeof(TComponent).GetMethod("OpenEmployeeHealthCheckEditor", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(component, [4L]);
             var toast = await StandInServer.ToastShownAsync(services);
 
             Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
