@@ -147,21 +147,13 @@ namespace Zenrinia.Tests.Jobs
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
             var employee = (await services.GetRequiredService<EmployeesSharedStateService>().GetEntitiesAsync()).First();
-            await using var browser = new BunitContext();
-            browser.JSInterop.Mode = JSRuntimeMode.Loose;
-            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
-            browser.Services.AddScoped<IEmployeeClockingTerminalRpc>(_ => new EmployeeClockingTerminalRpc(
-                new Zenrinia.Grpc.Services.Companies.EmployeeClockingTerminal.EmployeeClockingTerminalGrpcService.EmployeeClockingTerminalGrpcServiceClient(
-                    StandInServer.Unreachable)));
-            browser.Services.AddFallbackServiceProvider(services);
-            var page = browser.Render<DialogHost<EmployeeEditDialog>>();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<EmployeeEditDialog, IEmployeeClockingTerminalRpc>(services,
+                () => new EmployeeClockingTerminalRpc(
+                    new Zenrinia.Grpc.Services.Companies.EmployeeClockingTerminal.EmployeeClockingTerminalGrpcService.EmployeeClockingTerminalGrpcServiceClient(StandInServer.Unreachable)),
+                o => o.Show(employee));
 
-            await page.InvokeAsync(() => DialogHost<EmployeeEditDialog>.Dialog.Show(employee));
-            var toast = await StandInServer.ToastShownAsync(services);
-            await page.InvokeAsync(() => { });
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-            Assert.Empty(page.FindAll(".k-window"));
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
         }
 
         [Fact]
@@ -226,20 +218,12 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await using var browser = new BunitContext();
-            browser.JSInterop.Mode = JSRuntimeMode.Loose;
-            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
-            browser.Services.AddScoped<ICompanyRpc>(_ => new CompanyRpc(new Zenrinia.Grpc.Services.Companies.Company.CompanyGrpcService.CompanyGrpcServiceClient(
-                StandInServer.Unreachable)));
-            browser.Services.AddFallbackServiceProvider(services);
-            var page = browser.Render<DialogHost<CompanySettingsEditDialog>>();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<CompanySettingsEditDialog, ICompanyRpc>(services,
+                () => new CompanyRpc(new Zenrinia.Grpc.Services.Companies.Company.CompanyGrpcService.CompanyGrpcServiceClient(StandInServer.Unreachable)),
+                o => o.Show());
 
-            await page.InvokeAsync(() => DialogHost<CompanySettingsEditDialog>.Dialog.Show());
-            var toast = await StandInServer.ToastShownAsync(services);
-            await page.InvokeAsync(() => { });
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-            Assert.Empty(page.FindAll(".k-window"));
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
         }
 
         // The dialog loads the company and its notification settings; Save writes both.

@@ -236,20 +236,13 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await using var browser = new BunitContext();
-            browser.JSInterop.Mode = JSRuntimeMode.Loose;
-            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
-            browser.Services.AddScoped(_ => ActivatorUtilities.CreateInstance<PaymentBatchesSharedStateService>(services, new PaymentBatchRpc(
-                new PaymentBatchGrpcService.PaymentBatchGrpcServiceClient(StandInServer.Unreachable))));
-            browser.Services.AddFallbackServiceProvider(services);
-            var page = browser.Render<DialogHost<PaymentBatchEditDialog>>();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<PaymentBatchEditDialog, PaymentBatchesSharedStateService>(services,
+                () => ActivatorUtilities.CreateInstance<PaymentBatchesSharedStateService>(services, new PaymentBatchRpc(
+                    new PaymentBatchGrpcService.PaymentBatchGrpcServiceClient(StandInServer.Unreachable))),
+                o => o.Show(1, false));
 
-            await page.InvokeAsync(() => DialogHost<PaymentBatchEditDialog>.Dialog.Show(1, false));
-            var toast = await StandInServer.ToastShownAsync(services);
-            await page.InvokeAsync(() => { });
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-            Assert.Empty(page.FindAll(".k-window"));
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
         }
 
         // As DueDatesRegisterComponent: the period and the selected employees searched; the register lists what the

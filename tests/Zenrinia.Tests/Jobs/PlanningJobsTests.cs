@@ -89,20 +89,12 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await using var browser = new BunitContext();
-            browser.JSInterop.Mode = JSRuntimeMode.Loose;
-            browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
-            browser.Services.AddScoped<IPlanningRuleRpc>(_ => new PlanningRuleRpc(new Zenrinia.Grpc.Services.Planning.PlanningRule.PlanningRuleGrpcService.PlanningRuleGrpcServiceClient(
-                StandInServer.Unreachable)));
-            browser.Services.AddFallbackServiceProvider(services);
-            var page = browser.Render<DialogHost<PlanningConfigurationEditDialog>>();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<PlanningConfigurationEditDialog, IPlanningRuleRpc>(services,
+                () => new PlanningRuleRpc(new Zenrinia.Grpc.Services.Planning.PlanningRule.PlanningRuleGrpcService.PlanningRuleGrpcServiceClient(StandInServer.Unreachable)),
+                o => o.Show(new PlanningConfiguration2 { Id = 5, IdDomain = 1, Name = "Night" }));
 
-            await page.InvokeAsync(() => DialogHost<PlanningConfigurationEditDialog>.Dialog.Show(new PlanningConfiguration2 { Id = 5, IdDomain = 1, Name = "Night" }));
-            var toast = await StandInServer.ToastShownAsync(services);
-            await page.InvokeAsync(() => { });
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-            Assert.Empty(page.FindAll(".k-window"));
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
         }
 
         [Fact]
@@ -433,20 +425,13 @@ namespace Zenrinia.Tests.Jobs
         {
             using var scope = server.Services.CreateScope();
             var services = await server.SignInAsAdminAsync(scope);
-            await using var browser = new BunitContext();
-            browser.JSInterop.Mode = JSRuntimeMode.Loose;
-            browser.Services.AddScoped<Zenrinia.Spa.Services.ICommonsJsInterop, Zenrinia.Spa.Services.CommonsJsInterop>();
-            browser.Services.AddScoped<IBandShiftDemandRuleRpc>(_ => new BandShiftDemandRuleRpc(
-                new Zenrinia.Grpc.Services.PlanningWithBandShifts.BandShiftDemandRule.BandShiftDemandRuleGrpcService.BandShiftDemandRuleGrpcServiceClient(StandInServer.Unreachable)));
-            browser.Services.AddFallbackServiceProvider(services);
-            var dialog = browser.Render<BandShiftDemandRuleEditDialog>();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<BandShiftDemandRuleEditDialog, IBandShiftDemandRuleRpc>(services,
+                () => new BandShiftDemandRuleRpc(
+                    new Zenrinia.Grpc.Services.PlanningWithBandShifts.BandShiftDemandRule.BandShiftDemandRuleGrpcService.BandShiftDemandRuleGrpcServiceClient(StandInServer.Unreachable)),
+                o => o.Show(new BandShiftDemandRule2 { Id = 5, IdDomain = 1, Priority = 1 }, null));
 
-            await dialog.InvokeAsync(() => dialog.Instance.Show(new BandShiftDemandRule2 { Id = 5, IdDomain = 1, Priority = 1 }, null));
-            var toast = await StandInServer.ToastShownAsync(services);
-            await dialog.InvokeAsync(() => { });
-
-            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, toast.State.MessageType);
-            Assert.Empty(dialog.FindAll(".k-window"));
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
         }
 
         // Profiles are listed for the planning unit the screen selects (the first), not those of another unit.

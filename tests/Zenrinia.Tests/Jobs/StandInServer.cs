@@ -4,8 +4,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Blazored.LocalStorage;
+using Bunit;
 using Gallerio.Zenrinia.DomainModel.Companies;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.JSInterop;
@@ -13,6 +15,7 @@ using Xunit;
 using Zenrinia.Commons.DependencyInjection;
 using Zenrinia.Spa.Helpers;
 using Zenrinia.Spa.Module;
+using Zenrinia.Spa.Services;
 using Zenrinia.Spa.Services.Application;
 using Zenrinia.Spa.State.Application;
 using Zenrinia.Spa.State.Companies;
@@ -99,6 +102,24 @@ namespace Zenrinia.Tests.Jobs
             for (var i = 0; i < 250 && toast.State.MessageText == null; i++)
                 await Task.Delay(20);
             return toast;
+        }
+
+        // The dialog on its page, one of its services replaced by one over Unreachable, then shown: the type of the
+        // toast it leads to, and how many windows are left open.
+        public static async Task<(Zenrinia.Spa.Util.ToastMessageType MessageType, int OpenWindows)> ShowWithServiceUnreachableAsync<TDialog, TService>(
+            IServiceProvider services, Func<TService> unreachable, Action<TDialog> show) where TDialog : IComponent where TService : class
+        {
+            await using var browser = new BunitContext();
+            browser.JSInterop.Mode = JSRuntimeMode.Loose;
+            browser.Services.AddScoped<ICommonsJsInterop, CommonsJsInterop>();
+            browser.Services.AddScoped(_ => unreachable());
+            browser.Services.AddFallbackServiceProvider(services);
+            var page = browser.Render<DialogHost<TDialog>>();
+
+            await page.InvokeAsync(() => show(DialogHost<TDialog>.Dialog));
+            var toast = await ToastShownAsync(services);
+            await page.InvokeAsync(() => { });
+            return (toast.State.MessageType, page.FindAll(".k-window").Count);
         }
 
         public async Task DisposeAsync()
