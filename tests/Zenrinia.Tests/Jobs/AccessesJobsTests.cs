@@ -138,6 +138,23 @@ namespace Zenrinia.Tests.Jobs
                 o => o.Description, o => new AccessWeekModelEditDialogModel(o));
         }
 
+        // New row on week models while the day models for its lists can't be fetched (the back end out of reach): the
+        // error is shown and no dialog opens, instead of the failure escaping Show and ending the app.
+        [Fact]
+        public async Task X5_week_model_dialog_opened_with_the_day_models_unreachable_shows_the_error()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            await services.GetRequiredService<AccessDayModelsSharedStateService>().ResetStateAsync();
+            var (messageType, openWindows) = await StandInServer.ShowWithServiceUnreachableAsync<AccessWeekModelEditDialog, AccessDayModelsSharedStateService>(services,
+                () => ActivatorUtilities.CreateInstance<AccessDayModelsSharedStateService>(services, new Zenrinia.Spa.Rpc.Accesses.AccessDayModel.AccessDayModelRpc(
+                    new Zenrinia.Grpc.Services.Accesses.AccessDayModel.AccessDayModelGrpcService.AccessDayModelGrpcServiceClient(StandInServer.Unreachable))),
+                o => o.Show(new AccessWeekModel2()));
+
+            Assert.Equal(Zenrinia.Spa.Util.ToastMessageType.Error, messageType);
+            Assert.Equal(0, openWindows);
+        }
+
         [Fact]
         public async Task X6_access_profiles_list_screen()
         {

@@ -104,7 +104,12 @@ namespace Zenrinia.Spa.Views.Components.Accesses.AccessWeekModels {
 		public async void Show(AccessWeekModel2 accessWeekModel, Action<DialogClosedResult, AccessWeekModel2> closedCallback = null) {
 			_defaultFocusSet = false;
 			IdProvider.Reset();
-			await this.LoadModelDataAsync(accessWeekModel);
+			// A failed load of the day models is shown as an error and the dialog stays shut, instead of escaping this
+			// async void method and ending the app.
+			if (await AppCommons.ApplicationStateFacade.RunWaitAndCatchAsync(RequestedOperationType.LoadingData,
+				    () => this.LoadModelDataAsync(accessWeekModel)) != null) {
+				return;
+			}
 
 			this._closedCallback = closedCallback;
 			this.IsVisible = true;
