@@ -205,6 +205,23 @@ namespace Zenrinia.Tests.Jobs
                 o => new CompanyAssetEditDialogModel(o));
         }
 
+        // The code is optional: an asset saved without one leaves the next asset without one valid too.
+        [Fact]
+        public async Task H8_second_company_asset_without_a_code_passes_the_dialog()
+        {
+            using var scope = server.Services.CreateScope();
+            var services = await server.SignInAsAdminAsync(scope);
+            var screen = services.GetRequiredService<CompanyAssetsComponentViewModel>();
+            await screen.InitAsync();
+            var desk = screen.GetNewItemForEdit();
+            desk.Name = "Desk";
+            await services.GetRequiredService<CompanyAssetsSharedStateService>().SaveEntityAsync(desk);
+            var chair = screen.GetNewItemForEdit();
+            chair.Name = "Chair";
+
+            Assert.True(await ListScreenJob.IsValidAsync(services, new CompanyAssetEditDialogModel(chair)));
+        }
+
         [Fact]
         public async Task H9_payment_batches_edit_changes_copy_adds()
         {

@@ -68,12 +68,13 @@ public class CompanyAssetEditDialogModelValidator : AbstractValidator<CompanyAss
     /// <summary>
     /// Compares against every cached asset except the one being edited, so saving an unchanged
     /// existing asset does not flag its own code. The check reads the model's current Code rather
-    /// than the code argument.
+    /// than the code argument. A blank code is optional and never in use, so several assets may
+    /// have none.
     /// </summary>
     private async Task<bool> HasNoDuplicatedCodeAsync(CompanyAssetEditDialogModel model, string code, CancellationToken cancellationToken)
     {
         var entities = await _companyAssetsState.GetEntitiesAsync();
-        return !entities.Any(o =>
+        return string.IsNullOrWhiteSpace(model.CompanyAsset.Code) || !entities.Any(o =>
                 o.Id != model.CompanyAsset.Id && Zenrinia.Commons.Util.Validation.UtilValidation.SameName(o.Code, model.CompanyAsset.Code));
     }
 
