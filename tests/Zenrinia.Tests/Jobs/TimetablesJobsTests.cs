@@ -71,6 +71,21 @@ namespace Zenrinia.Tests.Jobs
                 o => o.Name, o => new ClockingTerminalEditDialogModel(o));
         }
 
+        // Clocking terminals and access terminals open in two tabs: a terminal added on the access screen stays off this list.
+        [Fact]
+        public async Task TT2_clocking_terminals_list_keeps_off_an_access_terminal_added_meanwhile()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var screen = services.GetRequiredService<ClockingTerminalsComponentViewModel>();
+            await screen.InitAsync();
+            var access = services.GetRequiredService<Zenrinia.Spa.Views.Components.Accesses.AccessClockingTerminals.AccessClockingTerminalsComponentViewModel>().GetNewItemForEdit();
+            (access.Code, access.Name, access.TerminalId) = ("GT2", "Gate two", "02");
+
+            var saved = await services.GetRequiredService<ClockingTerminalsSharedStateService>().SaveEntityAsync(access);
+
+            Assert.DoesNotContain(saved.Id, screen.Data.DataItems.Select(o => o.Id));
+        }
+
         [Fact]
         public async Task TT3_base_voices_list_screen()
         {

@@ -39,10 +39,11 @@ public class ClockingTerminalsComponentViewModel : BaseSharedStateGridViewModel<
         _clockingCausalsState.Unsubscribe(HandleClockingCausalsStateChanged);
     }
 
-    protected override void OnLoadData(OnLoadDataEventArgs<ClockingTerminal2> args)
+    protected override void OnCustomFilterData(OnCustomFilterDataEventArgs<ClockingTerminal2> args)
     {
-        base.OnLoadData(args);
-        // Filtering runs after the base load, so terminals of any other type never reach the grid.
+        base.OnCustomFilterData(args);
+        // Filtering runs on the full load and on each single-row update, so terminals of any other
+        // type never reach the grid.
         args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType2.Attendance);
     }
 
