@@ -69,6 +69,21 @@ namespace Zenrinia.Tests.Jobs
                 o => o.Name, o => new AccessClockingTerminalEditDialogModel(o));
         }
 
+        // Access terminals and clocking terminals open in two tabs: a terminal added on the clocking terminals screen stays off this list.
+        [Fact]
+        public async Task X2_access_terminals_list_keeps_off_a_clocking_terminal_added_meanwhile()
+        {
+            var services = await server.SignInAsAdminAsync(server.Services.CreateScope());
+            var screen = services.GetRequiredService<AccessClockingTerminalsComponentViewModel>();
+            await screen.InitAsync();
+            var clocking = services.GetRequiredService<Zenrinia.Spa.Views.Components.Companies.ClockingTerminals.ClockingTerminalsComponentViewModel>().GetNewItemForEdit();
+            (clocking.Code, clocking.Name, clocking.TerminalId) = ("RC2", "Reception two", "12");
+
+            var saved = await services.GetRequiredService<ClockingTerminalsSharedStateService>().SaveEntityAsync(clocking);
+
+            Assert.DoesNotContain(saved.Id, screen.Data.DataItems.Select(o => o.Id));
+        }
+
         [Fact]
         public async Task X3_terminal_access_configurations_list_screen()
         {

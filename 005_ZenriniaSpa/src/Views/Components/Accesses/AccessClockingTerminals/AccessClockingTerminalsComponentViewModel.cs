@@ -28,11 +28,11 @@ public class AccessClockingTerminalsComponentViewModel :
         args.Entity.TerminalType = ClockingTerminalType2.Access;
     }
 
-    protected override void OnLoadData(OnLoadDataEventArgs<ClockingTerminal2> args)
+    protected override void OnCustomFilterData(OnCustomFilterDataEventArgs<ClockingTerminal2> args)
     {
-        base.OnLoadData(args);
+        base.OnCustomFilterData(args);
 
-        // Terminals of any other type are dropped from the data this screen loads.
+        // Terminals of any other type are dropped from the data this screen loads and from each single-row update.
         args.Entities = args.Entities.Where(o => o.TerminalType == ClockingTerminalType2.Access).ToArray();
     }
 }
